@@ -1,0 +1,25 @@
+using UnityEngine;
+using UIObjects;
+
+public class ButtonBackToScreen : MonoBehaviour
+{
+    public UIScreen screen;
+
+    public bool hideNavigationBar;
+
+    // Use this for initialization
+    void Start()
+    {
+    }
+
+
+    void BackToScreen()
+    {
+        if (!enabled)
+        {   
+            return;
+        }
+
+        TUIScreenMgr.Instance.SwitchScreen(screen, hideNavigationBar);
+    }
+}

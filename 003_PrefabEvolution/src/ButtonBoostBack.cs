@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ButtonBoostBack : MonoBehaviour
+{
+	void BackToParent ()
+	{
+		TUIScreenMgr.Instance.ReturnToParentScreen();
+	}
+}

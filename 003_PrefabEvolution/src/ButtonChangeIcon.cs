@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ButtonChangeIcon : MonoBehaviour
+{
+	public ChangeHeadIcon changeIcon;
+
+	void OnClick ()
+	{
+		changeIcon.ChangeUserIcon ();
+	}
+}

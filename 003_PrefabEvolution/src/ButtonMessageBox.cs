@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ButtonMessageBox : MonoBehaviour
+{
+	public string clickMessage;	
+	void OnClick()
+	{	
+		SendMessageUpwards(clickMessage);
+	}
+}

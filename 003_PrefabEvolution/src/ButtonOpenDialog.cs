@@ -1,0 +1,14 @@
+using UnityEngine;
+using UIObjects;
+using com.belnera.smash.proto;
+
+public class ButtonOpenDialog : MonoBehaviour
+{
+
+    public UIScreen screen;
+
+    public void ScreenSelection()
+    {
+        TUIScreenMgr.Instance.PopUpScreen(screen, true);
+    }
+}

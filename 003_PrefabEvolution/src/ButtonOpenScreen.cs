@@ -1,0 +1,13 @@
+using UnityEngine;
+using UIObjects;
+
+public class ButtonOpenScreen : MonoBehaviour {
+    public bool showPrevScreen = false;
+
+    public UIScreen screen;
+
+    void OpenScreen()
+    {
+        TUIScreenMgr.Instance.SwitchScreen(screen, false);
+    }
+}

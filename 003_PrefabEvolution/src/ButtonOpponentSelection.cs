@@ -1,0 +1,11 @@
+using UnityEngine;
+using Anima2D;
+using UIObjects;
+
+public class ButtonOpponentSelection : MonoBehaviour
+{
+	private void OpponentCharacterListRq()
+	{
+        TUIScreenMgr.Instance.SwitchScreen(UIScreen.OpponentSelection, false);
+	}
+}

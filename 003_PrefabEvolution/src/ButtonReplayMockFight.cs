@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ButtonReplayMockFight : MonoBehaviour
+{
+    private void OnClick()
+    {
+        MockFightMgr.instance.Replay();
+    }
+}

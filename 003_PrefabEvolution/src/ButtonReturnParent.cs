@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ButtonReturnParent : MonoBehaviour
+{
+    void OnClick()
+    {
+        if (MenuMgr.Instance)
+        {
+            MenuMgr.Instance.ReturnToParent();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ButtonReturnToMainMenu : MonoBehaviour
+{
+    void OnClick()
+    {
+        MockFightMgr.instance.ReturnToGame();
+    }
+}

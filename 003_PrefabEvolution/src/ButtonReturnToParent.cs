@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ButtonReturnToParent : MonoBehaviour
+{
+	private void BackToParent()
+	{
+		TUIScreenMgr.Instance.ReturnToParentScreen();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ButtonSelectedAniform : MonoBehaviour {
+
+	void OnClick () {
+
+       CharacterInfoPanel.Instance.SelectAniformForCurrentChamber();
+	}
+}

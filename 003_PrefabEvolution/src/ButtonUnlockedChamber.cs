@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ButtonUnlockedChamber : MonoBehaviour
+{
+	private void UnlockChamber()
+	{
+		CharacterInfoPanel.Instance.UnlockedChamber();
+	}
+}

@@ -1,0 +1,14 @@
+public class CmdCanDodge : Cmd
+{
+    public override void Init()
+    {}
+
+	public override void Run()
+    {
+        FightRuntimeInfo runtime = FightMgr.Instance.Player.runtime;
+        if (runtime.controller.CanDodge)
+        {
+            Over();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+public class CmdHpBar : Cmd
+{
+    public bool show;
+
+    public override void Init()
+    {}
+
+	public override void Run()
+    {
+        EndFightEffect.instance.showHpBar(show);
+
+        Over();
+    }
+}

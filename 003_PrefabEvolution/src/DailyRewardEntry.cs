@@ -1,0 +1,11 @@
+using UnityEngine;
+using FileHelpers;
+
+[DelimitedRecord(",")]
+[IgnoreFirst()]
+[IgnoreEmptyLines()]
+public class DailyRewardEntry
+{
+	public string reward;
+	public int day;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class EnterLinkCodeOnStart : MonoBehaviour
+{
+        
+    void OnEnable()
+    {
+        UICamera.selectedObject = gameObject;
+    }
+}

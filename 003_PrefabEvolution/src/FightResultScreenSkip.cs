@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class FightResultScreenSkip : MonoBehaviour
+{
+    void OnClick()
+    {
+        SendMessageUpwards("OnSkip");
+    }
+}

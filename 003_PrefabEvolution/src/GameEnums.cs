@@ -1,0 +1,6 @@
+public class GameEnums
+{
+    public GameEnums()
+    {
+    }
+}

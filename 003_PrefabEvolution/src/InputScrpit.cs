@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class InputScrpit : MonoBehaviour
+{
+    public UIInput input;
+
+    void OnClick()
+    {
+        input.selected = true;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LeaderBoardDefaultPosition : MonoBehaviour
+{
+	public UINavigableSection section;
+    void OnEnable()
+    {
+    }
+}

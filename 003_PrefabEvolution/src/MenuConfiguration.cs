@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MenuConfiguration : ScriptableObject
+{
+    public MenuEntry root = null;
+
+}

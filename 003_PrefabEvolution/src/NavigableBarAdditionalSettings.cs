@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class NavigableBarAdditionalSettings : MonoBehaviour
+{
+	public TUIItem item;
+	
+	public void Set (NavigationMenuMgr menuMgr)
+	{
+	}
+}

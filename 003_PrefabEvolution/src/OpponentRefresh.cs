@@ -1,0 +1,32 @@
+using UnityEngine;
+using iPhone;
+using UIObjects;
+using com.game.util;
+using Armory;
+
+public class OpponentRefresh : MonoBehaviour 
+{
+	public static bool isOpponentListScreen;
+
+	void Start () 
+	{
+	
+	}
+
+	void Update () 
+	{
+		
+	}
+
+	void OnEnable()
+	{
+		isOpponentListScreen = true;
+	}
+
+	void OnDisable()
+	{
+		isOpponentListScreen = false;
+	}
+
+    public static bool canRefresh = true;
+}

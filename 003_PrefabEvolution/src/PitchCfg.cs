@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class PitchCfg
+{
+    public string description;
+    public float pitch;
+}

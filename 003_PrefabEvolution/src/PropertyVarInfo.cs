@@ -1,0 +1,7 @@
+public class PropertyVarInfo {
+	public string varName;
+	public int varRequired;
+
+	public PropertyVarInfo()
+	{ }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ResistItem : MonoBehaviour
+{
+	
+	public UILabel resistLabel;
+	
+	public void SetResistLabel(int val)
+	{
+		resistLabel.text = val + "";
+	}
+}

@@ -1,0 +1,72 @@
+using com.belnera.smash.proto;
+
+
+using System.Collections.Generic;
+
+public class RewardHandler
+{
+    public RewardHandler()
+    {
+    }
+
+    private static void GiveReward(PropertyReward reward)
+    {
+        switch (reward.rewardType)
+        {
+            case RewardType.TYPE_NONE:
+                break;
+            case RewardType.TYPE_SOFT_CURRENCY:
+                GiveRewardSoftCurrency(reward);
+                break;
+            case RewardType.TYPE_HARD_CURRENCY:
+                GiveRewardHardCurrency(reward);
+                break;
+            case RewardType.TYPE_ITEM:
+                GiveRewardItem(reward);
+                break;
+            case RewardType.TYPE_XP:
+                GiveRewardXP(reward);
+                break;
+        }
+    }
+
+    public static void GiveRewards(List<PropertyReward> rewards)
+    {
+        foreach (var reward in rewards)
+        {
+            GiveReward(reward);
+        }
+    }
+
+    private static void GiveRewardSoftCurrency(PropertyReward reward)
+    {
+        int softCurrencyValue = reward.GetIntValue1();
+        if (UnityEngine.Debug.isDebugBuild)
+            CLog.Log("GiveRewardSoftCurrency: " + softCurrencyValue);
+    }
+
+    private static void GiveRewardHardCurrency(PropertyReward reward)
+    {
+        int hardCurrencyValue = reward.GetIntValue1();
+
+        if (UnityEngine.Debug.isDebugBuild)
+            CLog.Log("GiveRewardHardCurrency: " + hardCurrencyValue);
+    }
+
+    private static void GiveRewardItem(PropertyReward reward)
+    {
+        int itemId = reward.GetIntValue1();
+        int itemCount = reward.GetIntValue2();
+
+        if (UnityEngine.Debug.isDebugBuild)
+            CLog.Log("GiveRewardItem: itemId=" + itemId + ", itemCount=" + itemCount);
+    }
+
+    private static void GiveRewardXP(PropertyReward reward)
+    {
+        int xp = StringUtil.StringToInt(reward.value1);
+
+        if (UnityEngine.Debug.isDebugBuild)
+            CLog.Log("GiveRewardXP: " + xp);
+    }
+}

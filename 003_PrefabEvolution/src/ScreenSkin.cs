@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ScreenSkin : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+}

@@ -1,0 +1,4 @@
+public class SeamVertexPair {
+	public int vertexIndex1;
+	public int vertexIndex2;
+}

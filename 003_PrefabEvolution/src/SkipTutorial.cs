@@ -1,0 +1,13 @@
+/*
+ * A button hook that forwards to TutorialConller.Instance.SkipTutorial.
+ */
+using UnityEngine;
+
+public class SkipTutorial : MonoBehaviour
+{
+
+    public void SkipTutorialToInitScreen()
+    {
+        TutorialConller.Instance.SkipTutorial();
+    }
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class SponsorPrizeInfo  {
+	public int tid;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StringArrayFile : ScriptableObject
+{
+	public string[] strs;
+}

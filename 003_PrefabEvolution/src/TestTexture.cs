@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class TestTexture : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

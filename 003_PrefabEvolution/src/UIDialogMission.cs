@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+public class UIDialogMission : MonoBehaviour
+{
+    private void OnEnable ()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UIMenuItemBack : MonoBehaviour {
+    void OnClick() {
+        UIMenuMgr.Instance.Pop();
+    }
+}

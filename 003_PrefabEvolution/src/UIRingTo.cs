@@ -1,0 +1,19 @@
+using UIObjects;
+using UnityEngine;
+
+public class UIRingTo : TUIItem {
+	public GameObject rounds = null;
+	public LableController labelControlObj = null;
+	public GeneralRingEffect ringEffect = null;
+	public UIScreen atScreen = null;
+	public UIScreen toScreen = null;
+
+	protected override void DoWhenClicked () {
+	}
+
+	public override void Refresh () {
+		bool isSelected = IsSelected();
+		this.labelControlObj.SetChecked(isSelected);
+		this.rounds.SetActive(isSelected);
+	}
+}
