@@ -79,14 +79,14 @@ namespace com.belnera.smash.proto
     
     /// <summary>
     /// The enum travels as its plain integer value. When the field was not sent, the getter reports
-    /// PIT_FIGHT, so code reading request_type can't tell an explicit PIT_FIGHT from no type at all
+    /// NORMAL_REQ, so code reading request_type can't tell an explicit NORMAL_REQ from no type at all
     /// without request_typeSpecified.
     /// </summary>
     private CharacterRequestType? _request_type;
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"request_type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public CharacterRequestType request_type
     {
-      get { return _request_type ?? CharacterRequestType.PIT_FIGHT; }
+      get { return _request_type ?? CharacterRequestType.NORMAL_REQ; }
       set { _request_type = value; }
     }
     [global::System.Xml.Serialization.XmlIgnore]
@@ -96,7 +96,7 @@ namespace com.belnera.smash.proto
       get { return _request_type != null; }
       set 
 			{ 
-				// Turning the flag on while unset keeps the getter's fallback, so PIT_FIGHT is
+				// Turning the flag on while unset keeps the getter's fallback, so NORMAL_REQ is
 				// then stored and sent explicitly.
 				if(value == (_request_type == null))
 					_request_type = value ? this.request_type : (CharacterRequestType?)null; 

@@ -361,10 +361,10 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel {
 	var updateResType = obj.updateResType; ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer); switch(updateResType) {
 	// The mapping is Food to 0, Water to 1, Gold to 2 and Diamond to 3. For example,
 	// ResourceTypeGold goes on the wire as header 1 followed by the single byte 2.
-	case com.belnera.smash.proto.ResourceType.ResourceTypeFood: ProtoBuf.ProtoWriter.WriteInt32(0, writer);break;
-	case com.belnera.smash.proto.ResourceType.ResourceTypeWater: ProtoBuf.ProtoWriter.WriteInt32(1, writer);break;
-	case com.belnera.smash.proto.ResourceType.ResourceTypeGold: ProtoBuf.ProtoWriter.WriteInt32(2, writer);break;
-	case com.belnera.smash.proto.ResourceType.ResourceTypeDiamond: ProtoBuf.ProtoWriter.WriteInt32(3, writer);break;
+	case com.belnera.smash.proto.ResourceType.SOFT_CURRENCY: ProtoBuf.ProtoWriter.WriteInt32(0, writer);break;
+	case com.belnera.smash.proto.ResourceType.HARD_CURRENCY: ProtoBuf.ProtoWriter.WriteInt32(1, writer);break;
+	case com.belnera.smash.proto.ResourceType.REAL_CURRENCY: ProtoBuf.ProtoWriter.WriteInt32(2, writer);break;
+	case com.belnera.smash.proto.ResourceType.COUNT: ProtoBuf.ProtoWriter.WriteInt32(3, writer);break;
 	// Any value outside the four known members, such as one made by casting an arbitrary integer
 	// to ResourceType, raises an enum exception instead of writing a number.
 	default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, updateResType); break; }

@@ -288,13 +288,13 @@ public sealed partial class EldaNor : TypeModel
         global::com.belnera.smash.proto.FightResultType num4 = instance.result;
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         switch(num4) {
-            case com.belnera.smash.proto.FightResultType.FIGHT_RESULT_TYPE_UNKNOWN:
+            case com.belnera.smash.proto.FightResultType.WIN:
                 ProtoWriter.WriteInt32(1, dest);
                 break;
-            case com.belnera.smash.proto.FightResultType.FIGHT_RESULT_TYPE_WIN:
+            case com.belnera.smash.proto.FightResultType.LOSE:
                 ProtoWriter.WriteInt32(2, dest);
                 break;
-            case com.belnera.smash.proto.FightResultType.FIGHT_RESULT_TYPE_LOSE:
+            case com.belnera.smash.proto.FightResultType.SURRENDER:
                 ProtoWriter.WriteInt32(3, dest);
                 break;
             default:

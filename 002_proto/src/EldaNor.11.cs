@@ -29,7 +29,7 @@ public sealed partial class EldaNor : TypeModel {
         // varint) followed by 0x07, and 0 becomes 0x08 0x00. A negative value is sign-extended and
         // takes ten bytes.
         int __value = obj.characterId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__value, writer);
       }
       // Unknown fields captured by Read are appended after the known ones, so a message that
@@ -76,12 +76,12 @@ public sealed partial class EldaNor : TypeModel {
     if(object.ReferenceEquals(obj.GetType(), typeof(GpDailyRewardRsp))) {
       {
         int __value = obj.dailyRewardIndex;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__value, writer);
       }
       {
         int __value = obj.milestoneBonusIndex;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__value, writer);
       }
       // A null string skips field 3 entirely. An empty string is still sent, as tag byte 0x1A
@@ -152,27 +152,27 @@ public sealed partial class EldaNor : TypeModel {
     if(object.ReferenceEquals(obj.GetType(), typeof(GpDebugCharacterDataReq))) {
       {
         int __value = obj.characterIndex;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__value, writer);
       }
       {
         int __value = obj.characterLevel;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__value, writer);
       }
       if (obj.selfCharacterIdSpecified) { {
         int __value = obj.selfCharacterId;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__value, writer);
       }}
       {
         int __value = obj.characterId;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__value, writer);
       }
       {
         int __value = obj.user_id;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__value, writer);
       }
       ProtoWriter.AppendExtensionData(obj, writer);
@@ -252,7 +252,7 @@ public sealed partial class EldaNor : TypeModel {
       }}
       {
         int __value = obj.time;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__value, writer);
       }
       ProtoWriter.AppendExtensionData(obj, writer);
@@ -315,12 +315,12 @@ public sealed partial class EldaNor : TypeModel {
       }}
       {
         int __value = obj.time;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__value, writer);
       }
       if (obj.rarityItemCountSpecified) { {
         int __value = obj.rarityItemCount;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__value, writer);
       }}
       ProtoWriter.AppendExtensionData(obj, writer);

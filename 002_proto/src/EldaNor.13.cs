@@ -32,14 +32,14 @@ public sealed partial class EldaNor : TypeModel {
     ProtoWriter.WriteInt32(num2 = obj.count, writer);
     ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
     ResourceType resourceType;
-    // Enum values go on the wire as fixed numbers: HARD_CURRENCY 0, SOFT_CURRENCY 1, ENERGY 2 and
-    // ITEM 3. A buy paid in ENERGY writes 2 after the field 3 header, and any other value throws
+    // Enum values go on the wire as fixed numbers: SOFT_CURRENCY 0, HARD_CURRENCY 1, REAL_CURRENCY 2
+    // and COUNT 3. A buy paid in REAL_CURRENCY writes 2 after the field 3 header, and any other value throws
     // rather than writing a number the reader would reject.
     switch(resourceType = obj.resType) {
-    case ResourceType.HARD_CURRENCY: ProtoWriter.WriteInt32(0, writer); break;
-    case ResourceType.SOFT_CURRENCY: ProtoWriter.WriteInt32(1, writer); break;
-    case ResourceType.ENERGY: ProtoWriter.WriteInt32(2, writer); break;
-    case ResourceType.ITEM: ProtoWriter.WriteInt32(3, writer); break;
+    case ResourceType.SOFT_CURRENCY: ProtoWriter.WriteInt32(0, writer); break;
+    case ResourceType.HARD_CURRENCY: ProtoWriter.WriteInt32(1, writer); break;
+    case ResourceType.REAL_CURRENCY: ProtoWriter.WriteInt32(2, writer); break;
+    case ResourceType.COUNT: ProtoWriter.WriteInt32(3, writer); break;
     default: ProtoWriter.ThrowEnumException(writer, resourceType); break;
     }
     ItemData item_data;
@@ -111,10 +111,10 @@ public sealed partial class EldaNor : TypeModel {
         // Mirrors the writer's mapping: a value of 2 becomes ENERGY, while 7 reaches the default
         // branch.
         switch(num2 = reader.ReadInt32()) {
-        case 0: resourceType = ResourceType.HARD_CURRENCY; break;
-        case 1: resourceType = ResourceType.SOFT_CURRENCY; break;
-        case 2: resourceType = ResourceType.ENERGY; break;
-        case 3: resourceType = ResourceType.ITEM; break;
+        case 0: resourceType = ResourceType.SOFT_CURRENCY; break;
+        case 1: resourceType = ResourceType.HARD_CURRENCY; break;
+        case 2: resourceType = ResourceType.REAL_CURRENCY; break;
+        case 3: resourceType = ResourceType.COUNT; break;
         // ThrowEnumException throws, so the default assignment only satisfies C#'s
         // definite-assignment rule.
         default:              reader.ThrowEnumException(typeof(ResourceType), num2); resourceType = default(ResourceType); break;

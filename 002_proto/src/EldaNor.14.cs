@@ -619,9 +619,9 @@ public sealed partial class EldaNor : TypeModel
 			// Only the two known members are written, CRT_CHARACTER as 1 and CRT_ENEMY as 2; any
 			// other value, for example one cast from an out-of-range integer, goes to
 			// ThrowEnumException instead of being written.
-			if (characterRequestType != CharacterRequestType.CRT_CHARACTER)
+			if (characterRequestType != CharacterRequestType.NORMAL_REQ)
 			{
-				if (characterRequestType != CharacterRequestType.CRT_ENEMY)
+				if (characterRequestType != CharacterRequestType.TUTORIAL_REQ)
 				{
 					ProtoWriter.ThrowEnumException(b, characterRequestType);
 				}
@@ -746,16 +746,16 @@ public sealed partial class EldaNor : TypeModel
 								if (num2 != 2)
 								{
 									b.ThrowEnumException(typeof(CharacterRequestType), num2);
-									request_type = CharacterRequestType.CRT_CHARACTER;
+									request_type = CharacterRequestType.NORMAL_REQ;
 								}
 								else
 								{
-									request_type = CharacterRequestType.CRT_ENEMY;
+									request_type = CharacterRequestType.TUTORIAL_REQ;
 								}
 							}
 							else
 							{
-								request_type = CharacterRequestType.CRT_CHARACTER;
+								request_type = CharacterRequestType.NORMAL_REQ;
 							}
 							// request_typeSpecified is set only after a recognised value, so the
 							// flag marks the field present exactly when a known member was read.

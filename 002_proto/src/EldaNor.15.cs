@@ -29,13 +29,13 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
         bool isMissionChanged = obj.isMissionChanged;
         // Written even when false, so field 1 is always present on the wire; false costs two
         // bytes, 08 00.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(isMissionChanged, writer);
         System.Collections.Generic.List<int> deletedMissionIds = obj.deletedMissionIds; if (deletedMissionIds != null) {
             var enumerator = deletedMissionIds.GetEnumerator();
             while(enumerator.MoveNext()) {
                 int missionId = enumerator.Current;
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(missionId, writer);
             }
         }
@@ -43,7 +43,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
             var enumerator = newMissionIds.GetEnumerator();
             while(enumerator.MoveNext()) {
                 int missionId = enumerator.Current;
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(missionId, writer);
             }
         }
@@ -89,7 +89,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
                     SubItemToken token = ProtoReader.StartSubItem(reader);
                     // HasSubValue stays true until the packed block's declared length is used up.
                     // EndSubItem then returns the reader to the enclosing message.
-                    while (ProtoReader.HasSubValue(WireType.Varint, reader)) {
+                    while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
                         list.Add((int)(reader.ReadInt32()));
                     }
                     ProtoReader.EndSubItem(token, reader);
@@ -105,7 +105,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
                     } while (reader.TryReadFieldHeader(fieldNumber));
                 } else {
                     SubItemToken token = ProtoReader.StartSubItem(reader);
-                    while (ProtoReader.HasSubValue(WireType.Varint, reader)) {
+                    while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
                         list.Add((int)(reader.ReadInt32()));
                     }
                     ProtoReader.EndSubItem(token, reader);
@@ -225,7 +225,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
     {
         if (obj.GetType() != typeof(GpMissionRequestReq)) TypeModel.ThrowUnexpectedSubtype(typeof(GpMissionRequestReq), obj.GetType());
         int characterId = obj.characterId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(characterId, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -261,7 +261,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
             var enumerator = missionIds.GetEnumerator();
             while(enumerator.MoveNext()) {
                 int missionId = enumerator.Current;
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(missionId, writer);
             }
         }
@@ -285,7 +285,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
                     } while (reader.TryReadFieldHeader(fieldNumber));
                 } else {
                     SubItemToken token = ProtoReader.StartSubItem(reader);
-                    while (ProtoReader.HasSubValue(WireType.Varint, reader)) {
+                    while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
                         list.Add((int)(reader.ReadInt32()));
                     }
                     ProtoReader.EndSubItem(token, reader);
@@ -307,10 +307,10 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
     {
         if (obj.GetType() != typeof(GpMissionRewardReq)) TypeModel.ThrowUnexpectedSubtype(typeof(GpMissionRewardReq), obj.GetType());
         int missionId = obj.missionId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(missionId, writer);
         int characterId = obj.characterId;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(characterId, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -349,14 +349,14 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
     {
         if (obj.GetType() != typeof(GpMissionRewardRsp)) TypeModel.ThrowUnexpectedSubtype(typeof(GpMissionRewardRsp), obj.GetType());
         int missionId = obj.missionId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(missionId, writer);
         // Resources are unpacked varints under field 2, one header per entry, in list order.
         System.Collections.Generic.List<int> resources = obj.resources; if (resources != null) {
             var enumerator = resources.GetEnumerator();
             while(enumerator.MoveNext()) {
                 int resource = enumerator.Current;
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(resource, writer);
             }
         }
@@ -383,7 +383,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
         // newMissionId holds.
         if (obj.newMissionIdSpecified) {
             int newMissionId = obj.newMissionId;
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(newMissionId, writer);
         }
         System.Collections.Generic.List<MissionData> missionDatas = obj.missionDatas; if (missionDatas != null) {
@@ -400,7 +400,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
         // if famePoint is nonzero.
         if (obj.famePointSpecified) {
             int famePoint = obj.famePoint;
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             ProtoWriter.WriteInt32(famePoint, writer);
         }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -430,7 +430,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
                     } while (reader.TryReadFieldHeader(resourceField));
                 } else {
                     SubItemToken packedToken = ProtoReader.StartSubItem(reader);
-                    while (ProtoReader.HasSubValue(WireType.Varint, reader)) {
+                    while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
                         resources.Add((int)(reader.ReadInt32()));
                     }
                     ProtoReader.EndSubItem(packedToken, reader);
@@ -506,19 +506,19 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
     {
         if (obj.GetType() != typeof(GpNewListCharacterReq)) TypeModel.ThrowUnexpectedSubtype(typeof(GpNewListCharacterReq), obj.GetType());
         int characterId = obj.character_id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(characterId, writer);
         int classDivision = obj.class_division;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(classDivision, writer);
         if (obj.fight_typeSpecified) {
             int fightType = obj.fight_type;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(fightType, writer);
         }
         if (obj.lastEnemyTypeSpecified) {
             int lastEnemyType = obj.lastEnemyType;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(lastEnemyType, writer);
         }
         // Unknown fields come last, after all known fields 1 to 4.

@@ -66,21 +66,21 @@ public sealed partial class EldaNor : TypeModel
                                     reader.ThrowEnumException(typeof(com.belnera.smash.proto.ResourceType), num2);
                                     return obj;
                                 }
-                                val = com.belnera.smash.proto.ResourceType.GEM;
+                                val = com.belnera.smash.proto.ResourceType.HARD_CURRENCY;
                             }
                             else
                             {
-                                val = com.belnera.smash.proto.ResourceType.LIFE;
+                                val = com.belnera.smash.proto.ResourceType.HARD_CURRENCY;
                             }
                         }
                         else
                         {
-                            val = com.belnera.smash.proto.ResourceType.COIN;
+                            val = com.belnera.smash.proto.ResourceType.HARD_CURRENCY;
                         }
                     }
                     else
                     {
-                        val = com.belnera.smash.proto.ResourceType.FREE;
+                        val = com.belnera.smash.proto.ResourceType.HARD_CURRENCY;
                     }
                     obj.updateResType = val;
                     continue;
@@ -133,7 +133,7 @@ public sealed partial class EldaNor : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(com.belnera.smash.proto.GpSelectIconReq), obj.GetType());
         }
         int icon = obj.icon;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(icon, writer);
         // Appended after the known fields, so any unknown fields kept from a previous Read come
         // out after field 1.
@@ -191,7 +191,7 @@ public sealed partial class EldaNor : TypeModel
         if (obj.changIconCountSpecified)
         {
             int changIconCount = obj.changIconCount;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(changIconCount, writer);
         }
         ProtoWriter.AppendExtensionData(obj, writer);
@@ -247,7 +247,7 @@ public sealed partial class EldaNor : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(com.belnera.smash.proto.GpShopEntryCountReq), obj.GetType());
         }
         int entry_count = obj.entry_count;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(entry_count, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -395,10 +395,10 @@ public sealed partial class EldaNor : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(com.belnera.smash.proto.GpSkillTreeAddPointReq), obj.GetType());
         }
         int characterId = obj.characterId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(characterId, writer);
         int skillNodeId = obj.skillNodeId;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(skillNodeId, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -459,10 +459,10 @@ public sealed partial class EldaNor : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(com.belnera.smash.proto.GpSkillTreeAddPointRsp), obj.GetType());
         }
         int characterId = obj.characterId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(characterId, writer);
         int skillNodeId = obj.skillNodeId;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(skillNodeId, writer);
         com.belnera.smash.proto.CharacterData characterData = obj.characterData;
         if (characterData != null)
@@ -556,36 +556,36 @@ public sealed partial class EldaNor : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(com.belnera.smash.proto.GpSkinBuyReq), obj.GetType());
         }
         int characterId = obj.characterId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(characterId, writer);
         int skinIndex = obj.skinIndex;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(skinIndex, writer);
         // When buyResourceTypeSpecified is false, field 3 is left out entirely, which is distinct
         // from sending FREE, whose wire value is 0.
         if (obj.buyResourceTypeSpecified)
         {
             com.belnera.smash.proto.ResourceType buyResourceType = obj.buyResourceType;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             com.belnera.smash.proto.ResourceType value = buyResourceType;
             // Each enum member is mapped to its fixed wire number rather than to its underlying
             // value: FREE to 0, COIN to 1, LIFE to 2 and GEM to 3. For example, GEM becomes the
             // bytes 0x18 0x03.
             switch (value)
             {
-                case com.belnera.smash.proto.ResourceType.FREE:
+                case com.belnera.smash.proto.ResourceType.SOFT_CURRENCY:
                     ProtoWriter.WriteInt32(0, writer);
                     break;
                 default:
                     switch (value)
                     {
-                        case com.belnera.smash.proto.ResourceType.COIN:
+                        case com.belnera.smash.proto.ResourceType.HARD_CURRENCY:
                             ProtoWriter.WriteInt32(1, writer);
                             break;
-                        case com.belnera.smash.proto.ResourceType.LIFE:
+                        case com.belnera.smash.proto.ResourceType.REAL_CURRENCY:
                             ProtoWriter.WriteInt32(2, writer);
                             break;
-                        case com.belnera.smash.proto.ResourceType.GEM:
+                        case com.belnera.smash.proto.ResourceType.COUNT:
                             ProtoWriter.WriteInt32(3, writer);
                             break;
                         default:
@@ -653,21 +653,21 @@ public sealed partial class EldaNor : TypeModel
                                     reader.ThrowEnumException(typeof(com.belnera.smash.proto.ResourceType), num2);
                                     return obj;
                                 }
-                                val = com.belnera.smash.proto.ResourceType.GEM;
+                                val = com.belnera.smash.proto.ResourceType.COUNT;
                             }
                             else
                             {
-                                val = com.belnera.smash.proto.ResourceType.LIFE;
+                                val = com.belnera.smash.proto.ResourceType.COUNT;
                             }
                         }
                         else
                         {
-                            val = com.belnera.smash.proto.ResourceType.COIN;
+                            val = com.belnera.smash.proto.ResourceType.COUNT;
                         }
                     }
                     else
                     {
-                        val = com.belnera.smash.proto.ResourceType.FREE;
+                        val = com.belnera.smash.proto.ResourceType.COUNT;
                     }
                     obj.buyResourceType = val;
                     // Marking the field as specified keeps it in the output when the object is
@@ -713,7 +713,7 @@ public sealed partial class EldaNor : TypeModel
                     // block, so the skins 2 and 5 become 0x08 0x02 0x08 0x05; a null or empty list
                     // writes nothing.
                     int arg = enumerator.Current;
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(arg, writer);
                 }
             }
@@ -721,23 +721,23 @@ public sealed partial class EldaNor : TypeModel
         // Unlike buyResourceType in the request, updateResType has no Specified flag and is always
         // written; FREE is emitted explicitly as 0.
         com.belnera.smash.proto.ResourceType updateResType = obj.updateResType;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         com.belnera.smash.proto.ResourceType value = updateResType;
         switch (value)
         {
-            case com.belnera.smash.proto.ResourceType.FREE:
+            case com.belnera.smash.proto.ResourceType.SOFT_CURRENCY:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
             default:
                 switch (value)
                 {
-                    case com.belnera.smash.proto.ResourceType.COIN:
+                    case com.belnera.smash.proto.ResourceType.HARD_CURRENCY:
                         ProtoWriter.WriteInt32(1, writer);
                         break;
-                    case com.belnera.smash.proto.ResourceType.LIFE:
+                    case com.belnera.smash.proto.ResourceType.REAL_CURRENCY:
                         ProtoWriter.WriteInt32(2, writer);
                         break;
-                    case com.belnera.smash.proto.ResourceType.GEM:
+                    case com.belnera.smash.proto.ResourceType.COUNT:
                         ProtoWriter.WriteInt32(3, writer);
                         break;
                     default:
@@ -749,19 +749,19 @@ public sealed partial class EldaNor : TypeModel
                 break;
         }
         int newResource = obj.newResource;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(newResource, writer);
         int characterId = obj.characterId;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(characterId, writer);
         int skinIndex = obj.skinIndex;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(skinIndex, writer);
         // buySkinCount is optional and appears only when its Specified flag is set.
         if (obj.buySkinCountSpecified)
         {
             int buySkinCount = obj.buySkinCount;
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(buySkinCount, writer);
         }
         List<com.belnera.smash.proto.ItemData> itemData = obj.item_data;

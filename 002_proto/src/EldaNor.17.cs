@@ -28,7 +28,7 @@ public sealed partial class EldaNor : TypeModel {
                         break;
                     }
                     SubItemToken token = ProtoReader.StartSubItem(reader);
-                    while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                    while (ProtoReader.HasSubValue(WireType.Variant, reader))
                         skins.Add(reader.ReadInt32());
                     ProtoReader.EndSubItem(token, reader);
                     break;
@@ -38,17 +38,17 @@ public sealed partial class EldaNor : TypeModel {
                     int num = reader.ReadInt32();
                     switch (num)
                     {
-                        case (int) ResourceType.RT_GEMS:
-                            resource = ResourceType.RT_GEMS;
+                        case (int) ResourceType.SOFT_CURRENCY:
+                            resource = ResourceType.SOFT_CURRENCY;
                             break;
-                        case (int) ResourceType.RT_COINS:
-                            resource = ResourceType.RT_COINS;
+                        case (int) ResourceType.HARD_CURRENCY:
+                            resource = ResourceType.HARD_CURRENCY;
                             break;
-                        case (int) ResourceType.RT_TANKS:
-                            resource = ResourceType.RT_TANKS;
+                        case (int) ResourceType.REAL_CURRENCY:
+                            resource = ResourceType.REAL_CURRENCY;
                             break;
-                        case (int) ResourceType.RT_SHIELDS:
-                            resource = ResourceType.RT_SHIELDS;
+                        case (int) ResourceType.COUNT:
+                            resource = ResourceType.COUNT;
                             break;
                         default:
                             reader.ThrowEnumException(typeof (ResourceType), num);
@@ -111,15 +111,15 @@ public sealed partial class EldaNor : TypeModel {
         if (object_.GetType() != typeof (GpSkinEquipReq))
             ThrowUnexpectedSubtype(typeof (GpSkinEquipReq), object_.GetType());
         int characterId = object_.characterId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(characterId, writer);
         int skin = object_.skin;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(skin, writer);
         if (object_.equipSkinCountSpecified)
         {
             int equipSkinCount = object_.equipSkinCount;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(equipSkinCount, writer);
         }
         ProtoWriter.AppendExtensionData((IExtensible) object_, writer);
@@ -167,10 +167,10 @@ int fieldNumber;
         if (object_.GetType() != typeof (GpSkinEquipRsp))
             ThrowUnexpectedSubtype(typeof (GpSkinEquipRsp), object_.GetType());
         int characterId = object_.characterId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(characterId, writer);
         int skin = object_.skin;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(skin, writer);
         ProtoWriter.AppendExtensionData((IExtensible) object_, writer);
     }
@@ -211,7 +211,7 @@ int fieldNumber;
         if (object_.GetType() != typeof (GpSlotBuyReq))
             ThrowUnexpectedSubtype(typeof (GpSlotBuyReq), object_.GetType());
         int slotId = object_.slotId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(slotId, writer);
         ProtoWriter.AppendExtensionData((IExtensible) object_, writer);
     }
@@ -253,12 +253,12 @@ int fieldNumber;
             for (int i = 0; i < en; i++)
             {
                 int value = resources[i];
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(value, writer);
             }
         }
         int slotId = object_.slotId;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(slotId, writer);
         ProtoWriter.AppendExtensionData((IExtensible) object_, writer);
     }
@@ -287,7 +287,7 @@ int fieldNumber;
                         break;
                     }
                     SubItemToken token = ProtoReader.StartSubItem(reader);
-                    while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                    while (ProtoReader.HasSubValue(WireType.Variant, reader))
                         resources.Add(reader.ReadInt32());
                     ProtoReader.EndSubItem(token, reader);
                     break;
@@ -314,7 +314,7 @@ int fieldNumber;
         if (object_.GetType() != typeof (GpSlotClearReq))
             ThrowUnexpectedSubtype(typeof (GpSlotClearReq), object_.GetType());
         int slotId = object_.slotId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(slotId, writer);
         ProtoWriter.AppendExtensionData((IExtensible) object_, writer);
     }
@@ -350,13 +350,13 @@ int fieldNumber;
         if (object_.GetType() != typeof (GpSlotClearRsp))
             ThrowUnexpectedSubtype(typeof (GpSlotClearRsp), object_.GetType());
         int slotId = object_.slotId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(slotId, writer);
         int deletedCharacterId = object_.deletedCharacterId;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(deletedCharacterId, writer);
         int delectedCharacterCount = object_.delectedCharacterCount;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(delectedCharacterCount, writer);
         ProtoWriter.AppendExtensionData((IExtensible) object_, writer);
     }
@@ -402,10 +402,10 @@ int fieldNumber;
         if (object_.GetType() != typeof (GpTankUseReq))
             ThrowUnexpectedSubtype(typeof (GpTankUseReq), object_.GetType());
         int consume = object_.consume;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(consume, writer);
         int character_id = object_.character_id;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(character_id, writer);
         ProtoWriter.AppendExtensionData((IExtensible) object_, writer);
     }
@@ -446,10 +446,10 @@ int fieldNumber;
         if (object_.GetType() != typeof (GpTankUseRsp))
             ThrowUnexpectedSubtype(typeof (GpTankUseRsp), object_.GetType());
         int remain = object_.remain;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(remain, writer);
         int hp_value = object_.hp_value;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(hp_value, writer);
         ProtoWriter.AppendExtensionData((IExtensible) object_, writer);
     }
@@ -490,7 +490,7 @@ int fieldNumber;
         if (object_.GetType() != typeof (GpTriggerFlagsReq))
             ThrowUnexpectedSubtype(typeof (GpTriggerFlagsReq), object_.GetType());
         int trigger_flags = object_.trigger_flags;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(trigger_flags, writer);
         ProtoWriter.AppendExtensionData((IExtensible) object_, writer);
     }

@@ -96,13 +96,13 @@ using System.Xml.Serialization;
 				                    if (value.crystalSpecified)
 				                    {
 				                        global::System.Int32 val0 = value.crystal;
-				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, w);
+				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, w);
 				                        global::ProtoBuf.ProtoWriter.WriteInt32(val0, w);
 				                    }
 				                    if (value.totalCrystalSpecified)
 				                    {
 				                        global::System.Int32 val1 = value.totalCrystal;
-				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, w);
+				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, w);
 				                        global::ProtoBuf.ProtoWriter.WriteInt32(val1, w);
 				                    }
 				        // Runs last, so unknown fields kept from an earlier read follow the known
@@ -177,33 +177,33 @@ using System.Xml.Serialization;
 				{
 				    // The header goes out before the switch, so for an undeclared value the header
 				    // is already written when ThrowEnumException is called.
-				    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+				    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 				    switch(value)
 				    {
 				        
-				        case global::com.belnera.smash.proto.ItemCategory.CONSUMABLE:
+				        case global::com.belnera.smash.proto.ItemCategory.COMPONENTS:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
 				            break;
-				        case global::com.belnera.smash.proto.ItemCategory.UNIFORM_MATERIAL:
+				        case global::com.belnera.smash.proto.ItemCategory.BOOSTS:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
 				            break;
-				        case global::com.belnera.smash.proto.ItemCategory.UNIFORM:
+				        case global::com.belnera.smash.proto.ItemCategory.STEMGEL:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
 				            break;
-				        case global::com.belnera.smash.proto.ItemCategory.DRIVER_MATERIAL:
+				        case global::com.belnera.smash.proto.ItemCategory.CURRENCY:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
 				            break;
 				        // SUIT_MATERIAL maps to 5 and GIFT_CATALOG to 4; the case order follows
 				        // the declaration, not the numbers.
-				        case global::com.belnera.smash.proto.ItemCategory.SUIT_MATERIAL:
+				        case global::com.belnera.smash.proto.ItemCategory.CATEGORY_COUNT:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer);
 				            break;
-				        case global::com.belnera.smash.proto.ItemCategory.GIFT_CATALOG:
+				        case global::com.belnera.smash.proto.ItemCategory.FIGHT_BOOSTS:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer);
 				            break;
@@ -230,24 +230,24 @@ using System.Xml.Serialization;
 				    {
 				        
 				        case 0:
-				            result = global::com.belnera.smash.proto.ItemCategory.CONSUMABLE;
+				            result = global::com.belnera.smash.proto.ItemCategory.COMPONENTS;
 				            break;
 				        case 1:
-				            result = global::com.belnera.smash.proto.ItemCategory.UNIFORM_MATERIAL;
+				            result = global::com.belnera.smash.proto.ItemCategory.BOOSTS;
 				            break;
 				        case 2:
-				            result = global::com.belnera.smash.proto.ItemCategory.UNIFORM;
+				            result = global::com.belnera.smash.proto.ItemCategory.STEMGEL;
 				            break;
 				        case 3:
-				            result = global::com.belnera.smash.proto.ItemCategory.DRIVER_MATERIAL;
+				            result = global::com.belnera.smash.proto.ItemCategory.CURRENCY;
 				            break;
 				        // Number 5 gives SUIT_MATERIAL and 4 gives GIFT_CATALOG, matching the
 				        // numbers Write emits.
 				        case 5:
-				            result = global::com.belnera.smash.proto.ItemCategory.SUIT_MATERIAL;
+				            result = global::com.belnera.smash.proto.ItemCategory.CATEGORY_COUNT;
 				            break;
 				        case 4:
-				            result = global::com.belnera.smash.proto.ItemCategory.GIFT_CATALOG;
+				            result = global::com.belnera.smash.proto.ItemCategory.FIGHT_BOOSTS;
 				            break;
 				        
 				        // Any unmapped number, for example 6, throws, so the default CONSUMABLE
@@ -268,10 +268,10 @@ using System.Xml.Serialization;
 				    // any byte is written.
 				    if(value.GetType() != typeof(global::com.belnera.smash.proto.ItemData)) TypeModel.ThrowUnexpectedSubtype(typeof(global::com.belnera.smash.proto.ItemData), value.GetType());
 				                    global::System.Int32 val0 = value.tid;
-				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, w);
+				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, w);
 				                    global::ProtoBuf.ProtoWriter.WriteInt32(val0, w);
 				                    global::System.Int32 val1 = value.stack;
-				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, w);
+				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, w);
 				                    global::ProtoBuf.ProtoWriter.WriteInt32(val1, w);
 				        // Extension data comes after the two required fields.
 				        global::ProtoBuf.ProtoWriter.AppendExtensionData(value, w);
@@ -433,27 +433,27 @@ using System.Xml.Serialization;
 				/// </summary>
 				static void Write(global::com.belnera.smash.proto.ItemRarity value, global::ProtoBuf.ProtoWriter writer)
 				{
-				    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+				    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 				    switch(value)
 				    {
 				        
-				        case global::com.belnera.smash.proto.ItemRarity.NORMAL:
+				        case global::com.belnera.smash.proto.ItemRarity.COMMON:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
 				            break;
-				        case global::com.belnera.smash.proto.ItemRarity.CELESTIAL:
+				        case global::com.belnera.smash.proto.ItemRarity.UNCOMMON:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
 				            break;
-				        case global::com.belnera.smash.proto.ItemRarity.APOCRYPHA:
+				        case global::com.belnera.smash.proto.ItemRarity.RARE:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
 				            break;
-				        case global::com.belnera.smash.proto.ItemRarity.ETHEREAL:
+				        case global::com.belnera.smash.proto.ItemRarity.VERY_RARE:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
 				            break;
-				        case global::com.belnera.smash.proto.ItemRarity.MYTHICAL:
+				        case global::com.belnera.smash.proto.ItemRarity.NEVER:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer);
 				            break;
@@ -478,19 +478,19 @@ using System.Xml.Serialization;
 				    {
 				        
 				        case 0:
-				            result = global::com.belnera.smash.proto.ItemRarity.NORMAL;
+				            result = global::com.belnera.smash.proto.ItemRarity.COMMON;
 				            break;
 				        case 1:
-				            result = global::com.belnera.smash.proto.ItemRarity.CELESTIAL;
+				            result = global::com.belnera.smash.proto.ItemRarity.UNCOMMON;
 				            break;
 				        case 2:
-				            result = global::com.belnera.smash.proto.ItemRarity.APOCRYPHA;
+				            result = global::com.belnera.smash.proto.ItemRarity.RARE;
 				            break;
 				        case 3:
-				            result = global::com.belnera.smash.proto.ItemRarity.ETHEREAL;
+				            result = global::com.belnera.smash.proto.ItemRarity.VERY_RARE;
 				            break;
 				        case 4:
-				            result = global::com.belnera.smash.proto.ItemRarity.MYTHICAL;
+				            result = global::com.belnera.smash.proto.ItemRarity.NEVER;
 				            break;
 				        
 				        // Numbers above 4 or below 0 throw instead of producing an undeclared
@@ -502,19 +502,19 @@ using System.Xml.Serialization;
 				    return result;
 				}
 				/// <summary>
-				/// Writes NONE as 0 and JOCKEY as 1 under field 1, and every other value throws.
+				/// Writes JOCKEY as 0 and ANIFORM as 1 under field 1, and every other value throws.
 				/// </summary>
 				static void Write(global::com.belnera.smash.proto.ItemTarget value, global::ProtoBuf.ProtoWriter writer)
 				{
-				    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+				    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 				    switch(value)
 				    {
 				        
-				        case global::com.belnera.smash.proto.ItemTarget.NONE:
+				        case global::com.belnera.smash.proto.ItemTarget.JOCKEY:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
 				            break;
-				        case global::com.belnera.smash.proto.ItemTarget.JOCKEY:
+				        case global::com.belnera.smash.proto.ItemTarget.ANIFORM:
 				            
 				            global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
 				            break;
@@ -536,10 +536,10 @@ using System.Xml.Serialization;
 				    {
 				        
 				        case 0:
-				            result = global::com.belnera.smash.proto.ItemTarget.NONE;
+				            result = global::com.belnera.smash.proto.ItemTarget.JOCKEY;
 				            break;
 				        case 1:
-				            result = global::com.belnera.smash.proto.ItemTarget.JOCKEY;
+				            result = global::com.belnera.smash.proto.ItemTarget.ANIFORM;
 				            break;
 				        
 				        default:
@@ -570,17 +570,17 @@ using System.Xml.Serialization;
 				                    // bestTimeToUltra and totalUltraAniformNumber are required, so
 				                    // they are written even when 0.
 				                    global::System.Int32 val1 = value.bestTimeToUltra;
-				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, w);
+				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, w);
 				                    global::ProtoBuf.ProtoWriter.WriteInt32(val1, w);
 				                    global::System.Int32 val2 = value.totalUltraAniformNumber;
-				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, w);
+				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, w);
 				                    global::ProtoBuf.ProtoWriter.WriteInt32(val2, w);
 				                    // fameScore follows the same Specified rule as the purchase
 				                    // reply fields.
 				                    if (value.fameScoreSpecified)
 				                    {
 				                        global::System.Int32 val3 = value.fameScore;
-				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, w);
+				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, w);
 				                        global::ProtoBuf.ProtoWriter.WriteInt32(val3, w);
 				                    }
 				        global::ProtoBuf.ProtoWriter.AppendExtensionData(value, w);
@@ -698,32 +698,32 @@ using System.Xml.Serialization;
 				                    }
 				                    // icon is required and always written.
 				                    global::System.Int32 val1 = value.icon;
-				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, w);
+				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, w);
 				                    global::ProtoBuf.ProtoWriter.WriteInt32(val1, w);
 				                    // No field 3 is ever written here; the numbering jumps from 2
 				                    // to 4.
 				                    if (value.valueSpecified)
 				                    {
 				                        global::System.Int32 val2 = value.value;
-				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, w);
+				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, w);
 				                        global::ProtoBuf.ProtoWriter.WriteInt32(val2, w);
 				                    }
 				                    if (value.rankSpecified)
 				                    {
 				                        global::System.Int32 val3 = value.rank;
-				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, w);
+				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, w);
 				                        global::ProtoBuf.ProtoWriter.WriteInt32(val3, w);
 				                    }
 				                    if (value.userIdSpecified)
 				                    {
 				                        global::System.Int32 val4 = value.userId;
-				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, w);
+				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, w);
 				                        global::ProtoBuf.ProtoWriter.WriteInt32(val4, w);
 				                    }
 				                    if (value.pointSpecified)
 				                    {
 				                        global::System.Int32 val5 = value.point;
-				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, w);
+				                        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, w);
 				                        global::ProtoBuf.ProtoWriter.WriteInt32(val5, w);
 				                    }
 				        global::ProtoBuf.ProtoWriter.AppendExtensionData(value, w);
@@ -930,13 +930,13 @@ using System.Xml.Serialization;
 				    // before anything is written.
 				    if(value.GetType() != typeof(global::com.belnera.smash.proto.LadderBlockElement)) TypeModel.ThrowUnexpectedSubtype(typeof(global::com.belnera.smash.proto.LadderBlockElement), value.GetType());
 				                    global::System.Int32 val0 = value.offset;
-				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, w);
+				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, w);
 				                    global::ProtoBuf.ProtoWriter.WriteInt32(val0, w);
 				                    global::System.Int32 val1 = value.buffer_count;
-				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, w);
+				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, w);
 				                    global::ProtoBuf.ProtoWriter.WriteInt32(val1, w);
 				                    global::System.Int32 val2 = value.element_count;
-				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, w);
+				                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, w);
 				                    global::ProtoBuf.ProtoWriter.WriteInt32(val2, w);
 				        // Extension data kept from a read follows the three required fields.
 				        global::ProtoBuf.ProtoWriter.AppendExtensionData(value, w);

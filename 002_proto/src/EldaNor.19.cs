@@ -443,7 +443,7 @@ public sealed partial class EldaNor : TypeModel
     private static void Write(LadderVersion value, ProtoWriter writer)
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        if (value == LadderVersion.v1)
+        if (value == LadderVersion.LADDER_CURRENT_VERSION)
         {
             ProtoWriter.WriteInt32(1, writer);
         }
@@ -462,7 +462,7 @@ public sealed partial class EldaNor : TypeModel
         int raw = reader.ReadInt32();
         if (raw == 1)
         {
-            return LadderVersion.v1;
+            return LadderVersion.LADDER_CURRENT_VERSION;
         }
         // ThrowEnumException reports the unknown number. The return after it is there only because
         // every path of the method must return a value.

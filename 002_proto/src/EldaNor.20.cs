@@ -247,7 +247,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch (value)
         {
-        case com.belnera.smash.proto.LeaderboardsVersion.v1:
+        case com.belnera.smash.proto.LeaderboardsVersion.LEADERBOARDS_CURRENT_VERSION:
             ProtoBuf.ProtoWriter.WriteInt32(1, dest);
             break;
         default:
@@ -268,7 +268,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
         switch (num)
         {
         case 1:
-            leaderboardsVersion = com.belnera.smash.proto.LeaderboardsVersion.v1;
+            leaderboardsVersion = com.belnera.smash.proto.LeaderboardsVersion.LEADERBOARDS_CURRENT_VERSION;
             break;
         default:
             source.ThrowEnumException(typeof(com.belnera.smash.proto.LeaderboardsVersion), num);
@@ -781,19 +781,19 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
         // has already been written.
         switch (loginType)
         {
-        case com.belnera.smash.proto.LoginType.LOGIN_TYPE_NORMAL:
+        case com.belnera.smash.proto.LoginType.LOGIN_COMMON:
             ProtoBuf.ProtoWriter.WriteInt32(1, protoWriter);
             break;
-        case com.belnera.smash.proto.LoginType.LOGIN_TYPE_QQ:
+        case com.belnera.smash.proto.LoginType.LOGIN_GOOGLE:
             ProtoBuf.ProtoWriter.WriteInt32(6, protoWriter);
             break;
-        case com.belnera.smash.proto.LoginType.LOGIN_TYPE_WEIBO:
+        case com.belnera.smash.proto.LoginType.LOGIN_AMAZON:
             ProtoBuf.ProtoWriter.WriteInt32(7, protoWriter);
             break;
-        case com.belnera.smash.proto.LoginType.LOGIN_TYPE_QQ_MIICRO:
+        case com.belnera.smash.proto.LoginType.LOGIN_NIBIRU:
             ProtoBuf.ProtoWriter.WriteInt32(8, protoWriter);
             break;
-        case com.belnera.smash.proto.LoginType.LOGIN_TYPE_WEIBO_MIICRO:
+        case com.belnera.smash.proto.LoginType.LOGIN_APPLE:
             ProtoBuf.ProtoWriter.WriteInt32(9, protoWriter);
             break;
         default:
@@ -861,19 +861,19 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
                 switch (num)
                 {
                 case 1:
-                    loginType = com.belnera.smash.proto.LoginType.LOGIN_TYPE_NORMAL;
+                    loginType = com.belnera.smash.proto.LoginType.LOGIN_COMMON;
                     break;
                 case 6:
-                    loginType = com.belnera.smash.proto.LoginType.LOGIN_TYPE_QQ;
+                    loginType = com.belnera.smash.proto.LoginType.LOGIN_GOOGLE;
                     break;
                 case 7:
-                    loginType = com.belnera.smash.proto.LoginType.LOGIN_TYPE_WEIBO;
+                    loginType = com.belnera.smash.proto.LoginType.LOGIN_AMAZON;
                     break;
                 case 8:
-                    loginType = com.belnera.smash.proto.LoginType.LOGIN_TYPE_QQ_MIICRO;
+                    loginType = com.belnera.smash.proto.LoginType.LOGIN_NIBIRU;
                     break;
                 case 9:
-                    loginType = com.belnera.smash.proto.LoginType.LOGIN_TYPE_WEIBO_MIICRO;
+                    loginType = com.belnera.smash.proto.LoginType.LOGIN_APPLE;
                     break;
                 default:
                     protoReader.ThrowEnumException(typeof(com.belnera.smash.proto.LoginType), num);
@@ -923,19 +923,19 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
         switch (loginType)
         {
-        case com.belnera.smash.proto.LoginType.LOGIN_TYPE_NORMAL:
+        case com.belnera.smash.proto.LoginType.LOGIN_COMMON:
             ProtoBuf.ProtoWriter.WriteInt32(1, protoWriter);
             break;
-        case com.belnera.smash.proto.LoginType.LOGIN_TYPE_QQ:
+        case com.belnera.smash.proto.LoginType.LOGIN_GOOGLE:
             ProtoBuf.ProtoWriter.WriteInt32(6, protoWriter);
             break;
-        case com.belnera.smash.proto.LoginType.LOGIN_TYPE_WEIBO:
+        case com.belnera.smash.proto.LoginType.LOGIN_AMAZON:
             ProtoBuf.ProtoWriter.WriteInt32(7, protoWriter);
             break;
-        case com.belnera.smash.proto.LoginType.LOGIN_TYPE_QQ_MIICRO:
+        case com.belnera.smash.proto.LoginType.LOGIN_NIBIRU:
             ProtoBuf.ProtoWriter.WriteInt32(8, protoWriter);
             break;
-        case com.belnera.smash.proto.LoginType.LOGIN_TYPE_WEIBO_MIICRO:
+        case com.belnera.smash.proto.LoginType.LOGIN_APPLE:
             ProtoBuf.ProtoWriter.WriteInt32(9, protoWriter);
             break;
         default:

@@ -20,11 +20,11 @@ public sealed partial class EldaNor : TypeModel
 				num = source.ReadInt32();
 				switch (num)
         		{
-        		case 1: value = global::com.belnera.smash.proto.LoginType.LoginLorreDorAccount; break;
-        		case 6: value = global::com.belnera.smash.proto.LoginType.LoginQQ; break;
-        		case 7: value = global::com.belnera.smash.proto.LoginType.LoginWeiXin; break;
-        		case 8: value = global::com.belnera.smash.proto.LoginType.LoginSNUserRegist; break;
-        		case 9: value = global::com.belnera.smash.proto.LoginType.LoginCleanMemory; break;
+        		case 1: value = global::com.belnera.smash.proto.LoginType.LOGIN_COMMON; break;
+        		case 6: value = global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE; break;
+        		case 7: value = global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON; break;
+        		case 8: value = global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU; break;
+        		case 9: value = global::com.belnera.smash.proto.LoginType.LOGIN_APPLE; break;
         		default:
 					source.ThrowEnumException(typeof(global::com.belnera.smash.proto.LoginType), num);
 					break;
@@ -120,19 +120,19 @@ public sealed partial class EldaNor : TypeModel
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			switch (instance.loginType)
         	{
-        	case global::com.belnera.smash.proto.LoginType.LoginLorreDorAccount:
+        	case global::com.belnera.smash.proto.LoginType.LOGIN_COMMON:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case global::com.belnera.smash.proto.LoginType.LoginQQ:
+			case global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE:
 				ProtoWriter.WriteInt32(6, dest);
 				break;
-			case global::com.belnera.smash.proto.LoginType.LoginWeiXin:
+			case global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON:
 				ProtoWriter.WriteInt32(7, dest);
 				break;
-			case global::com.belnera.smash.proto.LoginType.LoginSNUserRegist:
+			case global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU:
 				ProtoWriter.WriteInt32(8, dest);
 				break;
-			case global::com.belnera.smash.proto.LoginType.LoginCleanMemory:
+			case global::com.belnera.smash.proto.LoginType.LOGIN_APPLE:
 				ProtoWriter.WriteInt32(9, dest);
 				break;
 			default:
@@ -208,11 +208,11 @@ public sealed partial class EldaNor : TypeModel
 				num = source.ReadInt32();
 				switch (num)
         		{
-        		case 1: value = global::com.belnera.smash.proto.LoginType.LoginLorreDorAccount; break;
-        		case 6: value = global::com.belnera.smash.proto.LoginType.LoginQQ; break;
-        		case 7: value = global::com.belnera.smash.proto.LoginType.LoginWeiXin; break;
-        		case 8: value = global::com.belnera.smash.proto.LoginType.LoginSNUserRegist; break;
-        		case 9: value = global::com.belnera.smash.proto.LoginType.LoginCleanMemory; break;
+        		case 1: value = global::com.belnera.smash.proto.LoginType.LOGIN_COMMON; break;
+        		case 6: value = global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE; break;
+        		case 7: value = global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON; break;
+        		case 8: value = global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU; break;
+        		case 9: value = global::com.belnera.smash.proto.LoginType.LOGIN_APPLE; break;
         		default:
 					source.ThrowEnumException(typeof(global::com.belnera.smash.proto.LoginType), num);
 					break;

@@ -9,22 +9,22 @@ public sealed partial class EldaNor : TypeModel
         if (obj.GetType() != typeof (global::com.belnera.smash.proto.LoginReq))
             TypeModel.ThrowUnexpectedSubtype(typeof (global::com.belnera.smash.proto.LoginReq), obj.GetType());
         global::com.belnera.smash.proto.LoginType loginType = obj.loginType;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (loginType)
         {
-            case global::com.belnera.smash.proto.LoginType.TapTap:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_COMMON:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Yyb:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Fb:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON:
                 ProtoWriter.WriteInt32(7, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Oppo:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU:
                 ProtoWriter.WriteInt32(8, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Device:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_APPLE:
                 ProtoWriter.WriteInt32(9, writer);
                 break;
             default:
@@ -58,7 +58,7 @@ public sealed partial class EldaNor : TypeModel
         if (obj.useSerialSuffixSpecified)
         {
             bool useSerialSuffix = obj.useSerialSuffix;
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(useSerialSuffix, writer);
         }
         ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
@@ -83,19 +83,19 @@ public sealed partial class EldaNor : TypeModel
                     switch (num1)
                     {
                         case 1:
-                            loginType = global::com.belnera.smash.proto.LoginType.TapTap;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_COMMON;
                             break;
                         case 6:
-                            loginType = global::com.belnera.smash.proto.LoginType.Yyb;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE;
                             break;
                         case 7:
-                            loginType = global::com.belnera.smash.proto.LoginType.Fb;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON;
                             break;
                         case 8:
-                            loginType = global::com.belnera.smash.proto.LoginType.Oppo;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU;
                             break;
                         case 9:
-                            loginType = global::com.belnera.smash.proto.LoginType.Device;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_APPLE;
                             break;
                         default:
                             reader.ThrowEnumException(typeof (global::com.belnera.smash.proto.LoginType), num1);
@@ -177,22 +177,22 @@ public sealed partial class EldaNor : TypeModel
         if (obj.GetType() != typeof (global::com.belnera.smash.proto.LoginRsp))
             TypeModel.ThrowUnexpectedSubtype(typeof (global::com.belnera.smash.proto.LoginRsp), obj.GetType());
         global::com.belnera.smash.proto.LoginType loginType = obj.loginType;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (loginType)
         {
-            case global::com.belnera.smash.proto.LoginType.TapTap:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_COMMON:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Yyb:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Fb:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON:
                 ProtoWriter.WriteInt32(7, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Oppo:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU:
                 ProtoWriter.WriteInt32(8, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Device:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_APPLE:
                 ProtoWriter.WriteInt32(9, writer);
                 break;
             default:
@@ -206,12 +206,12 @@ public sealed partial class EldaNor : TypeModel
             ProtoWriter.WriteString(sessionId, writer);
         }
         int userId = obj.userId;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(userId, writer);
         if (obj.encryptionMethodSpecified)
         {
             int encryptionMethod = obj.encryptionMethod;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(encryptionMethod, writer);
         }
         if (obj.encryptionKeySpecified)
@@ -235,19 +235,19 @@ public sealed partial class EldaNor : TypeModel
         if (obj.continuousLoginCountSpecified)
         {
             int loginCount = obj.continuousLoginCount;
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             ProtoWriter.WriteInt32(loginCount, writer);
         }
         if (obj.cumulativeLoginCountSpecified)
         {
             int loginCount = obj.cumulativeLoginCount;
-            ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
             ProtoWriter.WriteInt32(loginCount, writer);
         }
         if (obj.firstLoginTodaySpecified)
         {
             bool firstLoginToday = obj.firstLoginToday;
-            ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(firstLoginToday, writer);
         }
         if (obj.userNameSpecified)
@@ -281,19 +281,19 @@ public sealed partial class EldaNor : TypeModel
                     switch (num2)
                     {
                         case 1:
-                            loginType = global::com.belnera.smash.proto.LoginType.TapTap;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_COMMON;
                             break;
                         case 6:
-                            loginType = global::com.belnera.smash.proto.LoginType.Yyb;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE;
                             break;
                         case 7:
-                            loginType = global::com.belnera.smash.proto.LoginType.Fb;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON;
                             break;
                         case 8:
-                            loginType = global::com.belnera.smash.proto.LoginType.Oppo;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU;
                             break;
                         case 9:
-                            loginType = global::com.belnera.smash.proto.LoginType.Device;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_APPLE;
                             break;
                         default:
                             reader.ThrowEnumException(typeof (global::com.belnera.smash.proto.LoginType), num2);
@@ -430,22 +430,22 @@ public sealed partial class EldaNor : TypeModel
         if (obj.GetType() != typeof (global::com.belnera.smash.proto.LoginSmartReq))
             TypeModel.ThrowUnexpectedSubtype(typeof (global::com.belnera.smash.proto.LoginSmartReq), obj.GetType());
         global::com.belnera.smash.proto.LoginType loginType = obj.loginType;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (loginType)
         {
-            case global::com.belnera.smash.proto.LoginType.TapTap:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_COMMON:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Yyb:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Fb:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON:
                 ProtoWriter.WriteInt32(7, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Oppo:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU:
                 ProtoWriter.WriteInt32(8, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Device:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_APPLE:
                 ProtoWriter.WriteInt32(9, writer);
                 break;
             default:
@@ -497,7 +497,7 @@ public sealed partial class EldaNor : TypeModel
         if (obj.forceLoginPlatformSpecified)
         {
             bool loginPlatform = obj.forceLoginPlatform;
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(loginPlatform, writer);
         }
         ProtoWriter.AppendExtensionData((IExtensible) obj, writer);
@@ -522,19 +522,19 @@ public sealed partial class EldaNor : TypeModel
                     switch (num2)
                     {
                         case 1:
-                            loginType = global::com.belnera.smash.proto.LoginType.TapTap;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_COMMON;
                             break;
                         case 6:
-                            loginType = global::com.belnera.smash.proto.LoginType.Yyb;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE;
                             break;
                         case 7:
-                            loginType = global::com.belnera.smash.proto.LoginType.Fb;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON;
                             break;
                         case 8:
-                            loginType = global::com.belnera.smash.proto.LoginType.Oppo;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU;
                             break;
                         case 9:
-                            loginType = global::com.belnera.smash.proto.LoginType.Device;
+                            loginType = global::com.belnera.smash.proto.LoginType.LOGIN_APPLE;
                             break;
                         default:
                             reader.ThrowEnumException(typeof (global::com.belnera.smash.proto.LoginType), num2);
@@ -640,22 +640,22 @@ public sealed partial class EldaNor : TypeModel
         if (obj.GetType() != typeof (global::com.belnera.smash.proto.LoginSmartRsp))
             TypeModel.ThrowUnexpectedSubtype(typeof (global::com.belnera.smash.proto.LoginSmartRsp), obj.GetType());
         global::com.belnera.smash.proto.LoginType loginType = obj.loginType;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (loginType)
         {
-            case global::com.belnera.smash.proto.LoginType.TapTap:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_COMMON:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Yyb:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Fb:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON:
                 ProtoWriter.WriteInt32(7, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Oppo:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU:
                 ProtoWriter.WriteInt32(8, writer);
                 break;
-            case global::com.belnera.smash.proto.LoginType.Device:
+            case global::com.belnera.smash.proto.LoginType.LOGIN_APPLE:
                 ProtoWriter.WriteInt32(9, writer);
                 break;
             default:
@@ -669,12 +669,12 @@ public sealed partial class EldaNor : TypeModel
             ProtoWriter.WriteString(sessionId, writer);
         }
         int userId = obj.userId;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(userId, writer);
         if (obj.encryptionMethodSpecified)
         {
             int encryptionMethod = obj.encryptionMethod;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(encryptionMethod, writer);
         }
         if (obj.encryptionKeySpecified)

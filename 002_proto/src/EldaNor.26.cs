@@ -26,382 +26,382 @@ default:
 source.ThrowEnumException(typeof(com.belnera.smash.proto.MessageId), num2);
 break;
 case 0:
-value2 = com.belnera.smash.proto.MessageId.kLOGIN_CHALLENGE;
+value2 = com.belnera.smash.proto.MessageId.ERROR;
 break;
 case 1:
-value2 = com.belnera.smash.proto.MessageId.kLOGIN_WITH_STEAM_ID;
+value2 = com.belnera.smash.proto.MessageId.VERSION_REQ;
 break;
 case 2:
-value2 = com.belnera.smash.proto.MessageId.kRESUME_SESSION;
+value2 = com.belnera.smash.proto.MessageId.VERSION_RSP;
 break;
 case 13:
-value2 = com.belnera.smash.proto.MessageId.kUPDATE_ONE_MINUTE_EVENT_PROGRESS;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_REQ;
 break;
 case 14:
-value2 = com.belnera.smash.proto.MessageId.kUPDATE_FIVE_MINUTES_EVENT_PROGRESS;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_RSP;
 break;
 case 15:
-value2 = com.belnera.smash.proto.MessageId.kUPDATE_TEN_MINUTES_EVENT_PROGRESS;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_SMART_REQ;
 break;
 case 16:
-value2 = com.belnera.smash.proto.MessageId.kUPDATE_THIRTY_MINUTES_EVENT_PROGRESS;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_SMART_RSP;
 break;
 case 51:
-value2 = com.belnera.smash.proto.MessageId.kGET_INVENTORIES;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_SOCIAL_BINDING_REQ;
 break;
 case 52:
-value2 = com.belnera.smash.proto.MessageId.kGET_LEVEL_DECK;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_SOCIAL_BINDING_RSP;
 break;
 case 53:
-value2 = com.belnera.smash.proto.MessageId.kSAVE_INVENTORY;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_PLATFORM_BINDING_REQ;
 break;
 case 54:
-value2 = com.belnera.smash.proto.MessageId.kSAVE_DECK;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_PLATFORM_BINDING_RSP;
 break;
 case 55:
-value2 = com.belnera.smash.proto.MessageId.kGET_CONST;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_LINKCODE_REQ;
 break;
 case 56:
-value2 = com.belnera.smash.proto.MessageId.kGET_CONST_UPDATE;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_LINKCODE_RSP;
 break;
 case 57:
-value2 = com.belnera.smash.proto.MessageId.kSAVE_LEVEL_PROGRESS;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_LINKCODE_SUBMIT_REQ;
 break;
 case 58:
-value2 = com.belnera.smash.proto.MessageId.kGET_LEVEL_PROGRESS;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_LINKCODE_SUBMIT_RSP;
 break;
 case 59:
-value2 = com.belnera.smash.proto.MessageId.kSET_CURRENT_LEVEL;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_USER_DELETE_REQ;
 break;
 case 60:
-value2 = com.belnera.smash.proto.MessageId.kGET_HIGHEST_PLAYED_LEVEL;
+value2 = com.belnera.smash.proto.MessageId.LOGIN_USER_DELETE_RSP;
 break;
 case 101:
-value2 = com.belnera.smash.proto.MessageId.kVERIFY_STEAM_ID_BY_ID;
+value2 = com.belnera.smash.proto.MessageId.GP_USERDATA_REQ;
 break;
 case 102:
-value2 = com.belnera.smash.proto.MessageId.kGET_FRIENDS_BY_IDS;
+value2 = com.belnera.smash.proto.MessageId.GP_USERDATA_RSP;
 break;
 case 103:
-value2 = com.belnera.smash.proto.MessageId.kSEARCH_FRIENDS;
+value2 = com.belnera.smash.proto.MessageId.GP_USERDATA_STORE_REQ;
 break;
 case 104:
-value2 = com.belnera.smash.proto.MessageId.kGET_FRIENDS_PROGRESS_ON_LEVEL;
+value2 = com.belnera.smash.proto.MessageId.GP_USERDATA_STORE_RSP;
 break;
 case 107:
-value2 = com.belnera.smash.proto.MessageId.kADD_FRIEND;
+value2 = com.belnera.smash.proto.MessageId.GP_CHARACTER_CREATE_REQ;
 break;
 case 108:
-value2 = com.belnera.smash.proto.MessageId.kDELETE_FRIEND;
+value2 = com.belnera.smash.proto.MessageId.GP_CHARACTER_CREATE_RSP;
 break;
 case 109:
-value2 = com.belnera.smash.proto.MessageId.kACK_FRIEND_REQ;
+value2 = com.belnera.smash.proto.MessageId.GP_COMMIT_FIGHT_REQ;
 break;
 case 110:
-value2 = com.belnera.smash.proto.MessageId.kREFUSE_FRIEND_REQ;
+value2 = com.belnera.smash.proto.MessageId.GP_COMMIT_FIGHT_RSP;
 break;
 case 111:
-value2 = com.belnera.smash.proto.MessageId.kCANCEL_FRIEND_REQ;
+value2 = com.belnera.smash.proto.MessageId.GP_SELECT_ICON_REQ;
 break;
 case 112:
-value2 = com.belnera.smash.proto.MessageId.kSEND_FRIEND_INVITE;
+value2 = com.belnera.smash.proto.MessageId.GP_SELECT_ICON_RSP;
 break;
 case 114:
-value2 = com.belnera.smash.proto.MessageId.kGET_COMPANION_INVITE_PROGRESS;
+value2 = com.belnera.smash.proto.MessageId.GP_USERDATA_UPDATE_RSP;
 break;
 case 201:
-value2 = com.belnera.smash.proto.MessageId.kREADY_PVP;
+value2 = com.belnera.smash.proto.MessageId.GP_LIST_CHARACTER_REQ;
 break;
 case 202:
-value2 = com.belnera.smash.proto.MessageId.kCANCEL_PVP;
+value2 = com.belnera.smash.proto.MessageId.GP_LIST_CHARACTER_RSP;
 break;
 case 203:
-value2 = com.belnera.smash.proto.MessageId.kRENEW_BATTLE_KEY;
+value2 = com.belnera.smash.proto.MessageId.GP_CHARACTER_DATA_REQ;
 break;
 case 204:
-value2 = com.belnera.smash.proto.MessageId.kENTER_PVP;
+value2 = com.belnera.smash.proto.MessageId.GP_CHARACTER_DATA_RSP;
 break;
 case 207:
-value2 = com.belnera.smash.proto.MessageId.kUPDATE_DISCONNECTED_WALLCLOCK_TIME;
+value2 = com.belnera.smash.proto.MessageId.GP_NEW_LIST_CHARACTER_REQ;
 break;
 case 208:
-value2 = com.belnera.smash.proto.MessageId.kLEAVE_PVP;
+value2 = com.belnera.smash.proto.MessageId.GP_NEW_LIST_CHARACTER_RSP;
 break;
 case 209:
-value2 = com.belnera.smash.proto.MessageId.kGAME_IS_OVER;
+value2 = com.belnera.smash.proto.MessageId.GP_DEBUG_CHARACTER_DATA_REQ;
 break;
 case 115:
-value2 = com.belnera.smash.proto.MessageId.kINCREASE_FRIEND_RANKING_POINTS;
+value2 = com.belnera.smash.proto.MessageId.GP_UNLOCK_COMBO_REQ;
 break;
 case 116:
-value2 = com.belnera.smash.proto.MessageId.kENTER_CTF;
+value2 = com.belnera.smash.proto.MessageId.GP_UNLOCK_COMBO_RSP;
 break;
 case 117:
-value2 = com.belnera.smash.proto.MessageId.kPARTICIPATE_CTF;
+value2 = com.belnera.smash.proto.MessageId.GP_PING_REQ;
 break;
 case 118:
-value2 = com.belnera.smash.proto.MessageId.kLEAVE_CTF;
+value2 = com.belnera.smash.proto.MessageId.GP_PING_RSP;
 break;
 case 135:
-value2 = com.belnera.smash.proto.MessageId.kENTERING_CRYSTAL_BATTLE;
+value2 = com.belnera.smash.proto.MessageId.GP_FRIEND_JUDGE_REQ;
 break;
 case 136:
-value2 = com.belnera.smash.proto.MessageId.kLEAVING_CRYSTAL_BATTLE;
+value2 = com.belnera.smash.proto.MessageId.GP_FRIEND_JUDGE_RSP;
 break;
 case 163:
-value2 = com.belnera.smash.proto.MessageId.kCAST_SKILL_CARD;
+value2 = com.belnera.smash.proto.MessageId.GP_CHANGE_CHARACTER_NAME_REQ;
 break;
 case 164:
-value2 = com.belnera.smash.proto.MessageId.kFINISH_STORY_ONE_MINUTE_EVENT;
+value2 = com.belnera.smash.proto.MessageId.GP_CHANGE_CHARACTER_NAME_RSP;
 break;
 case 151:
-value2 = com.belnera.smash.proto.MessageId.kFINISH_ONE_MINUTE_EVENT;
+value2 = com.belnera.smash.proto.MessageId.GP_ITEM_USE_REQ;
 break;
 case 152:
-value2 = com.belnera.smash.proto.MessageId.kFINISH_TEN_MINUTES_EVENT;
+value2 = com.belnera.smash.proto.MessageId.GP_ITEM_USE_RSP;
 break;
 case 153:
-value2 = com.belnera.smash.proto.MessageId.kFINISH_FIVE_MINUTE_EVENT;
+value2 = com.belnera.smash.proto.MessageId.GP_ITEM_BUY_REQ;
 break;
 case 154:
-value2 = com.belnera.smash.proto.MessageId.kFINISH_THIRTY_MINUTES_EVENT;
+value2 = com.belnera.smash.proto.MessageId.GP_ITEM_BUY_RSP;
 break;
 case 155:
-value2 = com.belnera.smash.proto.MessageId.kSTORY_ADVANCE;
+value2 = com.belnera.smash.proto.MessageId.GP_ITEM_SELL_REQ;
 break;
 case 156:
-value2 = com.belnera.smash.proto.MessageId.kSTORY_STEPPED;
+value2 = com.belnera.smash.proto.MessageId.GP_ITEM_SELL_RSP;
 break;
 case 157:
-value2 = com.belnera.smash.proto.MessageId.kPROGRESS_UPDATE;
+value2 = com.belnera.smash.proto.MessageId.GP_EMAIL_ITEM_REQ;
 break;
 case 158:
-value2 = com.belnera.smash.proto.MessageId.kPROGRESS_WITHDRAW;
+value2 = com.belnera.smash.proto.MessageId.GP_EMAIL_ITEM_RSP;
 break;
 case 159:
-value2 = com.belnera.smash.proto.MessageId.kPROGRESS_START;
+value2 = com.belnera.smash.proto.MessageId.GP_AMAZON_PURCHASE_REQ;
 break;
 case 160:
-value2 = com.belnera.smash.proto.MessageId.kPROGRESS_EXIT;
+value2 = com.belnera.smash.proto.MessageId.GP_AMAZON_PURCHASE_RSP;
 break;
 case 167:
-value2 = com.belnera.smash.proto.MessageId.kPROGRESS_RET_ERROR;
+value2 = com.belnera.smash.proto.MessageId.GP_GARRELIN_PURCHASE_REQ;
 break;
 case 168:
-value2 = com.belnera.smash.proto.MessageId.kDINNER_JOIN;
+value2 = com.belnera.smash.proto.MessageId.GP_GARRELIN_PURCHASE_RSP;
 break;
 case 171:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_QUESTION_ADVANCE;
+value2 = com.belnera.smash.proto.MessageId.GP_SHOP_REQ;
 break;
 case 172:
-value2 = com.belnera.smash.proto.MessageId.kENTER_SIDE_TASK;
+value2 = com.belnera.smash.proto.MessageId.GP_SHOP_RSP;
 break;
 case 173:
-value2 = com.belnera.smash.proto.MessageId.kEXIT_SIDE_TASK;
+value2 = com.belnera.smash.proto.MessageId.GP_TANK_USE_REQ;
 break;
 case 174:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_PLAY_EVENT;
+value2 = com.belnera.smash.proto.MessageId.GP_TANK_USE_RSP;
 break;
 case 175:
-value2 = com.belnera.smash.proto.MessageId.kENTER_SIDE_TASK_MID_EVENT_QUEUED;
+value2 = com.belnera.smash.proto.MessageId.GP_GUARDIAN_KEEPER_REQ;
 break;
 case 176:
-value2 = com.belnera.smash.proto.MessageId.kENTER_SIDE_TASK_MID_EVENT;
+value2 = com.belnera.smash.proto.MessageId.GP_GUARDIAN_KEEPER_RSP;
 break;
 case 177:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_QUESTION_ADVANCE_RSP;
+value2 = com.belnera.smash.proto.MessageId.GP_SLOT_BUY_REQ;
 break;
 case 178:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_QUESTION_RANDOM;
+value2 = com.belnera.smash.proto.MessageId.GP_SLOT_BUY_RSP;
 break;
 case 179:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_QUESTION_RANDOM_S_COMMAND;
+value2 = com.belnera.smash.proto.MessageId.GP_SLOT_CLEAR_REQ;
 break;
 case 180:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_QUESTION_RANDOM_DEBUG;
+value2 = com.belnera.smash.proto.MessageId.GP_SLOT_CLEAR_RSP;
 break;
 case 181:
-value2 = com.belnera.smash.proto.MessageId.kEXIT_SIDE_TASK_MID_EVENT_QUEUED;
+value2 = com.belnera.smash.proto.MessageId.GP_LEADERBOARD_JOCKEY_REQ;
 break;
 case 182:
-value2 = com.belnera.smash.proto.MessageId.kEXIT_SIDE_TASK_MID_EVENT;
+value2 = com.belnera.smash.proto.MessageId.GP_LEADERBOARD_JOCKEY_RSP;
 break;
 case 183:
-value2 = com.belnera.smash.proto.MessageId.kVOLTRON;
+value2 = com.belnera.smash.proto.MessageId.GP_LEADERBOARD_ANIFORM_REQ;
 break;
 case 184:
-value2 = com.belnera.smash.proto.MessageId.kDIAMOND;
+value2 = com.belnera.smash.proto.MessageId.GP_LEADERBOARD_ANIFORM_RSP;
 break;
 case 185:
-value2 = com.belnera.smash.proto.MessageId.kCARD_STEAL;
+value2 = com.belnera.smash.proto.MessageId.GP_BAG_UNLOCK_REQ;
 break;
 case 186:
-value2 = com.belnera.smash.proto.MessageId.kCARD_STEAL_REVEAL;
+value2 = com.belnera.smash.proto.MessageId.GP_BAG_UNLOCK_RSP;
 break;
 case 187:
-value2 = com.belnera.smash.proto.MessageId.kVOLTRONS_OBSERVER;
+value2 = com.belnera.smash.proto.MessageId.GP_SKIN_BUY_REQ;
 break;
 case 188:
-value2 = com.belnera.smash.proto.MessageId.kVOLTRONS_OBSERVER_TRIGGER;
+value2 = com.belnera.smash.proto.MessageId.GP_SKIN_BUY_RSP;
 break;
 case 189:
-value2 = com.belnera.smash.proto.MessageId.kDIVINITY;
+value2 = com.belnera.smash.proto.MessageId.GP_SKIN_EQUIP_REQ;
 break;
 case 190:
-value2 = com.belnera.smash.proto.MessageId.kDIVINITY_REVEAL;
+value2 = com.belnera.smash.proto.MessageId.GP_SKIN_EQUIP_RSP;
 break;
 case 191:
-value2 = com.belnera.smash.proto.MessageId.kWAR_BRINGER;
+value2 = com.belnera.smash.proto.MessageId.GP_FEEDBACK_REQ;
 break;
 case 192:
-value2 = com.belnera.smash.proto.MessageId.kWAR_BRINGER_TWO;
+value2 = com.belnera.smash.proto.MessageId.GP_FEEDBACK_RSP;
 break;
 case 193:
-value2 = com.belnera.smash.proto.MessageId.kVOLTRONS_ARMY;
+value2 = com.belnera.smash.proto.MessageId.GP_ACHIEVEMENT_TAG_REQ;
 break;
 case 194:
-value2 = com.belnera.smash.proto.MessageId.kVOLTRONS_ARMY_TWO;
+value2 = com.belnera.smash.proto.MessageId.GP_ACHIEVEMENT_TAG_RSP;
 break;
 case 195:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_CHAIN_2;
+value2 = com.belnera.smash.proto.MessageId.GP_REVIVE_REQ;
 break;
 case 196:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_CHAIN_3_BOOM;
+value2 = com.belnera.smash.proto.MessageId.GP_REVIVE_RSP;
 break;
 case 197:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_CHAIN_COMPLETE;
+value2 = com.belnera.smash.proto.MessageId.Gp_ACHIEVEMENT_REWARD_REQ;
 break;
 case 198:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_CHAIN_COMPLETE_RSP;
+value2 = com.belnera.smash.proto.MessageId.Gp_ACHIEVEMENT_REWARD_RSP;
 break;
 case 199:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_DUEL_3_RESOLVE;
+value2 = com.belnera.smash.proto.MessageId.GP_DAILYREWARD_REQ;
 break;
 case 200:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_DUEL_3_RSLVE_NXT;
+value2 = com.belnera.smash.proto.MessageId.GP_DAILYREWARD_RSP;
 break;
 case 205:
-value2 = com.belnera.smash.proto.MessageId.kENTER_PVP_NXT;
+value2 = com.belnera.smash.proto.MessageId.GP_FREEGIFT_REQ;
 break;
 case 206:
-value2 = com.belnera.smash.proto.MessageId.kSEND_CHAT_TO_PVP;
+value2 = com.belnera.smash.proto.MessageId.GP_FREEGIFT_RSP;
 break;
 case 300:
-value2 = com.belnera.smash.proto.MessageId.kPAY_LIST;
+value2 = com.belnera.smash.proto.MessageId.GP_MESSAGE_RSP;
 break;
 case 301:
-value2 = com.belnera.smash.proto.MessageId.kBUY_ENERGY;
+value2 = com.belnera.smash.proto.MessageId.GP_PLAY_TIME_REQ;
 break;
 case 302:
-value2 = com.belnera.smash.proto.MessageId.kREST_ENERGY;
+value2 = com.belnera.smash.proto.MessageId.GP_PLAY_TIME_RSP;
 break;
 case 303:
-value2 = com.belnera.smash.proto.MessageId.kGET_ENERGY;
+value2 = com.belnera.smash.proto.MessageId.GP_TRIGGER_FLAGS_REQ;
 break;
 case 304:
-value2 = com.belnera.smash.proto.MessageId.kOPEN_ENERGY_BOX;
+value2 = com.belnera.smash.proto.MessageId.GP_TRIGGER_FLAGS_RSP;
 break;
 case 305:
-value2 = com.belnera.smash.proto.MessageId.kGET_ENERGY_CONFIG;
+value2 = com.belnera.smash.proto.MessageId.Gp_RESARCH_THREAD_REQ;
 break;
 case 306:
-value2 = com.belnera.smash.proto.MessageId.kGET_ENERGY_COMPANION_HINT;
+value2 = com.belnera.smash.proto.MessageId.Gp_RESARCH_THREAD_RSP;
 break;
 case 401:
-value2 = com.belnera.smash.proto.MessageId.kCHAT_REQ;
+value2 = com.belnera.smash.proto.MessageId.PAYMENT_QUERY_REQ;
 break;
 case 402:
-value2 = com.belnera.smash.proto.MessageId.kCHAT_PUSH;
+value2 = com.belnera.smash.proto.MessageId.PAYMENT_QUERY_RSP;
 break;
 case 501:
-value2 = com.belnera.smash.proto.MessageId.kPUSH_TEST;
+value2 = com.belnera.smash.proto.MessageId.LB_CREATE_REQ;
 break;
 case 502:
-value2 = com.belnera.smash.proto.MessageId.kPUSH_FAKE_DATA;
+value2 = com.belnera.smash.proto.MessageId.LB_CREATE_RSP;
 break;
 case 503:
-value2 = com.belnera.smash.proto.MessageId.kGET_T_T_PUSH_LIST;
+value2 = com.belnera.smash.proto.MessageId.LB_UPDATE_REQ;
 break;
 case 504:
-value2 = com.belnera.smash.proto.MessageId.kTT_PUSH_ACK;
+value2 = com.belnera.smash.proto.MessageId.LB_UPDATE_RSP;
 break;
 case 505:
-value2 = com.belnera.smash.proto.MessageId.kTEST_COMPANION_HINT;
+value2 = com.belnera.smash.proto.MessageId.LB_UPDATE_USERNAME_REQ;
 break;
 case 506:
-value2 = com.belnera.smash.proto.MessageId.kPUSH_COMMUNITY_DATA;
+value2 = com.belnera.smash.proto.MessageId.LB_UPDATE_USERNAME_RSP;
 break;
 case 507:
-value2 = com.belnera.smash.proto.MessageId.kPUSH_FAKE_MSG;
+value2 = com.belnera.smash.proto.MessageId.LB_DELETE_LADDER_REQ;
 break;
 case 508:
-value2 = com.belnera.smash.proto.MessageId.kPUSH_VOTE_DATA;
+value2 = com.belnera.smash.proto.MessageId.LB_DELETE_LADDER_RSP;
 break;
 case 550:
-value2 = com.belnera.smash.proto.MessageId.kNOTIFY_UPDATE_PROGRESS;
+value2 = com.belnera.smash.proto.MessageId.GP_MISSION_REQUEST_REQ;
 break;
 case 551:
-value2 = com.belnera.smash.proto.MessageId.kNOTIFY_AB_TEST;
+value2 = com.belnera.smash.proto.MessageId.GP_MISSION_REQUEST_RSP;
 break;
 case 552:
-value2 = com.belnera.smash.proto.MessageId.kNOTIFY_ADD_EXP;
+value2 = com.belnera.smash.proto.MessageId.GP_MISSION_COMMIT_PROGRESS_REQ;
 break;
 case 553:
-value2 = com.belnera.smash.proto.MessageId.kNOTIFY_UPDATE_BP;
+value2 = com.belnera.smash.proto.MessageId.GP_MISSION_COMMIT_PROGRESS_RSP;
 break;
 case 554:
-value2 = com.belnera.smash.proto.MessageId.kNOTIFY_UPDATE_ITEM;
+value2 = com.belnera.smash.proto.MessageId.GP_MISSION_REWARD_REQ;
 break;
 case 555:
-value2 = com.belnera.smash.proto.MessageId.kNOTIFY_UPDATE_CARD;
+value2 = com.belnera.smash.proto.MessageId.GP_MISSION_REWARD_RSP;
 break;
 case 556:
-value2 = com.belnera.smash.proto.MessageId.kNOTIFY_PLAYER_POS;
+value2 = com.belnera.smash.proto.MessageId.GP_MISSION_CHECK_REQ;
 break;
 case 557:
-value2 = com.belnera.smash.proto.MessageId.kNOTIFY_UPDATE_TITLE;
+value2 = com.belnera.smash.proto.MessageId.GP_MISSION_CHECK_RSP;
 break;
 case 560:
-value2 = com.belnera.smash.proto.MessageId.kNOTIFY_BUFF_PVP;
+value2 = com.belnera.smash.proto.MessageId.GP_FESTIVAL_REQ;
 break;
 case 561:
-value2 = com.belnera.smash.proto.MessageId.kNOTIFY_UPDATE_BUFF_STORE;
+value2 = com.belnera.smash.proto.MessageId.GP_FESTIVAL_RSP;
 break;
 case 601:
-value2 = com.belnera.smash.proto.MessageId.kLOGIN_CHECK_IN;
+value2 = com.belnera.smash.proto.MessageId.GP_SHOP_ENTRYCOUNT_REQ;
 break;
 case 602:
-value2 = com.belnera.smash.proto.MessageId.kCOMMUNITY_CHECK_IN;
+value2 = com.belnera.smash.proto.MessageId.GP_SHOP_ENTRYCOUNT_RSP;
 break;
 case 603:
-value2 = com.belnera.smash.proto.MessageId.kPUSH_PROGRESS_BAR_REWARDS;
+value2 = com.belnera.smash.proto.MessageId.GP_PIT_FIGHT_REQ;
 break;
 case 604:
-value2 = com.belnera.smash.proto.MessageId.kSIDE_TASK_QUESTION_RANDOM_DEBUG_V2;
+value2 = com.belnera.smash.proto.MessageId.GP_PIT_FIGHT_RSP;
 break;
 case 605:
-value2 = com.belnera.smash.proto.MessageId.kCLAIM_TASK;
+value2 = com.belnera.smash.proto.MessageId.GP_SKILLTREE_ADD_POINT_REQ;
 break;
 case 606:
-value2 = com.belnera.smash.proto.MessageId.kCTF_CHAIN_3;
+value2 = com.belnera.smash.proto.MessageId.GP_SKILLTREE_ADD_POINT_RSP;
 break;
 case 607:
-value2 = com.belnera.smash.proto.MessageId.kCTF_CHAIN_RESOLVE;
+value2 = com.belnera.smash.proto.MessageId.GP_USER_EVENT_FLAG_REQ;
 break;
 case 608:
-value2 = com.belnera.smash.proto.MessageId.kCOMPANION_SEND_BOOST_INVITE;
+value2 = com.belnera.smash.proto.MessageId.GP_USER_EVENT_FLAG_RSP;
 break;
 case 609:
-value2 = com.belnera.smash.proto.MessageId.kCOMPANION_ACCEPT_BOOST_INVITE;
+value2 = com.belnera.smash.proto.MessageId.GP_TUTORIAL_DATA_REQ;
 break;
 case 610:
-value2 = com.belnera.smash.proto.MessageId.kCOMPANION_REFUSE_BOOST_INVITE;
+value2 = com.belnera.smash.proto.MessageId.GP_TUTORIAL_DATA_RSP;
 break;
 case 611:
-value2 = com.belnera.smash.proto.MessageId.kCOMPANION_CANCEL_BOOST_INVITE;
+value2 = com.belnera.smash.proto.MessageId.GP_USER_TUTORIAL_FLAG_REQ;
 break;
 case 612:
-value2 = com.belnera.smash.proto.MessageId.kCOMPANION_PUSH_BOOST_INVITE;
+value2 = com.belnera.smash.proto.MessageId.GP_USER_TUTORIAL_FLAG_RSP;
 break;
 }
 instance.message_id = value2;
@@ -442,112 +442,112 @@ default:
 source.ThrowEnumException(typeof(com.belnera.smash.proto.ErrorCode), num2);
 break;
 case 0:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_SYSTEM;
+value3 = com.belnera.smash.proto.ErrorCode.SERVER_ERROR;
 break;
 case 1:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_INVALID_PARAM;
+value3 = com.belnera.smash.proto.ErrorCode.NONE;
 break;
 case 2:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_SESSION_INVALID;
+value3 = com.belnera.smash.proto.ErrorCode.EXISTED;
 break;
 case 3:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_ALREADY_LOGIN;
+value3 = com.belnera.smash.proto.ErrorCode.SUCCESS;
 break;
 case 4:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_STEAM_ID_NOT_VERIFIED;
+value3 = com.belnera.smash.proto.ErrorCode.FAIL;
 break;
 case 5:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_STEAM_ID_VERIFY_FAIL;
+value3 = com.belnera.smash.proto.ErrorCode.LOGIN_REGIST_NONE;
 break;
 case 6:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_CONFIG_REFRESHED;
+value3 = com.belnera.smash.proto.ErrorCode.LOGIN_REGIST_SUCCESS;
 break;
 case 7:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_CONFIG_NEED_UPDATE;
+value3 = com.belnera.smash.proto.ErrorCode.LOGIN_REGIST_FAIL;
 break;
 case 8:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_DECRYPT_FAIL;
+value3 = com.belnera.smash.proto.ErrorCode.LOGIN_REGIST_USER_EXISTED;
 break;
 case 9:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_PAGINATION_OUT_OF_INDEX;
+value3 = com.belnera.smash.proto.ErrorCode.LOGIN_NONE;
 break;
 case 10:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_THROTTLING;
+value3 = com.belnera.smash.proto.ErrorCode.LOGIN_SUCCESS;
 break;
 case 11:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_IS_UPDATING;
+value3 = com.belnera.smash.proto.ErrorCode.LOGIN_FAIL;
 break;
 case 12:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_COMPANION_NOT_READY;
+value3 = com.belnera.smash.proto.ErrorCode.LOGIN_EXISTED;
 break;
 case 20:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_PMP_INVALID_RECEIPT;
+value3 = com.belnera.smash.proto.ErrorCode.INVALID_MESSAGE_SID;
 break;
 case 30:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_PAY_LIST_NOT_FOUND;
+value3 = com.belnera.smash.proto.ErrorCode.CHARACTER_NOT_EXIST;
 break;
 case 31:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_PAY_LIST_NOT_VALID;
+value3 = com.belnera.smash.proto.ErrorCode.CHARACTER_SLOTS_FULL;
 break;
 case 40:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_INVALID_TONE_MAIL;
+value3 = com.belnera.smash.proto.ErrorCode.RESOURCE_NOT_ENOUGH;
 break;
 case 50:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_INCORRECT_SCENE_ORDER;
+value3 = com.belnera.smash.proto.ErrorCode.SESSION_INVALID;
 break;
 case 51:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_DECK_NOT_PROPER;
+value3 = com.belnera.smash.proto.ErrorCode.FAIL_BY_GUARDIAN_LESS_MONEY;
 break;
 case 52:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_FTUE_SAVE_FAIL;
+value3 = com.belnera.smash.proto.ErrorCode.SESSION_TIME_OUT;
 break;
 case 60:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_OVERWRITE_LOGIN_CHALLENGE_DISALLOW;
+value3 = com.belnera.smash.proto.ErrorCode.SOCIAL_BINDING_SERIAL_NUMBER_NONE;
 break;
 case 61:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_SYSTEM_MAINTAIN;
+value3 = com.belnera.smash.proto.ErrorCode.SOCIAL_BINDING_SN_EXSIST;
 break;
 case 101:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_INVALID_FRIEND_SEARCH_CRITERIA;
+value3 = com.belnera.smash.proto.ErrorCode.GP_USERDATA_REQUEST_NONE;
 break;
 case 102:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_FRIEND_COUNT_EXCEEDED;
+value3 = com.belnera.smash.proto.ErrorCode.GP_USERDATA_REQUEST_SUCCESS;
 break;
 case 103:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_IN_BLOCK_LIST;
+value3 = com.belnera.smash.proto.ErrorCode.GP_USERDATA_REQUEST_NOT_LOGIN;
 break;
 case 106:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_INVALID_FRIEND_REQ;
+value3 = com.belnera.smash.proto.ErrorCode.GP_USERDATA_STORE_NONE;
 break;
 case 107:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_NOT_MY_FRIEND_REQ;
+value3 = com.belnera.smash.proto.ErrorCode.GP_USERDATA_STORE_SUCCESS;
 break;
 case 108:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_NOT_YOUR_FRIEND_REQ;
+value3 = com.belnera.smash.proto.ErrorCode.GP_USERDATA_STORE_NOT_LOGIN;
 break;
 case 120:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_GAME_ALREADY_START;
+value3 = com.belnera.smash.proto.ErrorCode.GP_ITEM_NOT_FOUND;
 break;
 case 121:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_PVP_NOT_READY;
+value3 = com.belnera.smash.proto.ErrorCode.GP_ITEM_INVALID_TID;
 break;
 case 122:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_INVALID_PVP_INFO;
+value3 = com.belnera.smash.proto.ErrorCode.GP_ITEM_NOT_USABLE;
 break;
 case 123:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_CANNOT_LEAVE;
+value3 = com.belnera.smash.proto.ErrorCode.GP_ITEM_INVENTORY_FULL;
 break;
 case 124:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_INVALID_MOVEMENT;
+value3 = com.belnera.smash.proto.ErrorCode.GP_ITEM_INVALID_GOODS;
 break;
 case 130:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_INVALID_VOLTRON_INFO;
+value3 = com.belnera.smash.proto.ErrorCode.PREVIOUS_FIGHT_NOT_FINISHED;
 break;
 case 140:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_SKILL_CAST_FAIL;
+value3 = com.belnera.smash.proto.ErrorCode.MISSION_NOT_EXIST;
 break;
 case 141:
-value3 = com.belnera.smash.proto.ErrorCode.ERR_SKILL_CAST_RESOLVE_FAIL;
+value3 = com.belnera.smash.proto.ErrorCode.MISSION_NOT_COMPELTE;
 break;
 }
 instance.error_code = value3;

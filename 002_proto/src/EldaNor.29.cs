@@ -89,22 +89,22 @@ public sealed partial class EldaNor : TypeModel {
 				fieldNumber = reader.ReadInt32();
 				switch (fieldNumber) {
 				case 1:
-					value = com.belnera.smash.proto.RewardReason.RR_WIN;
+					value = com.belnera.smash.proto.RewardReason.NORMAL;
 					break;
 				case 2:
-					value = com.belnera.smash.proto.RewardReason.RR_LOSE;
+					value = com.belnera.smash.proto.RewardReason.PLAYER_LEVEL_UP;
 					break;
 				case 3:
-					value = com.belnera.smash.proto.RewardReason.RR_CHALLENGE1_WIN;
+					value = com.belnera.smash.proto.RewardReason.SPONSOR;
 					break;
 				case 4:
-					value = com.belnera.smash.proto.RewardReason.RR_CHALLENGE2_WIN;
+					value = com.belnera.smash.proto.RewardReason.MISSED;
 					break;
 				case 5:
-					value = com.belnera.smash.proto.RewardReason.RR_CHALLENGE10_WIN;
+					value = com.belnera.smash.proto.RewardReason.ANIFORM_LEVEL_UP;
 					break;
 				case 6:
-					value = com.belnera.smash.proto.RewardReason.RR_CHALLENGE25_WIN;
+					value = com.belnera.smash.proto.RewardReason.NO_SPONSOR;
 					break;
 				default:
 					// A number such as 7 is not a known reason, so it throws and stops reading.
@@ -228,28 +228,28 @@ public sealed partial class EldaNor : TypeModel {
 				// throws.
 				switch (fieldNumber) {
 				case 0:
-					value = com.belnera.smash.proto.RewardType.RT_NONE;
+					value = com.belnera.smash.proto.RewardType.REWARD_INVALID;
 					break;
 				case 1:
-					value = com.belnera.smash.proto.RewardType.RT_COINS;
+					value = com.belnera.smash.proto.RewardType.REWARD_SOFT_CURRENCY;
 					break;
 				case 2:
-					value = com.belnera.smash.proto.RewardType.RT_GEMS;
+					value = com.belnera.smash.proto.RewardType.REWARD_HARD_CURRENCY;
 					break;
 				case 3:
-					value = com.belnera.smash.proto.RewardType.RT_SINGLE_UNIT;
+					value = com.belnera.smash.proto.RewardType.REWARD_ITEM;
 					break;
 				case 4:
-					value = com.belnera.smash.proto.RewardType.RT_SINGLE_WEAPON;
+					value = com.belnera.smash.proto.RewardType.REWARD_XP;
 					break;
 				case 5:
-					value = com.belnera.smash.proto.RewardType.KT_FIRST_ADDITIONAL_REWARD;
+					value = com.belnera.smash.proto.RewardType.REWARD_CUP;
 					break;
 				case 6:
-					value = com.belnera.smash.proto.RewardType.KT_SECOND_ADDITIONAL_REWARD;
+					value = com.belnera.smash.proto.RewardType.REWARD_SKILLPOINT;
 					break;
 				case 7:
-					value = com.belnera.smash.proto.RewardType.KT_THIRD_ADDITIONAL_REWARD;
+					value = com.belnera.smash.proto.RewardType.REWARD_FAME;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(com.belnera.smash.proto.RewardType), fieldNumber);
@@ -336,22 +336,22 @@ public sealed partial class EldaNor : TypeModel {
 		int fieldNumber = reader.ReadInt32();
 		switch (fieldNumber) {
 		case 1:
-			value = com.belnera.smash.proto.RewardReason.RR_WIN;
+			value = com.belnera.smash.proto.RewardReason.NORMAL;
 			break;
 		case 2:
-			value = com.belnera.smash.proto.RewardReason.RR_LOSE;
+			value = com.belnera.smash.proto.RewardReason.PLAYER_LEVEL_UP;
 			break;
 		case 3:
-			value = com.belnera.smash.proto.RewardReason.RR_CHALLENGE1_WIN;
+			value = com.belnera.smash.proto.RewardReason.SPONSOR;
 			break;
 		case 4:
-			value = com.belnera.smash.proto.RewardReason.RR_CHALLENGE2_WIN;
+			value = com.belnera.smash.proto.RewardReason.MISSED;
 			break;
 		case 5:
-			value = com.belnera.smash.proto.RewardReason.RR_CHALLENGE10_WIN;
+			value = com.belnera.smash.proto.RewardReason.ANIFORM_LEVEL_UP;
 			break;
 		case 6:
-			value = com.belnera.smash.proto.RewardReason.RR_CHALLENGE25_WIN;
+			value = com.belnera.smash.proto.RewardReason.NO_SPONSOR;
 			break;
 		default:
 			reader.ThrowEnumException(typeof(com.belnera.smash.proto.RewardReason), fieldNumber);
@@ -403,28 +403,28 @@ public sealed partial class EldaNor : TypeModel {
 		int fieldNumber = reader.ReadInt32();
 		switch (fieldNumber) {
 		case 0:
-			value = com.belnera.smash.proto.RewardType.RT_NONE;
+			value = com.belnera.smash.proto.RewardType.REWARD_INVALID;
 			break;
 		case 1:
-			value = com.belnera.smash.proto.RewardType.RT_COINS;
+			value = com.belnera.smash.proto.RewardType.REWARD_SOFT_CURRENCY;
 			break;
 		case 2:
-			value = com.belnera.smash.proto.RewardType.RT_GEMS;
+			value = com.belnera.smash.proto.RewardType.REWARD_HARD_CURRENCY;
 			break;
 		case 3:
-			value = com.belnera.smash.proto.RewardType.RT_SINGLE_UNIT;
+			value = com.belnera.smash.proto.RewardType.REWARD_ITEM;
 			break;
 		case 4:
-			value = com.belnera.smash.proto.RewardType.RT_SINGLE_WEAPON;
+			value = com.belnera.smash.proto.RewardType.REWARD_XP;
 			break;
 		case 5:
-			value = com.belnera.smash.proto.RewardType.KT_FIRST_ADDITIONAL_REWARD;
+			value = com.belnera.smash.proto.RewardType.REWARD_CUP;
 			break;
 		case 6:
-			value = com.belnera.smash.proto.RewardType.KT_SECOND_ADDITIONAL_REWARD;
+			value = com.belnera.smash.proto.RewardType.REWARD_SKILLPOINT;
 			break;
 		case 7:
-			value = com.belnera.smash.proto.RewardType.KT_THIRD_ADDITIONAL_REWARD;
+			value = com.belnera.smash.proto.RewardType.REWARD_FAME;
 			break;
 		default:
 			reader.ThrowEnumException(typeof(com.belnera.smash.proto.RewardType), fieldNumber);

@@ -184,7 +184,7 @@ List<com.belnera.smash.proto.BuffData> x27 = x25;
 SubItemToken x28 = ProtoReader.StartSubItem(reader);
 // Passing null makes the BuffData reader create each item. Because that reader never returns null,
 // no null entries are added to the list.
-com.belnera.smash.proto.BuffData x29 = Read(null, reader);
+com.belnera.smash.proto.BuffData x29 = Read((com.belnera.smash.proto.BuffData)null, reader);
 ProtoReader.EndSubItem(x28, reader);
 x27.Add(x29);
 } while (reader.TryReadFieldHeader(x26));
@@ -653,13 +653,13 @@ ProtoWriter.WriteInt32(x138, writer);
 if (value.elementTypeSpecified)
 {
 com.belnera.smash.proto.ElementType x140 = value.elementType;ProtoWriter.WriteFieldHeader(39, WireType.Variant, writer);com.belnera.smash.proto.ElementType x141 = x140;switch (x141) {
-case com.belnera.smash.proto.ElementType.ABSOLUTE_ZERO:
+case com.belnera.smash.proto.ElementType.ICE:
 ProtoWriter.WriteInt32(0, writer);break;
-case com.belnera.smash.proto.ElementType.EXECUTIONER:
+case com.belnera.smash.proto.ElementType.SHOCK:
 ProtoWriter.WriteInt32(1, writer);break;
-case com.belnera.smash.proto.ElementType.ONCE_TOO_MANY:
+case com.belnera.smash.proto.ElementType.TOXIN:
 ProtoWriter.WriteInt32(2, writer);break;
-case com.belnera.smash.proto.ElementType.TOXIN_BETRAYAL:
+case com.belnera.smash.proto.ElementType.FIRE:
 ProtoWriter.WriteInt32(3, writer);break;
 default:
 ProtoWriter.ThrowEnumException(writer, (object)x141);break;

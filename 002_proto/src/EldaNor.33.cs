@@ -18,7 +18,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel {
 	private static void Write(com.belnera.smash.proto.UserDataVersion obj, ProtoBuf.ProtoWriter dest) {
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		switch (obj) { // enum
-		case com.belnera.smash.proto.UserDataVersion.VERSION_1:
+		case com.belnera.smash.proto.UserDataVersion.CURRENT:
 			ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 			break;
 		default:
@@ -35,7 +35,7 @@ public sealed partial class EldaNor : ProtoBuf.Meta.TypeModel {
 		int i = source.ReadInt32();
 		switch (i) { // enum
 		case 2:
-			result = com.belnera.smash.proto.UserDataVersion.VERSION_1;
+			result = com.belnera.smash.proto.UserDataVersion.CURRENT;
 			break;
 		default:
 			source.ThrowEnumException(typeof(com.belnera.smash.proto.UserDataVersion), i);

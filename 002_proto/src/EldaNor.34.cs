@@ -19,7 +19,7 @@ public sealed partial class EldaNor : TypeModel
 	/// reaches its Write call. Key 9 with an unrelated class instance throws at the cast, before
 	/// this method writes anything to dest.
 	/// </summary>
-	protected internal override void Serialize(int key, object value, ProtoWriter dest)
+	protected override void Serialize(int key, object value, ProtoWriter dest)
 	{
 		// Keys run densely from 0 to 197, with one case per type, listed in alphabetical order of
 		// the type names. AchievementConditions comes first with 0 and VersionRsp comes last with

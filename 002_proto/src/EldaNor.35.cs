@@ -2,7 +2,7 @@ using ProtoBuf.Meta;
 #pragma warning disable 1591
 public sealed partial class EldaNor : TypeModel
 {
-    protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
     {
         switch (key)
         {

@@ -188,19 +188,19 @@ public sealed partial class EldaNor : TypeModel {
           int elementValue = source.ReadInt32();
           switch (elementValue) {
             case 0: {
-              v_element = com.belnera.smash.proto.ElementType.LAND;
+              v_element = com.belnera.smash.proto.ElementType.ICE;
               break;
             }
             case 1: {
-              v_element = com.belnera.smash.proto.ElementType.SEA;
+              v_element = com.belnera.smash.proto.ElementType.SHOCK;
               break;
             }
             case 2: {
-              v_element = com.belnera.smash.proto.ElementType.SPACE;
+              v_element = com.belnera.smash.proto.ElementType.TOXIN;
               break;
             }
             case 3: {
-              v_element = com.belnera.smash.proto.ElementType.SPIRIT;
+              v_element = com.belnera.smash.proto.ElementType.FIRE;
               break;
             }
             default: {
@@ -243,7 +243,7 @@ public sealed partial class EldaNor : TypeModel {
   private static void Write(global::com.belnera.smash.proto.CharacterDataVersion instance, ProtoBuf.ProtoWriter dest) {
     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
     switch (instance) {
-      case com.belnera.smash.proto.CharacterDataVersion.LATEST: {
+      case com.belnera.smash.proto.CharacterDataVersion.CHARACTER_CURRENT_VERSION: {
         ProtoBuf.ProtoWriter.WriteInt32((int)(1), dest);
         break;
       }
@@ -258,7 +258,7 @@ public sealed partial class EldaNor : TypeModel {
     int value = source.ReadInt32();
     switch (value) {
       case 1: {
-        val = com.belnera.smash.proto.CharacterDataVersion.LATEST;
+        val = com.belnera.smash.proto.CharacterDataVersion.CHARACTER_CURRENT_VERSION;
         break;
       }
       default: {
@@ -356,19 +356,19 @@ public sealed partial class EldaNor : TypeModel {
       global::com.belnera.smash.proto.ElementType elementType = instance.elementType;
       ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Variant, dest);
       switch (elementType) {
-        case com.belnera.smash.proto.ElementType.LAND: {
+        case com.belnera.smash.proto.ElementType.ICE: {
           ProtoBuf.ProtoWriter.WriteInt32((int)(0), dest);
           break;
         }
-        case com.belnera.smash.proto.ElementType.SEA: {
+        case com.belnera.smash.proto.ElementType.SHOCK: {
           ProtoBuf.ProtoWriter.WriteInt32((int)(1), dest);
           break;
         }
-        case com.belnera.smash.proto.ElementType.SPACE: {
+        case com.belnera.smash.proto.ElementType.TOXIN: {
           ProtoBuf.ProtoWriter.WriteInt32((int)(2), dest);
           break;
         }
-        case com.belnera.smash.proto.ElementType.SPIRIT: {
+        case com.belnera.smash.proto.ElementType.FIRE: {
           ProtoBuf.ProtoWriter.WriteInt32((int)(3), dest);
           break;
         }

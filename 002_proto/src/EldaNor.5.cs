@@ -245,22 +245,22 @@ public sealed partial class EldaNor : TypeModel
                     {
                         case 0:
                         {
-                            ext = global::com.belnera.smash.proto.ElementType.ELEMENT_NEUTRAL;
+                            ext = global::com.belnera.smash.proto.ElementType.ICE;
                             break;
                         }
                         case 1:
                         {
-                            ext = global::com.belnera.smash.proto.ElementType.ELEMENT_FIRE;
+                            ext = global::com.belnera.smash.proto.ElementType.SHOCK;
                             break;
                         }
                         case 2:
                         {
-                            ext = global::com.belnera.smash.proto.ElementType.ELEMENT_WATER;
+                            ext = global::com.belnera.smash.proto.ElementType.TOXIN;
                             break;
                         }
                         case 3:
                         {
-                            ext = global::com.belnera.smash.proto.ElementType.ELEMENT_WOOD;
+                            ext = global::com.belnera.smash.proto.ElementType.FIRE;
                             break;
                         }
                         default:
@@ -475,12 +475,12 @@ public sealed partial class EldaNor : TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (instance)
         {
-            case global::com.belnera.smash.proto.CharacterRequestType.AllCharacters:
+            case global::com.belnera.smash.proto.CharacterRequestType.NORMAL_REQ:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             }
-            case global::com.belnera.smash.proto.CharacterRequestType.Class:
+            case global::com.belnera.smash.proto.CharacterRequestType.TUTORIAL_REQ:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
@@ -500,11 +500,11 @@ public sealed partial class EldaNor : TypeModel
         {
             case 1:
             {
-                return global::com.belnera.smash.proto.CharacterRequestType.AllCharacters;
+                return global::com.belnera.smash.proto.CharacterRequestType.NORMAL_REQ;
             }
             case 2:
             {
-                return global::com.belnera.smash.proto.CharacterRequestType.Class;
+                return global::com.belnera.smash.proto.CharacterRequestType.TUTORIAL_REQ;
             }
         }
         source.ThrowEnumException(typeof(global::com.belnera.smash.proto.CharacterRequestType), num1);
@@ -516,17 +516,17 @@ public sealed partial class EldaNor : TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (instance)
         {
-            case global::com.belnera.smash.proto.Cup.L1:
+            case global::com.belnera.smash.proto.Cup.Golden:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
             }
-            case global::com.belnera.smash.proto.Cup.L2:
+            case global::com.belnera.smash.proto.Cup.Silver:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             }
-            case global::com.belnera.smash.proto.Cup.L3:
+            case global::com.belnera.smash.proto.Cup.Cuprum:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
@@ -546,15 +546,15 @@ public sealed partial class EldaNor : TypeModel
         {
             case 0:
             {
-                return global::com.belnera.smash.proto.Cup.L1;
+                return global::com.belnera.smash.proto.Cup.Golden;
             }
             case 1:
             {
-                return global::com.belnera.smash.proto.Cup.L2;
+                return global::com.belnera.smash.proto.Cup.Silver;
             }
             case 2:
             {
-                return global::com.belnera.smash.proto.Cup.L3;
+                return global::com.belnera.smash.proto.Cup.Cuprum;
             }
         }
         source.ThrowEnumException(typeof(global::com.belnera.smash.proto.Cup), num1);
@@ -740,22 +740,22 @@ public sealed partial class EldaNor : TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (instance)
         {
-            case global::com.belnera.smash.proto.ElementType.ELEMENT_NEUTRAL:
+            case global::com.belnera.smash.proto.ElementType.ICE:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
             }
-            case global::com.belnera.smash.proto.ElementType.ELEMENT_FIRE:
+            case global::com.belnera.smash.proto.ElementType.SHOCK:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             }
-            case global::com.belnera.smash.proto.ElementType.ELEMENT_WATER:
+            case global::com.belnera.smash.proto.ElementType.TOXIN:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
             }
-            case global::com.belnera.smash.proto.ElementType.ELEMENT_WOOD:
+            case global::com.belnera.smash.proto.ElementType.FIRE:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
@@ -775,19 +775,19 @@ public sealed partial class EldaNor : TypeModel
         {
             case 0:
             {
-                return global::com.belnera.smash.proto.ElementType.ELEMENT_NEUTRAL;
+                return global::com.belnera.smash.proto.ElementType.ICE;
             }
             case 1:
             {
-                return global::com.belnera.smash.proto.ElementType.ELEMENT_FIRE;
+                return global::com.belnera.smash.proto.ElementType.SHOCK;
             }
             case 2:
             {
-                return global::com.belnera.smash.proto.ElementType.ELEMENT_WATER;
+                return global::com.belnera.smash.proto.ElementType.TOXIN;
             }
             case 3:
             {
-                return global::com.belnera.smash.proto.ElementType.ELEMENT_WOOD;
+                return global::com.belnera.smash.proto.ElementType.FIRE;
             }
         }
         source.ThrowEnumException(typeof(global::com.belnera.smash.proto.ElementType), num1);

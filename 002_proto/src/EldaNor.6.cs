@@ -127,112 +127,112 @@ public sealed partial class EldaNor : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (ser)
 		{
-		case ErrorCode.EC_FAILED:
+		case ErrorCode.SERVER_ERROR:
 			ProtoWriter.WriteInt32(0, dest);
 			break;
-		case ErrorCode.EC_LOGIN_BAN:
+		case ErrorCode.NONE:
 			ProtoWriter.WriteInt32(1, dest);
 			break;
-		case ErrorCode.EC_FORCE_UPDATE:
+		case ErrorCode.EXISTED:
 			ProtoWriter.WriteInt32(2, dest);
 			break;
-		case ErrorCode.EC_VERSION_ERROR:
+		case ErrorCode.SUCCESS:
 			ProtoWriter.WriteInt32(3, dest);
 			break;
-		case ErrorCode.EC_PARAM_ERR:
+		case ErrorCode.FAIL:
 			ProtoWriter.WriteInt32(4, dest);
 			break;
-		case ErrorCode.EC_USER_IN_ANOTHER_CELL:
+		case ErrorCode.LOGIN_REGIST_NONE:
 			ProtoWriter.WriteInt32(5, dest);
 			break;
-		case ErrorCode.EC_LOGIN_FAILED:
+		case ErrorCode.LOGIN_REGIST_SUCCESS:
 			ProtoWriter.WriteInt32(6, dest);
 			break;
-		case ErrorCode.EC_NOT_FOUND:
+		case ErrorCode.LOGIN_REGIST_FAIL:
 			ProtoWriter.WriteInt32(7, dest);
 			break;
-		case ErrorCode.EC_NEED_EMAIL_PASSWORD:
+		case ErrorCode.LOGIN_REGIST_USER_EXISTED:
 			ProtoWriter.WriteInt32(8, dest);
 			break;
-		case ErrorCode.EC_INVALID_EMIAL_PASSWORD:
+		case ErrorCode.LOGIN_NONE:
 			ProtoWriter.WriteInt32(9, dest);
 			break;
-		case ErrorCode.EC_NOT_ENOUGH_SOUL_STONE:
+		case ErrorCode.LOGIN_SUCCESS:
 			ProtoWriter.WriteInt32(10, dest);
 			break;
-		case ErrorCode.EC_VIP_LEVEL:
+		case ErrorCode.LOGIN_FAIL:
 			ProtoWriter.WriteInt32(11, dest);
 			break;
-		case ErrorCode.EC_CHARACTER_LIST_FULL:
+		case ErrorCode.LOGIN_EXISTED:
 			ProtoWriter.WriteInt32(12, dest);
 			break;
-		case ErrorCode.EC_NOT_ENOUGH_BREAK_COUNT:
+		case ErrorCode.INVALID_MESSAGE_SID:
 			ProtoWriter.WriteInt32(20, dest);
 			break;
-		case ErrorCode.EC_NOT_ENOUGH_MAX_LEVEL:
+		case ErrorCode.CHARACTER_NOT_EXIST:
 			ProtoWriter.WriteInt32(30, dest);
 			break;
-		case ErrorCode.EC_NOT_ENOUGH_TRAINING_LEVEL:
+		case ErrorCode.CHARACTER_SLOTS_FULL:
 			ProtoWriter.WriteInt32(31, dest);
 			break;
-		case ErrorCode.EC_NOT_SAME_LEVEL:
+		case ErrorCode.RESOURCE_NOT_ENOUGH:
 			ProtoWriter.WriteInt32(40, dest);
 			break;
-		case ErrorCode.EC_NOT_ENOUGH_LEVEL:
+		case ErrorCode.SESSION_INVALID:
 			ProtoWriter.WriteInt32(50, dest);
 			break;
-		case ErrorCode.EC_REACH_SPYING_LEVEL_MAX:
+		case ErrorCode.FAIL_BY_GUARDIAN_LESS_MONEY:
 			ProtoWriter.WriteInt32(51, dest);
 			break;
-		case ErrorCode.EC_REQUIRED_BOTH_HAVE_SAME_ITEM_EQUIPED:
+		case ErrorCode.SESSION_TIME_OUT:
 			ProtoWriter.WriteInt32(52, dest);
 			break;
-		case ErrorCode.EC_EXCEEDED_MAX_PROPERTY_LEVEL:
+		case ErrorCode.SOCIAL_BINDING_SERIAL_NUMBER_NONE:
 			ProtoWriter.WriteInt32(60, dest);
 			break;
-		case ErrorCode.EC_NEW_USER:
+		case ErrorCode.SOCIAL_BINDING_SN_EXSIST:
 			ProtoWriter.WriteInt32(61, dest);
 			break;
-		case ErrorCode.GEM_NOT_ENOUGH:
+		case ErrorCode.GP_USERDATA_REQUEST_NONE:
 			ProtoWriter.WriteInt32(101, dest);
 			break;
-		case ErrorCode.GOLD_NOT_ENOUGH:
+		case ErrorCode.GP_USERDATA_REQUEST_SUCCESS:
 			ProtoWriter.WriteInt32(102, dest);
 			break;
-		case ErrorCode.STOREHOUSE_FUEL_NOT_ENOUGH:
+		case ErrorCode.GP_USERDATA_REQUEST_NOT_LOGIN:
 			ProtoWriter.WriteInt32(103, dest);
 			break;
-		case ErrorCode.STOREHOUSE_DEVELOP_CHIP_NOT_ENOUGH:
+		case ErrorCode.GP_USERDATA_STORE_NONE:
 			ProtoWriter.WriteInt32(106, dest);
 			break;
-		case ErrorCode.STOREHOUSE_ARTIFACT_NOT_ENOUGH:
+		case ErrorCode.GP_USERDATA_STORE_SUCCESS:
 			ProtoWriter.WriteInt32(107, dest);
 			break;
-		case ErrorCode.EC_STOREHOUSE_COUNT:
+		case ErrorCode.GP_USERDATA_STORE_NOT_LOGIN:
 			ProtoWriter.WriteInt32(108, dest);
 			break;
-		case ErrorCode.EC_MAIL_DISABLED:
+		case ErrorCode.GP_ITEM_NOT_FOUND:
 			ProtoWriter.WriteInt32(120, dest);
 			break;
-		case ErrorCode.EC_MAIL_EMPTY:
+		case ErrorCode.GP_ITEM_INVALID_TID:
 			ProtoWriter.WriteInt32(121, dest);
 			break;
-		case ErrorCode.EC_MAIL_FULL:
+		case ErrorCode.GP_ITEM_NOT_USABLE:
 			ProtoWriter.WriteInt32(122, dest);
 			break;
-		case ErrorCode.EC_MAIL_ATTACH_EMPTY:
+		case ErrorCode.GP_ITEM_INVENTORY_FULL:
 			ProtoWriter.WriteInt32(123, dest);
 			break;
-		case ErrorCode.EC_MAIL_INVALID:
+		case ErrorCode.GP_ITEM_INVALID_GOODS:
 			ProtoWriter.WriteInt32(124, dest);
 			break;
-		case ErrorCode.EC_STOREHOUSE_ARTIFACT_FULL:
+		case ErrorCode.PREVIOUS_FIGHT_NOT_FINISHED:
 			ProtoWriter.WriteInt32(130, dest);
 			break;
-		case ErrorCode.LUCK_FIGHT_DIE:
+		case ErrorCode.MISSION_NOT_EXIST:
 			ProtoWriter.WriteInt32(140, dest);
 			break;
-		case ErrorCode.LUCK_TOTAL_DIE:
+		case ErrorCode.MISSION_NOT_COMPELTE:
 			ProtoWriter.WriteInt32(141, dest);
 			break;
 		default:
@@ -248,112 +248,112 @@ public sealed partial class EldaNor : TypeModel
 		switch (value)
 		{
 		case 0:
-			result = ErrorCode.EC_FAILED;
+			result = ErrorCode.SERVER_ERROR;
 			break;
 		case 1:
-			result = ErrorCode.EC_LOGIN_BAN;
+			result = ErrorCode.NONE;
 			break;
 		case 2:
-			result = ErrorCode.EC_FORCE_UPDATE;
+			result = ErrorCode.EXISTED;
 			break;
 		case 3:
-			result = ErrorCode.EC_VERSION_ERROR;
+			result = ErrorCode.SUCCESS;
 			break;
 		case 4:
-			result = ErrorCode.EC_PARAM_ERR;
+			result = ErrorCode.FAIL;
 			break;
 		case 5:
-			result = ErrorCode.EC_USER_IN_ANOTHER_CELL;
+			result = ErrorCode.LOGIN_REGIST_NONE;
 			break;
 		case 6:
-			result = ErrorCode.EC_LOGIN_FAILED;
+			result = ErrorCode.LOGIN_REGIST_SUCCESS;
 			break;
 		case 7:
-			result = ErrorCode.EC_NOT_FOUND;
+			result = ErrorCode.LOGIN_REGIST_FAIL;
 			break;
 		case 8:
-			result = ErrorCode.EC_NEED_EMAIL_PASSWORD;
+			result = ErrorCode.LOGIN_REGIST_USER_EXISTED;
 			break;
 		case 9:
-			result = ErrorCode.EC_INVALID_EMIAL_PASSWORD;
+			result = ErrorCode.LOGIN_NONE;
 			break;
 		case 10:
-			result = ErrorCode.EC_NOT_ENOUGH_SOUL_STONE;
+			result = ErrorCode.LOGIN_SUCCESS;
 			break;
 		case 11:
-			result = ErrorCode.EC_VIP_LEVEL;
+			result = ErrorCode.LOGIN_FAIL;
 			break;
 		case 12:
-			result = ErrorCode.EC_CHARACTER_LIST_FULL;
+			result = ErrorCode.LOGIN_EXISTED;
 			break;
 		case 20:
-			result = ErrorCode.EC_NOT_ENOUGH_BREAK_COUNT;
+			result = ErrorCode.INVALID_MESSAGE_SID;
 			break;
 		case 30:
-			result = ErrorCode.EC_NOT_ENOUGH_MAX_LEVEL;
+			result = ErrorCode.CHARACTER_NOT_EXIST;
 			break;
 		case 31:
-			result = ErrorCode.EC_NOT_ENOUGH_TRAINING_LEVEL;
+			result = ErrorCode.CHARACTER_SLOTS_FULL;
 			break;
 		case 40:
-			result = ErrorCode.EC_NOT_SAME_LEVEL;
+			result = ErrorCode.RESOURCE_NOT_ENOUGH;
 			break;
 		case 50:
-			result = ErrorCode.EC_NOT_ENOUGH_LEVEL;
+			result = ErrorCode.SESSION_INVALID;
 			break;
 		case 51:
-			result = ErrorCode.EC_REACH_SPYING_LEVEL_MAX;
+			result = ErrorCode.FAIL_BY_GUARDIAN_LESS_MONEY;
 			break;
 		case 52:
-			result = ErrorCode.EC_REQUIRED_BOTH_HAVE_SAME_ITEM_EQUIPED;
+			result = ErrorCode.SESSION_TIME_OUT;
 			break;
 		case 60:
-			result = ErrorCode.EC_EXCEEDED_MAX_PROPERTY_LEVEL;
+			result = ErrorCode.SOCIAL_BINDING_SERIAL_NUMBER_NONE;
 			break;
 		case 61:
-			result = ErrorCode.EC_NEW_USER;
+			result = ErrorCode.SOCIAL_BINDING_SN_EXSIST;
 			break;
 		case 101:
-			result = ErrorCode.GEM_NOT_ENOUGH;
+			result = ErrorCode.GP_USERDATA_REQUEST_NONE;
 			break;
 		case 102:
-			result = ErrorCode.GOLD_NOT_ENOUGH;
+			result = ErrorCode.GP_USERDATA_REQUEST_SUCCESS;
 			break;
 		case 103:
-			result = ErrorCode.STOREHOUSE_FUEL_NOT_ENOUGH;
+			result = ErrorCode.GP_USERDATA_REQUEST_NOT_LOGIN;
 			break;
 		case 106:
-			result = ErrorCode.STOREHOUSE_DEVELOP_CHIP_NOT_ENOUGH;
+			result = ErrorCode.GP_USERDATA_STORE_NONE;
 			break;
 		case 107:
-			result = ErrorCode.STOREHOUSE_ARTIFACT_NOT_ENOUGH;
+			result = ErrorCode.GP_USERDATA_STORE_SUCCESS;
 			break;
 		case 108:
-			result = ErrorCode.EC_STOREHOUSE_COUNT;
+			result = ErrorCode.GP_USERDATA_STORE_NOT_LOGIN;
 			break;
 		case 120:
-			result = ErrorCode.EC_MAIL_DISABLED;
+			result = ErrorCode.GP_ITEM_NOT_FOUND;
 			break;
 		case 121:
-			result = ErrorCode.EC_MAIL_EMPTY;
+			result = ErrorCode.GP_ITEM_INVALID_TID;
 			break;
 		case 122:
-			result = ErrorCode.EC_MAIL_FULL;
+			result = ErrorCode.GP_ITEM_NOT_USABLE;
 			break;
 		case 123:
-			result = ErrorCode.EC_MAIL_ATTACH_EMPTY;
+			result = ErrorCode.GP_ITEM_INVENTORY_FULL;
 			break;
 		case 124:
-			result = ErrorCode.EC_MAIL_INVALID;
+			result = ErrorCode.GP_ITEM_INVALID_GOODS;
 			break;
 		case 130:
-			result = ErrorCode.EC_STOREHOUSE_ARTIFACT_FULL;
+			result = ErrorCode.PREVIOUS_FIGHT_NOT_FINISHED;
 			break;
 		case 140:
-			result = ErrorCode.LUCK_FIGHT_DIE;
+			result = ErrorCode.MISSION_NOT_EXIST;
 			break;
 		case 141:
-			result = ErrorCode.LUCK_TOTAL_DIE;
+			result = ErrorCode.MISSION_NOT_COMPELTE;
 			break;
 		default:
 			source.ThrowEnumException(typeof(ErrorCode), value);
@@ -478,22 +478,22 @@ public sealed partial class EldaNor : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (ser)
 		{
-		case FightRank.FRC_FAILED:
+		case FightRank.C:
 			ProtoWriter.WriteInt32(0, dest);
 			break;
-		case FightRank.FRC_VICTORY:
+		case FightRank.B:
 			ProtoWriter.WriteInt32(1, dest);
 			break;
-		case FightRank.FRC_BORDERLINE:
+		case FightRank.A:
 			ProtoWriter.WriteInt32(2, dest);
 			break;
-		case FightRank.FRC_USER_GIVEUP:
+		case FightRank.S:
 			ProtoWriter.WriteInt32(3, dest);
 			break;
-		case FightRank.FRC_ALLY_GIVEUP:
+		case FightRank.SS:
 			ProtoWriter.WriteInt32(4, dest);
 			break;
-		case FightRank.FRC_TIMEOUT:
+		case FightRank.SSS:
 			ProtoWriter.WriteInt32(5, dest);
 			break;
 		default:
@@ -509,22 +509,22 @@ public sealed partial class EldaNor : TypeModel
 		switch (value)
 		{
 		case 0:
-			result = FightRank.FRC_FAILED;
+			result = FightRank.C;
 			break;
 		case 1:
-			result = FightRank.FRC_VICTORY;
+			result = FightRank.B;
 			break;
 		case 2:
-			result = FightRank.FRC_BORDERLINE;
+			result = FightRank.A;
 			break;
 		case 3:
-			result = FightRank.FRC_USER_GIVEUP;
+			result = FightRank.S;
 			break;
 		case 4:
-			result = FightRank.FRC_ALLY_GIVEUP;
+			result = FightRank.SS;
 			break;
 		case 5:
-			result = FightRank.FRC_TIMEOUT;
+			result = FightRank.SSS;
 			break;
 		default:
 			source.ThrowEnumException(typeof(FightRank), value);

@@ -310,13 +310,13 @@ public sealed partial class EldaNor : TypeModel {
 			default:
 				ProtoWriter.ThrowEnumException(writer, value);
 				break;
-			case global::com.belnera.smash.proto.FightResultType.Game:
+			case global::com.belnera.smash.proto.FightResultType.WIN:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case global::com.belnera.smash.proto.FightResultType.Boss:
+			case global::com.belnera.smash.proto.FightResultType.LOSE:
 				ProtoWriter.WriteInt32(2, writer);
 				break;
-			case global::com.belnera.smash.proto.FightResultType.Greed:
+			case global::com.belnera.smash.proto.FightResultType.SURRENDER:
 				ProtoWriter.WriteInt32(3, writer);
 				break;
 		}
@@ -330,13 +330,13 @@ public sealed partial class EldaNor : TypeModel {
 				reader.ThrowEnumException(typeof(global::com.belnera.smash.proto.FightResultType), num);
 				break;
 			case 1:
-				ordinal = global::com.belnera.smash.proto.FightResultType.Game;
+				ordinal = global::com.belnera.smash.proto.FightResultType.WIN;
 				break;
 			case 2:
-				ordinal = global::com.belnera.smash.proto.FightResultType.Boss;
+				ordinal = global::com.belnera.smash.proto.FightResultType.LOSE;
 				break;
 			case 3:
-				ordinal = global::com.belnera.smash.proto.FightResultType.Greed;
+				ordinal = global::com.belnera.smash.proto.FightResultType.SURRENDER;
 				break;
 		}
 		return ordinal;
@@ -348,22 +348,22 @@ public sealed partial class EldaNor : TypeModel {
 			default:
 				ProtoWriter.ThrowEnumException(writer, value);
 				break;
-			case global::com.belnera.smash.proto.FightType.FriendDuel:
+			case global::com.belnera.smash.proto.FightType.PitFight:
 				ProtoWriter.WriteInt32(0, writer);
 				break;
-			case global::com.belnera.smash.proto.FightType.GroupDuel:
+			case global::com.belnera.smash.proto.FightType.DailyFight:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case global::com.belnera.smash.proto.FightType.Game:
+			case global::com.belnera.smash.proto.FightType.Tournament:
 				ProtoWriter.WriteInt32(2, writer);
 				break;
-			case global::com.belnera.smash.proto.FightType.Boss:
+			case global::com.belnera.smash.proto.FightType.BossFight:
 				ProtoWriter.WriteInt32(3, writer);
 				break;
-			case global::com.belnera.smash.proto.FightType.AreanDuel:
+			case global::com.belnera.smash.proto.FightType.ChallangeFight:
 				ProtoWriter.WriteInt32(4, writer);
 				break;
-			case global::com.belnera.smash.proto.FightType.Greed:
+			case global::com.belnera.smash.proto.FightType.Tutorial:
 				ProtoWriter.WriteInt32(5, writer);
 				break;
 		}
@@ -377,22 +377,22 @@ public sealed partial class EldaNor : TypeModel {
 				reader.ThrowEnumException(typeof(global::com.belnera.smash.proto.FightType), num);
 				break;
 			case 0:
-				ordinal = global::com.belnera.smash.proto.FightType.FriendDuel;
+				ordinal = global::com.belnera.smash.proto.FightType.PitFight;
 				break;
 			case 1:
-				ordinal = global::com.belnera.smash.proto.FightType.GroupDuel;
+				ordinal = global::com.belnera.smash.proto.FightType.DailyFight;
 				break;
 			case 2:
-				ordinal = global::com.belnera.smash.proto.FightType.Game;
+				ordinal = global::com.belnera.smash.proto.FightType.Tournament;
 				break;
 			case 3:
-				ordinal = global::com.belnera.smash.proto.FightType.Boss;
+				ordinal = global::com.belnera.smash.proto.FightType.BossFight;
 				break;
 			case 4:
-				ordinal = global::com.belnera.smash.proto.FightType.AreanDuel;
+				ordinal = global::com.belnera.smash.proto.FightType.ChallangeFight;
 				break;
 			case 5:
-				ordinal = global::com.belnera.smash.proto.FightType.Greed;
+				ordinal = global::com.belnera.smash.proto.FightType.Tutorial;
 				break;
 		}
 		return ordinal;

@@ -15,48 +15,48 @@ public sealed partial class EldaNor : TypeModel {
 		
 			switch(fieldNumber) {
 				case 1: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GameMessage(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GameMessage(), source);
 						token = source.ReadString();
 						if (token != null) instance.title = token;
 						instance.titleSpecified = true;
 					}
 					break;
 				case 2: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GameMessage(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GameMessage(), source);
 						token = source.ReadString();
 						if (token != null) instance.content = token;
 					}
 					break;
 				case 3: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GameMessage(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GameMessage(), source);
 						int token0 = source.ReadInt32();
 						instance.time = token0;
 						instance.timeSpecified = true;
 					}
 					break;
 				case 4: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GameMessage(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GameMessage(), source);
 						int token0 = source.ReadInt32();
 						instance.expire_time = token0;
 						instance.expire_timeSpecified = true;
 					}
 					break;
 				case 5: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GameMessage(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GameMessage(), source);
 						int token0 = source.ReadInt32();
 						instance.type = token0;
 						instance.typeSpecified = true;
 					}
 					break;
 				case 6: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GameMessage(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GameMessage(), source);
 						token = source.ReadString();
 						if (token != null) instance.from = token;
 						instance.fromSpecified = true;
 					}
 					break;
 				case 7: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GameMessage(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GameMessage(), source);
 						var tmp = instance.attachments;
 						if(tmp == null) tmp = new System.Collections.Generic.List<com.belnera.smash.proto.ItemData>();
 						int field = source.FieldNumber;
@@ -70,29 +70,29 @@ public sealed partial class EldaNor : TypeModel {
 					}
 					break;
 				default: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GameMessage(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GameMessage(), source);
 						source.AppendExtensionData(instance);
 					}
 					break;
 			}
 		}
-		return instance == null ? (ProtoReader.NoteObject(new com.belnera.smash.proto.GameMessage(), source)) : instance;
+		if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GameMessage(), source); return instance;
 	}
 
 	private static void Write(com.belnera.smash.proto.GameMessageType value, ProtoWriter dest) {
 	
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch(value) {
-			case com.belnera.smash.proto.GameMessageType.GM_MAIL:
+			case com.belnera.smash.proto.GameMessageType.EMAIL_UPDATE:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case com.belnera.smash.proto.GameMessageType.GM_COUNTDOWNGIFT:
+			case com.belnera.smash.proto.GameMessageType.EMAIL_FRIEND:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case com.belnera.smash.proto.GameMessageType.GM_SIGNIN:
+			case com.belnera.smash.proto.GameMessageType.EMAIL_EVENT:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
-			case com.belnera.smash.proto.GameMessageType.GM_DAILYLOGIN:
+			case com.belnera.smash.proto.GameMessageType.EMAIL_TIPS:
 				ProtoWriter.WriteInt32(4, dest);
 				break;
 			default:
@@ -107,16 +107,16 @@ public sealed partial class EldaNor : TypeModel {
 		int wk = source.ReadInt32();
 		switch(wk) {
 			case 1:
-				returnInstance = com.belnera.smash.proto.GameMessageType.GM_MAIL;
+				returnInstance = com.belnera.smash.proto.GameMessageType.EMAIL_UPDATE;
 				break;
 			case 2:
-				returnInstance = com.belnera.smash.proto.GameMessageType.GM_COUNTDOWNGIFT;
+				returnInstance = com.belnera.smash.proto.GameMessageType.EMAIL_FRIEND;
 				break;
 			case 3:
-				returnInstance = com.belnera.smash.proto.GameMessageType.GM_SIGNIN;
+				returnInstance = com.belnera.smash.proto.GameMessageType.EMAIL_EVENT;
 				break;
 			case 4:
-				returnInstance = com.belnera.smash.proto.GameMessageType.GM_DAILYLOGIN;
+				returnInstance = com.belnera.smash.proto.GameMessageType.EMAIL_TIPS;
 				break;
 			default:
 				source.ThrowEnumException(typeof(com.belnera.smash.proto.GameMessageType), wk);
@@ -136,16 +136,16 @@ public sealed partial class EldaNor : TypeModel {
 		com.belnera.smash.proto.ResourceType value1 = instance.buyResType;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		switch(value1) {
-			case com.belnera.smash.proto.ResourceType.RESOURCE_COIN:
+			case com.belnera.smash.proto.ResourceType.SOFT_CURRENCY:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case com.belnera.smash.proto.ResourceType.RESOURCE_COUPON:
+			case com.belnera.smash.proto.ResourceType.HARD_CURRENCY:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case com.belnera.smash.proto.ResourceType.RESOURCE_BEAT_CARD:
+			case com.belnera.smash.proto.ResourceType.REAL_CURRENCY:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case com.belnera.smash.proto.ResourceType.RESOURCE_GOLD:
+			case com.belnera.smash.proto.ResourceType.COUNT:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
 			default:
@@ -155,10 +155,10 @@ public sealed partial class EldaNor : TypeModel {
 		com.belnera.smash.proto.GoodsTag value2 = instance.tag;
 		ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 		switch(value2) {
-			case com.belnera.smash.proto.GoodsTag.GOODS_NORMAL:
+			case com.belnera.smash.proto.GoodsTag.DEFAULT:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case com.belnera.smash.proto.GoodsTag.GOODS_JACKPOT:
+			case com.belnera.smash.proto.GoodsTag.HIDDEN:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 			default:
@@ -181,32 +181,32 @@ public sealed partial class EldaNor : TypeModel {
 		
 			switch(fieldNumber) {
 				case 1: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GoodsData(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GoodsData(), source);
 						int token2 = source.ReadInt32();
 						instance.tid = token2;
 					}
 					break;
 				case 2: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GoodsData(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GoodsData(), source);
 						int token2 = source.ReadInt32();
 						instance.stack = token2;
 					}
 					break;
 				case 3: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GoodsData(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GoodsData(), source);
 						wk = source.ReadInt32();
 						switch(wk) {
 							case 0:
-								token0 = com.belnera.smash.proto.ResourceType.RESOURCE_COIN;
+								token0 = com.belnera.smash.proto.ResourceType.SOFT_CURRENCY;
 								break;
 							case 1:
-								token0 = com.belnera.smash.proto.ResourceType.RESOURCE_COUPON;
+								token0 = com.belnera.smash.proto.ResourceType.HARD_CURRENCY;
 								break;
 							case 2:
-								token0 = com.belnera.smash.proto.ResourceType.RESOURCE_BEAT_CARD;
+								token0 = com.belnera.smash.proto.ResourceType.REAL_CURRENCY;
 								break;
 							case 3:
-								token0 = com.belnera.smash.proto.ResourceType.RESOURCE_GOLD;
+								token0 = com.belnera.smash.proto.ResourceType.COUNT;
 								break;
 							default:
 								source.ThrowEnumException(typeof(com.belnera.smash.proto.ResourceType), wk);
@@ -216,14 +216,14 @@ public sealed partial class EldaNor : TypeModel {
 					}
 					break;
 				case 4: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GoodsData(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GoodsData(), source);
 						wk = source.ReadInt32();
 						switch(wk) {
 							case 0:
-								token1 = com.belnera.smash.proto.GoodsTag.GOODS_NORMAL;
+								token1 = com.belnera.smash.proto.GoodsTag.DEFAULT;
 								break;
 							case 1:
-								token1 = com.belnera.smash.proto.GoodsTag.GOODS_JACKPOT;
+								token1 = com.belnera.smash.proto.GoodsTag.HIDDEN;
 								break;
 							default:
 								source.ThrowEnumException(typeof(com.belnera.smash.proto.GoodsTag), wk);
@@ -233,29 +233,29 @@ public sealed partial class EldaNor : TypeModel {
 					}
 					break;
 				case 5: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GoodsData(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GoodsData(), source);
 						int token2 = source.ReadInt32();
 						instance.shopId = token2;
 					}
 					break;
 				default: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GoodsData(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GoodsData(), source);
 						source.AppendExtensionData(instance);
 					}
 					break;
 			}
 		}
-		return instance == null ? (ProtoReader.NoteObject(new com.belnera.smash.proto.GoodsData(), source)) : instance;
+		if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GoodsData(), source); return instance;
 	}
 
 	private static void Write(com.belnera.smash.proto.GoodsTag value, ProtoWriter dest) {
 	
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch(value) {
-			case com.belnera.smash.proto.GoodsTag.GOODS_NORMAL:
+			case com.belnera.smash.proto.GoodsTag.DEFAULT:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case com.belnera.smash.proto.GoodsTag.GOODS_JACKPOT:
+			case com.belnera.smash.proto.GoodsTag.HIDDEN:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 			default:
@@ -270,10 +270,10 @@ public sealed partial class EldaNor : TypeModel {
 		int wk = source.ReadInt32();
 		switch(wk) {
 			case 0:
-				returnInstance = com.belnera.smash.proto.GoodsTag.GOODS_NORMAL;
+				returnInstance = com.belnera.smash.proto.GoodsTag.DEFAULT;
 				break;
 			case 1:
-				returnInstance = com.belnera.smash.proto.GoodsTag.GOODS_JACKPOT;
+				returnInstance = com.belnera.smash.proto.GoodsTag.HIDDEN;
 				break;
 			default:
 				source.ThrowEnumException(typeof(com.belnera.smash.proto.GoodsTag), wk);
@@ -297,19 +297,19 @@ public sealed partial class EldaNor : TypeModel {
 		
 			switch(fieldNumber) {
 				case 1: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardReq(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardReq(), source);
 						int token2 = source.ReadInt32();
 						instance.achievementId = token2;
 					}
 					break;
 				default: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardReq(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardReq(), source);
 						source.AppendExtensionData(instance);
 					}
 					break;
 			}
 		}
-		return instance == null ? (ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardReq(), source)) : instance;
+		if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardReq(), source); return instance;
 	}
 
 	private static void Write(com.belnera.smash.proto.GpAchievementRewardRsp instance, ProtoWriter dest) {
@@ -372,13 +372,13 @@ public sealed partial class EldaNor : TypeModel {
 		
 			switch(fieldNumber) {
 				case 1: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
 						int token4 = source.ReadInt32();
 						instance.achievementId = token4;
 					}
 					break;
 				case 2: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
 						var tmp = instance.achievementReardTags;
 						if(tmp == null) tmp = new System.Collections.Generic.List<int>();
 						if (source.WireType != WireType.String) {
@@ -396,35 +396,35 @@ public sealed partial class EldaNor : TypeModel {
 					}
 					break;
 				case 3: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
 						int token3 = source.ReadInt32();
 						instance.currency = token3;
 						instance.currencySpecified = true;
 					}
 					break;
 				case 4: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
 						int token3 = source.ReadInt32();
 						instance.cupType = token3;
 						instance.cupTypeSpecified = true;
 					}
 					break;
 				case 5: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
 						int token3 = source.ReadInt32();
 						instance.cupCount = token3;
 						instance.cupCountSpecified = true;
 					}
 					break;
 				case 6: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
 						int token3 = source.ReadInt32();
 						instance.allCurrency = token3;
 						instance.allCurrencySpecified = true;
 					}
 					break;
 				case 7: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
 						var tmp = instance.items;
 						if(tmp == null) tmp = new System.Collections.Generic.List<com.belnera.smash.proto.ItemData>();
 						int field = source.FieldNumber;
@@ -438,7 +438,7 @@ public sealed partial class EldaNor : TypeModel {
 					}
 					break;
 				case 8: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
 						var tmp = instance.userData;
 						var tmp1 = ProtoReader.StartSubItem(source);
 						com.belnera.smash.proto.UserData value0 = EldaNor.Read(tmp, source);
@@ -448,13 +448,13 @@ public sealed partial class EldaNor : TypeModel {
 					}
 					break;
 				default: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardRsp(), source);
 						source.AppendExtensionData(instance);
 					}
 					break;
 			}
 		}
-		return instance == null ? (ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementRewardRsp(), source)) : instance;
+		if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementRewardRsp(), source); return instance;
 	}
 
 	private static void Write(com.belnera.smash.proto.GpAchievementTagReq instance, ProtoWriter dest) {
@@ -487,7 +487,7 @@ public sealed partial class EldaNor : TypeModel {
 		
 			switch(fieldNumber) {
 				case 1: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementTagReq(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementTagReq(), source);
 						var tmp = instance.achievementIds;
 						if(tmp == null) tmp = new System.Collections.Generic.List<int>();
 						if (source.WireType != WireType.String) {
@@ -505,27 +505,27 @@ public sealed partial class EldaNor : TypeModel {
 					}
 					break;
 				case 2: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementTagReq(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementTagReq(), source);
 						int token2 = source.ReadInt32();
 						instance.characterId = token2;
 						instance.characterIdSpecified = true;
 					}
 					break;
 				case 3: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementTagReq(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementTagReq(), source);
 						bool token0 = source.ReadBoolean();
 						instance.sync = token0;
 						instance.syncSpecified = true;
 					}
 					break;
 				default: {
-						if (instance == null) instance = ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementTagReq(), source);
+						if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementTagReq(), source);
 						source.AppendExtensionData(instance);
 					}
 					break;
 			}
 		}
-		return instance == null ? (ProtoReader.NoteObject(new com.belnera.smash.proto.GpAchievementTagReq(), source)) : instance;
+		if (instance == null) ProtoReader.NoteObject(instance = new com.belnera.smash.proto.GpAchievementTagReq(), source); return instance;
 	}
 
 	private static void Write(com.belnera.smash.proto.GpAchievementTagRsp instance, ProtoWriter dest) {

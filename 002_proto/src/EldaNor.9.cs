@@ -330,13 +330,13 @@ public sealed partial class EldaNor : TypeModel
         global::com.belnera.smash.proto.ResourceType updateResType = instance.updateResType;
         ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::com.belnera.smash.proto.ResourceType resourceType = updateResType;
-        if (resourceType != global::com.belnera.smash.proto.ResourceType.Gold)
+        if (resourceType != global::com.belnera.smash.proto.ResourceType.SOFT_CURRENCY)
         {
-            if (resourceType != global::com.belnera.smash.proto.ResourceType.Crystal)
+            if (resourceType != global::com.belnera.smash.proto.ResourceType.HARD_CURRENCY)
             {
-                if (resourceType != global::com.belnera.smash.proto.ResourceType.BOOST_PLUS_CRYSTAL)
+                if (resourceType != global::com.belnera.smash.proto.ResourceType.REAL_CURRENCY)
                 {
-                    if (resourceType != global::com.belnera.smash.proto.ResourceType.EXP)
+                    if (resourceType != global::com.belnera.smash.proto.ResourceType.COUNT)
                     {
                         ProtoWriter.ThrowEnumException(writer, resourceType);
                     }
@@ -410,22 +410,22 @@ public sealed partial class EldaNor : TypeModel
                             }
                             else
                             {
-                                updateResType = global::com.belnera.smash.proto.ResourceType.EXP;
+                                updateResType = global::com.belnera.smash.proto.ResourceType.COUNT;
                             }
                         }
                         else
                         {
-                            updateResType = global::com.belnera.smash.proto.ResourceType.BOOST_PLUS_CRYSTAL;
+                            updateResType = global::com.belnera.smash.proto.ResourceType.REAL_CURRENCY;
                         }
                     }
                     else
                     {
-                        updateResType = global::com.belnera.smash.proto.ResourceType.Crystal;
+                        updateResType = global::com.belnera.smash.proto.ResourceType.HARD_CURRENCY;
                     }
                 }
                 else
                 {
-                    updateResType = global::com.belnera.smash.proto.ResourceType.Gold;
+                    updateResType = global::com.belnera.smash.proto.ResourceType.SOFT_CURRENCY;
                 }
                 instance.updateResType = updateResType;
             }

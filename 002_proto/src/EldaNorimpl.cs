@@ -62,9 +62,9 @@ public sealed partial class EldaNor : TypeModel
 		// an unmapped result.
 		switch(_result1)
 		{
-		  case 1:_result = global::com.belnera.smash.proto.FightResultType.FOP_VICTORY;break;
-		  case 2:_result = global::com.belnera.smash.proto.FightResultType.FOP_DEFEAT;break;
-		  case 3:_result = global::com.belnera.smash.proto.FightResultType.FOP_TIEGAME;break;
+		  case 1:_result = global::com.belnera.smash.proto.FightResultType.WIN;break;
+		  case 2:_result = global::com.belnera.smash.proto.FightResultType.LOSE;break;
+		  case 3:_result = global::com.belnera.smash.proto.FightResultType.SURRENDER;break;
 		  default:reader.ThrowEnumException(typeof(global::com.belnera.smash.proto.FightResultType), _result1);break;
 		}
 		// Unlike the optional fields further down, result gets no Specified flag here.
@@ -358,9 +358,9 @@ public sealed partial class EldaNor : TypeModel
       // other enum value throws instead of being written.
       switch(projresult1)
       {
-        case global::com.belnera.smash.proto.FightResultType.FOP_VICTORY:ProtoWriter.WriteInt32((int)1, writer);break;
-        case global::com.belnera.smash.proto.FightResultType.FOP_DEFEAT:ProtoWriter.WriteInt32((int)2, writer);break;
-        case global::com.belnera.smash.proto.FightResultType.FOP_TIEGAME:ProtoWriter.WriteInt32((int)3, writer);break;
+        case global::com.belnera.smash.proto.FightResultType.WIN:ProtoWriter.WriteInt32((int)1, writer);break;
+        case global::com.belnera.smash.proto.FightResultType.LOSE:ProtoWriter.WriteInt32((int)2, writer);break;
+        case global::com.belnera.smash.proto.FightResultType.SURRENDER:ProtoWriter.WriteInt32((int)3, writer);break;
         default:ProtoWriter.ThrowEnumException(writer, projresult1);break;
       }
     }
@@ -379,12 +379,12 @@ public sealed partial class EldaNor : TypeModel
       // fight type.
       switch(fightType)
       {
-        case global::com.belnera.smash.proto.FightType.FT_NORMAL:ProtoWriter.WriteInt32((int)0, writer);break;
-        case global::com.belnera.smash.proto.FightType.FT_MOVING_MATCH:ProtoWriter.WriteInt32((int)1, writer);break;
-        case global::com.belnera.smash.proto.FightType.FT_LEVEL_CHALLENGE:ProtoWriter.WriteInt32((int)2, writer);break;
-        case global::com.belnera.smash.proto.FightType.FT_DAILY_CHALLENGE:ProtoWriter.WriteInt32((int)3, writer);break;
-        case global::com.belnera.smash.proto.FightType.FT_DIVISION_CHALLENGE:ProtoWriter.WriteInt32((int)4, writer);break;
-        case global::com.belnera.smash.proto.FightType.FT_REVENGE:ProtoWriter.WriteInt32((int)5, writer);break;
+        case global::com.belnera.smash.proto.FightType.PitFight:ProtoWriter.WriteInt32((int)0, writer);break;
+        case global::com.belnera.smash.proto.FightType.DailyFight:ProtoWriter.WriteInt32((int)1, writer);break;
+        case global::com.belnera.smash.proto.FightType.Tournament:ProtoWriter.WriteInt32((int)2, writer);break;
+        case global::com.belnera.smash.proto.FightType.BossFight:ProtoWriter.WriteInt32((int)3, writer);break;
+        case global::com.belnera.smash.proto.FightType.ChallangeFight:ProtoWriter.WriteInt32((int)4, writer);break;
+        case global::com.belnera.smash.proto.FightType.Tutorial:ProtoWriter.WriteInt32((int)5, writer);break;
         default:ProtoWriter.ThrowEnumException(writer, fightType);break;
       }
     }
@@ -526,9 +526,9 @@ public sealed partial class EldaNor : TypeModel
 		// request reader does not do.
 		switch(_result1)
 		{
-		  case 1:_result = global::com.belnera.smash.proto.FightResultType.FOP_VICTORY;break;
-		  case 2:_result = global::com.belnera.smash.proto.FightResultType.FOP_DEFEAT;break;
-		  case 3:_result = global::com.belnera.smash.proto.FightResultType.FOP_TIEGAME;break;
+		  case 1:_result = global::com.belnera.smash.proto.FightResultType.WIN;break;
+		  case 2:_result = global::com.belnera.smash.proto.FightResultType.LOSE;break;
+		  case 3:_result = global::com.belnera.smash.proto.FightResultType.SURRENDER;break;
 		  default:reader.ThrowEnumException(typeof(global::com.belnera.smash.proto.FightResultType), _result1);break;
 		}
 		obj.result = _result;
@@ -549,12 +549,12 @@ public sealed partial class EldaNor : TypeModel
 		// for example, throws.
 		switch(_fightType1)
 		{
-		  case 0:_fightType = global::com.belnera.smash.proto.FightType.FT_NORMAL;break;
-		  case 1:_fightType = global::com.belnera.smash.proto.FightType.FT_MOVING_MATCH;break;
-		  case 2:_fightType = global::com.belnera.smash.proto.FightType.FT_LEVEL_CHALLENGE;break;
-		  case 3:_fightType = global::com.belnera.smash.proto.FightType.FT_DAILY_CHALLENGE;break;
-		  case 4:_fightType = global::com.belnera.smash.proto.FightType.FT_DIVISION_CHALLENGE;break;
-		  case 5:_fightType = global::com.belnera.smash.proto.FightType.FT_REVENGE;break;
+		  case 0:_fightType = global::com.belnera.smash.proto.FightType.PitFight;break;
+		  case 1:_fightType = global::com.belnera.smash.proto.FightType.DailyFight;break;
+		  case 2:_fightType = global::com.belnera.smash.proto.FightType.Tournament;break;
+		  case 3:_fightType = global::com.belnera.smash.proto.FightType.BossFight;break;
+		  case 4:_fightType = global::com.belnera.smash.proto.FightType.ChallangeFight;break;
+		  case 5:_fightType = global::com.belnera.smash.proto.FightType.Tutorial;break;
 		  default:reader.ThrowEnumException(typeof(global::com.belnera.smash.proto.FightType), _fightType1);break;
 		}
 		obj.fightType = _fightType;

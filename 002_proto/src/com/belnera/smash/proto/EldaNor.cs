@@ -1,5 +1,4 @@
-namespace com.belnera.smash.proto
-{
+using com.belnera.smash.proto;
     using ProtoBuf.Meta;
 
     public sealed partial class EldaNor : TypeModel
@@ -24,19 +23,19 @@ namespace com.belnera.smash.proto
                             switch (num1)
                             {
                                 case 1:
-                                    loginType_list2 = global::com.belnera.smash.proto.LoginType.None;
+                                    loginType_list2 = global::com.belnera.smash.proto.LoginType.LOGIN_COMMON;
                                     break;
                                 case 6:
-                                    loginType_list2 = global::com.belnera.smash.proto.LoginType.Smart;
+                                    loginType_list2 = global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE;
                                     break;
                                 case 7:
-                                    loginType_list2 = global::com.belnera.smash.proto.LoginType.CyrerioHttps;
+                                    loginType_list2 = global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON;
                                     break;
                                 case 8:
-                                    loginType_list2 = global::com.belnera.smash.proto.LoginType.CyrerioTmp;
+                                    loginType_list2 = global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU;
                                     break;
                                 case 9:
-                                    loginType_list2 = global::com.belnera.smash.proto.LoginType.SmsHttp;
+                                    loginType_list2 = global::com.belnera.smash.proto.LoginType.LOGIN_APPLE;
                                     break;
                                 default:
                                     source.ThrowEnumException(typeof (global::com.belnera.smash.proto.LoginType), num1);
@@ -156,20 +155,20 @@ namespace com.belnera.smash.proto
             }
         
             global::com.belnera.smash.proto.SocialNetworkType val = instance.socialType;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (val)
             {
-                case global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_WEIBO:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_WEIBO)), dest);
+                case global::com.belnera.smash.proto.SocialNetworkType.QQ:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.QQ)), dest);
                     break;
-                case global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_QQ:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_QQ)), dest);
+                case global::com.belnera.smash.proto.SocialNetworkType.WEIBO:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.WEIBO)), dest);
                     break;
-                case global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_WECHAT:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_WECHAT)), dest);
+                case global::com.belnera.smash.proto.SocialNetworkType.FACEBOOK:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.FACEBOOK)), dest);
                     break;
-                case global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_ALIPAY:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_ALIPAY)), dest);
+                case global::com.belnera.smash.proto.SocialNetworkType.TWITTER:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.TWITTER)), dest);
                     break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, val);
@@ -206,16 +205,16 @@ namespace com.belnera.smash.proto
                             switch (num1)
                             {
                                 case 1:
-                                    socialType_list6 = global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_WEIBO;
+                                    socialType_list6 = global::com.belnera.smash.proto.SocialNetworkType.QQ;
                                     break;
                                 case 2:
-                                    socialType_list6 = global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_QQ;
+                                    socialType_list6 = global::com.belnera.smash.proto.SocialNetworkType.WEIBO;
                                     break;
                                 case 3:
-                                    socialType_list6 = global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_WECHAT;
+                                    socialType_list6 = global::com.belnera.smash.proto.SocialNetworkType.FACEBOOK;
                                     break;
                                 case 4:
-                                    socialType_list6 = global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_ALIPAY;
+                                    socialType_list6 = global::com.belnera.smash.proto.SocialNetworkType.TWITTER;
                                     break;
                                 default:
                                     source.ThrowEnumException(typeof (global::com.belnera.smash.proto.SocialNetworkType), num1);
@@ -267,20 +266,20 @@ namespace com.belnera.smash.proto
             }
         
             global::com.belnera.smash.proto.SocialNetworkType val = instance.socialType;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (val)
             {
-                case global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_WEIBO:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_WEIBO)), dest);
+                case global::com.belnera.smash.proto.SocialNetworkType.QQ:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.QQ)), dest);
                     break;
-                case global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_QQ:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_QQ)), dest);
+                case global::com.belnera.smash.proto.SocialNetworkType.WEIBO:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.WEIBO)), dest);
                     break;
-                case global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_WECHAT:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_WECHAT)), dest);
+                case global::com.belnera.smash.proto.SocialNetworkType.FACEBOOK:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.FACEBOOK)), dest);
                     break;
-                case global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_ALIPAY:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_ALIPAY)), dest);
+                case global::com.belnera.smash.proto.SocialNetworkType.TWITTER:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.SocialNetworkType.TWITTER)), dest);
                     break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, val);
@@ -317,16 +316,16 @@ namespace com.belnera.smash.proto
                             switch (num1)
                             {
                                 case 1:
-                                    socialType_list2 = global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_WEIBO;
+                                    socialType_list2 = global::com.belnera.smash.proto.SocialNetworkType.QQ;
                                     break;
                                 case 2:
-                                    socialType_list2 = global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_QQ;
+                                    socialType_list2 = global::com.belnera.smash.proto.SocialNetworkType.WEIBO;
                                     break;
                                 case 3:
-                                    socialType_list2 = global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_WECHAT;
+                                    socialType_list2 = global::com.belnera.smash.proto.SocialNetworkType.FACEBOOK;
                                     break;
                                 case 4:
-                                    socialType_list2 = global::com.belnera.smash.proto.SocialNetworkType.SOCIAL_NETWORK_ALIPAY;
+                                    socialType_list2 = global::com.belnera.smash.proto.SocialNetworkType.TWITTER;
                                     break;
                                 default:
                                     source.ThrowEnumException(typeof (global::com.belnera.smash.proto.SocialNetworkType), num1);
@@ -372,22 +371,22 @@ namespace com.belnera.smash.proto
         
         private static void Write(global::com.belnera.smash.proto.LoginType instance, global::ProtoBuf.ProtoWriter dest)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             switch (instance)
             {
-                case global::com.belnera.smash.proto.LoginType.None:
+                case global::com.belnera.smash.proto.LoginType.LOGIN_COMMON:
                     global::ProtoBuf.ProtoWriter.WriteInt32(((int) (instance)), dest);
                     break;
-                case global::com.belnera.smash.proto.LoginType.Smart:
+                case global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(((int) (instance)), dest);
                     break;
-                case global::com.belnera.smash.proto.LoginType.CyrerioHttps:
+                case global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON:
                     global::ProtoBuf.ProtoWriter.WriteInt32(((int) (instance)), dest);
                     break;
-                case global::com.belnera.smash.proto.LoginType.CyrerioTmp:
+                case global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU:
                     global::ProtoBuf.ProtoWriter.WriteInt32(((int) (instance)), dest);
                     break;
-                case global::com.belnera.smash.proto.LoginType.SmsHttp:
+                case global::com.belnera.smash.proto.LoginType.LOGIN_APPLE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(((int) (instance)), dest);
                     break;
                 default:
@@ -403,19 +402,19 @@ namespace com.belnera.smash.proto
             switch (num)
             {
                 case 1:
-                    result = global::com.belnera.smash.proto.LoginType.None;
+                    result = global::com.belnera.smash.proto.LoginType.LOGIN_COMMON;
                     break;
                 case 6:
-                    result = global::com.belnera.smash.proto.LoginType.Smart;
+                    result = global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE;
                     break;
                 case 7:
-                    result = global::com.belnera.smash.proto.LoginType.CyrerioHttps;
+                    result = global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON;
                     break;
                 case 8:
-                    result = global::com.belnera.smash.proto.LoginType.CyrerioTmp;
+                    result = global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU;
                     break;
                 case 9:
-                    result = global::com.belnera.smash.proto.LoginType.SmsHttp;
+                    result = global::com.belnera.smash.proto.LoginType.LOGIN_APPLE;
                     break;
                 default:
                     source.ThrowEnumException(typeof (global::com.belnera.smash.proto.LoginType), num);
@@ -432,7 +431,7 @@ namespace com.belnera.smash.proto
             }
         
             int userId_field1 = instance.userId;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(userId_field1, dest);
             
             string userName_field2 = instance.userName;
@@ -443,27 +442,27 @@ namespace com.belnera.smash.proto
             }
             
             int famePoint_field3 = instance.famePoint;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(famePoint_field3, dest);
             
             global::com.belnera.smash.proto.LoginType loginType_val4 = instance.loginType;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             switch (loginType_val4)
             {
-                case global::com.belnera.smash.proto.LoginType.None:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.LoginType.None)), dest);
+                case global::com.belnera.smash.proto.LoginType.LOGIN_COMMON:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.LoginType.LOGIN_COMMON)), dest);
                     break;
-                case global::com.belnera.smash.proto.LoginType.Smart:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.LoginType.Smart)), dest);
+                case global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE)), dest);
                     break;
-                case global::com.belnera.smash.proto.LoginType.CyrerioHttps:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.LoginType.CyrerioHttps)), dest);
+                case global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON)), dest);
                     break;
-                case global::com.belnera.smash.proto.LoginType.CyrerioTmp:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.LoginType.CyrerioTmp)), dest);
+                case global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU)), dest);
                     break;
-                case global::com.belnera.smash.proto.LoginType.SmsHttp:
-                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.LoginType.SmsHttp)), dest);
+                case global::com.belnera.smash.proto.LoginType.LOGIN_APPLE:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(((int) (global::com.belnera.smash.proto.LoginType.LOGIN_APPLE)), dest);
                     break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, loginType_val4);
@@ -480,7 +479,7 @@ namespace com.belnera.smash.proto
             if (instance.useSerialSuffixSpecified)
             {
                 bool useSerialSuffix_field6 = instance.useSerialSuffix;
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
                 global::ProtoBuf.ProtoWriter.WriteBoolean(useSerialSuffix_field6, dest);
             }
             
@@ -543,19 +542,19 @@ namespace com.belnera.smash.proto
                             switch (num1)
                             {
                                 case 1:
-                                    loginType_list4 = global::com.belnera.smash.proto.LoginType.None;
+                                    loginType_list4 = global::com.belnera.smash.proto.LoginType.LOGIN_COMMON;
                                     break;
                                 case 6:
-                                    loginType_list4 = global::com.belnera.smash.proto.LoginType.Smart;
+                                    loginType_list4 = global::com.belnera.smash.proto.LoginType.LOGIN_GOOGLE;
                                     break;
                                 case 7:
-                                    loginType_list4 = global::com.belnera.smash.proto.LoginType.CyrerioHttps;
+                                    loginType_list4 = global::com.belnera.smash.proto.LoginType.LOGIN_AMAZON;
                                     break;
                                 case 8:
-                                    loginType_list4 = global::com.belnera.smash.proto.LoginType.CyrerioTmp;
+                                    loginType_list4 = global::com.belnera.smash.proto.LoginType.LOGIN_NIBIRU;
                                     break;
                                 case 9:
-                                    loginType_list4 = global::com.belnera.smash.proto.LoginType.SmsHttp;
+                                    loginType_list4 = global::com.belnera.smash.proto.LoginType.LOGIN_APPLE;
                                     break;
                                 default:
                                     source.ThrowEnumException(typeof (global::com.belnera.smash.proto.LoginType), num1);
@@ -727,7 +726,7 @@ namespace com.belnera.smash.proto
             }
             
             int user_id_field2 = instance.user_id;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(user_id_field2, dest);
             
             string session_id_field3 = instance.session_id;
@@ -808,4 +807,3 @@ namespace com.belnera.smash.proto
             return instance;
         }
     }
-}

@@ -9,7 +9,7 @@ using System.ComponentModel;
 namespace com.belnera.smash.proto
 {
   [global::ProtoBuf.ProtoContract()]
-  [global::System.Serializable, global::System.ComponentModel.TypeConverter(typeof(global::ProtoBuf.TypeConverter<ItemData>))]
+  [global::System.Serializable]
   public partial class ItemData : global::ProtoBuf.IExtensible {
         /// <summary>
         /// Both fields are required, so EldaNor writes them even when 0; a field missing on read

@@ -10,7 +10,7 @@ using System.ComponentModel;
 namespace com.belnera.smash.proto
 {
   [global::ProtoBuf.ProtoContract()]
-  [global::System.Serializable, global::System.ComponentModel.TypeConverter(typeof(global::ProtoBuf.TypeConverter<ItemPackage>))]
+  [global::System.Serializable]
   public partial class ItemPackage : global::ProtoBuf.IExtensible {
     /// <summary>
     /// Readonly and created with the object, so the list is never replaced: reading into a package

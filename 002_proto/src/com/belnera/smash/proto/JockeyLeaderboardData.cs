@@ -10,7 +10,7 @@ using System.ComponentModel;
 namespace com.belnera.smash.proto
 {
   [global::ProtoBuf.ProtoContract()]
-  [global::System.Serializable, global::System.ComponentModel.TypeConverter(typeof(global::ProtoBuf.TypeConverter<JockeyLeaderboardData>))]
+  [global::System.Serializable]
   public partial class JockeyLeaderboardData : global::ProtoBuf.IExtensible {
       /// <summary>
       /// Written only when not null; on read, the object already held is handed to the nested Read

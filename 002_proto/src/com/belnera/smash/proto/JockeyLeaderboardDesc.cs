@@ -9,7 +9,7 @@ using System.ComponentModel;
 namespace com.belnera.smash.proto
 {
   [global::ProtoBuf.ProtoContract()]
-  [global::System.Serializable, global::System.ComponentModel.TypeConverter(typeof(global::ProtoBuf.TypeConverter<JockeyLeaderboardDesc>))]
+  [global::System.Serializable]
   public partial class JockeyLeaderboardDesc : global::ProtoBuf.IExtensible {
         /// <summary>
         /// A null name is skipped on write, and a string read as null does not overwrite the

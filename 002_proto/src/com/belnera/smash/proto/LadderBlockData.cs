@@ -10,7 +10,7 @@ using System.ComponentModel;
 namespace com.belnera.smash.proto
 {
   [global::ProtoBuf.ProtoContract()]
-  [global::System.Serializable, global::System.ComponentModel.TypeConverter(typeof(global::ProtoBuf.TypeConverter<LadderBlockData>))]
+  [global::System.Serializable]
   public partial class LadderBlockData : global::ProtoBuf.IExtensible {
         /// <summary>
         /// Readonly and created with the object. Reading into a block that already holds elements

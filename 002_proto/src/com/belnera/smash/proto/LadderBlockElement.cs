@@ -9,7 +9,7 @@ using System.ComponentModel;
 namespace com.belnera.smash.proto
 {
   [global::ProtoBuf.ProtoContract()]
-  [global::System.Serializable, global::System.ComponentModel.TypeConverter(typeof(global::ProtoBuf.TypeConverter<LadderBlockElement>))]
+  [global::System.Serializable]
   public partial class LadderBlockElement : global::ProtoBuf.IExtensible {
         /// <summary>
         /// Each is encoded as an int32 varint, so a value from 0 to 127 takes one byte and a

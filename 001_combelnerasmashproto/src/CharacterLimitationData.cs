@@ -1,0 +1,31 @@
+/*
+ * Field layout as EldaNor reads and writes it: always-present limit_date, defeat_number.
+ */
+using System;
+using ProtoBuf;
+
+namespace com.belnera.smash.proto {
+  [Serializable, ProtoContract(Name=@"CharacterLimitationData")]
+  public partial class CharacterLimitationData : global::ProtoBuf.IExtensible {
+    private long _limit_date;
+    [ProtoMember(1, IsRequired = true, Name=@"limit_date", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long limit_date
+    {
+      get { return _limit_date; }
+      set { _limit_date = value; }
+    }
+
+    private int _defeat_number;
+    [ProtoMember(2, IsRequired = true, Name=@"defeat_number", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int defeat_number
+    {
+      get { return _defeat_number; }
+      set { _defeat_number = value; }
+    }
+
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+
+}
