@@ -20,7 +20,7 @@ public class AchievementInfo
 		List<PropertyReward> rewards = PropertyParser.ParseRewards(prototype.reward);
 		foreach (var pro in rewards)
 		{
-			if (pro.rewardType == RewardType.Cup)
+			if (pro.rewardType == RewardType.REWARD_CUP)
 			{
 				cup = (Cup)pro.GetIntValue1();
 				continue;
@@ -587,115 +587,115 @@ public class AchievementInfo
 		int target = 0;
 		switch (GetAchievementAchievementConditions)
 		{
-			case AchievementConditions.TOP_RANK:
+			case AchievementConditions.AccumulateS:
 				current = GetRankSCount;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.RD_DEFEAT_GUARDIAN:
+			case AchievementConditions.FightGuardianWin:
 				current = GetWinGuardianCount;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.MONSTER_LEVEL_MAX:
+			case AchievementConditions.MonsterLevel:
 				current = GetHighestMonsterLevel;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.RD_RESEARCH_SPECIAL_MAX:
+			case AchievementConditions.LevelSpecialUp:
 				current = GetHighestSpecialLevel;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.RD_RESEARCH_COMBO_MAX:
+			case AchievementConditions.LevelComboUp:
 				current = GetHighestComboLevel;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.RD_RESEARCH_GENE_MAX:
+			case AchievementConditions.LevelGeneUp:
 				current = GetHighestGeneLevel;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.SOFT_CURRENCY_USED_SUM:
+			case AchievementConditions.SoftCurrencyCost:
 				current = GetCostSoftCurrency;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.HARD_CURRENCY_USED_SUM:
+			case AchievementConditions.HardCurrencyCost:
 				current = GetCostHardCurrency;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.RD_RELEASE_SPECIAL_NUM:
+			case AchievementConditions.ReleaseSpecial:
 				current = ReleaseSpecialCount;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.RD_BE_HIT_WITH_SPECIAL_NUM:
+			case AchievementConditions.AttackedBySpecial:
 				current = PlayerBeHitBySpecialCount;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.WIN_IN_RD_MATCH_NUM:
+			case AchievementConditions.AccumulateWin:
 				current = GetFightWinCount;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.LOSE_IN_RD_MATCH_NUM:
+			case AchievementConditions.AccumulateLose:
 				current = GetFightLoseCount;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.WIN_IN_FRIEND_MATCH_NUM:
+			case AchievementConditions.FightFriends:
 				current = GetFightFriendCount;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.MONSTER_CHARN_CHAT_NUM:
+			case AchievementConditions.ChangeAniformName:
 				current = GetChangeAniformName;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.MONSTER_EXCHANGE_HEAD_NUM:
+			case AchievementConditions.ChangeAvatar:
 				current = GetChangeAvatar;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.PLATFORM_CONNECT_NUM:
+			case AchievementConditions.SocialNetworks:
 				current = GetSocialNetworks;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.MONSTER_SACRIFICE_NUM:
+			case AchievementConditions.EjectAniform:
 				current = GetEjectAniform;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.MONSTER_DIVERSITY:
+			case AchievementConditions.AniformKind:
 				current = GetAniformKind;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.MONSTER_SUIT_NUM:
+			case AchievementConditions.AniformType:
 				current = GetAniformType;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.RD_OWN_MONSTER_OWN_SUIT_SUM:
+			case AchievementConditions.GatherSkin:
 				current = GetrOwnAllSkinCharacteCount();
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.RD_RESEARCH_QUALITY_SUM:
+			case AchievementConditions.RarityItem:
 				current = RarityItemCount;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.COMPLETE_RESEARCH_ACCELERATE:
+			case AchievementConditions.FullSkillFight:
 				current = FillResearchFight;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.EQUIP_SKIN_NUM:
+			case AchievementConditions.BuyAndEquipSkin:
 				current = EquipSkinCount;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.WIN_CONTROLLER:
+			case AchievementConditions.WinWithController:
 				current = WinWithController;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.WIN_STREAK_FANTASTIC://连胜
+			case AchievementConditions.SuccessionWin://连胜
 				current = PlayerDataMgr.Instance.LongestWinStreak;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.WIN_STREAK_TERRIBLE://连败
+			case AchievementConditions.SuccessionLose://连败
 				current = PlayerDataMgr.Instance.LongestLoserStreak;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.INVENTORY_SIZE:
+			case AchievementConditions.PurchaseInventory:
 				current = PlayerDataMgr.Instance.PurchaseInvnetory;
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.RD_TOURNAMENT_DIVISION_0_ALLFIGHT://初级联赛
+			case AchievementConditions.Division1TournamentWin://初级联赛
 				{
 					current = PlayerDataMgr.Instance.GetTournamentFightProgress(0) >= OpponentMgr.Instance.GetOpponentCount(0, ScreenOpponentMgr.FightType.TOURNAMENT) ? 1 : 0;
 					if (PlayerDataMgr.Instance.GetTournamentFightProgress(0) == 0 || OpponentMgr.Instance.GetOpponentCount(0, ScreenOpponentMgr.FightType.TOURNAMENT) == 0)
@@ -705,7 +705,7 @@ public class AchievementInfo
 					target = GetNextProperty();
 					break;
 				}
-			case AchievementConditions.RD_TOURNAMENT_DIVISION_1_ALLFIGHT://中级联赛
+			case AchievementConditions.Division2TournamentWin://中级联赛
 				{
 					current = PlayerDataMgr.Instance.GetTournamentFightProgress(1) >= OpponentMgr.Instance.GetOpponentCount(1, ScreenOpponentMgr.FightType.TOURNAMENT) ? 1 : 0;
 					if (PlayerDataMgr.Instance.GetTournamentFightProgress(1) == 0 || OpponentMgr.Instance.GetOpponentCount(1, ScreenOpponentMgr.FightType.TOURNAMENT) == 0)
@@ -715,7 +715,7 @@ public class AchievementInfo
 					target = GetNextProperty();
 					break;
 				}
-			case AchievementConditions.RD_TOURNAMENT_DIVISION_2_ALLFIGHT://高级联赛
+			case AchievementConditions.Division3TournamentWin://高级联赛
 				{
 					current = PlayerDataMgr.Instance.GetTournamentFightProgress(2) >= OpponentMgr.Instance.GetOpponentCount(2, ScreenOpponentMgr.FightType.TOURNAMENT) ? 1 : 0;
 					if (PlayerDataMgr.Instance.GetTournamentFightProgress(2) == 0 || OpponentMgr.Instance.GetOpponentCount(2, ScreenOpponentMgr.FightType.TOURNAMENT) == 0)
@@ -725,7 +725,7 @@ public class AchievementInfo
 					target = GetNextProperty();
 					break;
 				}
-			case AchievementConditions.RD_TOURNAMENT_DIVISION_3_ALLFIGHT://精英联赛
+			case AchievementConditions.Division4TournamentWin://精英联赛
 				{
 					current = PlayerDataMgr.Instance.GetTournamentFightProgress(3) >= OpponentMgr.Instance.GetOpponentCount(3, ScreenOpponentMgr.FightType.TOURNAMENT) ? 1 : 0;
 					if (PlayerDataMgr.Instance.GetTournamentFightProgress(3) == 0 || OpponentMgr.Instance.GetOpponentCount(3, ScreenOpponentMgr.FightType.TOURNAMENT) == 0)
@@ -735,7 +735,7 @@ public class AchievementInfo
 					target = GetNextProperty();
 					break;
 				}
-			case AchievementConditions.RD_TOURNAMENT_DIVISION_4_ALLFIGHT://神话联赛
+			case AchievementConditions.Division5TournamentWin://神话联赛
 				{
 					current = PlayerDataMgr.Instance.GetTournamentFightProgress(4) >= OpponentMgr.Instance.GetOpponentCount(4, ScreenOpponentMgr.FightType.TOURNAMENT) ? 1 : 0;
 					if (PlayerDataMgr.Instance.GetTournamentFightProgress(4) == 0 || OpponentMgr.Instance.GetOpponentCount(4, ScreenOpponentMgr.FightType.TOURNAMENT) == 0)
@@ -745,7 +745,7 @@ public class AchievementInfo
 					target = GetNextProperty();
 					break;
 				}
-			case AchievementConditions.COMPLETE_GENE_SERIES_SUM://完成一个基因系列
+			case AchievementConditions.UnlockSkills://完成一个基因系列
 				{
 					int cout = 0;
 					CharacterData curMonster = PlayerDataMgr.Instance.CurrentCharacter;
@@ -764,41 +764,15 @@ public class AchievementInfo
 					target = GetNextProperty();
 					break;
 				}
-			case AchievementConditions.RD_GENES_SERAIL_ALL_SERIES_SUM:
-				{
-					int cout = 0;
-					CharacterData curMonster = PlayerDataMgr.Instance.CurrentCharacter;
-					if (curMonster != null && curMonster.skillTreeData != null)
-					{
-						List<SkillNodeData> nodes = curMonster.skillTreeData.nodeDatas;
-						foreach (var node in nodes)
-						{
-							if (node.data == 1)
-							{
-								cout++;
-							}
-						}
-						if (cout == nodes.Count)
-						{
-							current = 1;
-						}
-						else
-						{
-							current = 0;
-						}
-					}
-					target = GetNextProperty();
-					break;
-				}
-			case AchievementConditions.TODAY_WIN_SUM_IN_RD_DAILY:
+			case AchievementConditions.ChallengeWin:
 				current = PlayerDataMgr.Instance.GetDailyFightWinCount();
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.TODAY_WIN_SUM_IN_RD_PIT:
+			case AchievementConditions.PitFightWin:
 				current = PlayerDataMgr.Instance.GetPitFightWinCount() + PlayerDataMgr.Instance.GetMediumPitFightWinCount() + PlayerDataMgr.Instance.GetHardPitFightWinCount();
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.RD_OWN_BOSS_FIGHT:
+			case AchievementConditions.Division1BigBossWin:
 				{
 					current = PlayerDataMgr.Instance.GetBossFightProgress(0) == OpponentMgr.Instance.GetOpponentCount(0, ScreenOpponentMgr.FightType.BOSS_FIGHT) ? 1 : 0;
 					if (PlayerDataMgr.Instance.GetBossFightProgress(0) == 0)
@@ -808,7 +782,7 @@ public class AchievementInfo
 					target = GetNextProperty();
 					break;
 				}
-			case AchievementConditions.RD_OWN_MONSTER_RANGE_FIGHT:
+			case AchievementConditions.Division2BigBossWin:
 				{
 					current = PlayerDataMgr.Instance.GetBossFightProgress(1) == OpponentMgr.Instance.GetOpponentCount(1, ScreenOpponentMgr.FightType.BOSS_FIGHT) ? 1 : 0;
 					if (PlayerDataMgr.Instance.GetBossFightProgress(1) == 0)
@@ -818,7 +792,7 @@ public class AchievementInfo
 					target = GetNextProperty();
 					break;
 				}
-			case AchievementConditions.RD_OWN_TEAMWORK_FIGHT:
+			case AchievementConditions.Division3BigBossWin:
 				{
 					current = PlayerDataMgr.Instance.GetBossFightProgress(2) == OpponentMgr.Instance.GetOpponentCount(2, ScreenOpponentMgr.FightType.BOSS_FIGHT) ? 1 : 0;
 					if (PlayerDataMgr.Instance.GetBossFightProgress(2) == 0)
@@ -828,7 +802,7 @@ public class AchievementInfo
 					target = GetNextProperty();
 					break;
 				}
-			case AchievementConditions.RD_OWN_MONSTER_JUMP_FIGHT:
+			case AchievementConditions.Division4BigBossWin:
 				{
 					current = PlayerDataMgr.Instance.GetBossFightProgress(3) == OpponentMgr.Instance.GetOpponentCount(3, ScreenOpponentMgr.FightType.BOSS_FIGHT) ? 1 : 0;
 					if (PlayerDataMgr.Instance.GetBossFightProgress(3) == 0)
@@ -838,7 +812,7 @@ public class AchievementInfo
 					target = GetNextProperty();
 					break;
 				}
-			case AchievementConditions.RD_OWN_SURFACE_FIGHT:
+			case AchievementConditions.Division5BigBossWin:
 				{
 					current = PlayerDataMgr.Instance.GetBossFightProgress(4) == OpponentMgr.Instance.GetOpponentCount(4, ScreenOpponentMgr.FightType.BOSS_FIGHT) ? 1 : 0;
 					if (PlayerDataMgr.Instance.GetBossFightProgress(4) == 0)
@@ -848,11 +822,11 @@ public class AchievementInfo
 					target = GetNextProperty();
 					break;
 				}
-			case AchievementConditions.RD_WIN_MONSTER_TYPE_HAS_MATCH:
+			case AchievementConditions.WinMonsterType:
 				current = WinMosnterTypeCount();
 				target = GetNextProperty();
 				break;
-			case AchievementConditions.RD_TOURNAMENT_HAS_DIVISIONS:
+			case AchievementConditions.DefeatAllTournament:
 				current = GetDivisionTournamentFightProgress();
 				target = GetNextProperty();
 				break;

@@ -243,7 +243,7 @@ public class AchievementMgr : MonoBehaviour
 
     public void HandleAchievementRSP(Message msg)
     {
-        if (msg.head.error_code == ErrorCode.ERR_ALREADY_SET)
+        if (msg.head.error_code == ErrorCode.EXISTED)
         {
             return;
         }

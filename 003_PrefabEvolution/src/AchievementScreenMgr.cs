@@ -102,14 +102,14 @@ public class AchievementScreenMgr : MonoBehaviour
 		gpAchievementRewardReq.achievementId = id;
 		MessageBody body = new MessageBody();
 		body.gpAchievementRewardReq = gpAchievementRewardReq;
-		NetworkClient.RequestServer(MessageId.GP_ACHIEVEMENT_REWARD_REQ, body, BusyIndicator.Mode.Blocked, 1, 15f, false);
+		NetworkClient.RequestServer(MessageId.Gp_ACHIEVEMENT_REWARD_REQ, body, BusyIndicator.Mode.Blocked, 1, 15f, false);
 	}
 
 	//处理领取奖励回应
 	public void HandlerAchievementRewardRsp(Message msg)
 	{
 
-		if (msg.head.error_code == ErrorCode.ACHIEVEMENT_FINISHED)//已经领取过了
+		if (msg.head.error_code == ErrorCode.EXISTED)//已经领取过了
 		{
 			return;
 		}
@@ -128,7 +128,7 @@ public class AchievementScreenMgr : MonoBehaviour
 			List<PropertyReward> showRewards = new List<PropertyReward>();
 			foreach (var pro in rewards)
 			{
-				if (pro.rewardType != RewardType.Cup)
+				if (pro.rewardType != RewardType.REWARD_CUP)
 				{
 					showRewards.Add(pro);
 				}

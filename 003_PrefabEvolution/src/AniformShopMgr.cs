@@ -68,7 +68,7 @@ public class AniformShopMgr
             return false;
         }
         price = entry.price;
-        if (priceType == com.belnera.smash.proto.ResourceType.Gold)
+        if (priceType == com.belnera.smash.proto.ResourceType.SOFT_CURRENCY)
         {
             money = PlayerDataMgr.Instance.SoftCurrency;
             if (money >= price)

@@ -91,7 +91,7 @@ public class BroadCastMgr : MonoBehaviour
 	    {
 	        get
 	        {
-	            if (Type != GameMessageType.RISE_FRIEND)
+	            if (Type != GameMessageType.EMAIL_FRIEND)
 	                return null;
 
 		        string[] strs = content.Split(new char[1] {':'});
@@ -187,7 +187,7 @@ public class BroadCastMgr : MonoBehaviour
     public void HandleEmailItemRsp(Message msg)
     {
         GpEmailItemRsp rsp = msg.body.gp_email_item_rsp;
-        if (msg.head.error_code == ErrorCode.E_OK)
+        if (msg.head.error_code == ErrorCode.SUCCESS)
         {
             PlayerDataMgr.Instance.RarityItemCount = rsp.rarityItemCount;
             foreach (ItemData item in rsp.items)
@@ -205,7 +205,7 @@ public class BroadCastMgr : MonoBehaviour
                 }
             }
         }
-        else if (msg.head.error_code == ErrorCode.E_EMAIL_ATTACHMENT_ALREADY_GAIN)
+        else if (msg.head.error_code == ErrorCode.EXISTED)
         {
             foreach (BroadCastMessage message in GetBroadCastMessages())
             {
@@ -456,7 +456,7 @@ public class BroadCastMgr : MonoBehaviour
         req.time = message.time;
         MessageBody reqMsg = new MessageBody();
         reqMsg.gp_email_item_req = req;
-        NetworkClient.RequestServer(MessageId.EMAIL_ITEM_REQ, reqMsg,
+        NetworkClient.RequestServer(MessageId.GP_EMAIL_ITEM_REQ, reqMsg,
             BusyIndicator.Mode.Blocked, 1, 15f, false);
     }
 }

@@ -95,7 +95,7 @@ public class ButtonBuy : MonoBehaviour
             ItemPrototype item = goods.GetItemPrototype();
 
             buyPrice = item.buyPriceCredits;
-            if (buyType == ResourceType.CRYSTALS)
+            if (buyType == ResourceType.SOFT_CURRENCY)
             {
                 buyPrice = item.buyPriceCrystals;
             }
@@ -109,8 +109,8 @@ public class ButtonBuy : MonoBehaviour
     {
         switch (buyType)
         {
-            case ResourceType.CREDITS: return "currency_icon_galaxycredit";
-            case ResourceType.CRYSTALS: return "currency_icon_crystal";
+            case ResourceType.HARD_CURRENCY: return "currency_icon_galaxycredit";
+            case ResourceType.SOFT_CURRENCY: return "currency_icon_crystal";
             case ResourceType.REAL_CURRENCY: return "currency_real_ch";
             default: CLog.LogWarning("buy type icon config is error"); return null;
         }
@@ -131,11 +131,11 @@ public class ButtonBuy : MonoBehaviour
         switch (buyType)
         {
 
-            case ResourceType.CRYSTALS:
+            case ResourceType.SOFT_CURRENCY:
                 tempButtonType = ControllerButtonType.X;
                 break;
 
-            case ResourceType.CREDITS:
+            case ResourceType.HARD_CURRENCY:
                 tempButtonType = ControllerButtonType.A;
                 break;
 
@@ -192,13 +192,13 @@ public class ButtonBuy : MonoBehaviour
             return;
         }
         
-        if (buyType == ResourceType.CREDITS && curCrystal < buyPrice)
+        if (buyType == ResourceType.HARD_CURRENCY && curCrystal < buyPrice)
         {
             CheckIAPEnableValPop();
             return;
         }
 
-        if (buyType == ResourceType.CRYSTALS && curCredits < buyPrice)
+        if (buyType == ResourceType.SOFT_CURRENCY && curCredits < buyPrice)
         {
             CheckIAPEnableValPop();
             return;
@@ -239,9 +239,9 @@ public class ButtonBuy : MonoBehaviour
             return;
         }
 
-        Goods.buyResType = ResourceType.CREDITS;
+        Goods.buyResType = ResourceType.HARD_CURRENCY;
         OnBuy();
-        Goods.buyResType = ResourceType.CRYSTALS;
+        Goods.buyResType = ResourceType.SOFT_CURRENCY;
     }
 
     public static void CheckIAPEnableValPop()

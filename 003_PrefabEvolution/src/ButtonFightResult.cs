@@ -1,5 +1,5 @@
 using UnityEngine;
-using UIObjects;
+using static UIObjects;
 using System.Collections.Generic;
 
 public class ButtonFightResult : MonoBehaviour

@@ -1,5 +1,5 @@
 using UnityEngine;
-using UIObjects;
+using static UIObjects;
 using com.belnera.smash.proto;
 
 public class ButtonOpenDialog : MonoBehaviour

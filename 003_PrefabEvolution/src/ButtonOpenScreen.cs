@@ -1,5 +1,5 @@
 using UnityEngine;
-using UIObjects;
+using static UIObjects;
 
 public class ButtonOpenScreen : MonoBehaviour {
     public bool showPrevScreen = false;

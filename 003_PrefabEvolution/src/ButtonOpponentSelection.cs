@@ -1,6 +1,6 @@
 using UnityEngine;
 using Anima2D;
-using UIObjects;
+using static UIObjects;
 
 public class ButtonOpponentSelection : MonoBehaviour
 {

@@ -708,7 +708,7 @@ public class CharacterInfoPanel : MonoBehaviour
     bool isShowElement(CharacterDataWrapper character)
     {
         SkillTree st = character.skillTree;
-        int skillNumber = st.GetActiveSkillCount(ResearchType.RESEARCH_SKILL);
+        int skillNumber = st.GetActiveSkillCount(ResearchType.SPECIALS);
         if (skillNumber > 0)
         {
             return true;
@@ -763,7 +763,7 @@ public class CharacterInfoPanel : MonoBehaviour
     //the array icons in the middle of the screen 
     void CreatSpecialUI(CharacterDataWrapper wrapper)
     {
-        List<Skill> tempSkills = wrapper.skillTree.GetActiveSkills(ResearchType.RESEARCH_SKILL);
+        List<Skill> tempSkills = wrapper.skillTree.GetActiveSkills(ResearchType.SPECIALS);
 
         if (specialIconArea != null)
         {
@@ -957,11 +957,11 @@ public class CharacterInfoPanel : MonoBehaviour
     {
         switch (resType)
         {
-            case ResourceType.CASH:
+            case ResourceType.SOFT_CURRENCY:
                 ownerCrystal.text = newValue.ToString();
                 break;
 
-            case ResourceType.GOLD:
+            case ResourceType.HARD_CURRENCY:
                 ownerPa.text = newValue.ToString();
                 break;
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using GameCore;
+using static GameCore;
 /// <summary>
 /// Visually display the drection of arrow
 /// </summary>

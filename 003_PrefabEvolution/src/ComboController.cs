@@ -126,7 +126,7 @@ public class ComboController : MonoBehaviour {
 		
         SkillTree tree = characterWrapper.skillTree;
 		
-		List<Skill> skills = tree.GetActiveSkills (ResearchType.COMBO_BUILD);
+		List<Skill> skills = tree.GetActiveSkills (ResearchType.COMBOS);
 		
 		foreach (Skill skill in skills) {
 			DataPrototype prototype = skill.Prototype;

@@ -34,7 +34,7 @@ public class ComboPrototypeLoader
     {
         ComboPrototypeMgr comboLib = GetComboLib();
         ResPool abilityLib = GetAbilityLib();
-        List<SkillNodeEffect> comboItemList = skillNodeEffectMgr.Filter(ResearchType.Combo);
+        List<SkillNodeEffect> comboItemList = skillNodeEffectMgr.Filter(ResearchType.COMBOS);
         foreach (SkillNodeEffect effect in comboItemList)
         {
             ComboPrototype comboProto = comboLib.GetPrototype(effect.rid) as ComboPrototype;

@@ -168,7 +168,7 @@ public static class ConditionHandler {
 			return false;
 		} else {
 			GoodsTag value = StringToEnum.ParseStringToGoodsTag(c.value);
-			GoodsTag itemValue = GetGoodsTag(itemArgs.itemId, itemArgs.resType, GoodsTag.GoodsTagNT1);
+			GoodsTag itemValue = GetGoodsTag(itemArgs.itemId, itemArgs.resType, GoodsTag.DEFAULT);
 
 			return PropertyCondition.Check((int)itemValue, (int)value, c.comparatorType);
 		}
@@ -482,7 +482,7 @@ public static class ConditionHandler {
 	/// <returns>The equipped combo count.</returns>
 	static int GetEquippedComboCount() {
 		CharacterDataWrapper char0 = PlayerDataMgr.Instance.CurrentCharacterWrapper;
-		List<int> activeNodeIds = char0.skillTree.GetActiveNodeIds(ResearchType.ResearchTypeCombo);
+		List<int> activeNodeIds = char0.skillTree.GetActiveNodeIds(ResearchType.COMBOS);
 		return activeNodeIds.Count;
 	}
 	
@@ -492,7 +492,7 @@ public static class ConditionHandler {
 	/// <returns>The equipped special count.</returns>
 	static int GetEquippedSpecialCount() {
 		CharacterDataWrapper char0 = PlayerDataMgr.Instance.CurrentCharacterWrapper;
-		List<int> activeNodeIds = char0.skillTree.GetActiveNodeIds(ResearchType.ResearchTypeSpecial);
+		List<int> activeNodeIds = char0.skillTree.GetActiveNodeIds(ResearchType.SPECIALS);
 		return activeNodeIds.Count;
 	}
 	
@@ -502,7 +502,7 @@ public static class ConditionHandler {
 	/// <returns>The equipped gene count.</returns>
 	static int GetEquippedGeneCount() {
 		CharacterDataWrapper char0 = PlayerDataMgr.Instance.CurrentCharacterWrapper;
-		List<int> activeNodeIds = char0.skillTree.GetActiveNodeIds(ResearchType.ResearchTypeGene);
+		List<int> activeNodeIds = char0.skillTree.GetActiveNodeIds(ResearchType.GENES);
 		return activeNodeIds.Count;
 	}
 	

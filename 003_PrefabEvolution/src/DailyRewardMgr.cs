@@ -42,15 +42,15 @@ public class DailyRewardMgr
 
 		var type = PropertyReward.StringToRewardType(array[0]);
 
-		if(type == RewardType.HardCurrency)
+		if(type == RewardType.REWARD_HARD_CURRENCY)
 		{
 			return "item_crystal_01";
 		}
-		else if(type == RewardType.SoftCurrency)
+		else if(type == RewardType.REWARD_SOFT_CURRENCY)
 		{
 			return "item_credit_01";
 		}
-		else if(type == RewardType.Item)
+		else if(type == RewardType.REWARD_ITEM)
 		{
 			int icon = int.Parse(array[1]);
 			ItemPrototype it = ItemMgr.Instance.Get(icon);
@@ -73,11 +73,11 @@ public class DailyRewardMgr
 		
 		var type = PropertyReward.StringToRewardType(array[0]);
 		
-		if(type == RewardType.HardCurrency || type == RewardType.SoftCurrency)
+		if(type == RewardType.REWARD_HARD_CURRENCY || type == RewardType.REWARD_SOFT_CURRENCY)
 		{
 			return int.Parse(array[1]);
 		}
-		else if(type == RewardType.Item)
+		else if(type == RewardType.REWARD_ITEM)
 		{
 			return int.Parse(array[2]);
 		}

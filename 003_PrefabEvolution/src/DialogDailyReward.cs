@@ -80,11 +80,11 @@ public class DialogDailyReward : TUIDialogUnnavigable
 		MessageBox.ShowReward(prop);
 		foreach(PropertyReward reward in prop)
 		{
-			if(reward.rewardType == RewardType.HardCurrency)
+			if(reward.rewardType == RewardType.REWARD_HARD_CURRENCY)
 			{
 				PlayerDataMgr.Instance.HardCurrency = (PlayerDataMgr.Instance.HardCurrency + reward.GetIntValue1());
 			}
-			else if(reward.rewardType == RewardType.SoftCurrency)
+			else if(reward.rewardType == RewardType.REWARD_SOFT_CURRENCY)
 			{
 				PlayerDataMgr.Instance.SoftCurrency = (PlayerDataMgr.Instance.SoftCurrency + reward.GetIntValue1());
 			}
@@ -269,7 +269,7 @@ public class DialogDailyReward : TUIDialogUnnavigable
 		gpMsg.characterId = PlayerDataMgr.Instance.CurrentCharacterId;
 		var messageBody = new MessageBody();
 		messageBody.gpDailyRewardReq = gpMsg;
-		NetworkClient.RequestServer(MessageId.GpDailyRewardReq, messageBody,
+		NetworkClient.RequestServer(MessageId.GP_DAILYREWARD_REQ, messageBody,
 			BusyIndicator.Mode.Blocked, 1, 15f, false);
 	}
 

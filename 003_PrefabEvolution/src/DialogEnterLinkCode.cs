@@ -17,12 +17,12 @@ public class DialogEnterLinkCode : MonoBehaviour {
 			submitReq.loginType = PlatformMgr.GetPlatformByLoginType().loginType;
 			submitReq.snId = PlatformMgr.GetPlatformByLoginType().snId;
 		}else{
-			submitReq.loginType = LoginType.GUEST;
+			submitReq.loginType = LoginType.LOGIN_COMMON;
 			submitReq.snId = LoginMgr.Instance.currentLoginSerial;
 		}
 		submitReq.linkcode = labelLinkCode.text;
 		body.loginLinkcodeSubmitReq = submitReq;
-		NetworkClient.RequestServer(MessageId.LOGIN_LINKCODE_SUMMIT_REQ, body, BusyIndicator.Mode.Blocked);
+		NetworkClient.RequestServer(MessageId.LOGIN_LINKCODE_SUBMIT_REQ, body, BusyIndicator.Mode.Blocked);
 	}
 
 	private void OnClose() {

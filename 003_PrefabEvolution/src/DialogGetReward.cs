@@ -60,27 +60,27 @@ public class DialogGetReward : TUIDialogUnnavigable
 		UILabel lable = rew.transform.FindChild("Label").GetComponent<UILabel>();
 		rewardRoot.transform.GetChild(0).FindChild("Background").localScale = new Vector3(93, 93, 1);
 		rewardRoot.transform.GetChild(0).FindChild("Label").GetComponent<UIAnchor>().relativeOffset = new Vector2(0.3f, 0.3f);
-		if(rewards[index].rewardType == RewardType.HardCurrency)
+		if(rewards[index].rewardType == RewardType.REWARD_HARD_CURRENCY)
 		{
 			background.spriteName = "currency_icon_galaxycredit";
 			lable.text = rewards[index].GetHardCurrency().ToString();
 		}
-		else if(rewards[index].rewardType == RewardType.SoftCurrency)
+		else if(rewards[index].rewardType == RewardType.REWARD_SOFT_CURRENCY)
 		{
 			background.spriteName = "currency_icon_crystal";
 			lable.text = rewards[index].GetSoftCurrency().ToString();
 		}
-		else if(rewards[index].rewardType == RewardType.Item)
+		else if(rewards[index].rewardType == RewardType.REWARD_ITEM)
 		{
 			background.spriteName = ItemMgr.Instance.Get(rewards[index].GetItemId()).icon;
 			lable.text = rewards[index].GetItemCount().ToString();
 		}
-		else if(rewards[index].rewardType == RewardType.ExperiencePoint)
+		else if(rewards[index].rewardType == RewardType.REWARD_XP)
 		{
 			background.spriteName = "item_xp";
 			lable.text = rewards[index].value1;
 		}
-		else if (rewards[index].rewardType == RewardType.Fame)
+		else if (rewards[index].rewardType == RewardType.REWARD_FAME)
 		{
 			background.spriteName = ITEM_FAME_SPRITE_NAME;
 			lable.text = rewards[index].value1;

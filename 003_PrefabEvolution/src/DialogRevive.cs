@@ -81,6 +81,6 @@ public class DialogRevive : TUIDialogUnnavigable
         MessageBody body = new MessageBody();
         body.gpReviveReq = msg;
 
-        NetworkClient.RequestServer(MessageId.MSG_ID_GP_REVIVE_REQ, body, BusyIndicator.Mode.Blocked, 1, 15f, false);
+        NetworkClient.RequestServer(MessageId.GP_REVIVE_REQ, body, BusyIndicator.Mode.Blocked, 1, 15f, false);
     }
 }

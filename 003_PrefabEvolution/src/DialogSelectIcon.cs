@@ -165,7 +165,7 @@ public class DialogSelectIcon : MonoBehaviour
     }
     public void handleIconSelectRsp(com.belnera.smash.proto.Message msg)
     {
-        if (msg.head.error_code == com.belnera.smash.proto.ErrorCode.EnSuccess)
+        if (msg.head.error_code == com.belnera.smash.proto.ErrorCode.SUCCESS)
         {
             com.belnera.smash.proto.GpSelectIconRsp rsp = msg.body.gp_select_icon_rsp;
             PlayerDataMgr.Instance.ChangeIconCount = rsp.changIconCount;

@@ -203,7 +203,7 @@ public class FeedbackMgr : MonoBehaviour
 
     public void HandleFeedbackRSP(Message msg)
     {
-        if (msg.head.error_code == ErrorCode.SPEAK_UGLY)
+        if (msg.head.error_code == ErrorCode.FAIL)
         {
             MessageBox.Show("Send Fail!");
             return;

@@ -303,7 +303,7 @@ public class FightMgr : MonoBehaviour {
 
     void AddSpecials(CharacterDataWrapper dataWrapper, FightRuntimeInfo runtime) {
 		SkillTree tree = dataWrapper.skillTree;
-		List<Skill> specials = tree.GetActiveSkills(ResearchType.RESEARCH_SPECIAL);
+		List<Skill> specials = tree.GetActiveSkills(ResearchType.SPECIALS);
 		foreach (Skill s in specials) {
 			AbilityPrototype ability = s.CurAbility as AbilityPrototype;
 			if (ability == null) {
@@ -324,7 +324,7 @@ public class FightMgr : MonoBehaviour {
 		
 	void AddGenes(CharacterDataWrapper dataWrapper, FightRuntimeInfo runtime) {
 		SkillTree tree = dataWrapper.skillTree;
-		List<Skill> genes = tree.GetActiveSkills(ResearchType.RESEARCH_GENE);
+		List<Skill> genes = tree.GetActiveSkills(ResearchType.GENES);
 		foreach (Skill s in genes) {
 			AbilityPrototype ability = s.CurAbility as AbilityPrototype;
 			if (ability == null) {
@@ -880,7 +880,7 @@ public class FightMgr : MonoBehaviour {
 		
 		if (CheckForStun()) {
             SkillTree tree = PlayerDataMgr.Instance.CurrentCharacterWrapper.skillTree;
-            bool hasCombeSkill = tree.HasActiveSkill(ResearchType.RESEARCH_COMBO);
+            bool hasCombeSkill = tree.HasActiveSkill(ResearchType.COMBOS);
             if (hasCombeSkill && OnPlayCombo != null)
             {
                 OnPlayCombo();
@@ -1725,28 +1725,28 @@ public class FightMgr : MonoBehaviour {
 
         if (damageType == DamageType.Burning || damageType == DamageType.All) {
             if (properties.RealDamageFire > 0f) {
-                float factor = useElementFactor ? ElementFactor(ElementType.ELEMENT_FIRE, target.elementType) : 1f;
+                float factor = useElementFactor ? ElementFactor(ElementType.FIRE, target.elementType) : 1f;
                 damage += factor * (isRegularAttack ? properties.DamageFire : properties.RealDamageFire);
             }
         }
 
         if (damageType == DamageType.Frost || damageType == DamageType.All) {
             if (properties.RealDamageIce > 0f) {
-                float factor = useElementFactor ? ElementFactor(ElementType.ELEMENT_ICE, target.elementType) : 1f;
+                float factor = useElementFactor ? ElementFactor(ElementType.ICE, target.elementType) : 1f;
                 damage += factor * (isRegularAttack ? properties.DamageIce : properties.RealDamageIce);
             }
         }
 
         if (damageType == DamageType.Shock || damageType == DamageType.All) {
             if (properties.RealDamageShock > 0f) {
-                float factor = useElementFactor ? ElementFactor(ElementType.ELEMENT_SHOCK, target.elementType) : 1f;
+                float factor = useElementFactor ? ElementFactor(ElementType.SHOCK, target.elementType) : 1f;
                 damage += factor * (isRegularAttack ? properties.DamageShock : properties.RealDamageShock);
             }
         }
 
         if (damageType == DamageType.Caustic || damageType == DamageType.All) {
             if (properties.RealDamageToxin > 0f) {
-                float factor = useElementFactor ? ElementFactor(ElementType.ELEMENT_TOXIN, target.elementType) : 1f;
+                float factor = useElementFactor ? ElementFactor(ElementType.TOXIN, target.elementType) : 1f;
                 damage += factor * (isRegularAttack ? properties.DamageToxin : properties.RealDamageToxin);
             }
         }
@@ -3310,13 +3310,13 @@ public class FightMgr : MonoBehaviour {
 
 		FightResultType result;
 		if (m_isSurrender) {
-			result = FightResultType.FIGHT_RESULT_LOSE_SURRENDER;
+			result = FightResultType.SURRENDER;
 		}
 		else if (m_context.detail.victory) {
-			result = FightResultType.FIGHT_RESULT_WIN;
+			result = FightResultType.WIN;
 		}
 		else {
-			result = FightResultType.FIGHT_RESULT_LOSE;
+			result = FightResultType.LOSE;
 		}
 		
 		Dictionary<string,string> roundInfo = new Dictionary<string, string>();
@@ -3331,7 +3331,7 @@ public class FightMgr : MonoBehaviour {
 
         if (m_opponet.ownerId >= 0)
         {
-            if (result == FightResultType.FIGHT_RESULT_WIN || ((m_opponet.socialOpenId != null) && (m_opponet.socialOpenId != string.Empty)))
+            if (result == FightResultType.WIN || ((m_opponet.socialOpenId != null) && (m_opponet.socialOpenId != string.Empty)))
             {
                 if (m_opponet.ownerId == 0)
                 {
@@ -3414,12 +3414,12 @@ public class FightMgr : MonoBehaviour {
         if (m_isSurrender)
         {
             m_isSurrender = false;
-            req.result = global::com.belnera.smash.proto.FightResultType.FIGHT_RESULT_LOSE_SURRENDER;
+            req.result = global::com.belnera.smash.proto.FightResultType.SURRENDER;
         }
         else
         {
-            req.result = m_context.detail.victory ? global::com.belnera.smash.proto.FightResultType.FIGHT_RESULT_WIN
-                                                  : global::com.belnera.smash.proto.FightResultType.FIGHT_RESULT_LOSE;
+            req.result = m_context.detail.victory ? global::com.belnera.smash.proto.FightResultType.WIN
+                                                  : global::com.belnera.smash.proto.FightResultType.LOSE;
         }
 
         if (m_opponet.socialOpenId != null && m_opponet.socialOpenId != string.Empty)
@@ -3498,7 +3498,7 @@ public class FightMgr : MonoBehaviour {
 
         RewardMgr.Instance.GetResultData(rsp);
 
-        if (rsp.result == FightResultType.FIGHT_RESULT_WIN)
+        if (rsp.result == FightResultType.WIN)
         {
             PlayDefenderWinSound();
         }
@@ -3580,7 +3580,7 @@ public class FightMgr : MonoBehaviour {
 
     void PlayDefenderWinSound()
     {
-        if (RewardMgr.Instance.Rank == FightRank.FIGHT_RANK_S || RewardMgr.Instance.Rank == FightRank.FIGHT_RANK_A)
+        if (RewardMgr.Instance.Rank == FightRank.S || RewardMgr.Instance.Rank == FightRank.A)
         {
             SoundMgr.PlayBigVictorySound();
         }

@@ -50,7 +50,7 @@ public class FightResultScreenWin : MonoBehaviour
 	
 	float m_damageTakenRate;
 	#region Rank
-	FightRank m_rank = FightRank.FIGHT_RANK_B;
+	FightRank m_rank = FightRank.B;
 	#endregion
 	
 	#region XP
@@ -650,17 +650,17 @@ public class FightResultScreenWin : MonoBehaviour
 		effectUtil.DoShowUp(fightRankBackground.gameObject, fightRankBackgroundAppear, null, ShouldPlaySound);
 		effectUtil.DoShowUp(labelFightRank.gameObject, labelFightRankAppear, null, ShouldPlaySound);
 		
-		if(m_rank == FightRank.FIGHT_RANK_SS)
+		if(m_rank == FightRank.SS)
 		{			
 			PlayRankSplatterEffect(fightRankSSLeft.gameObject, fightRankAppear_1.delay);
 			effectUtil.DoShowUp(fightRankSSLeft.gameObject, fightRankAppear_1, OnFightRankSSLeftAppearFinished, ShouldPlaySound);
 		}
-		else if(m_rank == FightRank.FIGHT_RANK_SSS)
+		else if(m_rank == FightRank.SSS)
 		{
 			PlayRankSplatterEffect(fightRankSSSLeft.gameObject, fightRankAppear_1.delay);
 			effectUtil.DoShowUp(fightRankSSSLeft.gameObject, fightRankAppear_1, OnFightRankSSSLeftAppearFinished, ShouldPlaySound);
 		}
-		else if(m_rank == FightRank.FIGHT_RANK_A)
+		else if(m_rank == FightRank.A)
 		{
 			PlayRankSplatterEffect(fightRank.gameObject, fightRankAppear_1.delay);
 			fightRank.spriteName = "rank_" + m_rank.ToString().ToLower();

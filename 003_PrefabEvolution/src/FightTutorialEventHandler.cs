@@ -172,7 +172,7 @@ public class FightTutorialEventHandler : MonoBehaviour
 
         if (
             PlayerDataMgr.Instance.GetEventFlag(TutorialEventFlag.SkillTree_Combo_Equipped) && 
-            playerSkillTree.HasActiveSkill(ResearchType.Combo) &&
+            playerSkillTree.HasActiveSkill(ResearchType.COMBOS) &&
             !ScriptMarkMgr.IsOver(ScriptMark.Fight_Combo_Teach)
             )
         {
@@ -180,7 +180,7 @@ public class FightTutorialEventHandler : MonoBehaviour
         }
         else if (
             PlayerDataMgr.Instance.GetEventFlag(TutorialEventFlag.SkillTree_Special_Equipped) && 
-            playerSkillTree.HasActiveSkill(ResearchType.Special) &&
+            playerSkillTree.HasActiveSkill(ResearchType.SPECIALS) &&
             !ScriptMarkMgr.IsOver(ScriptMark.Fight_Special_Teach)
             )
         {
@@ -220,7 +220,7 @@ public class FightTutorialEventHandler : MonoBehaviour
         SkillTree playerSkillTree = PlayerDataMgr.Instance.CurrentCharacterWrapper.skillTree;
         if (
             PlayerDataMgr.Instance.GetEventFlag(TutorialEventFlag.SkillTree_Combo_Equipped) &&
-            playerSkillTree.HasActiveSkill(ResearchType.Combo) &&
+            playerSkillTree.HasActiveSkill(ResearchType.COMBOS) &&
             !ScriptMarkMgr.IsOver(ScriptMark.Fight_Combo_Teach)
             )
         {
@@ -233,7 +233,7 @@ public class FightTutorialEventHandler : MonoBehaviour
         }
         else if (
             PlayerDataMgr.Instance.GetEventFlag(TutorialEventFlag.SkillTree_Special_Equipped) &&
-            playerSkillTree.HasActiveSkill(ResearchType.Special) &&
+            playerSkillTree.HasActiveSkill(ResearchType.SPECIALS) &&
             !ScriptMarkMgr.IsOver(ScriptMark.Fight_Special_Teach)
             )
         {
@@ -512,7 +512,7 @@ public class FightTutorialEventHandler : MonoBehaviour
 
     private void HandleonSkillTreeAddPointResult(ErrorCode code, int characterId, int nodeId)
     {
-        if (code != ErrorCode.ERR_Success)
+        if (code != ErrorCode.SUCCESS)
         {
             return;
         }
@@ -522,20 +522,20 @@ public class FightTutorialEventHandler : MonoBehaviour
         SkillTree skillTree = cdw.skillTree;
         Skill skill = skillTree.GetSkill(nodeId);
         ResearchType type = skill.Type;
-        if (type == ResearchType.Gene)
+        if (type == ResearchType.GENES)
         {
             playerDataMgr.SetEventFlag(TutorialEventFlag.SkillTree_Gene_Equipped, true, true);
         }
-        else if (type == ResearchType.Combo)
+        else if (type == ResearchType.COMBOS)
         {
             playerDataMgr.SetEventFlag(TutorialEventFlag.SkillTree_Combo_Equipped, true, true);
         }
-        else if (type == ResearchType.Special)
+        else if (type == ResearchType.SPECIALS)
         {
             playerDataMgr.SetEventFlag(TutorialEventFlag.SkillTree_Special_Equipped, true, true);
         }
 
-        if (type != ResearchType.Dodge)
+        if (type != ResearchType.ALL)
         {
             if (onSkillEquipedChanged != null)
             {

@@ -107,9 +107,9 @@ public class GameCore : MonoBehaviour
 	{
 		NetworkClient.Instance.onError += HandleNetworkClientError;
 		NetworkClient.Instance.RegisterErrorHandler(MessageId.VERSION_REQ, HandleVersionReqError);
-		NetworkClient.Instance.RegisterErrorHandler(MessageId.SMARTLOGIN_REQ, HandleVersionReqError);
-		NetworkClient.Instance.RegisterErrorHandler(MessageId.ITEMBUY_REQ, PlayerDataMgr.Instance.HandleGpItemBuyErr);
-		NetworkClient.Instance.RegisterErrorHandler(MessageId.ITEMUSE_REQ, PlayerDataMgr.Instance.Inventory.HandleGpItemUseErr);
+		NetworkClient.Instance.RegisterErrorHandler(MessageId.LOGIN_SMART_REQ, HandleVersionReqError);
+		NetworkClient.Instance.RegisterErrorHandler(MessageId.GP_ITEM_BUY_REQ, PlayerDataMgr.Instance.HandleGpItemBuyErr);
+		NetworkClient.Instance.RegisterErrorHandler(MessageId.GP_ITEM_USE_REQ, PlayerDataMgr.Instance.Inventory.HandleGpItemUseErr);
 		NetworkClient.Instance.onBegin += OnNetworkMessageBegin;
 
 		FightMgr.Instance.onFightReady += HandleFightReady;
@@ -155,7 +155,7 @@ public class GameCore : MonoBehaviour
 
 	public void HandleVersionRsp(Message msg)
 	{
-		if (msg.head.error_code != ErrorCode.ERR_Success || msg.body.version_rsp == null)
+		if (msg.head.error_code != ErrorCode.SUCCESS || msg.body.version_rsp == null)
 		{
 			InitializeProcess();
 			return;
@@ -495,18 +495,18 @@ public class GameCore : MonoBehaviour
 	{
 		switch (msg)
 		{
-		case MessageId.INSTANCE_ENTER_REQ: //List opponents begin
+		case MessageId.GP_LIST_CHARACTER_REQ: //List opponents begin
 			if (!ClientStateMachine.Instance.Can(ClientStateMachine.Trigger.ListOpponentsReq))
 				break;
 			
 			ClientStateMachine.Instance.Fire(ClientStateMachine.Trigger.ListOpponentsReq);
 			break;
 				
-		case MessageId.ITEMBUY_REQ: //Buy item begin
+		case MessageId.GP_ITEM_BUY_REQ: //Buy item begin
 			ClientStateMachine.Instance.Fire(ClientStateMachine.Trigger.BuyItemReq);
 			break;
 				
-		case MessageId.ITEMUSE_REQ: //Use item begin
+		case MessageId.GP_ITEM_USE_REQ: //Use item begin
 			ClientStateMachine.Instance.Fire(ClientStateMachine.Trigger.UseItemReq);
 			break;
 		}

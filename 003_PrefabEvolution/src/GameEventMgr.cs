@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using com.belnera.smash.proto;
-using UIObjects;
+using static UIObjects;
 
 /// <summary>
 /// 游戏事件管理，用于通知开发者游戏中的各种事件发生情况。
@@ -180,10 +180,10 @@ public class GameEventMgr {
 	private void HandleonResourceChanged(ResourceType type, int oldval, int val) {
 		// 硬货币变化
 
-		if (type == ResourceType.SmashResourceHardCurrency)
+		if (type == ResourceType.HARD_CURRENCY)
 			NotifyEvent(GameEvent.OnHardCurrencyChanged);
 		// 软货币变化
-		else if (type == ResourceType.SmashResourceSoftCurrency)
+		else if (type == ResourceType.SOFT_CURRENCY)
 			NotifyEvent(GameEvent.OnSoftCurrencyChanged);
 	}
 
@@ -347,7 +347,7 @@ public class GameEventMgr {
 	}
 
 	private void HandleonItemPurchased(int tid, InventoryItem item, ErrorCode errorCode, ItemPurchasedEventArgs args) {
-		if (errorCode != ErrorCode.SmashErrorCode_Ok) {
+		if (errorCode != ErrorCode.SUCCESS) {
 			return;
 		}
 
@@ -371,7 +371,7 @@ public class GameEventMgr {
 	private void HandleonCommitFightResponse(GpCommitFightRsp rsp) {
 		FightResultType result = rsp.result;
 
-		if (result == FightResultType.SmashFightResultType_PlayerWin) {
+		if (result == FightResultType.WIN) {
 			if (OnFightWin != null) {
 				OnFightWin(GameEvent.FightWin, rsp);
 			}

@@ -35,7 +35,7 @@ public class GenePrototypeLoader
     {
         GenePrototypeMgr geneLib = GetGeneLib();
         ResPool abilityLib = GetAbilityLib();
-        List<SkillNodeEffect> geneList = skillNodeEffectMgr.Filter(ResearchType.GeneSlot);
+        List<SkillNodeEffect> geneList = skillNodeEffectMgr.Filter(ResearchType.GENES);
         foreach (SkillNodeEffect effect in geneList)
         {
             GenePrototype geneProto = geneLib.GetPrototype(effect.rid) as GenePrototype;

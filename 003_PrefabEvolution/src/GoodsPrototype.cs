@@ -406,7 +406,7 @@ public class ShopMgr
     public int GetOnSaleGoodsCount(int shopId)
     {
         List<GoodsPrototype> goodsList = GetGoodsList(shopId);
-        goodsList = Filter(goodsList, GoodsTag.HOT);
+        goodsList = Filter(goodsList, GoodsTag.HIDDEN);
         return goodsList.Count;
     }
 

@@ -162,7 +162,7 @@ using com.belnera.smash.proto;
             item.index = index;
 
             string subject = null;
-            if (msg.Type == GameMessageType.FriendApply && null != msg.FriendInfo)
+            if (msg.Type == GameMessageType.EMAIL_FRIEND && null != msg.FriendInfo)
             {
                 subject = string.Format(Localization.Localize("Inbox_Subject"), msg.FriendInfo.friendName);
             }
@@ -241,7 +241,7 @@ using com.belnera.smash.proto;
         public string GetTypeIcon(BroadCastMgr.BroadCastMessage msg)
         {
             string icon = null;
-            if (msg.Type == GameMessageType.FriendApply)
+            if (msg.Type == GameMessageType.EMAIL_FRIEND)
             {
                 m_icon.atlas = iconAtlas;
                 m_icon.depth = 5;
@@ -254,16 +254,16 @@ using com.belnera.smash.proto;
 
             switch(msg.Type) 
             {
-            case GameMessageType.GameUpdate:
+            case GameMessageType.EMAIL_UPDATE:
                 icon = "inbox_icon_updates";
                 break;
-            case GameMessageType.FriendApply:
+            case GameMessageType.EMAIL_FRIEND:
                 icon = MonsterMgr.Instance.GetCfg(msg.FriendInfo.index).GetIcon(msg.FriendInfo.skin);
                 break;
-            case GameMessageType.GameEvent:
+            case GameMessageType.EMAIL_EVENT:
                 icon = "inbox_icon_events";
                 break;
-            case GameMessageType.Tips:
+            case GameMessageType.EMAIL_TIPS:
                 icon = "inbox_icon_tips";
                 break;
             default:
@@ -278,16 +278,16 @@ using com.belnera.smash.proto;
             string text = null;
             switch(msg.Type) 
             {
-            case GameMessageType.GameUpdate:
+            case GameMessageType.EMAIL_UPDATE:
                 text = Localization.Localize("Inbox_GameUpdates");
                 break;
-            case GameMessageType.FriendApply:
+            case GameMessageType.EMAIL_FRIEND:
                 text = Localization.Localize("Inbox_Friend");
                 break;
-            case GameMessageType.GameEvent:
+            case GameMessageType.EMAIL_EVENT:
                 text = Localization.Localize("Inbox_GameEvent");
                 break;
-            case GameMessageType.Tips:
+            case GameMessageType.EMAIL_TIPS:
                 text = Localization.Localize("Inbox_Tips");
                 break;
             default:

@@ -188,7 +188,7 @@ public class InitMonsterObject : MonoBehaviour
         selectedMonsterIndex = 0;
         selectedMonsterSkin = 1;
         NetworkClient.Instance.UnregisterErrorHandler(
-            MessageId.GP_CREATE_CHARACTER_REQ, HandleCharacterCreateErr);
+            MessageId.GP_CHARACTER_CREATE_REQ, HandleCharacterCreateErr);
 
         Destroy(transform.parent.gameObject);
         CharacterInfoPanel.comeIntoAniform = false;
@@ -410,7 +410,7 @@ public class InitMonsterObject : MonoBehaviour
 
     public void HandleMonsterSelectRsp(Message msg)
     {
-        if (msg.head.error_code != ErrorCode.ERR_SUCCESS)
+        if (msg.head.error_code != ErrorCode.SUCCESS)
         {
             ClientStateMachine.Instance.Fire(ClientStateMachine.Trigger.CreateCharacterRsp);
             MessageBox.Show(Localization.Localize("InitMonster_Fail_Unknown_Error"));
@@ -483,7 +483,7 @@ public class InitMonsterObject : MonoBehaviour
 
     public static void HandleTutorialDataRsp(Message msg)
     {
-        if (msg.head.error_code != ErrorCode.ERR_SUCCESS)
+        if (msg.head.error_code != ErrorCode.SUCCESS)
         {
             return;
         }

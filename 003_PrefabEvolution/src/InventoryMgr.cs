@@ -406,7 +406,7 @@ public class InventoryMgr {
     public void HandleGpItemUseRsp(Message msg) {
         ClientStateMachine.Instance.Fire(ClientStateMachine.Trigger.UseItemRsp);
 
-        if (msg.head.error_code != ErrorCode.OK) {
+        if (msg.head.error_code != ErrorCode.SUCCESS) {
             return;
         }
 
@@ -450,7 +450,7 @@ public class InventoryMgr {
     }
 
     public void HandleGpItemSellRsp(Message msg) {
-        if (msg.head.error_code != ErrorCode.OK) {
+        if (msg.head.error_code != ErrorCode.SUCCESS) {
             ClientStateMachine.Instance.Fire(ClientStateMachine.Trigger.SellItemErr);
             return;
         }
@@ -463,7 +463,7 @@ public class InventoryMgr {
         }
 
         if (0 != sellRsp.soft_currency_changed)
-            PlayerDataMgr.Instance.UpdateResource(ResourceType.Currency_Soft, sellRsp.soft_currency_changed);
+            PlayerDataMgr.Instance.UpdateResource(ResourceType.SOFT_CURRENCY, sellRsp.soft_currency_changed);
 
         InventoryItem item = Update(sellRsp.item_data);
         if (null != onItemSelled)
@@ -471,7 +471,7 @@ public class InventoryMgr {
     }
 
     public void HandleChangeNameRsp(Message msg) {
-        if (msg.head.error_code == ErrorCode.OK) {
+        if (msg.head.error_code == ErrorCode.SUCCESS) {
             MessageBox.Show(Localization.Localize("DIALOG_CHANGENAME_SUCCESS"));
             GpChangeCharacterNameRsp nameRsp = msg.body.gp_change_character_name_rsp;
             // 更改名字

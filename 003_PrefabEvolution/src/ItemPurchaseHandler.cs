@@ -16,7 +16,7 @@ public class ItemPurchaseHandler : MonoBehaviour
 
     private void OnItemPurchased(int tid, InventoryItem item, ErrorCode errorCode, ItemPurchasedEventArgs args)
     {
-        if(errorCode != ErrorCode.ERROR_SUCCESS)
+        if(errorCode != ErrorCode.SUCCESS)
         {
             return;
         }

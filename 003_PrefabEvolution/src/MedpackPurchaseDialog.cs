@@ -124,7 +124,7 @@ public class MedpackPurchaseDialog : MonoBehaviour
 		StartFight(count);
 		CheckSoftCurrency(count);
 		
-		if (!PlayerDataMgr.Instance.BuyItem(ConstValue.ITEM_MEDPACK_1, HealingMgr.Instance.NeedCount, ResourceType.CRYSTAL))
+		if (!PlayerDataMgr.Instance.BuyItem(ConstValue.ITEM_MEDPACK_1, HealingMgr.Instance.NeedCount, ResourceType.SOFT_CURRENCY))
 		{
             MessageBox.Show(Localization.Localize("Item_Buy_InvalidState"));			
 			return;
@@ -143,7 +143,7 @@ public class MedpackPurchaseDialog : MonoBehaviour
 		if (CheckHardCurrency(count))
 			ControllerMgr.SetKeyFilterExcludeAll();
 		
-		if (!PlayerDataMgr.Instance.BuyItem(ConstValue.ITEM_MEDPACK_1, count, ResourceType.CREDIT))
+		if (!PlayerDataMgr.Instance.BuyItem(ConstValue.ITEM_MEDPACK_1, count, ResourceType.HARD_CURRENCY))
 		{
             MessageBox.Show(Localization.Localize("Item_Buy_InvalidState"));
 			return;

@@ -14,92 +14,88 @@ public class MessageDispatcher {
         
 		switch(msg.head.message_id)
 		{
-		case (MessageId.S2C_VERSION_RSP):
+		case (MessageId.VERSION_RSP):
 			GameCore.Instance.HandleVersionRsp(msg);
 			break;
-		case (MessageId.S2C_GP_USER_DATA_RSP):
+		case (MessageId.GP_USERDATA_RSP):
 			PlayerDataMgr.Instance.HandleGpUserDataRsp(msg);
 			break;
-		case (MessageId.S2C_UPDATE_USER_DATA_RSP):
+		case (MessageId.GP_USERDATA_UPDATE_RSP):
 			PlayerDataMgr.Instance.HandleGpUserDataUpdateRsp(msg);
 			break;
-		case (MessageId.S2C_COMMIT_FIGHT_RSP):
+		case (MessageId.GP_COMMIT_FIGHT_RSP):
 			FightMgr.Instance.HandleCommitFightRsp(msg);
 			break;
-		case (MessageId.S2C_GP_CHARACTER_LIST_RSP):
+		case (MessageId.GP_LIST_CHARACTER_RSP):
 			OpponentMgr.Instance.HandleGpListCharacterRsp(msg);
 			break;
-		case (MessageId.S2C_GP_CHARACTER_DATA_RSP):
+		case (MessageId.GP_CHARACTER_DATA_RSP):
             if (ScreenOpponentMgr.Instance.CurrentScene.SelectedFightType.fightType == ScreenOpponentMgr.FightType.DAILY_FIGHT) {
                 PlayerDataMgr.Instance.DailyFightResponse(msg);
             }
             OpponentMgr.Instance.HandleGpCharacterDataRsp(msg); 
 			break;
-		case (MessageId.S2C_MONSTER_SELECT_RSP):
+		case (MessageId.GP_CHARACTER_CREATE_RSP):
 			InitMonsterObject.Instance.HandleMonsterSelectRsp(msg);
 			break;
-        case (MessageId.S2C_LOGIN_RSP):
+        case (MessageId.LOGIN_RSP):
             LoginMgr.Instance.HandleLoginRsp(msg);
             break;
-        case MessageId.S2C_SOCIAL_NETWORK_BINDING_RSP:
+        case MessageId.LOGIN_PLATFORM_BINDING_RSP:
             LoginMgr.Instance.HandlePlatformBinding(msg);
             break;
-		case MessageId.S2C_LINKCODE_RSP:
+		case MessageId.LOGIN_LINKCODE_RSP:
             LoginMgr.Instance.HandleLinkcodeRsp(msg);
             break;
-		case MessageId.S2C_LINKCODE_SUBMIT:
+		case MessageId.LOGIN_LINKCODE_SUBMIT_RSP:
             LoginMgr.Instance.HandleLinkcodeSubmit(msg);
             break;
-		case MessageId.S2C_ICON_SELECT_RSP:
+		case MessageId.GP_SELECT_ICON_RSP:
             TutorialIconPool.handleIconSelectRsp(msg);
             break;
-		case MessageId.S2C_SOCIAL_NETWORK_BINDING:
+		case MessageId.LOGIN_SOCIAL_BINDING_RSP:
             LoginMgr.Instance.HandleSocialNetworkBinding(msg);
             break;
-		case (MessageId.S2C_FRIEND_CHARACTER_JUDGE_RSP):
+		case (MessageId.GP_FRIEND_JUDGE_RSP):
 			OpponentMgr.Instance.HandleFriendJudgeRsp(msg);
 			break;
-		case (MessageId.S2C_GP_ITEM_USE_RSP):
+		case (MessageId.GP_ITEM_USE_RSP):
 			PlayerDataMgr.Instance.Inventory.HandleGpItemUseRsp(msg);
 			break;
-		case (MessageId.S2C_GP_ITEM_BUY_RSP):
+		case (MessageId.GP_ITEM_BUY_RSP):
 			PlayerDataMgr.Instance.HandleGpItemBuyRsp(msg);
 			break;
-		case (MessageId.S2C_GP_ITEM_SELL_RSP):
+		case (MessageId.GP_ITEM_SELL_RSP):
 			PlayerDataMgr.Instance.Inventory.HandleGpItemSellRsp(msg);
 			break;
-		case (MessageId.S2C_GP_TANK_USE_RSP):
+		case (MessageId.GP_TANK_USE_RSP):
 			HealingMgr.Instance.HandleGpTankUseRsp(msg);
 			break;
-		case (MessageId.S2C_GP_CHANGE_NAME_RSP):
+		case (MessageId.GP_CHANGE_CHARACTER_NAME_RSP):
 			PlayerDataMgr.Instance.Inventory.HandleChangeNameRsp(msg);
 			break;
-		case (MessageId.S2C_AUTO_UPGRADE_STATE_RSP):
-			break;
-		case (MessageId.S2C_GP_BAG_SLOT_UNLOCK_RSP):
+		case (MessageId.GP_BAG_UNLOCK_RSP):
 			PlayerDataMgr.Instance.HandleBagSlotUnlockRsp(msg);
 			break;
-		case MessageId.MSG_ERROR:
+		case MessageId.ERROR:
 			HandleMessageError(msg);
 			break;
-		case MessageId.S2C_BROADCAST_MSG:
+		case MessageId.GP_MESSAGE_RSP:
 			BroadCastMgr.Instance.HandleBroadCastMsg(msg);
 			break;
-		case (MessageId.S2C_GP_EMAIL_ITEM_RSP):
+		case (MessageId.GP_EMAIL_ITEM_RSP):
 			BroadCastMgr.Instance.HandleEmailItemRsp(msg);
 			break;
-		case (MessageId.S2C_GUARDIAN_LIST_RSP):
+		case (MessageId.GP_GUARDIAN_KEEPER_RSP):
 			GuardianListPanel.Instance.GuradianListResponse(msg);
 			break;
-		case (MessageId.S2C_GP_SLOT_BUY_RSP):
+		case (MessageId.GP_SLOT_BUY_RSP):
 			PlayerDataMgr.Instance.HandleSlotBuy(msg);
 			break;
-		case (MessageId.S2C_GP_SLOT_CLEAR_RSP):
+		case (MessageId.GP_SLOT_CLEAR_RSP):
 			PlayerDataMgr.Instance.HandleSlotClear(msg);
 			break;
-		case MessageId.S2C_BROADCAST_SYSTEM:
-			break;
-		case MessageId.S2C_JOCKEY_LIST_RSP:
+		case MessageId.GP_LEADERBOARD_JOCKEY_RSP:
 			if (JockeyListPanel.Instance != null && LeaderboardCurrentGrid.Instance.selectGrid == LeaderboardCurrentGrid.SelectName.My)
 			{
 				JockeyListPanel.Instance.JockeyListResponse(msg);
@@ -111,7 +107,7 @@ public class MessageDispatcher {
 			}
 			
 			break;
-		case MessageId.S2C_ANIFORM_LIST_RSP:			
+		case MessageId.GP_LEADERBOARD_ANIFORM_RSP:			
 			if (AniformListPanel.Instance != null && LeaderboardCurrentGrid.Instance.selectGrid == LeaderboardCurrentGrid.SelectName.My)
 			{
 				AniformListPanel.Instance.AniformListResponse(msg);
@@ -124,66 +120,66 @@ public class MessageDispatcher {
 			}
 			
 			break;
-		case MessageId.S2C_PAYMENT_QUERY_RSP:
+		case MessageId.PAYMENT_QUERY_RSP:
 			PaymentMessage.HandlePaymentQueryRsp(msg);
 			break;
-		case (MessageId.S2C_GP_SKIN_BUY_RSP):
+		case (MessageId.GP_SKIN_BUY_RSP):
 			PlayerDataMgr.Instance.HandleSkinBuyRsp(msg);
 			break;
-		case (MessageId.S2C_GP_SKIN_EQUIP_RSP):
+		case (MessageId.GP_SKIN_EQUIP_RSP):
 			PlayerDataMgr.Instance.HandleSkinEquipRsp(msg);
 			break;
-		case (MessageId.S2C_FEEDBACK_RSP):
+		case (MessageId.GP_FEEDBACK_RSP):
 			FeedbackMgr.Instance.HandleFeedbackRSP(msg);
 			break;
-		case (MessageId.S2C_REVIVE_RSP):
+		case (MessageId.GP_REVIVE_RSP):
 			FightMgr.Instance.HandleReviveRsp(msg);
 			break;
-		case (MessageId.S2C_ACHIEVEMENT_RSP):
+		case (MessageId.GP_ACHIEVEMENT_TAG_RSP):
 			AchievementMgr.Instance.HandleAchievementRSP(msg);
 			break;
-		case (MessageId.S2C_GP_ACHIEVEMENT_REWARD_RSP):
+		case (MessageId.Gp_ACHIEVEMENT_REWARD_RSP):
 			AchievementScreenMgr.Instance.HandlerAchievementRewardRsp(msg);
 			break;
-		case (MessageId.S2C_GP_DAILY_REWARD_RSP):
+		case (MessageId.GP_DAILYREWARD_RSP):
 			PlayerDataMgr.Instance.HandleDailyRewardClaimed(msg);
 			break;
-		case MessageId.S2C_MISSION_REQUEST_RSP:
+		case MessageId.GP_MISSION_REQUEST_RSP:
 			MissionReqRsp.HandleMissionRequestRsp(msg);
 			break;
-		case MessageId.S2C_MISSION_COMMIT_PROGRESS_RSP:
+		case MessageId.GP_MISSION_COMMIT_PROGRESS_RSP:
 			MissionReqRsp.HandleMissionCommitProgressRsp(msg);
 			break;
-		case MessageId.S2C_MISSION_REWARD_RSP:
+		case MessageId.GP_MISSION_REWARD_RSP:
 			MissionReqRsp.HandleMissionRewardRsp(msg);
 			break;
-		case MessageId.S2C_MISSION_CHECK_RSP:
+		case MessageId.GP_MISSION_CHECK_RSP:
 			MissionReqRsp.HandleMissionCheckRsp(msg);
 			break;
 		
-		case (MessageId.S2C_AMAZON_PURCHASE_RSP):
+		case (MessageId.GP_AMAZON_PURCHASE_RSP):
 			AmazonClientIAPManager.Instance.HandleAmazonPurchaseRSP(msg);
 			break;
-		case (MessageId.S2C_FREE_COINS_RSP):
+		case (MessageId.GP_FREEGIFT_RSP):
 			FreeGiftMgr.Instance.HandleFreeGiftRsp(msg);
 			break;
-		case (MessageId.S2C_FESTIVAL_RSP):
+		case (MessageId.GP_FESTIVAL_RSP):
 			FestivalMgr.Instance.HandleFestivalRsp(msg);
 			break;
-		case (MessageId.S2C_GARRELIN_PURCHASE_RSP):
+		case (MessageId.GP_GARRELIN_PURCHASE_RSP):
 			GARRELINClientIAPManager.Instance.HandleGARRELINPurchaseRSP(msg);
 			break;
-        case (MessageId.S2C_NEW_CHARACTER_LIST_RSP):
+        case (MessageId.GP_NEW_LIST_CHARACTER_RSP):
             OpponentMgr.Instance.HandleNewCharacterList(msg);
             break;
-		case (MessageId.S2C_SKILL_TREE_ADD_POINT_RSP):
+		case (MessageId.GP_SKILLTREE_ADD_POINT_RSP):
 			SkillTreeReqRsp.HandleSkillTreeAddPointRsp(msg);
 			break;
-		case (MessageId.S2C_TUTORIAL_DATA_RSP):
+		case (MessageId.GP_TUTORIAL_DATA_RSP):
             InitMonsterObject.HandleTutorialDataRsp(msg);
 			break;
-        case MessageId.SERVER_SESSION_INVALID:
-			if(msg.head.error_code == ErrorCode.USER_INVALID)
+        case MessageId.LOGIN_USER_DELETE_RSP:
+			if(msg.head.error_code == ErrorCode.SUCCESS)
 			{
 				ResetGame();
 				if(OnUserDeleted != null)
@@ -193,7 +189,7 @@ public class MessageDispatcher {
 				ReloginAfterDeleteAccount();
 			}
             break;
-		case (MessageId.S2C_SMART_LOGIN_RSP):
+		case (MessageId.LOGIN_SMART_RSP):
             SmartLoginMgr.Instance.HandleSmartLoginRsp(msg);
             GameCore.Instance.InitializeMusic();
             break;
@@ -211,7 +207,7 @@ public class MessageDispatcher {
 			string errSt = "Error_" + code;
 			switch(code)
 			{
-                case ErrorCode.INVALID_USER_DEVICE:
+                case ErrorCode.LOGIN_EXISTED:
 				if(AbstractController.filterMode == AbstractController.FilterMode.Allow && ControllerMgr.Instance != null)
 				{
 					TUIScreenMgr.EnableOperation();
@@ -226,7 +222,7 @@ public class MessageDispatcher {
 					                string.Empty,
 					                ExitGame);
 					break;
-                case ErrorCode.INVALID_MSGID:
+                case ErrorCode.INVALID_MESSAGE_SID:
                     CLog.LogWarning(Localization.Localize(errSt));
                     break;
                 default:
@@ -249,7 +245,7 @@ public class MessageDispatcher {
 		{
             PlatformMgr.GetPlatformByLoginType().StartPlatformSignOut();
 		}
-		if(AccountDeleteBtn.loginType == LoginType.LOGIN_TYPE_GUEST)
+		if(AccountDeleteBtn.loginType == LoginType.LOGIN_COMMON)
 		{
 			SmartLoginMgr.Instance.LocalLogin();
 		}

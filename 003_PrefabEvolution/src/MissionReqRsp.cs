@@ -20,7 +20,7 @@ public class MissionReqRsp
         MessageBody body = new MessageBody();
         body.gp_mission_reward_req = req;
 
-        NetworkClient.RequestServer(MessageId.GPMISSIONREWARDREQ, body);
+        NetworkClient.RequestServer(MessageId.GP_MISSION_REWARD_REQ, body);
     }
 
     public static void HandleMissionRewardRsp(Message msg)
@@ -67,13 +67,13 @@ public class MissionReqRsp
                     MessageBox.Show(Localization.Localize("Mission_Reward_Fail_MissionNotExist"));
                 }
                 break;
-            case ErrorCode.MISSION_NOT_COMPLETE:
+            case ErrorCode.MISSION_NOT_COMPELTE:
                 {
                     mgr.Set(rsp.missionDatas);
                     MessageBox.Show(Localization.Localize("Mission_Reward_Fail_MissionNotComplete"));
                 }
                 break;
-            case ErrorCode.BAG_IS_FULL:
+            case ErrorCode.GP_ITEM_INVENTORY_FULL:
                 {
                     MessageBox.Show(Localization.Localize("Mission_Rewards_Fail_NotEnoughBagSpace"));
                 }
@@ -94,7 +94,7 @@ public class MissionReqRsp
         MessageBody body = new MessageBody();
         body.gp_mission_commit_progress_req = req;
 
-        NetworkClient.RequestServer(MessageId.GPMISSIONCOMMITPROGRESSREQ,
+        NetworkClient.RequestServer(MessageId.GP_MISSION_COMMIT_PROGRESS_REQ,
                 body, BusyIndicator.Mode.None);
     }
 
@@ -127,7 +127,7 @@ public class MissionReqRsp
         MessageBody body = new MessageBody();
         body.gp_mission_request_req = req;
 
-        NetworkClient.RequestServer(MessageId.GPMISSIONREQUESTREQ,
+        NetworkClient.RequestServer(MessageId.GP_MISSION_REQUEST_REQ,
                 body, BusyIndicator.Mode.None);
     }
 
@@ -157,7 +157,7 @@ public class MissionReqRsp
         MessageBody body = new MessageBody();
         body.gp_mission_check_req = req;
 
-        NetworkClient.RequestServer(MessageId.GPMISSIONCHECKREQ, body);
+        NetworkClient.RequestServer(MessageId.GP_MISSION_CHECK_REQ, body);
 
         if (UnityEngine.Debug.isDebugBuild)
             CLog.Log("SendMissionCheckReq");

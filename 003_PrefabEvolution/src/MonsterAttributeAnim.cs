@@ -21,7 +21,7 @@ public class MonsterAttributeAnim : MonoBehaviour
     	{
         	CharacterDataWrapper wrapper = PlayerDataMgr.Instance.CurrentCharacterWrapper;
         	SkillTree tree = wrapper.skillTree;
-        	int elementSkillCount = tree.GetActiveSkillCount(ResearchType.RESEARCH_TYPE_ELEMENTAL);
+        	int elementSkillCount = tree.GetActiveSkillCount(ResearchType.SPECIALS);
         	if (elementSkillCount > 0)
         	{
            		return true;

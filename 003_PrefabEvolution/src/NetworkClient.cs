@@ -393,7 +393,7 @@ public class NetworkClient : MonoBehaviour {
                         }
                         MessageDispatcher.DispatcherMessage(msg);
 
-                        if (msg.head.message_id == MessageId.MSG_ERROR && msg.head.error_code == ErrorCode.INVALID_MSGID) {
+                        if (msg.head.message_id == MessageId.ERROR && msg.head.error_code == ErrorCode.INVALID_MESSAGE_SID) {
                             SyncMessageIdRsp rsp = msg.body.SyncMessageIdRsp;
                             m_msgSid = rsp.msgId;
                             
@@ -404,7 +404,7 @@ public class NetworkClient : MonoBehaviour {
                         CLog.LogError(ex.ToString());
                     }
                 }
-                // DO NOT treat response with ErrorCode.INVALID_MSGID as valid response
+                // DO NOT treat response with ErrorCode.INVALID_MESSAGE_SID as valid response
                 if (isInvalidMessageId == false) {
                     hasValidResponse = true;
                 } else {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using UIObjects;
+using static UIObjects;
 
 public class NewSwitchScreen : MonoBehaviour {
     public enum Direction {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using UIObjects;
+using static UIObjects;
 
 public class NoticeShowConfig : ScriptableObject {
     // 상태에서 보이기.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using TDSDK.Protocol;
 using UnityEngine;
-using UIObjects;
+using static UIObjects;
 using MonsterLove.StateMachine;
 using com.game.util;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using iPhone;
-using UIObjects;
+using static UIObjects;
 using com.game.util;
 using Armory;
 

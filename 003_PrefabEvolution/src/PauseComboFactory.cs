@@ -25,7 +25,7 @@ public class PauseComboFactory : MonoBehaviour
 	public void Create()
 	{
 		CharacterDataWrapper character = PlayerDataMgr.Instance.CurrentCharacterWrapper;
-        m_combos = character.skillTree.GetActiveSkills(ResearchType.combo);
+        m_combos = character.skillTree.GetActiveSkills(ResearchType.COMBOS);
 		
 		if (m_combos.Count <= 0) {
 			NGUITools.SetActive(comboLabel, false);

@@ -309,14 +309,14 @@ public class PlayerDataMgr {
     }
 
     public int SoftCurrency { 
-        get { return m_resources[(int)ResourceType.RESTYPE_SOFTCURRENCY];}
-        set { UpdateResource(ResourceType.RESTYPE_SOFTCURRENCY, value); }
+        get { return m_resources[(int)ResourceType.SOFT_CURRENCY];}
+        set { UpdateResource(ResourceType.SOFT_CURRENCY, value); }
     }
 
     public int HardCurrency 
     { 
         get { return 0;} 
-        set { UpdateResource(ResourceType.RESTYPE_HARDCURRENCY, value); } 
+        set { UpdateResource(ResourceType.HARD_CURRENCY, value); } 
     }
 
     public int SoftCurrencyCostAll 
@@ -498,21 +498,21 @@ public class PlayerDataMgr {
     {
         get
         {
-            return GetCupCount(Cup.CUP_GOLDEN);
+            return GetCupCount(Cup.Golden);
         }
     }
     public int SilverCup
     {
         get
         {
-            return GetCupCount(Cup.CUP_SILVER);
+            return GetCupCount(Cup.Silver);
         }
     }
     public int CuprumCup
     {
         get
         {
-            return GetCupCount(Cup.CUP_CUPRUM);
+            return GetCupCount(Cup.Cuprum);
         }
     }
 
@@ -831,7 +831,7 @@ public class PlayerDataMgr {
         MessageBody body = new MessageBody();
         body.gp_user_data_rep = req;
 
-        NetworkClient.RequestServer(MessageId.ID_GpUserDataReq, body, BusyIndicator.Mode.Blocked, 1, 15f);
+        NetworkClient.RequestServer(MessageId.GP_USERDATA_REQ, body, BusyIndicator.Mode.Blocked, 1, 15f);
     }
 
     int requestUserDataCount = 1;//接受到的数值从1开始
@@ -844,7 +844,7 @@ public class PlayerDataMgr {
             return;
         }
         #endregion
-        if (msg.head.error_code == ErrorCode.ERR_SERVER_CONFIG_DATA_NOT_READY)
+        if (msg.head.error_code == ErrorCode.GP_USERDATA_REQUEST_NONE)
         {
             requestUserDataCount++;
             RequestGpUserDataReq();
@@ -852,7 +852,7 @@ public class PlayerDataMgr {
         }
         TimeUtil.ServerTime = msg.body.gp_user_data_rsp.time_server;
         PlayerDataMgr.Instance.Set(msg.body.gp_user_data_rsp.user_data, msg.body.gp_user_data_rsp.character_exts, true);
-        if (LoginMgr.LoginState.CurrentLoginState != LoginType.LOGINTYPE_GUEST
+        if (LoginMgr.LoginState.CurrentLoginState != LoginType.LOGIN_COMMON
             && m_socialLoginCount > 0
             && SmartLoginMgr.enablePlatform)
         {
@@ -920,7 +920,7 @@ public class PlayerDataMgr {
         }
         MessageBody body = new MessageBody();
         body.gp_item_buy_req = req;
-        NetworkClient.RequestServer(MessageId.ID_GpItemBuyReq, body, BusyIndicator.Mode.Blocked, 1, 15f);
+        NetworkClient.RequestServer(MessageId.GP_ITEM_BUY_REQ, body, BusyIndicator.Mode.Blocked, 1, 15f);
 
         string eventString = "Fight Buy Item";
         Dictionary<string, string> args = new Dictionary<string, string>();
@@ -941,7 +941,7 @@ public class PlayerDataMgr {
         ClientStateMachine.Instance.Fire(ClientStateMachine.Trigger.BuyItemRsp);
         ErrorCode errorCode = msg.head.error_code;
         ItemPurchasedEventArgs args = new ItemPurchasedEventArgs();
-        if (errorCode != ErrorCode.ERR_SUCCESS)
+        if (errorCode != ErrorCode.SUCCESS)
         {
             args.Set(0, 0, 0);
             if (onItemPurchased != null)
@@ -972,7 +972,7 @@ public class PlayerDataMgr {
         if (onItemPurchased != null)
         {
             args.Set(gp_item_buy_rsp.tid, gp_item_buy_rsp.count, gp_item_buy_rsp.resType);
-            onItemPurchased(gp_item_buy_rsp.tid, item, ErrorCode.ERR_SUCCESS, args);
+            onItemPurchased(gp_item_buy_rsp.tid, item, ErrorCode.SUCCESS, args);
         }
     }
 
@@ -993,11 +993,11 @@ public class PlayerDataMgr {
 
     public void UpdateResourceAll(ResourceType res, int val)
     {
-        if (res == ResourceType.RESTYPE_HARDCURRENCY)
+        if (res == ResourceType.HARD_CURRENCY)
         {
             hardCurrencyCostAll = val;
         }
-        if (res == ResourceType.RESTYPE_SOFTCURRENCY)
+        if (res == ResourceType.SOFT_CURRENCY)
         {
             softCurrencyCostAll = val;
         }
@@ -1084,14 +1084,14 @@ public class PlayerDataMgr {
     public void HandleSlotBuy(Message msg)
     {
         ErrorCode errorCode = msg.head.error_code;
-        if (errorCode != ErrorCode.ERR_SUCCESS)
+        if (errorCode != ErrorCode.SUCCESS)
         {
             MessageBox.Show(Localization.Localize("MyLab_UnlockFail"));
             return;
         }
 
         GpSlotBuyRsp gp_slot_buy_rsp = msg.body.gp_slot_buy_rsp;
-        UpdateResource(ResourceType.RESTYPE_HARDCURRENCY, gp_slot_buy_rsp.resources[(int)ResourceType.RESTYPE_HARDCURRENCY]);
+        UpdateResource(ResourceType.HARD_CURRENCY, gp_slot_buy_rsp.resources[(int)ResourceType.HARD_CURRENCY]);
 
         slots[gp_slot_buy_rsp.slotId] = 0;
         if (onSlotChange != null)
@@ -1102,7 +1102,7 @@ public class PlayerDataMgr {
     public void HandleDailyRewardClaimed(Message msg)
     {
         ErrorCode errorCode = msg.head.error_code;
-        if(errorCode != ErrorCode.ERR_SUCCESS)
+        if(errorCode != ErrorCode.SUCCESS)
             return;
 
         GpDailyRewardRsp gpDailyRewardRsp= msg.body.gpDailyRewardRsp;
@@ -1116,7 +1116,7 @@ public class PlayerDataMgr {
     public void HandleSlotClear(Message msg)
     {
         ErrorCode errorCode = msg.head.error_code;
-        if (errorCode != ErrorCode.ERR_SUCCESS)
+        if (errorCode != ErrorCode.SUCCESS)
         {
             MessageBox.Show(Localization.Localize("MyLab_DeleteFail"));
             return;
@@ -1208,7 +1208,7 @@ public class PlayerDataMgr {
 
     public void HandleBagSlotUnlockRsp(Message msg)
     {
-        bool isSucceeded = msg.head.error_code == ErrorCode.ERR_SUCCESS;
+        bool isSucceeded = msg.head.error_code == ErrorCode.SUCCESS;
         if (isSucceeded && msg.body.gpBagUnlockRsp != null)//Update Bag Flag and resources
         {
             m_bagSlotFlag = msg.body.gpBagUnlockRsp.newBagFlag;
@@ -1268,7 +1268,7 @@ public class PlayerDataMgr {
 
     public void HandleSkinBuyRsp(Message msg)
     {
-        if (msg.head.error_code == ErrorCode.ERR_SUCCESS)
+        if (msg.head.error_code == ErrorCode.SUCCESS)
         {
             GpSkinBuyRsp rsp = msg.body.gpSkinBuyRsp;
             CharacterDataWrapper data = GetCharacterByCharacterId(rsp.characterId);
@@ -1295,7 +1295,7 @@ public class PlayerDataMgr {
 
     public void HandleSkinEquipRsp(Message msg)
     {
-        if (msg.head.error_code == ErrorCode.ERR_SUCCESS)
+        if (msg.head.error_code == ErrorCode.SUCCESS)
         {
             GpSkinEquipRsp rsp = msg.body.gpSkinEquipRsp;
             CharacterDataWrapper data = GetCharacterByCharacterId(rsp.characterId);
@@ -1465,7 +1465,7 @@ public class PlayerDataMgr {
         req.flags.AddRange(m_eventFlags.Get());
         MessageBody body = new MessageBody();
         body.gp_user_event_flag_req = req;
-        NetworkClient.RequestServer(MessageId.ID_GpUserEventFlagReq, body, BusyIndicator.Mode.None, 1, 15f);
+        NetworkClient.RequestServer(MessageId.GP_USER_EVENT_FLAG_REQ, body, BusyIndicator.Mode.None, 1, 15f);
     }
     #endregion
 
@@ -1497,7 +1497,7 @@ public class PlayerDataMgr {
         req.flags.AddRange(m_tutorialFlags.Get());
         MessageBody body = new MessageBody();
         body.gp_user_tutorial_flag_req = req;
-        NetworkClient.RequestServer(MessageId.ID_GpUserTutorialFlagReq, body, BusyIndicator.Mode.None, 1, 15f);
+        NetworkClient.RequestServer(MessageId.GP_USER_TUTORIAL_FLAG_REQ, body, BusyIndicator.Mode.None, 1, 15f);
     }
     #endregion
     
@@ -1546,33 +1546,4 @@ public class PlayerDataMgr {
         return;
     }
     #endregion
-}
-
-
-public class ItemPurchasedEventArgs
-{
-    public int tid
-    {
-        get;
-        private set;
-    }
-    
-    public int count
-    {
-        get;
-        private set;
-    }
-    
-    public ResourceType resType
-    {
-        get;
-        private set;
-    }
-    
-    public void Set(int tid, int count, ResourceType resType)
-    {
-        this.tid = tid;
-        this.count = count;
-        this.resType = resType;
-    }
 }

@@ -33,7 +33,7 @@ public class PracticeFightFilter : MonoBehaviour
 		}
 		UIGreyOut.Hide();
 		ControllerMgr.CloseKeyFilter();
-		NetworkClient.RequestServer(com.belnera.smash.proto.MessageId.PracticeFightTutorialDone);
+		NetworkClient.RequestServer(com.belnera.smash.proto.MessageId.GP_TUTORIAL_DATA_REQ);
 		GetComponent<ButtonSwitchToNavigationScreen>().enabled = true;
 	}
 }

@@ -18,7 +18,7 @@ public class PropertyReward {
 
 	public static RewardType StringToRewardType(string typeStr)
 	{
-		RewardType rewardType = RewardType.TYPE_NONE;
+		RewardType rewardType = RewardType.REWARD_INVALID;
 
 		if (string.IsNullOrEmpty(typeStr))
 			return rewardType;
@@ -26,22 +26,22 @@ public class PropertyReward {
 		switch (typeStr)
 		{
 			case KEY_SOFT_CURRENCY:
-				rewardType = RewardType.TYPE_SOFT_CURRENCY;
+				rewardType = RewardType.REWARD_SOFT_CURRENCY;
 				break;
 			case KEY_HARD_CURRENCY:
-				rewardType = RewardType.TYPE_HARD_CURRENCY;
+				rewardType = RewardType.REWARD_HARD_CURRENCY;
 				break;
 			case KEY_ITEM:
-				rewardType = RewardType.TYPE_ITEM;
+				rewardType = RewardType.REWARD_ITEM;
 				break;
 			case KEY_XP:
-				rewardType = RewardType.TYPE_XP;
+				rewardType = RewardType.REWARD_XP;
 				break;
             case KEY_CUP:
-                rewardType = RewardType.TYPE_CUP;
+                rewardType = RewardType.REWARD_CUP;
                 break;
             case KEY_FAME:
-                rewardType = RewardType.TYPE_FAME;
+                rewardType = RewardType.REWARD_FAME;
                 break;
 		}
 		return rewardType;

@@ -20,7 +20,7 @@ public class PurchaseHP : MonoBehaviour
 	
 	void OnItemPurchased(int tid, InventoryItem item, ErrorCode errorCode, ItemPurchasedEventArgs args)
 	{
-		if (errorCode != ErrorCode.Success) return;
+		if (errorCode != ErrorCode.SUCCESS) return;
 		
 		OpponentTopInfoMgr.Instance.UpdateInformation();
 		

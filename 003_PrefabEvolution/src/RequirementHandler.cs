@@ -2,11 +2,6 @@ using com.belnera.smash.proto;
 using System.Collections.Generic;
 using System.Text;
 
-public interface IRequirementHost
-{
-    void NotifiedRequirementsAchieved(RequirementHandler sender);
-}
-
 public class RequirementHandler
 {
     private PropertyVarInfo m_varInfo;

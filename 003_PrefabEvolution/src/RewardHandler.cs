@@ -13,18 +13,18 @@ public class RewardHandler
     {
         switch (reward.rewardType)
         {
-            case RewardType.TYPE_NONE:
+            case RewardType.REWARD_INVALID:
                 break;
-            case RewardType.TYPE_SOFT_CURRENCY:
+            case RewardType.REWARD_SOFT_CURRENCY:
                 GiveRewardSoftCurrency(reward);
                 break;
-            case RewardType.TYPE_HARD_CURRENCY:
+            case RewardType.REWARD_HARD_CURRENCY:
                 GiveRewardHardCurrency(reward);
                 break;
-            case RewardType.TYPE_ITEM:
+            case RewardType.REWARD_ITEM:
                 GiveRewardItem(reward);
                 break;
-            case RewardType.TYPE_XP:
+            case RewardType.REWARD_XP:
                 GiveRewardXP(reward);
                 break;
         }

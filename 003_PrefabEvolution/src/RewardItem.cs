@@ -18,15 +18,15 @@ public class RewardItem : UnityEngine.MonoBehaviour {
 	
 	public void Set (PropertyReward reward) {
 		this.m_reward = reward;
-		if (this.m_reward.rewardType == RewardType.RewardCurrency_Galaxy || this.m_reward.rewardType == RewardType.RewardCurrency_Crystal) {
+		if (this.m_reward.rewardType == RewardType.REWARD_HARD_CURRENCY || this.m_reward.rewardType == RewardType.REWARD_SOFT_CURRENCY) {
 			this.iconSprite.atlas = this.gameAtlas;
 			this.rewardCount.text = this.m_reward.GetIntValue1().ToString();
 			this.spriteAnimation.enabled = true;
 			string iconName = null;
-			if (this.m_reward.rewardType == RewardType.RewardCurrency_Galaxy) {
+			if (this.m_reward.rewardType == RewardType.REWARD_HARD_CURRENCY) {
 				iconName = "currency_icon_galaxycredit_01";
 			} else {
-				if (this.m_reward.rewardType == RewardType.RewardCurrency_Crystal) {
+				if (this.m_reward.rewardType == RewardType.REWARD_SOFT_CURRENCY) {
 					iconName = "currency_icon_crystal_01";
 				}
 			}
@@ -34,7 +34,7 @@ public class RewardItem : UnityEngine.MonoBehaviour {
 			this.iconSprite.depth = 50;
 			UIUtil.SetSprite(this.iconSprite, iconName, iconName);
 		} else {
-			if (this.m_reward.rewardType == RewardType.RewardItem) {
+			if (this.m_reward.rewardType == RewardType.REWARD_ITEM) {
 				ItemPrototype item = ItemMgr.Instance.Get(this.m_reward.GetIntValue1());
 				if (item != null) {
 					this.iconSprite.depth = 100;
@@ -44,7 +44,7 @@ public class RewardItem : UnityEngine.MonoBehaviour {
 					this.rewardCount.text = this.m_reward.GetIntValue2().ToString();
 				}
 			} else {
-				if (this.m_reward.rewardType == RewardType.RewardXP) {
+				if (this.m_reward.rewardType == RewardType.REWARD_XP) {
 					string xpIcon = "item_xp";
 					this.iconSprite.atlas = this.itemAtlas;
 					this.spriteAnimation.enabled = false;
@@ -52,7 +52,7 @@ public class RewardItem : UnityEngine.MonoBehaviour {
 					UIUtil.SetSprite(this.iconSprite, xpIcon, xpIcon);
 					this.rewardCount.text = " " + this.m_reward.GetIntValue1().ToString();
 				} else {
-					if (this.m_reward.rewardType == RewardType.RewardJockeyPoint) {
+					if (this.m_reward.rewardType == RewardType.REWARD_FAME) {
 						string jockeyIcon = "item_xp";
 						string language = Localization.instance.currentLanguage;
 						int languageIndex;

@@ -38,13 +38,13 @@ public class ScreenSkillEuiped : MonoBehaviour
         ScriptMark mark = ScriptMark.None;
         switch (type)
         {
-            case ResearchType.Combo:
+            case ResearchType.COMBOS:
                 mark = ScriptMark.SkillComboEquiped;
                 break;
-            case ResearchType.Special:
+            case ResearchType.SPECIALS:
                 mark = ScriptMark.SkillSpecialEquiped;
                 break;
-            case ResearchType.Gene:
+            case ResearchType.GENES:
                 mark = ScriptMark.SkillGeneEquiped;
                 break;
         }

@@ -280,7 +280,7 @@ public class ScreenWelcomeMgr : MonoBehaviour
         MessageBody messageBody = new MessageBody();
         req.icon = TutorialIconPool.currentIconIndex;
         messageBody.gp_select_icon_req = req;
-        NetworkClient.RequestServer(MessageId.GpSelectIconReq, messageBody,
+        NetworkClient.RequestServer(MessageId.GP_SELECT_ICON_REQ, messageBody,
                                       BusyIndicator.Mode.Blocked, 1,
                                       15f, false);
     }

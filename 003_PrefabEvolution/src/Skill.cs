@@ -142,7 +142,7 @@ public class Skill
             return "buff_unknown";
         }
 
-        if (type == com.belnera.smash.proto.ResearchType.Gene || type == com.belnera.smash.proto.ResearchType.Special)
+        if (type == com.belnera.smash.proto.ResearchType.GENES || type == com.belnera.smash.proto.ResearchType.SPECIALS)
         {
             AbilityPrototype redDotAbility = ability as AbilityPrototype;
             if (redDotAbility != null) 
@@ -150,7 +150,7 @@ public class Skill
                 icon = redDotAbility.Icon;
             } 
         }
-        else if (type == com.belnera.smash.proto.ResearchType.Combo)
+        else if (type == com.belnera.smash.proto.ResearchType.COMBOS)
         {
             ComboConfiguration comboConfiguration = ability as ComboConfiguration;
             if (comboConfiguration != null) 

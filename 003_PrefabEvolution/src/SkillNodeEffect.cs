@@ -23,15 +23,15 @@ public class SkillNodeEffect
     public DataPrototype GetSkillPrototype()
     {
         ResearchItemPrototypeMgr mgr = null;
-        if (rtype == com.belnera.smash.proto.ResearchType.Gene)
+        if (rtype == com.belnera.smash.proto.ResearchType.GENES)
         {
             mgr = GenePrototypeLoader.Instance.PrototypeMgr();
         } 
-        else if (rtype == com.belnera.smash.proto.ResearchType.Special)
+        else if (rtype == com.belnera.smash.proto.ResearchType.SPECIALS)
         {
             mgr = SpecialPrototypeLoader.Instance.PrototypeMgr();
         } 
-        else if (rtype == com.belnera.smash.proto.ResearchType.Combo)
+        else if (rtype == com.belnera.smash.proto.ResearchType.COMBOS)
         {
             mgr = ComboPrototypeLoader.Instance.PrototypeMgr();
         }

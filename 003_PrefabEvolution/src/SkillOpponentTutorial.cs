@@ -92,7 +92,7 @@ public class SkillOpponentTutorial : MonoBehaviour {
 
             m_messagesPrefix = SPECIAL_OPPONENT_MESSAGE;
 
-            SetLabParameter(ResearchType._SPECIAL);
+            SetLabParameter(ResearchType.SPECIALS);
 
 			return true;
 		}
@@ -117,7 +117,7 @@ public class SkillOpponentTutorial : MonoBehaviour {
 
 			m_messagesPrefix = COMBO_OPPONENT_MESSAGE;
 
-			SetLabParameter(ResearchType._COMBO);
+			SetLabParameter(ResearchType.COMBOS);
 
 			return true;
 		}
@@ -135,7 +135,7 @@ public class SkillOpponentTutorial : MonoBehaviour {
 		{
 			m_messagesPrefix = GENE_OPPONENT_MESSAGE;
 
-			SetLabParameter(ResearchType._TENDENCY);
+			SetLabParameter(ResearchType.ATTACK_SEQUENCES);
 
 			return true;
 		}
@@ -277,11 +277,11 @@ public class SkillOpponentTutorial : MonoBehaviour {
 
         switch (type)
         {
-            case ResearchType._TENDENCY:
+            case ResearchType.ATTACK_SEQUENCES:
                 screenLabSwitch.screen = UIObjects.UIScreen.ViewCharacter;
                 break;
-            case ResearchType._SPECIAL:
-            case ResearchType._COMBO:
+            case ResearchType.SPECIALS:
+            case ResearchType.COMBOS:
                 screenLabSwitch.screen = UIObjects.UIScreen.SkillTrees;
                 break;
         }

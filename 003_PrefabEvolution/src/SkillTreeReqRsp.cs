@@ -13,7 +13,7 @@ public class SkillTreeReqRsp
 		gpSkillTreeAddPointReq.skillNodeId = skillNodeId;
 		MessageBody messageBody = new MessageBody();
 		messageBody.gp_skill_tree_add_point_req = gpSkillTreeAddPointReq;
-		NetworkClient.RequestServer(MessageId.GP_SKILL_TREE_ADD_POINT_REQ, messageBody, BusyIndicator.Mode.Blocked, 1, 15f, false);
+		NetworkClient.RequestServer(MessageId.GP_SKILLTREE_ADD_POINT_REQ, messageBody, BusyIndicator.Mode.Blocked, 1, 15f, false);
 	}
 
 	public static void HandleSkillTreeAddPointRsp(Message msg)

@@ -30,7 +30,7 @@ public class SpecialPreview : MonoBehaviour
         CharacterDataWrapper character = PlayerDataMgr.Instance.CurrentCharacterWrapper;
         TransformUtil.Clear(root);
 
-        var specialList = character.skillTree.GetActiveSkills(com.belnera.smash.proto.ResearchType.SPECIAL);
+        var specialList = character.skillTree.GetActiveSkills(com.belnera.smash.proto.ResearchType.SPECIALS);
         foreach (var special in specialList)
         {
             CreatObj(special);

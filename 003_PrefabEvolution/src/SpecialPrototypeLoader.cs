@@ -58,7 +58,7 @@ public class SpecialPrototypeLoader
 	{
 		SpecialPrototypeMgr specialLib			= this.GetSpecialLib();
 		ResPool		abilityLib	= this.GetAbilityLib();
-		List<SkillNodeEffect> effectList	= skillNodeEffectMgr.Filter( ResearchType.RT_SPECIAL );
+		List<SkillNodeEffect> effectList	= skillNodeEffectMgr.Filter( ResearchType.SPECIALS );
 
 		foreach ( SkillNodeEffect effect in effectList )
 		{

@@ -149,7 +149,7 @@ public class SpecialSelection : MonoBehaviour
         NGUITools.SetActiveChildren(selectionRoot, true);
 
         m_specialDic = new Dictionary<int, int>();
-        List<int> idList = characterData.skillTree.GetActiveNodeIds(com.belnera.smash.proto.ResearchType.NODE_TYPE_SUPER);
+        List<int> idList = characterData.skillTree.GetActiveNodeIds(com.belnera.smash.proto.ResearchType.SPECIALS);
         for (int i = 0; i < MAX_ITEM_COUNT; ++i)
         {
             if (i < idList.Count)

@@ -33,6 +33,6 @@ public class StaminaMgr : MonoBehaviour
         req.consume = consume;
         req.character_id = id;
         msgBody.gp_tank_use_req = req;
-        NetworkClient.RequestServer(MessageId.GP_TANK_USE_ID, msgBody, BusyIndicator.Mode.Blocked, 1, 15f, false);
+        NetworkClient.RequestServer(MessageId.GP_TANK_USE_REQ, msgBody, BusyIndicator.Mode.Blocked, 1, 15f, false);
     }
 }

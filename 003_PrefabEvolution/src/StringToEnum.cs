@@ -540,7 +540,7 @@ public class StringToEnum
 
     public static ResourceType StringToResourceType(string typeStr)
     {
-        ResourceType type = ResourceType.RES_CASH;
+        ResourceType type = ResourceType.SOFT_CURRENCY;
 
         if (String.IsNullOrEmpty(typeStr))
         {
@@ -606,7 +606,7 @@ public class StringToEnum
 
     public static ResearchType StringToResearchType(string typeStr)
     {
-        ResearchType type = ResearchType.Gene;
+        ResearchType type = ResearchType.GENES;
 
         if (String.IsNullOrEmpty(typeStr))
         {
@@ -617,13 +617,13 @@ public class StringToEnum
         switch (typeStr)
         {
             case "Gene":
-                type = ResearchType.Gene;
+                type = ResearchType.GENES;
                 break;
             case "Combo":
-                type = ResearchType.Combo;
+                type = ResearchType.COMBOS;
                 break;
             case "Special":
-                type = ResearchType.Special;
+                type = ResearchType.SPECIALS;
                 break;
             default:
                 CLog.LogError("StringToResearchType[" + typeStr + "] error.");

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using UIObjects;
+using static UIObjects;
 
 public class TransitionEventMgr : MonoBehaviour
 {

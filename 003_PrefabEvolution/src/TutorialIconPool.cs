@@ -239,7 +239,7 @@ public class TutorialIconPool : MonoBehaviour {
 	
 	public static void handleIconSelectRsp(Message msg)
 	{
-		if (msg.head.error_code == ErrorCode.MRG_CODE_SUCCESS)
+		if (msg.head.error_code == ErrorCode.SUCCESS)
 		{
 			if (onIconChanged != null)
 			{

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-using UIObjects;
+using static UIObjects;
 
 public class UIArrows : MonoBehaviour
 {

@@ -65,8 +65,8 @@ public abstract class UIGoods : TUIItem
         int ret = 0;
         switch (type)
         {
-            case com.belnera.smash.proto.ResourceType.CREDITS: ret = 1; break;
-            case com.belnera.smash.proto.ResourceType.CRYSTALS: ret = 0; break;
+            case com.belnera.smash.proto.ResourceType.HARD_CURRENCY: ret = 1; break;
+            case com.belnera.smash.proto.ResourceType.SOFT_CURRENCY: ret = 0; break;
             case com.belnera.smash.proto.ResourceType.REAL_CURRENCY: ret = 2; break;
 
             default: break;

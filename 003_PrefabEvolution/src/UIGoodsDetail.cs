@@ -76,17 +76,17 @@ public class UIGoodsDetail : MonoBehaviour
         CalculateBuyParams(out buyPrice, out buyType);
 
         m_uiBuyPrice.text = string.Empty + buyPrice;
-        m_uiBuyType.spriteName = buyType == com.belnera.smash.proto.ResourceType.CRYSTALS ? "currency_icon_crystal" : "currency_icon_galaxycredit";
+        m_uiBuyType.spriteName = buyType == com.belnera.smash.proto.ResourceType.SOFT_CURRENCY ? "currency_icon_crystal" : "currency_icon_galaxycredit";
     }
 
     private void CalculateBuyParams(out int buyPrice, out com.belnera.smash.proto.ResourceType buyType)
     {
         buyPrice = Inventory.Prototype.buyPriceCredits;
-        buyType = com.belnera.smash.proto.ResourceType.CREDITS;
+        buyType = com.belnera.smash.proto.ResourceType.HARD_CURRENCY;
         if (Inventory.Prototype.buyPriceCredits <= 0)
         {
             buyPrice = Inventory.Prototype.buyPriceCrystals;
-            buyType = com.belnera.smash.proto.ResourceType.CRYSTALS;
+            buyType = com.belnera.smash.proto.ResourceType.SOFT_CURRENCY;
         }
         buyPrice = buyPrice * Inventory.Stack;
     }
@@ -106,7 +106,7 @@ public class UIGoodsDetail : MonoBehaviour
         int curCredits = PlayerDataMgr.Instance.SoftCurrency;
         int curCrystal = PlayerDataMgr.Instance.HardCurrency;
 
-        if (buyType == com.belnera.smash.proto.ResourceType.CREDITS
+        if (buyType == com.belnera.smash.proto.ResourceType.HARD_CURRENCY
             && curCrystal < buyPrice)
         {
             string message = Localization.Localize("Item_Buy_Fail_LackHardCurrency");
@@ -114,7 +114,7 @@ public class UIGoodsDetail : MonoBehaviour
             return;
         }
 
-        if (buyType == com.belnera.smash.proto.ResourceType.CRYSTALS
+        if (buyType == com.belnera.smash.proto.ResourceType.SOFT_CURRENCY
             && curCredits < buyPrice)
         {
             ButtonBuy.CheckIAPEnableValPop();

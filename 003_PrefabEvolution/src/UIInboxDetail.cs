@@ -90,7 +90,7 @@ using com.belnera.smash.proto;
         }
         private void Refresh(BroadCastMgr.BroadCastMessage msg)
         {
-            if (msg.Type == GameMessageType.FriendApply)
+            if (msg.Type == GameMessageType.EMAIL_FRIEND)
             {
                 FreshFriendsNotifications(msg);
             }
@@ -237,13 +237,13 @@ using com.belnera.smash.proto;
         {
             switch(msg.Type)
             {
-                case GameMessageType.GameUpdate:
+                case GameMessageType.EMAIL_UPDATE:
                     return false;
-                case GameMessageType.FriendApply:
+                case GameMessageType.EMAIL_FRIEND:
                     return true;
-                case GameMessageType.GameEvent:
+                case GameMessageType.EMAIL_EVENT:
                     return false;
-                case GameMessageType.Tips:
+                case GameMessageType.EMAIL_TIPS:
                     return false;
                 default:
                     return false;

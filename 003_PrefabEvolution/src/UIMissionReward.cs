@@ -217,11 +217,11 @@ public class UIMissionReward : MonoBehaviour
 
     public string GetRewardSpriteName(PropertyReward reward)
     {
-        if (reward.rewardType == com.belnera.smash.proto.RewardType.REWARD_CRYSTAL)
+        if (reward.rewardType == com.belnera.smash.proto.RewardType.REWARD_SOFT_CURRENCY)
         {
             return SOFT_CURRENCY_SPRITE_NAME;
         }
-        else if (reward.rewardType == com.belnera.smash.proto.RewardType.REWARD_GOLD)
+        else if (reward.rewardType == com.belnera.smash.proto.RewardType.REWARD_HARD_CURRENCY)
         {
             return HARD_CURRENCY_SPRITE_NAME;
         }

@@ -22,7 +22,7 @@ public class UIMoneys : MonoBehaviour {
     {
         switch (resType)
         {
-            case ResourceType.SOFT:
+            case ResourceType.SOFT_CURRENCY:
                 RefreshCrystalCount();
                 break;
         }

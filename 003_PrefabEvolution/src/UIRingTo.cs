@@ -1,4 +1,4 @@
-using UIObjects;
+using static UIObjects;
 using UnityEngine;
 
 public class UIRingTo : TUIItem {

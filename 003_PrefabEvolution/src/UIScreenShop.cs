@@ -167,7 +167,7 @@ public class UIScreenShop : MonoBehaviour
 		List<GoodsPrototype> goodsList = null;
 
 		goodsList = shop.GetGoodsList(m_shopId);
-		goodsList = ShopMgr.Filter(goodsList, GoodsTag.GT_AIRPORT);
+		goodsList = ShopMgr.Filter(goodsList, GoodsTag.HIDDEN);
 
 		m_uiGoodsSet.Init(goodsList);
 
@@ -294,7 +294,7 @@ public class UIScreenShop : MonoBehaviour
 			m_buyCount++;
 
 		}
-		else if (errorCode == ErrorCode.ITEM_ALLOWANCE_FULL)
+		else if (errorCode == ErrorCode.GP_ITEM_INVENTORY_FULL)
 		{
 			MessageBox.Show(Localization.Localize("Item_Buy_Fail_BagIsFull"));
 		}

@@ -136,7 +136,7 @@ public class UISkillNodeSet : MonoBehaviour
 		}
 		int skillPoint = PlayerDataMgr.Instance.CurrentCharacterWrapper.skillTree.SkillPoint;
 		this.SetEuipButtonEnable(uiNode.Node.IsUnlocked() && skillPoint >= 1);
-		if (byId.rtype == ResearchType.RESEARCH_COMBO_ABILITY)
+		if (byId.rtype == ResearchType.COMBOS)
 		{
 			this.sequenceParent.gameObject.SetActive(true);
 			this.SetComboSequence(skill);

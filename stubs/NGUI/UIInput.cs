@@ -1,0 +1,30 @@
+// Stand-in for NGUI 2.x UIInput: an editable text field; it is selected while it is
+// UICamera.selectedObject.
+using UnityEngine;
+
+public class UIInput : MonoBehaviour
+{
+    string m_text = "";
+
+    public string text
+    {
+        get { return m_text; }
+        set { m_text = value ?? ""; }
+    }
+
+    public bool selected
+    {
+        get { return UICamera.selectedObject == gameObject; }
+        set
+        {
+            if (value)
+            {
+                UICamera.selectedObject = gameObject;
+            }
+            else if (UICamera.selectedObject == gameObject)
+            {
+                UICamera.selectedObject = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for FingerGestures' DragGesture: the data a drag event hands to OnDrag.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class DragGesture
+{
+    public DragGesture()
+    {
+        Fingers = new List<FingerGestures.Finger>();
+    }
+
+    public ContinuousGesturePhase Phase { get; set; }
+    public List<FingerGestures.Finger> Fingers { get; set; }
+    public Vector2 DeltaMove { get; set; }
+}

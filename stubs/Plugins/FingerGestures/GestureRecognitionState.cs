@@ -1,0 +1,7 @@
+// Stand-in for FingerGestures' GestureRecognitionState: where a gesture's recognition stands.
+public enum GestureRecognitionState
+{
+    Ready,
+    InProgress,
+    Ended
+}

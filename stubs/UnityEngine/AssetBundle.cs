@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// An AssetBundle is a zip archive of asset files in the formats of Resources (AssetLoader.cs).
+    /// Load(name) finds an entry by its path without extension or by its file name alone, in any
+    /// case. The main asset is the entry named like the bundle (its URL's file name without
+    /// extension), else the first entry of the archive. As in Unity, one source (URL) can be loaded
+    /// only once until it is unloaded.
+    /// </summary>
+    public sealed class AssetBundle : Object
+    {
+        private static readonly Dictionary<string, AssetBundle> s_loaded = new Dictionary<string, AssetBundle>(StringComparer.Ordinal);
+
+        private ZipSource m_source;
+        private string m_key;
+
+        private AssetBundle() { }
+
+        /// <summary>Opens the bytes of a downloaded bundle; null (with an error) if not a zip or already loaded.</summary>
+        internal static AssetBundle FromBytes(byte[] data, string key)
+        {
+            if (data == null || data.Length == 0)
+            {
+                Debug.LogError("The AssetBundle '" + key + "' could not be loaded because it is empty.");
+                return null;
+            }
+            if (key != null)
+            {
+                AssetBundle existing;
+                if (s_loaded.TryGetValue(key, out existing) && IsAlive(existing))
+                {
+                    Debug.LogError("The AssetBundle '" + key + "' can't be loaded because another AssetBundle with the same files is already loaded.");
+                    return null;
+                }
+            }
+            ZipSource source;
+            try
+            {
+                source = new ZipSource(data, key ?? "memory");
+            }
+            catch (InvalidDataException)
+            {
+                Debug.LogError("The AssetBundle '" + key + "' could not be loaded because it is not a valid AssetBundle (a zip archive).");
+                return null;
+            }
+            AssetBundle bundle = new AssetBundle();
+            bundle.m_source = source;
+            bundle.m_key = key;
+            bundle.name = NameOf(key);
+            if (key != null) s_loaded[key] = bundle;
+            return bundle;
+        }
+
+        private static string NameOf(string key)
+        {
+            if (key == null) return "";
+            string path = key;
+            int q = path.IndexOfAny(new[] { '?', '#' });
+            if (q >= 0) path = path.Substring(0, q);
+            path = path.Replace('\\', '/');
+            return AssetSource.StripExtension(path.Substring(path.LastIndexOf('/') + 1));
+        }
+
+        public static AssetBundle CreateFromFile(string path)
+        {
+            if (!File.Exists(path)) return null;
+            return FromBytes(File.ReadAllBytes(path), Path.GetFullPath(path));
+        }
+
+        public static AssetBundle CreateFromMemoryImmediate(byte[] binary)
+        {
+            return FromBytes(binary, null);
+        }
+
+        public Object mainAsset
+        {
+            get
+            {
+                if (!CheckAlive()) return null;
+                Object main = m_source.Load(name, typeof(Object));
+                if (main != null) return main;
+                string first = m_source.FirstEntryName;
+                return first == null ? null : m_source.Load(first, typeof(Object));
+            }
+        }
+
+        public bool Contains(string name)
+        {
+            return CheckAlive() && m_source.Load(name, typeof(Object)) != null;
+        }
+
+        public Object Load(string name)
+        {
+            return Load(name, typeof(Object));
+        }
+
+        public Object Load(string name, Type type)
+        {
+            if (!CheckAlive() || name == null) return null;
+            return m_source.Load(name, type ?? typeof(Object));
+        }
+
+        public AssetBundleRequest LoadAsync(string name, Type type)
+        {
+            AssetBundleRequest request = new AssetBundleRequest();
+            request.m_asset = Load(name, type);
+            Scheduler.CompleteNextFrame(request);
+            return request;
+        }
+
+        public Object[] LoadAll()
+        {
+            return LoadAll(typeof(Object));
+        }
+
+        public Object[] LoadAll(Type type)
+        {
+            if (!CheckAlive()) return new Object[0];
+            return m_source.LoadAll("", type ?? typeof(Object));
+        }
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (m_source == null) return;
+            if (unloadAllLoadedObjects) m_source.DestroyLoaded();
+            m_source = null;
+            if (m_key != null)
+            {
+                AssetBundle current;
+                if (s_loaded.TryGetValue(m_key, out current) && ReferenceEquals(current, this)) s_loaded.Remove(m_key);
+            }
+            m_destroyed = true;
+        }
+
+        private bool CheckAlive()
+        {
+            if (m_source != null) return true;
+            Debug.LogError("AssetBundle '" + name + "' has been unloaded.");
+            return false;
+        }
+
+        internal static void ResetAll()
+        {
+            foreach (AssetBundle b in new List<AssetBundle>(s_loaded.Values)) b.m_source = null;
+            s_loaded.Clear();
+        }
+    }
+
+    /// <summary>The entries of a zip archive, read into memory.</summary>
+    internal sealed class ZipSource : AssetSource
+    {
+        private readonly Dictionary<string, byte[]> m_entries = new Dictionary<string, byte[]>(StringComparer.Ordinal);
+        private readonly Dictionary<string, List<string>> m_index = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
+        internal readonly string FirstEntryName;
+
+        internal ZipSource(byte[] data, string label) : base(label)
+        {
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(data), ZipArchiveMode.Read))
+            {
+                foreach (ZipArchiveEntry e in zip.Entries)
+                {
+                    if (e.FullName.EndsWith("/") || e.FullName.EndsWith(".meta", StringComparison.OrdinalIgnoreCase)) continue;
+                    string path = e.FullName.Replace('\\', '/');
+                    using (Stream s = e.Open())
+                    using (MemoryStream ms = new MemoryStream())
+                    {
+                        s.CopyTo(ms);
+                        m_entries[path] = ms.ToArray();
+                    }
+                    AddToIndex(m_index, path, path);
+                    string file = path.Substring(path.LastIndexOf('/') + 1);
+                    if (file != path) AddToIndex(m_index, file, path);
+                    if (FirstEntryName == null) FirstEntryName = StripExtension(path);
+                }
+            }
+        }
+
+        protected override Dictionary<string, List<string>> Index { get { return m_index; } }
+
+        protected override byte[] ReadEntry(string entry)
+        {
+            return m_entries[entry];
+        }
+    }
+}

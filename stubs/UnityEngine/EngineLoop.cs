@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// Stand-in only (not Unity's): the host program's and the tests' handle on the engine.
+    ///
+    /// A frame (<see cref="Step"/>): time advances by deltaTime (scaled by Time.timeScale); finished
+    /// WWW downloads are taken in; Start for new behaviours; Update; due Invokes; coroutines;
+    /// LateUpdate; due Destroys; pending level loads;
+    /// WaitForEndOfFrame coroutines; OnApplicationQuit once after Application.Quit(); PlayerPrefs
+    /// written if changed.
+    /// </summary>
+    public static class EngineLoop
+    {
+        private static string s_dataPath;
+        private static string s_persistentDataPath;
+
+        /// <summary>The data folder: Application.dataPath; Resources are read from its Resources/ folder.</summary>
+        public static string DataPath
+        {
+            get { return s_dataPath ?? (s_dataPath = Path.Combine(AppContext.BaseDirectory, "Data")); }
+            set { s_dataPath = value == null ? null : Path.GetFullPath(value); Resources.ClearCache(); }
+        }
+
+        /// <summary>Application.persistentDataPath: PlayerPrefs.json and the game's own files.</summary>
+        public static string PersistentDataPath
+        {
+            get { return s_persistentDataPath ?? (s_persistentDataPath = Path.Combine(Path.GetTempPath(), "unity-standin", "persistent")); }
+            set { s_persistentDataPath = value == null ? null : Path.GetFullPath(value); }
+        }
+
+        /// <summary>Level names by build index (Application.LoadLevel(int), loadedLevel).</summary>
+        public static readonly List<string> Levels = new List<string>();
+
+        public static RuntimePlatform Platform = RuntimePlatform.Android;
+        public static NetworkReachability InternetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static SystemLanguage SystemLanguage = SystemLanguage.English;
+        public static string Version = "1.0";
+        public static string BundleIdentifier = "com.belnera.smash";
+
+        /// <summary>Raised by Application.LoadLevel after the old objects are gone, before OnLevelWasLoaded.</summary>
+        public static event Action<string> LevelLoaded;
+
+        /// <summary>Raised for every Debug.Log* line (after it is written to the console).</summary>
+        public static event Action<LogType, string> LogMessage;
+
+        /// <summary>True once the game called Application.Quit().</summary>
+        public static bool QuitRequested { get { return Engine.QuitRequested; } }
+
+        public static int FrameCount { get { return Time.frameCount; } }
+
+        /// <summary>Runs one frame of deltaTime unscaled seconds.</summary>
+        public static void Step(float deltaTime)
+        {
+            Engine.Step(deltaTime);
+        }
+
+        /// <summary>
+        /// Steps frames of deltaTime until done() is true (checked before each frame), the game quits
+        /// or maxSeconds of unscaled time have passed. Returns whether done() became true.
+        /// </summary>
+        public static bool RunUntil(Func<bool> done, float maxSeconds, float deltaTime = 1f / 30f)
+        {
+            if (deltaTime <= 0f) throw new ArgumentOutOfRangeException("deltaTime");
+            double end = Time.s_unscaledTime + maxSeconds;
+            while (true)
+            {
+                if (done()) return true;
+                if (Engine.QuitRequested || Time.s_unscaledTime >= end - 1e-9) return false;
+                Engine.Step(deltaTime);
+            }
+        }
+
+        /// <summary>Sends OnApplicationPause(paused) to every active behaviour.</summary>
+        public static void SetApplicationPause(bool paused)
+        {
+            Engine.SendApplicationPause(paused);
+        }
+
+        /// <summary>Loads a level at once (outside a frame), as Application.LoadLevel does at the end of one.</summary>
+        public static void LoadLevel(string name)
+        {
+            Engine.LoadLevelNow(name, LevelIndex(name));
+        }
+
+        /// <summary>
+        /// Destroys every object without messages and clears the engine's static state: time,
+        /// coroutines, invokes, pending destroys and levels, the quit flag, the PlayerPrefs cache
+        /// (written first if changed), the Resources cache, loaded bundles and running downloads.
+        /// DataPath, PersistentDataPath and the settings above are kept; event handlers are kept.
+        /// </summary>
+        public static void Reset()
+        {
+            Engine.Reset();
+            Scheduler.Reset();
+            Time.Reset();
+            Application.Reset();
+            PlayerPrefs.Reset();
+            Resources.ClearCache();
+            AssetBundle.ResetAll();
+            WWW.ResetAll();
+        }
+
+        internal static int LevelIndex(string name)
+        {
+            int i = Levels.IndexOf(name);
+            return i < 0 ? 0 : i;
+        }
+
+        internal static string LevelName(int index)
+        {
+            return index >= 0 && index < Levels.Count ? Levels[index] : "Level" + index;
+        }
+
+        internal static void RaiseLevelLoaded(string name)
+        {
+            Action<string> handler = LevelLoaded;
+            if (handler == null) return;
+            try
+            {
+                handler(name);
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
+        }
+
+        internal static void RaiseLog(LogType type, string text)
+        {
+            Action<LogType, string> handler = LogMessage;
+            if (handler != null) handler(type, text);
+        }
+    }
+}

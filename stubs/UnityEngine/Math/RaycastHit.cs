@@ -1,0 +1,18 @@
+// Stand-in for Unity's UnityEngine.RaycastHit: what a ray hit (no physics scene here, so only ever filled by callers).
+using System;
+
+namespace UnityEngine
+{
+    public struct RaycastHit
+    {
+        public Vector3 point;
+        public Vector3 normal;
+        public float distance;
+        public Collider collider;
+
+        public Transform transform
+        {
+            get { return collider != null ? collider.transform : null; }
+        }
+    }
+}

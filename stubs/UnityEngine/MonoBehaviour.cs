@@ -1,0 +1,74 @@
+using System;
+using System.Collections;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    /// <summary>The base of every script: coroutines and Invoke on top of Behaviour.</summary>
+    public class MonoBehaviour : Behaviour
+    {
+        public bool useGUILayout { get; set; } = true;
+
+        public static void print(object message) { Debug.Log(message); }
+
+        // ---- coroutines ----------------------------------------------------------------------
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            return Scheduler.Start(this, routine, null);
+        }
+
+        public Coroutine StartCoroutine_Auto(IEnumerator routine)
+        {
+            return Scheduler.Start(this, routine, null);
+        }
+
+        public Coroutine StartCoroutine(string methodName)
+        {
+            return StartCoroutine(methodName, null, false);
+        }
+
+        public Coroutine StartCoroutine(string methodName, object value)
+        {
+            return StartCoroutine(methodName, value, true);
+        }
+
+        private Coroutine StartCoroutine(string methodName, object value, bool hasValue)
+        {
+            MethodInfo m = Messages.FindMethod(GetType(), methodName, hasValue ? 1 : 0);
+            if (m == null && !hasValue) m = Messages.FindMethod(GetType(), methodName, 1);
+            if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
+            {
+                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+                return null;
+            }
+            if (!Scheduler.CanStart(this)) return null;
+            object result = Messages.Call(this, m, value, hasValue);
+            IEnumerator routine = result as IEnumerator;
+            if (routine == null) return null;
+            return Scheduler.Start(this, routine, methodName);
+        }
+
+        public void StopCoroutine(string methodName) { Scheduler.Stop(this, methodName); }
+        public void StopCoroutine(IEnumerator routine) { Scheduler.Stop(this, routine); }
+        public void StopCoroutine(Coroutine routine) { Scheduler.Stop(routine); }
+        public void StopAllCoroutines() { Scheduler.StopAll(this); }
+
+        // ---- invoke --------------------------------------------------------------------------
+
+        public void Invoke(string methodName, float time)
+        {
+            Scheduler.AddInvoke(this, methodName, time, -1f);
+        }
+
+        public void InvokeRepeating(string methodName, float time, float repeatRate)
+        {
+            Scheduler.AddInvoke(this, methodName, time, repeatRate);
+        }
+
+        public void CancelInvoke() { Scheduler.CancelInvoke(this, null); }
+        public void CancelInvoke(string methodName) { Scheduler.CancelInvoke(this, methodName); }
+        public bool IsInvoking() { return Scheduler.IsInvoking(this, null); }
+        public bool IsInvoking(string methodName) { return Scheduler.IsInvoking(this, methodName); }
+    }
+}
