@@ -210,11 +210,11 @@ public class API
 	}
 
 	//show introduce dialog
-	public static Cmd IntroduceDialog(TutorialIntroduceDialogType type, 
+	public static Cmd IntroduceDialog(DialogTutorialIntroduce.TutorialDialogType type, 
 	                                    string message, string[] multipleMessages, 
 	                                        float dialog_X, float dialog_Y,
-	                                            bool showArrow, float arrowAngle, float arrow_X, float arrow_Y,
-	                                                bool showButton, bool showControlLabel, bool pauseGame = true){
+	                                            bool showArrow = false, float arrowAngle = 0, float arrow_X = 0, float arrow_Y = 0,
+	                                                bool showButton = true, bool showControlLabel = false, bool pauseGame = true){
 
 		return Add(new CmdIntroduceDialog(){type = type, message = message, multipleMessages = multipleMessages,
 											dialog_X = dialog_X, dialog_Y = dialog_Y,

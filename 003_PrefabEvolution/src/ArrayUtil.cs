@@ -134,7 +134,7 @@ public class ArrayUtil
 		return builder.ToString();
 	}
 	
-	public static object FindFirstNotNullObject(object[] objs, int startIndex)
+	public static object FindFirstNotNullObject(object[] objs, int startIndex = 0)
 	{
 		for(int i = startIndex; i < objs.Length; i++)
 		{

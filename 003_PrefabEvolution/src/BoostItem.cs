@@ -37,7 +37,7 @@ public class BoostItem : MonoBehaviour {
 	        return;
         int itemId = boostItem.Prototype.tid;
         string reason = null;
-        var ok = PlayerDataMgr.Instance.Inventory.Use(itemId, out reason, 1);
+        var ok = PlayerDataMgr.Instance.Inventory.Use(itemId, ref reason, 1);
         if (!ok)
         {
             if (string.IsNullOrEmpty(reason))

@@ -57,7 +57,7 @@ public class BoostList : MonoBehaviour {
         boostList = new List<InventoryItem>();
         foreach (var item in items)
         {
-            if (item.Prototype.category == com.belnera.smash.proto.ItemCategory.BOOST)
+            if (item.Prototype.category == com.belnera.smash.proto.ItemCategory.BOOSTS)
             {
                 boostList.Add(item);
             }

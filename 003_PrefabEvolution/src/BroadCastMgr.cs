@@ -224,7 +224,7 @@ public class BroadCastMgr : MonoBehaviour
     public BroadCastMessage BuildBroadCastMessage(GameMessage cast)
     {
         BroadCastMessage savedBroadcastMsg = new BroadCastMessage();
-        savedBroadcastMsg.Type = cast.type;
+        savedBroadcastMsg.Type = (GameMessageType)cast.type;
         savedBroadcastMsg.title = cast.title.Replace(SYMBOL_COMMON_ENTER, SYMBOL_NEW_ENTER);
         savedBroadcastMsg.time = cast.time;
         savedBroadcastMsg.content = cast.content.Replace(SYMBOL_COMMON_ENTER, SYMBOL_NEW_ENTER);

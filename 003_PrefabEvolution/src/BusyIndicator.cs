@@ -75,7 +75,7 @@ public class BusyIndicator : MonoBehaviour
 
     GameObject GetBusyIndicator(bool blocked)    
     {       
-        return ScreenFactory.Instance.LoadElement(blocked ? UIObjects.UIScreen.NetworkLockPopup : UIObjects.UIScreen.NetworkLockCancelSkillPopup, true);
+        return ScreenFactory.Instance.LoadElement(blocked ? UIObjects.UIScreen.DialogBusyIndicatorBlocked : UIObjects.UIScreen.DialogBusyIndicatorNoBlock, true);
     }
 	
 	private GameObject CurrentBusyIndicator  {
@@ -118,14 +118,14 @@ public class BusyIndicator : MonoBehaviour
                 CancelInvoke("ShowIndicator");
             }
            
-            TUIScreenMgr.Instance.CloseScreen( m_blocked ? UIObjects.UIScreen.NetworkLockPopup : UIObjects.UIScreen.NetworkLockCancelSkillPopup, false, null);
+            TUIScreenMgr.Instance.CloseScreen( m_blocked ? UIObjects.UIScreen.DialogBusyIndicatorBlocked : UIObjects.UIScreen.DialogBusyIndicatorNoBlock, false, null);
         }
 	}
 
     void ShowIndicator()
     {
         GameObject indicator = this.CurrentBusyIndicator;
-        TUIScreenMgr.Instance.PopUpScreen(m_blocked ? UIObjects.UIScreen.NetworkLockPopup : UIObjects.UIScreen.NetworkLockCancelSkillPopup, true);
+        TUIScreenMgr.Instance.PopUpScreen(m_blocked ? UIObjects.UIScreen.DialogBusyIndicatorBlocked : UIObjects.UIScreen.DialogBusyIndicatorNoBlock, true);
         indicator.GetComponent<DialogCommunication>().PlayShow();
     }
 

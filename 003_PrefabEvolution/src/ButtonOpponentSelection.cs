@@ -1,5 +1,4 @@
 using UnityEngine;
-using Anima2D;
 using static UIObjects;
 
 public class ButtonOpponentSelection : MonoBehaviour

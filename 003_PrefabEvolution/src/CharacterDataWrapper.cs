@@ -74,13 +74,13 @@ public class CharacterDataWrapper
         {
             switch (this.m_elementType)
             {
-            case ElementType.BINGDONG:
+            case ElementType.ICE:
                 return this.data.attributes.dIce;
-            case ElementType.FULEI:
+            case ElementType.SHOCK:
                 return this.data.attributes.dShock;
-            case ElementType.HUNGDU:
+            case ElementType.TOXIN:
                 return this.data.attributes.dToxin;
-            case ElementType.RANSHAO:
+            case ElementType.FIRE:
                 return this.data.attributes.dFire;
             default:
                 return 0;
@@ -166,13 +166,13 @@ public class CharacterDataWrapper
     {
         switch (type)
         {
-        case ElementType.BINGDONG:
+        case ElementType.ICE:
             return "icon_element_01";
-        case ElementType.FULEI:
+        case ElementType.SHOCK:
             return "icon_element_02";
-        case ElementType.HUNGDU:
+        case ElementType.TOXIN:
             return "icon_element_04";
-        case ElementType.RANSHAO:
+        case ElementType.FIRE:
             return "icon_element_03";
         default:
             return null;

@@ -49,7 +49,7 @@ public class ClassDivsionOneTutorial : MonoBehaviour
 		if (PlayerDataMgr.Instance.GetPitFightWinCount() >=1)
 		{
 			EventLogger.logEvent("Complete First PitFight");
-			PlayerDataMgr.Instance.SetEventFlag(TutorialEventFlag.CompleteFirstPitFight);
+			PlayerDataMgr.Instance.SetEventFlag(TutorialEventFlag.CompleteFirstPitFight, true);
 		}
 	}
 	

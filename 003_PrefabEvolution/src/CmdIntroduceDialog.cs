@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class CmdIntroduceDialog : Cmd
 {
-	public TutorialIntroduceDialogType type;
+	public DialogTutorialIntroduce.TutorialDialogType type;
 	
 	public string message;
 	public string[] multipleMessages;
@@ -52,10 +52,10 @@ public class CmdIntroduceDialog : Cmd
 		
 		switch(type)
 		{
-		case TutorialIntroduceDialogType.Trainer:
+		case DialogTutorialIntroduce.TutorialDialogType.Trainer:
 			ShowDialog(DialogTutorialIntroduce.TutorialDialogType.Trainer);
 			break;
-		case TutorialIntroduceDialogType.NoPictures:
+		case DialogTutorialIntroduce.TutorialDialogType.NoPictures:
 			ShowDialog(DialogTutorialIntroduce.TutorialDialogType.NoPictures);
 			break;
 		}

@@ -130,7 +130,7 @@ public static class ConditionHandler {
 			return false;
 		} else {
 			ItemRarity rarity = StringToEnum.StringToItemRarity(c.value);
-			ItemRarity itemRarity = GetItemRarity(itemArgs.itemId, ItemRarity.ItemRarityNT1);
+			ItemRarity itemRarity = GetItemRarity(itemArgs.itemId, ItemRarity.COMMON);
 
 			return PropertyCondition.Check((int)itemRarity, (int)rarity, c.comparatorType);
 		}
@@ -155,7 +155,7 @@ public static class ConditionHandler {
 			return false;
 		} else {
 			ItemCategory category = StringToEnum.StringToItemCategory(c.value);
-			ItemCategory itemCategory = GetItemCategory(itemArgs.itemId, ItemCategory.NT1);
+			ItemCategory itemCategory = GetItemCategory(itemArgs.itemId, ItemCategory.COMPONENTS);
 			
 			return PropertyCondition.Check((int)itemCategory, (int)category, c.comparatorType);
 		}

@@ -5,7 +5,6 @@
  */
 using UnityEngine;
 using System;
-using DataTable;
 
 public class CurrentCharacterInfo : MonoBehaviour
 {

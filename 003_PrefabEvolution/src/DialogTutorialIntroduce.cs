@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DarkTonic.MasterAudio;
 
 public class DialogTutorialIntroduce : MonoBehaviour {
 
@@ -31,7 +30,8 @@ public class DialogTutorialIntroduce : MonoBehaviour {
         NoPictures,
         Trainer,
         sponsor,
-        Researcher
+        Researcher,
+        SkillPageManager
     }
     public enum TutorialElementType
     {
@@ -398,8 +398,8 @@ public class DialogTutorialIntroduce : MonoBehaviour {
         UIAnchor.Side side,
         float x,
         float y,
-        bool relative,
-        float arrowAngle)
+        bool relative = false,
+        float arrowAngle = 0f)
     {
           return new TutorialDialogElementPosition
             {

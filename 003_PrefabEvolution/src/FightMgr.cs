@@ -9,7 +9,6 @@ using Stateless;
 using com.belnera.smash.proto;
 
 using ResearchType = com.belnera.smash.proto.ResearchType;
-using CharacterExt = com.belnera.smash.proto.CharacterExt;
 using Transition = Stateless.StateMachine<FightMgr.State, FightMgr.Trigger>.Transition;
 
 public class FightMgr : MonoBehaviour {
@@ -3433,9 +3432,9 @@ public class FightMgr : MonoBehaviour {
 		
 		MessageBody body = new MessageBody();
 		body.gp_commit_fight_req = req;
-        NetworkClient.RequestServer(MessageId.GP_COMMIT_FIGHT_REQ, body, BusyIndicator.Mode.Blocked, 1, 15, oneCommit: true);
+        NetworkClient.RequestServer(MessageId.GP_COMMIT_FIGHT_REQ, body, BusyIndicator.Mode.Blocked, 1, 15);
 
-        if (req.fight_type == (int)ScreenOpponentMgr.FightType.NORMAL_FIGHT)
+        if (req.fight_type == (int)ScreenOpponentMgr.FightType.PIT_FIGHT)
         {
             PlayerDataMgr.Instance.lastEnemyTypeIndex = m_opponet.index;
         }

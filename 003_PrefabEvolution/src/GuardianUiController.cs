@@ -169,7 +169,7 @@ public class GuardianUiController : MonoBehaviour
         Repposition();
         if (section != null)
         {
-            section.Refresh(resetAlpha: true);
+            section.Refresh(true);
         }
     }
 

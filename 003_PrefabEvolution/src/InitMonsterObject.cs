@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.belnera.smash.client.assets;
 using ErrorCode = com.belnera.smash.proto.ErrorCode;
 using Message = com.belnera.smash.proto.Message;
 using MessageId = com.belnera.smash.proto.MessageId;

@@ -99,7 +99,7 @@ public class InventoryInfo : MonoBehaviour
 		inventory.Prototype.SetIcon( itemIcon );
 
 		EItemCategory category = inventory.Prototype.category;
-		if ( category == EItemCategory.ITEM_CATEGORY_MATERIAL )
+		if ( category == EItemCategory.COMPONENTS )
 		{
 			btnUse.SetActive( false );
 			btnSell.SetActive( true );

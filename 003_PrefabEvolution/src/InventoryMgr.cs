@@ -137,7 +137,7 @@ public class InventoryMgr {
 
         int charId = 0;
         FightRuntimeInfo runtime = null;
-        if (item.Prototype.target == ItemTarget.GP_ITM_TARGET_PLAYER) {
+        if (item.Prototype.target == ItemTarget.JOCKEY) {
             runtime = PlayerDataMgr.Instance.Runtime;
         }
         else {
@@ -150,7 +150,7 @@ public class InventoryMgr {
             charId = charData.CharacterId;
         }
         // Just test the boost count. 
-        if (item.Prototype.category == ItemCategory.GP_ITM_CATE_BOOST) {
+        if (item.Prototype.category == ItemCategory.BOOSTS) {
             if (!JudgeFightBoosts()) {
                 msg = string.Format(Localization.Localize("Boost_OverMax"), 3);
                 return false;
@@ -533,7 +533,7 @@ public class InventoryMgr {
                 continue;
             }
             foreach (var item in list) {
-                if (item.Prototype.rarity != ItemRarity.GP_ITM_RARITY_NORMAL && item.Prototype.rarity != ItemRarity.GP_ITM_RARITY_COMMON) {
+                if (item.Prototype.rarity != ItemRarity.COMMON && item.Prototype.rarity != ItemRarity.UNCOMMON) {
                     continue;
                 }
                 count++;

@@ -1,6 +1,5 @@
 using System;
 using FileHelpers;
-using FileHelpers.RunTime;
 using Debug = UnityEngine.Debug;
 
 [IgnoreEmptyLines]

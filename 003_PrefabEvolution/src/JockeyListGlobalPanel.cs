@@ -247,7 +247,7 @@ public class JockeyListGlobalPanel : MonoBehaviour
 
         if (section != null)
         {
-            section.Refresh();
+            section.Refresh(true);
         }
 
         if (section.elements != null && section.elements.Length > 0)

@@ -251,7 +251,7 @@ public class JockeyListPanel : MonoBehaviour
 
         if (section != null)
         {
-            section.Refresh();
+            section.Refresh(true);
         }
 
         if (section.elements != null && section.elements.Length > 0)

@@ -3,7 +3,7 @@
  */
 using UnityEngine;
 using System;
-using Devices;
+using static Devices;
 
 /// <summary>
 /// 用来隔离平台差异

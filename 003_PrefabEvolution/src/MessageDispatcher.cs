@@ -1,5 +1,4 @@
 using System;
-using belnera.smash;
 using com.belnera.smash.proto;
 
 public class MessageDispatcher {

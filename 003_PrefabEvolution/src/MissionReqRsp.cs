@@ -56,7 +56,7 @@ public class MissionReqRsp
                     }
 
                     if (rsp.userData != null)
-                        pdm.Set(rsp.userData);
+                        pdm.Set(rsp.userData, null);
 
                     pdm.UpdateFamePoint(rsp.famePoint);
                 }

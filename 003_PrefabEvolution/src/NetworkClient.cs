@@ -7,7 +7,6 @@ using UnityEngine;
 using Stateless;
 using System.Threading;
 using com.belnera.security.wisper;
-using belnera.smash;
 using com.belnera.smash.proto;
 using ProtoBuf;
 

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using TDSDK.Protocol;
 using UnityEngine;
 using static UIObjects;
-using MonsterLove.StateMachine;
-using com.game.util;
 
 public class OpponentDetailPanel : MonoBehaviour
 {

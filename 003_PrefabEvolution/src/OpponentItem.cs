@@ -1,7 +1,4 @@
 using UnityEngine;
-using Armory;
-using TDSDK.Protocol;
-using com.game.util;
 
 public class OpponentItem : MonoBehaviour {
 	

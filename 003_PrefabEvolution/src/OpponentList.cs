@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using TDSDK.Protocol;
 using UnityEngine;
-using Armory;
-using com.game.util;
 
 public class OpponentList : MonoBehaviour
 {

@@ -1,8 +1,5 @@
 using UnityEngine;
-using iPhone;
 using static UIObjects;
-using com.game.util;
-using Armory;
 
 public class OpponentRefresh : MonoBehaviour 
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using com.game.util;
-using TDSDK.Protocol;
 
 /// <summary>
 /// Opponent selection sort.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using FacebookAccess;
 using com.belnera.smash.proto;
 
 public class PlayerDataMgr {
@@ -908,7 +907,7 @@ public class PlayerDataMgr {
         req.tid = tid;
         req.count = count;
         req.resType = resType;
-        if (itemRow.IsUseOnPurchase && itemRow.target == ItemTarget.ITEMTARGET_CHARACTER)
+        if (itemRow.IsUseOnPurchase && itemRow.target == ItemTarget.ANIFORM)
         {
             // Need a character id
             int currentCharacterId = PlayerDataMgr.Instance.CurrentCharacterId;

@@ -75,7 +75,7 @@ public class PurchaseHP : MonoBehaviour
 			return;
 		}
 		
-		if (!player.BuyItem(ConstValue.ITEM_MEDPACK_1, 1)) 
+		if (!player.BuyItem(ConstValue.ITEM_MEDPACK_1, 1, ResourceType.SOFT_CURRENCY)) 
 		{
 			MessageBox.Show(Localization.Localize("Item_Buy_InvalidState"));
 			return;

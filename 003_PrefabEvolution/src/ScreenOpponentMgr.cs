@@ -6,7 +6,6 @@
  * to restore the same selection after a fight. The first OnEnable runs before Start, so the scroll
  * handler is not yet subscribed and InitPanel lays out the panel.
  */
-using com.selravik.mrg.rest.response.common;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

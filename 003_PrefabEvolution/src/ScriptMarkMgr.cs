@@ -9,7 +9,7 @@ public class ScriptMarkMgr
 		return isOver;
 	}
 
-	public static void SetOver(ScriptMark mark, bool isOver, bool smartSave = true){
+	public static void SetOver(ScriptMark mark, bool isOver = true, bool smartSave = true){
 		PlayerDataMgr.Instance.SetTutorialFlag (mark, isOver, smartSave);
 	}
 

@@ -6,7 +6,7 @@ public class StateTriggerChecker : MonoBehaviour
     private const float INACTIVE_ICON_ALPHA = 0.25f;
     private const float ICON_ALPHA_SWITCH_DURATION = 0.3f;
 
-    public ClientStateMachine.Trigger trigger = ClientStateMachine.Trigger.Invalid;
+    public ClientStateMachine.Trigger trigger = ClientStateMachine.Trigger.None;
     public GameObject target = null;
 
     private bool m_active = true;
@@ -27,7 +27,7 @@ public class StateTriggerChecker : MonoBehaviour
 
     private bool CheckForTrigger()
     {
-        if (trigger == ClientStateMachine.Trigger.Invalid)
+        if (trigger == ClientStateMachine.Trigger.None)
             return true;
 
         return ClientStateMachine.Instance.Can(trigger);

@@ -85,7 +85,7 @@ public class TestEffect : MonoBehaviour
         string skeletonName = isFrosty ? "frosty" : "red";
         SkeletonData skeletonData = SkeletonDataConfig.GetInstance().GetSkeletonData(skeletonName);
         GameObject objRole = isFrosty ? m_objPlayer : m_objOpponent;
-        m_effectId = PlayEffect.CreateFX(objRole, skeletonData, data);
+        m_effectId = PlayEffect.CreateFX(objRole, skeletonData, data, 0f, 1f, null);
 
     }
 }

@@ -34,7 +34,7 @@ public class TransitionOverlay : MonoBehaviour {
 			OpponentRefresh.canRefresh = false;
 		}
 
-		TUIScreenMgr.Instance.SetScreenActive(screen, true);
+		TUIScreenMgr.Instance.SetScreenActive(screen, true, true);
 		TUIScreenMgr.Instance.LocateElements(screen, positionFrom);
 		TUIScreenMgr.DisableOperation();		
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RawData;
 
 public class TutorialBlock : ScriptFile
 {
@@ -13,7 +12,7 @@ public class TutorialBlock : ScriptFile
         API.CheckFighterState(true, GetBeHitStates(), false);
 
         API.IntroduceDialog(
-            TutorialIntroduceDialogType.Trainer,
+            DialogTutorialIntroduce.TutorialDialogType.Trainer,
             string.Empty,
             new string[] { "Tutorial_BlockMessage" },
             0, -0.6f

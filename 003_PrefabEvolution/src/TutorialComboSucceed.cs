@@ -5,7 +5,7 @@ public class TutorialComboSucceed : ScriptFile
         API.BeginScript(1);
 
         API.WaitTime(0.8f);
-        API.IntroduceDialog(TutorialIntroduceDialogType.Trainer, string.Empty, new string[] { "Tutorial_ComboMessage6" }, 0, -0.6f, false, 0, 0, 0, true, false, true);
+        API.IntroduceDialog(DialogTutorialIntroduce.TutorialDialogType.Trainer, string.Empty, new string[] { "Tutorial_ComboMessage6" }, 0, -0.6f, false, 0, 0, 0, true, false, true);
         API.SetMark(ScriptMark.Fight_Combo_Succeed, true, true);
 
         return API.EndScript();

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RawData;
 
 public class TutorialDeflect : ScriptFile
 {
@@ -12,7 +11,7 @@ public class TutorialDeflect : ScriptFile
         API.CheckFighterState(true, GetBeHitStates(), false);
 
         API.IntroduceDialog(
-            TutorialIntroduceDialogType.Trainer,
+            DialogTutorialIntroduce.TutorialDialogType.Trainer,
             string.Empty,
             new string[] { "Tutorial_DeflectMessage" },
             0, -0.6f
@@ -86,7 +85,7 @@ public class TutorialDeflect : ScriptFile
         API.WaitTime(1);
         API.HideProgress();
         API.IntroduceDialog(
-            TutorialIntroduceDialogType.Trainer,
+            DialogTutorialIntroduce.TutorialDialogType.Trainer,
             string.Empty,
             new string[] { "Tutorial_DeflectMessage2" },
             0, -0.6f

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RawData;
 
 public class TutorialDodge : ScriptFile
 {
@@ -13,7 +12,7 @@ public class TutorialDodge : ScriptFile
         API.CheckFighterState(true, GetBeHitStates(), false);
 
         API.IntroduceDialog(
-            TutorialIntroduceDialogType.Trainer,
+            DialogTutorialIntroduce.TutorialDialogType.Trainer,
             string.Empty,
             new string[] { "Tutorial_DodgeMessage" },
             0, -0.6f

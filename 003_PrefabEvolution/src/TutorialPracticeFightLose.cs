@@ -5,7 +5,7 @@ public class TutorialPracticeFightLose : ScriptFile
         API.BeginScript(1);
 
         API.IntroduceDialog(
-            TutorialIntroduceDialogType.Trainer,
+            DialogTutorialIntroduce.TutorialDialogType.Trainer,
             string.Empty,
             new string[] { "Tutorial_PracticeLoseMessage" },
             0, -0.6f

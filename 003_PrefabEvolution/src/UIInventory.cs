@@ -66,7 +66,7 @@ public class UIInventory : TUIItem
 		{
 			if ( category == ScreenCategory.Inventory && m_uiBg != null )
 			{
-				m_uiBg.spriteName = GetIconSlotStr( com.belnera.smash.proto.ItemRarity.ITEM_RARITY_COMMON );
+				m_uiBg.spriteName = GetIconSlotStr( com.belnera.smash.proto.ItemRarity.COMMON );
 			}
 			if ( m_uiIcon != null )
 			{

@@ -65,7 +65,7 @@ public class UIInventorySet : TUIItemSetWithCreator
 
         List<InventoryItem> itemList = null;
 
-        if (m_category == ItemCategory.ITEM_CATEGORY_ALL)
+        if (m_category == ItemCategory.CATEGORY_COUNT)
         {
             itemList = m_inventoryMgr.GetItemListAll();
         } else {
@@ -140,7 +140,7 @@ public class UIInventorySet : TUIItemSetWithCreator
 
     private static void CreateTestInventories(List<InventoryItem> itemList, ItemCategory category)
     {
-        if (category == ItemCategory.ITEM_CATEGORY_POWIUP)
+        if (category == ItemCategory.BOOSTS)
         {
             itemList.Add(CreateInventory(1, 1));
             itemList.Add(CreateInventory(2, 1));

@@ -350,7 +350,7 @@ public class UINavigableSection : MonoBehaviour
     /// </summary>
     /// <param name="index"></param>
     /// <param name="focus"></param>
-    public void SetFocus(int index, bool focus)
+    public void SetFocus(int index, bool focus = true)
     {
         SetFocus(index, focus, true);
     }

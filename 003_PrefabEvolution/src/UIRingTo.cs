@@ -5,8 +5,8 @@ public class UIRingTo : TUIItem {
 	public GameObject rounds = null;
 	public LableController labelControlObj = null;
 	public GeneralRingEffect ringEffect = null;
-	public UIScreen atScreen = null;
-	public UIScreen toScreen = null;
+	public UIScreen atScreen;
+	public UIScreen toScreen;
 
 	protected override void DoWhenClicked () {
 	}

@@ -1,7 +1,6 @@
 using ItemCategory = com.belnera.smash.proto.ItemCategory;
 using UnityEngine;
 using com.belnera.smash.proto;
-using InventorySlotType = com.belnera.smash.proto.InventorySlotType;
 
 public class UIScreenBag : MonoBehaviour
 {
@@ -57,7 +56,7 @@ public class UIScreenBag : MonoBehaviour
         {
             uiInventoryLocked.Init(1);
         }
-        m_uiInventories.SetModel(PlayerDataMgr.Instance.Inventory, ItemCategory.ITEM_CATEGORY_ALL , true);
+        m_uiInventories.SetModel(PlayerDataMgr.Instance.Inventory, ItemCategory.CATEGORY_COUNT , true);
 
         TUIScreenMgr.Instance.CurrentFocusMgr.Clear();
         if (reLocate)
@@ -153,7 +152,7 @@ public class UIScreenBag : MonoBehaviour
 
     private void RefreshBag(InventoryItem item)
     {
-        m_uiInventories.SetModel(PlayerDataMgr.Instance.Inventory, ItemCategory.ITEM_CATEGORY_ALL, true);
+        m_uiInventories.SetModel(PlayerDataMgr.Instance.Inventory, ItemCategory.CATEGORY_COUNT, true);
         var uiInventory = m_uiInventories.GetCurrentItem() as UIInventory;
         inventoryInfo.ShowContent(uiInventory);
 

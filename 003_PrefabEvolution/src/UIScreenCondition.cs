@@ -1,8 +1,6 @@
-using Common.Serialization;
 
 using com.belnera.smash.proto;
 using UnityEngine;
-using Aniform;
 
 public class UIScreenCondition : MonoBehaviour
 {

@@ -1,4 +1,3 @@
-using Common.Serialization;
 using UnityEngine;
 
 [AddComponentMenu("NGUI/Interaction/Table")]

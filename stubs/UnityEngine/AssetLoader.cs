@@ -121,6 +121,7 @@ namespace UnityEngine
             if (json.TryGetProperty("scale", out e)) t.localScale = (Vector3)ConvertValue(e, typeof(Vector3), ctx);
             if (json.TryGetProperty("components", out e) && e.ValueKind == JsonValueKind.Array)
             {
+                HashSet<Component> claimed = new HashSet<Component>(ReferenceEqualityComparer.Instance);
                 foreach (JsonElement cj in e.EnumerateArray())
                 {
                     JsonElement te;
@@ -131,8 +132,18 @@ namespace UnityEngine
                         Debug.LogWarning("[engine] prefab " + ctx.AssetPath + ": unknown component type '" + typeName + "' on " + name);
                         continue;
                     }
-                    Component c = type == typeof(Transform) ? t : go.AddComponent(type);
-                    if (c != null) fills.Add(new KeyValuePair<Object, JsonElement>(c, cj));
+                    // a component that an earlier one's [RequireComponent] added is taken, not added twice
+                    Component c = null;
+                    if (type == typeof(Transform)) c = t;
+                    else
+                    {
+                        foreach (Component existing in go.m_components)
+                            if (existing.GetType() == type && !claimed.Contains(existing)) { c = existing; break; }
+                        if (c == null) c = go.AddComponent(type);
+                    }
+                    if (c == null) continue;
+                    claimed.Add(c);
+                    fills.Add(new KeyValuePair<Object, JsonElement>(c, cj));
                 }
             }
             if (json.TryGetProperty("children", out e) && e.ValueKind == JsonValueKind.Array)

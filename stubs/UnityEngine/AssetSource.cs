@@ -25,6 +25,9 @@ namespace UnityEngine
 
         protected abstract byte[] ReadEntry(string entry);
 
+        /// <summary>Looks again for files at that path (added after the index was made); true if some were found.</summary>
+        protected virtual bool Refresh(string path) { return false; }
+
         protected static void AddToIndex(Dictionary<string, List<string>> index, string relativePath, string entry)
         {
             string key = StripExtension(relativePath);
@@ -88,7 +91,7 @@ namespace UnityEngine
         {
             path = path.Replace('\\', '/').Trim('/');
             List<string> entries;
-            if (!Index.TryGetValue(path, out entries)) return null;
+            if (!Index.TryGetValue(path, out entries) && !(Refresh(path) && Index.TryGetValue(path, out entries))) return null;
             List<string> candidates = new List<string>();
             foreach (string e in entries)
                 if (Suits(KindOf(e), type)) candidates.Add(e);

@@ -242,9 +242,11 @@ namespace UnityEngine
                 root.m_parent.m_children.Remove(root);
                 root.m_parent = null;
             }
-            foreach (Transform t in subtree)
+            // (again: OnDestroy may have added or removed children)
+            foreach (Transform t in go.m_transform.AllInSubtree())
             {
                 GameObject g = t.m_gameObject;
+                if (g.m_destroyed) continue;
                 foreach (Component c in g.m_components)
                 {
                     MarkComponentDead(c);
@@ -578,6 +580,7 @@ namespace UnityEngine
                     if (found != null) break;
                 }
             }
+            if (found == null && LoadReferencedAssemblies()) return Find(name);
             if (found == null)
             {
                 // a short name of a namespaced type
@@ -594,8 +597,42 @@ namespace UnityEngine
                     if (found != null) break;
                 }
             }
-            if (found != null) s_cache[name] = found;
+            s_cache[name] = found;
             return found;
+        }
+
+        private static bool s_referencesLoaded;
+
+        /// <summary>Loads (once) the assemblies that the loaded ones refer to, so that their types can be found.</summary>
+        private static bool LoadReferencedAssemblies()
+        {
+            if (s_referencesLoaded) return false;
+            s_referencesLoaded = true;
+            HashSet<string> loaded = new HashSet<string>();
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies()) loaded.Add(a.GetName().Name);
+            bool any = false;
+            for (int round = 0; round < 4; round++)
+            {
+                bool added = false;
+                foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    if (a.IsDynamic) continue;
+                    foreach (AssemblyName r in a.GetReferencedAssemblies())
+                    {
+                        if (loaded.Contains(r.Name)) continue;
+                        loaded.Add(r.Name);
+                        try
+                        {
+                            Assembly.Load(r);
+                            added = true;
+                        }
+                        catch (Exception) { }
+                    }
+                }
+                if (!added) break;
+                any = true;
+            }
+            return any;
         }
     }
 }

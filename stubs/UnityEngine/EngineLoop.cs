@@ -132,7 +132,15 @@ namespace UnityEngine
         internal static void RaiseLog(LogType type, string text)
         {
             Action<LogType, string> handler = LogMessage;
-            if (handler != null) handler(type, text);
+            if (handler == null) return;
+            try
+            {
+                handler(type, text);
+            }
+            catch (Exception e)
+            {
+                Console.Out.WriteLine("[exception] in an EngineLoop.LogMessage handler: " + e);
+            }
         }
     }
 }

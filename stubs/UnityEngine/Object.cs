@@ -181,10 +181,7 @@ namespace UnityEngine
                 }
                 foreach (Component c in go.m_components)
                 {
-                    if (!IsAlive(c) || !type.IsInstanceOfType(c)) continue;
-                    Behaviour b = c as Behaviour;
-                    if (b != null && !b.enabled) continue;
-                    result.Add(c);
+                    if (IsAlive(c) && type.IsInstanceOfType(c)) result.Add(c);
                 }
             }
             return result.ToArray();

@@ -118,6 +118,27 @@ namespace UnityEngine
             }
         }
 
+        protected override bool Refresh(string path)
+        {
+            int slash = path.LastIndexOf('/');
+            string dir = slash < 0 ? Root : Path.Combine(Root, path.Substring(0, slash));
+            string file = path.Substring(slash + 1);
+            if (!Directory.Exists(dir)) return false;
+            bool found = false;
+            Dictionary<string, List<string>> index = Index;
+            foreach (string f in Directory.EnumerateFiles(dir))
+            {
+                if (f.EndsWith(".meta", StringComparison.OrdinalIgnoreCase)) continue;
+                if (!string.Equals(Path.GetFileNameWithoutExtension(f), file, StringComparison.OrdinalIgnoreCase)) continue;
+                string rel = Path.GetRelativePath(Root, f).Replace('\\', '/');
+                List<string> list;
+                if (index.TryGetValue(AssetSource.StripExtension(rel), out list) && list.Contains(f)) continue;
+                AddToIndex(index, rel, f);
+                found = true;
+            }
+            return found;
+        }
+
         protected override byte[] ReadEntry(string entry)
         {
             return File.ReadAllBytes(entry);

@@ -33,6 +33,7 @@ namespace UnityEngine
         private Dictionary<string, string> m_responseHeaders = new Dictionary<string, string>();
         private AssetBundle m_assetBundle;
         private bool m_assetBundleMade;
+        private volatile bool m_uploaded;
 
         private sealed class Result
         {
@@ -94,7 +95,8 @@ namespace UnityEngine
         public string url { get { return m_url; } }
         public bool isDone { get { return m_isDone; } }
         public float progress { get { return m_isDone ? 1f : 0f; } }
-        public float uploadProgress { get { return m_isDone || !m_isPost ? 1f : 0f; } }
+        /// <summary>1 once the request was sent (its answer began to arrive), or for a GET.</summary>
+        public float uploadProgress { get { return m_isDone || !m_isPost || m_uploaded ? 1f : 0f; } }
         public int bytesDownloaded { get { return m_isDone ? m_bytes.Length : 0; } }
         public int size { get { return m_isDone ? m_bytes.Length : 0; } }
 
@@ -199,7 +201,7 @@ namespace UnityEngine
             string url = m_url ?? "";
             CancellationToken token = m_cancel.Token;
             if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
-                m_task = Task.Run(() => Http(url, postData, headers, token));
+                m_task = Task.Run(() => Http(url, postData, headers, token, () => m_uploaded = true));
             else
                 m_task = Task.Run(() => ReadFile(url));
         }
@@ -227,7 +229,7 @@ namespace UnityEngine
             }
         }
 
-        private static async Task<Result> Http(string url, byte[] postData, Dictionary<string, string> headers, CancellationToken token)
+        private static async Task<Result> Http(string url, byte[] postData, Dictionary<string, string> headers, CancellationToken token, Action uploaded)
         {
             try
             {
@@ -247,8 +249,9 @@ namespace UnityEngine
                         request.Content = new ByteArrayContent(postData);
                         request.Content.Headers.TryAddWithoutValidation("Content-Type", contentType);
                     }
-                    using (HttpResponseMessage response = await s_http.SendAsync(request, token).ConfigureAwait(false))
+                    using (HttpResponseMessage response = await s_http.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, token).ConfigureAwait(false))
                     {
+                        uploaded();
                         byte[] body = await response.Content.ReadAsByteArrayAsync(token).ConfigureAwait(false);
                         Dictionary<string, string> rh = new Dictionary<string, string>();
                         rh["STATUS"] = "HTTP/" + response.Version + " " + (int)response.StatusCode + " " + response.ReasonPhrase;

@@ -7,7 +7,7 @@ namespace UnityEngine
     {
         private Mesh m_mesh;
 
-        // Like Unity, hands out a mesh of its own, made on first use when none is set.
+        // An empty mesh is made on first use when none is set.
         public Mesh mesh
         {
             get

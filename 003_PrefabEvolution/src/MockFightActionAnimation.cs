@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MockFightActionAnimation
+{
+	public MockFightActionObject role;
+	public string animationName;
+}

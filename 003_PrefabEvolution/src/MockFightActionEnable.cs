@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MockFightActionEnable
+{
+	public MockFightActionObject role;
+	public bool enable;
+}
