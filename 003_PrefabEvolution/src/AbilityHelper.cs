@@ -253,7 +253,7 @@ public class AbilityHelper
 	{
 		int realDamage = damageValue;
         // Normal damage, any type without a case and any other resistance pass through unchanged.
-        if (damageType == DamageType.Normal)
+        if (damageType == DamageType.Bashing)
         {
             // do nothing
         }

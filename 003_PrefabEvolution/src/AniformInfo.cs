@@ -140,7 +140,7 @@ public class AniformInfo : MonoBehaviour
         {
             return;
         }
-        MonsterCfg cfg = MonsterMgr.Instance.GetCfg(characterData.index);
+        CharacterCfgEntry cfg = MonsterMgr.Instance.GetCfg(characterData.index);
         string iconName = cfg.GetIcon(CharacterDataWrapper.GetSkin(characterData));
         UIUtil.SetSprite(characterIcon, iconName);
 

@@ -459,7 +459,7 @@ public class AnimMgr : MonoBehaviour
 			
 		switch(ability.type)
 		{
-			case AbilityPrototype.AbilityType.Attack:
+			case AbilityPrototype.AbilityType.Melee:
 					m_controller.PlayAttack( animationName, timeConfig, attack );
 					break;
 					

@@ -7,7 +7,7 @@ using Stateless;
 
 
 
-public class AnimationController : MonoBehaviour
+public class AnimationController : MonoBehaviour, EntityController
 {
 	public enum Result
 	{

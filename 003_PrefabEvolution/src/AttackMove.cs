@@ -116,3 +116,26 @@ public enum AttackType
     SpecialSpell,
     Combo,
 }
+
+/// <summary>
+/// One attack a fighter makes: the ability, its direction and, for the player, the swipe's
+/// direction modifier and a combo the swipe completed. It travels with the animation as the
+/// controller's passby, so hit handling, effects and sounds can read it back.
+/// </summary>
+public class AttackMove
+{
+	public AbilityPrototype ability;
+	public AttackDirection direction;
+	/// <summary>
+	/// The modifier the player's input came with: its sign picks one of the attack's two modifier
+	/// clips, and it turns the hit effects.
+	/// </summary>
+	public float directionModifier;
+	public bool isSpecial;
+	public bool activeCombo;
+	public ComboConfiguration combo;
+	/// <summary>
+	/// The attack option whose animation circle the opponent plays, from the attack sequence file.
+	/// </summary>
+	public string animationOption;
+}

@@ -1424,7 +1424,7 @@ public class FightMgr : MonoBehaviour {
 		}
 		
 		float ratio = controller.CurrentAnimationPlayedRatio;
-        AttackerLevel.AttackCfgs attackCfgs = attack.ability.category == AbilityPrototype.Category.Light ? m_opponentLevelCfg.lightAttack : m_opponentLevelCfg.heavyAttack;
+        AttackerLevel.AttackCfgs attackCfgs = attack.ability.category == AttackCategory.Normal ? m_opponentLevelCfg.lightAttack : m_opponentLevelCfg.heavyAttack;
 		DeflectType deflectType = DeflectType.None;
         if (ratio < attackCfgs.deflectPrePerfectAnimationRatio) {
 			deflectType = DeflectType.PrePerfect;
@@ -1941,7 +1941,7 @@ public class FightMgr : MonoBehaviour {
         if (object.ReferenceEquals(hitParams, configuration.playerNormalAttack)) {
             TriggerEvent(AttackResult.BeInterrupted, 0, null, false);
         } else {
-            TriggerEvent(attack.isSpecial ? AttackResult.SpecialHit : AttackResult.Hit, -damage, isCritical ? FightEventFlag.Critical : FightEventFlag.None, ability, target.isPlayer);
+            TriggerEvent(attack.isSpecial ? AttackResult.HitBySpecial : AttackResult.Hit, -damage, isCritical ? FightEventFlag.Critical : FightEventFlag.None, ability, target.isPlayer);
         }
 
         BaseEventArgs[] args = AbilityHelper.ApplyEffects(caster, target, ability, factor);
@@ -2663,7 +2663,7 @@ public class FightMgr : MonoBehaviour {
 		AnimationController.DefendDirection dodgeDirection = DirectionHelper.GetCorrectDodgeDirection(
                                                                 ControllerMgr.GetMirrorDirection(attack.direction));
 		if (opponentCfg.defendCategory == DefendCategory.BlockOnly || 
-		    (opponentCfg.defendCategory == DefendCategory.MixedBlockDodge && UnityEngine.Random.value >= 0.5f)) {
+		    (opponentCfg.defendCategory == DefendCategory.DodgeAndBlock && UnityEngine.Random.value >= 0.5f)) {
 			if (opponentController.StartBlockImmediately(AnimationController.DefendDirection.Center, opponentCfg.blockTimeOpponent)) {
 				if (IsInvoking("CancelOpponentBlock")) {
 					CancelInvoke("CancelOpponentBlock");
@@ -3509,7 +3509,7 @@ public class FightMgr : MonoBehaviour {
 
         PlayerDataMgr pdm = PlayerDataMgr.Instance;
 
-        if (rsp.fightType == FightType.BOSS_FIGHT)
+        if (rsp.fightType == FightType.BossFight)
         {
             int winCount = pdm.GetBossFightProgress(0);
             if (winCount == 4)
@@ -3548,7 +3548,7 @@ public class FightMgr : MonoBehaviour {
             }
         }
 
-        if (rsp.fightType == FightType.NORMAL_FIGHT)
+        if (rsp.fightType == FightType.PitFight)
         {
             if (pdm.GetPitFightWinCount() >= UnlockFightMgr.Instance.GetUnlockFigthNumber("TournamentFight"))
             {
@@ -3556,7 +3556,7 @@ public class FightMgr : MonoBehaviour {
             }
         }
 
-        if (rsp.fightType == FightType.COMPETITION_FIGHT)
+        if (rsp.fightType == FightType.Tournament)
         {
             if (pdm.GetTournamentFightProgress(0) == UnlockFightMgr.Instance.GetUnlockFigthNumber("BossFight"))
             {
@@ -3564,7 +3564,7 @@ public class FightMgr : MonoBehaviour {
             }
         }
 
-        if (rsp.fightType == FightType.TUTORIAL)
+        if (rsp.fightType == FightType.Tutorial)
         {
             ScriptMarkMgr.SetOver(ScriptMark.PracticeFightOver, true, true);
         }

@@ -138,7 +138,7 @@ public class FightResultScreenLose : MonoBehaviour
     public float debugTimeScale = 1f;
     void Update()
     {
-        if (CanSkip && ControllerMgr.GetButtonUp(GameEvent.ButtonIndex.X))
+        if (CanSkip && ControllerMgr.GetButtonUp(AbstractController.BUTTON_X))
         {
             FightResultScreenWin.SpeedUp();
         }

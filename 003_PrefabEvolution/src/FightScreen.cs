@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using PlayerInfo = FightConfig.PlayerInfo;
-using AcceptInfo = FightConfig.AcceptInfo;
 
 public class FightScreen : MonoBehaviour {
 	public GameObject fightInfoLabelTemplate;

@@ -444,7 +444,7 @@ public class FightTutorialEventHandler : MonoBehaviour
 
     private bool CanBlock(DefendCategory defendCategory)
     {
-        if (defendCategory == DefendCategory.BlockOnly || defendCategory == DefendCategory.All)
+        if (defendCategory == DefendCategory.BlockOnly || defendCategory == DefendCategory.DodgeAndBlock)
         {
             return true;
         }
@@ -453,7 +453,7 @@ public class FightTutorialEventHandler : MonoBehaviour
 
     private bool CanDodge(DefendCategory defendCategory)
     {
-        if (defendCategory == DefendCategory.DodgeOnly || defendCategory == DefendCategory.All)
+        if (defendCategory == DefendCategory.DodgeOnly || defendCategory == DefendCategory.DodgeAndBlock)
         {
             return true;
         }

@@ -80,11 +80,11 @@ public class AttackerLevel
 	public SideCfgs opponent;
 	
 	public float GetPerfectDodgeTime(AttackCategory attackType) {
-		return attackType == AttackCategory.LIGHT ? perfectDodgeTimeForLight : perfectDodgeTimeForHeavy;
+		return attackType == AttackCategory.Normal ? perfectDodgeTimeForLight : perfectDodgeTimeForHeavy;
 	}
 	
 	public float GetPerfectBlockTime(AttackCategory attackType) {
-		return attackType == AttackCategory.LIGHT ? perfectBlockTimeForLight : perfectBlockTimeForHeavy;
+		return attackType == AttackCategory.Normal ? perfectBlockTimeForLight : perfectBlockTimeForHeavy;
 	}
 }
 

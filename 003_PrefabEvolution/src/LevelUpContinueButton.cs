@@ -43,7 +43,7 @@ public class LevelUpContinueButton : MonoBehaviour {
 		}
 #endif
 		int fightType = (int)ScreenOpponentMgr.Instance.CurrentScene.SelectedFightType.fightType;
-		if( fightType == (int)FightType.FightType_FIGHT_TYPE_BOSS &&
+		if( fightType == (int)ScreenOpponentMgr.FightType.BOSS_FIGHT &&
 		   FightMgr.Instance.Context.detail.victory && ButtonFightResult.isLastBoss() )
 		{
 			TUIScreenMgr.Instance.SwitchScreen( UIObjects.UIScreen.ScreenBossFightWin, false );

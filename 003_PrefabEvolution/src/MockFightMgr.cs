@@ -721,17 +721,17 @@ public class MockFightMgr : MonoBehaviour
 
     /// <summary>
     /// Parents the effect and places it at offset in the target's local space, then sets rotation
-    /// by mode. Unset keeps the world rotation the effect had before parenting, and Identity aligns
+    /// by mode. None keeps the world rotation the effect had before parenting, and Identity aligns
     /// it with the target. Forward or Backward are applied locally when relative is true and in
     /// world space otherwise.
     /// </summary>
     private void AttachToTarget(Transform effectTrans, Transform target, MockFightAnchorRotation r, bool relative, Vector3 offset)
     {
-        // Saved before reparenting so the Unset mode can put back exactly this world rotation.
+        // Saved before reparenting so the None mode can put back exactly this world rotation.
         Quaternion rotation = effectTrans.rotation;
         effectTrans.parent = target;
         effectTrans.localPosition = offset;
-        if (r == MockFightAnchorRotation.Unset)
+        if (r == MockFightAnchorRotation.None)
         {
             effectTrans.rotation = rotation;
         }

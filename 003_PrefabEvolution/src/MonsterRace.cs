@@ -17,4 +17,5 @@ public enum MonstersType
 	Mammal,
 	Monster,
 	Rock,
+	Invalid,
 }

@@ -28,7 +28,7 @@ public class PauseManager : MonoBehaviour
 	public void UpdateInput()
 	{
 		//从FightState的ReadyState状态进入enable为true，因此不需要考虑FightState里的状态
-		if( (FightMgr.Instance.showState == FightMgr.State.None)
+		if( (FightMgr.Instance.showState == FightMgr.State.Init)
 		    ||(FightMgr.Instance.showState == FightMgr.State.Finishing)
 		    || !pauseButton.activeSelf )
         {
@@ -46,7 +46,7 @@ public class PauseManager : MonoBehaviour
 	{
 		get
 		{
-			if( (FightMgr.Instance.showState == FightMgr.State.None)
+			if( (FightMgr.Instance.showState == FightMgr.State.Init)
 			    ||(FightMgr.Instance.showState == FightMgr.State.Finishing)
 			    || !pauseButton.activeSelf )
 			{

@@ -434,7 +434,7 @@ public class PreviewStage : MonoBehaviour
 
         switch (ability.type)
         {
-        case AbilityPrototype.AbilityType.Attack:
+        case AbilityPrototype.AbilityType.Melee:
             this.m_controller.PlayAttack(animation, times, attack);
             break;
         case AbilityPrototype.AbilityType.Spell:

@@ -216,7 +216,7 @@ public class SocialNetworkClient : MonoBehaviour {
         SendOnFriendLoaded();
 
         // Also records a finish time in PlayerPrefs, under a key separate from lastRefreshTime.
-        PlayerPrefs.SetInt("FriendListUpdateTime", LoginMgr.GetUnixTimestamp());
+        PlayerPrefs.SetInt("FriendListUpdateTime", TimeUtil.GetUnixTimestamp());
     }
 
     /// <summary>

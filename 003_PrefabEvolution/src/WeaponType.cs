@@ -1,0 +1,9 @@
+/*
+ * What an ability strikes with; with the defender's material it picks the being-hit and scrape
+ * sounds.
+ */
+public enum WeaponType
+{
+	Claw,
+	Punch
+}

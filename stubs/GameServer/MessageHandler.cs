@@ -1,0 +1,181 @@
+// Stands in for the game's server: the one place where each request message is answered, from the
+// request and the player's state. Later jobs add their cases to Dispatch.
+using System;
+using com.belnera.smash.proto;
+
+namespace SmashGameServer
+{
+    /// <summary>
+    /// Every answer is one Message whose head carries the response's MessageId, error_code set
+    /// explicitly (the game reads an absent code as SERVER_ERROR) and the request's sid echoed.
+    /// A request this server doesn't know, or can't read, gets an ERROR message instead.
+    /// </summary>
+    public class MessageHandler
+    {
+        private readonly PlayerState m_player;
+
+        public MessageHandler(PlayerState player)
+        {
+            m_player = player;
+        }
+
+        public MessagePackage Handle(Message request)
+        {
+            Message reply;
+            try
+            {
+                reply = Dispatch(request);
+            }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine("GameServer: " + request.head.message_id + " failed: " + ex);
+                reply = Error(request, ErrorCode.SERVER_ERROR);
+            }
+
+            MessagePackage package = new MessagePackage();
+            package.message.Add(reply);
+            return package;
+        }
+
+        private Message Dispatch(Message request)
+        {
+            switch (request.head.message_id)
+            {
+                case MessageId.VERSION_REQ:
+                    return HandleVersion(request);
+                case MessageId.LOGIN_SMART_REQ:
+                    return HandleLoginSmart(request);
+                case MessageId.GP_USERDATA_REQ:
+                    return HandleUserData(request);
+                default:
+                    return Error(request, ErrorCode.FAIL);
+            }
+        }
+
+        /// <summary>
+        /// VERSION_REQ: the client's game version and protocol are accepted as they are, with no
+        /// download URL, no forced update and no redirect, so GameCore goes on with its start.
+        /// </summary>
+        private Message HandleVersion(Message request)
+        {
+            VersionReq req = request.body == null ? null : request.body.version_req;
+
+            VersionRsp rsp = new VersionRsp();
+            if (req != null)
+            {
+                rsp.gameVersion = req.gameVersion;
+                rsp.protocolVersion = req.protocolVersion;
+            }
+            else
+            {
+                rsp.protocolVersion = (int)SharedConst.PROTOCOL_VERSION;
+            }
+
+            MessageBody body = new MessageBody();
+            body.version_rsp = rsp;
+            return Reply(request, MessageId.VERSION_RSP, body);
+        }
+
+        /// <summary>
+        /// LOGIN_SMART_REQ: the login id (or the login id this server answered last time, which the
+        /// client sends back as recentLoginID) finds the account; any other id makes a new account,
+        /// which replaces the one player this server keeps. Each login opens a new session.
+        /// </summary>
+        private Message HandleLoginSmart(Message request)
+        {
+            LoginSmartReq req = request.body == null ? null : request.body.loginSmartReq;
+            if (req == null || string.IsNullOrEmpty(req.loginID))
+            {
+                return Error(request, ErrorCode.LOGIN_FAIL);
+            }
+
+            int now = UnixNow();
+            string recentLoginId = req.recentLoginIDSpecified ? req.recentLoginID : null;
+            if (!m_player.IsAccountOf(req.loginID, recentLoginId))
+            {
+                string loginName = req.loginNameSpecified ? req.loginName : null;
+                m_player.CreateAccount(req.loginType, req.loginID, loginName);
+                Console.WriteLine("   new account: user " + m_player.UserId + " \"" + m_player.UserName + "\"");
+            }
+            m_player.StartSession(now);
+
+            LoginSmartRsp rsp = new LoginSmartRsp();
+            rsp.loginType = req.loginType;
+            rsp.sessionId = m_player.SessionId;
+            rsp.userId = m_player.UserId;
+            rsp.loginID = m_player.LoginId;
+            rsp.userName = m_player.UserName;
+
+            MessageBody body = new MessageBody();
+            body.loginSmartRsp = rsp;
+            return Reply(request, MessageId.LOGIN_SMART_RSP, body);
+        }
+
+        /// <summary>
+        /// GP_USERDATA_REQ: the whole player as UserData, one CharacterExtInfo per character (in
+        /// the same order) and the server time. Only for the session the last login opened.
+        /// </summary>
+        private Message HandleUserData(Message request)
+        {
+            if (!IsInSession(request))
+            {
+                return Error(request, ErrorCode.SESSION_INVALID);
+            }
+
+            GpUserDataReq req = request.body == null ? null : request.body.gp_user_data_rep;
+            if (req != null && req.loginLanguageSpecified)
+            {
+                m_player.LoginLanguage = req.loginLanguage;
+            }
+
+            GpUserDataRsp rsp = new GpUserDataRsp();
+            rsp.user_data = m_player.BuildUserData();
+            rsp.character_exts.AddRange(m_player.BuildCharacterExts());
+            rsp.time_server = UnixNow();
+
+            MessageBody body = new MessageBody();
+            body.gp_user_data_rsp = rsp;
+            return Reply(request, MessageId.GP_USERDATA_RSP, body);
+        }
+
+        private bool IsInSession(Message request)
+        {
+            MessageHead head = request.head;
+            return head.user_idSpecified
+                && head.session_idSpecified
+                && m_player.IsSession(head.user_id, head.session_id);
+        }
+
+        private static Message Reply(Message request, MessageId messageId, MessageBody body)
+        {
+            Message reply = new Message();
+            reply.head = ReplyHead(request, messageId, ErrorCode.SUCCESS);
+            reply.body = body;
+            return reply;
+        }
+
+        private static Message Error(Message request, ErrorCode errorCode)
+        {
+            Message reply = new Message();
+            reply.head = ReplyHead(request, MessageId.ERROR, errorCode);
+            return reply;
+        }
+
+        private static MessageHead ReplyHead(Message request, MessageId messageId, ErrorCode errorCode)
+        {
+            MessageHead head = new MessageHead();
+            head.message_id = messageId;
+            head.error_code = errorCode;
+            if (request.head.sidSpecified)
+            {
+                head.sid = request.head.sid;
+            }
+            return head;
+        }
+
+        private static int UnixNow()
+        {
+            return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+    }
+}

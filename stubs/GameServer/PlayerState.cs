@@ -1,0 +1,298 @@
+// Stands in for the game's server: the one player it keeps, in memory (account, session,
+// characters, resources, items, flags), and the UserData the game is sent for it.
+using System;
+using System.Collections.Generic;
+using com.belnera.smash.proto;
+
+namespace SmashGameServer
+{
+    /// <summary>
+    /// A new account is a new player who has already chosen a first Aniform: the game opens the
+    /// main menu only for a player with at least one character (LoginMgr.OnUserDataLoaded), and
+    /// the rest of the start-up reads the fields filled here (PlayerDataMgr.Set).
+    /// </summary>
+    public class PlayerState
+    {
+        private const int FIRST_USER_ID = 10001;
+        private const int FIRST_CHARACTER_ID = 1;
+
+        // The new player's numbers.
+        private const int STARTER_CHARACTER_INDEX = 0;      // first entry of chaos/monster_config
+        private const int STARTER_SKIN = 1;                 // the game's default skin
+        private const int STARTER_LEVEL = 1;
+        private const float STARTER_STRENGTH = 10f;
+        private const float STARTER_DEFENSE = 100f;
+        private const float STARTER_AGILITY = 10f;
+        private const float STARTER_BASE_HP = 100f;
+        private const int STARTER_SOFT_CURRENCY = 1000;
+        private const int STARTER_STEM_GEL = 5;
+        private const int STARTER_MAX_STEM_GEL = 10;
+        private const int STARTER_BAG_SLOT_FLAG = 1;        // bag slot group with lockedId 0 open
+        private const int STARTER_ICON = 0;                 // PlayerDataMgr.DefaultUserIcon
+        private const int STARTER_CLASS_DIVISION = 0;
+        private const int EXP_PER_LEVEL = 100;
+
+        // Account and session.
+        private bool m_hasAccount;
+        private int m_userId = FIRST_USER_ID - 1;
+        private LoginType m_loginType;
+        private string m_loginId;
+        private string m_sessionId;
+        private string m_userName;
+        private string m_snName;
+        private string m_loginLanguage;
+        private int m_lastLoginTime;
+
+        // The player.
+        private int m_icon;
+        private int m_nextCharacterId;
+        private int m_classDivision;
+        private int m_famePoint;
+        private int m_stemGel;
+        private int m_maxStemGel;
+        private int m_bagSlotFlag;
+        private int m_continuousLoginCount;
+        private int m_cumulativeLoginCount;
+        private readonly List<CharacterData> m_characters = new List<CharacterData>();
+        private readonly List<int> m_resources = new List<int>();          // by ResourceType
+        private readonly List<int> m_resourcesSpent = new List<int>();     // by ResourceType
+        private readonly List<ItemData> m_items = new List<ItemData>();
+        private readonly List<int> m_slots = new List<int>();              // character id, SLOT_OPENED or SLOT_LOCKED
+        private readonly List<int> m_skins = new List<int>();              // (character index << 16) + skin
+        private readonly List<int> m_eventFlags = new List<int>();
+        private readonly List<int> m_tutorialFlags = new List<int>();
+        private readonly List<int> m_dailyRewardTags = new List<int>();
+        private readonly List<int> m_milestoneBonusTags = new List<int>();
+
+        public int UserId { get { return m_userId; } }
+        public string LoginId { get { return m_loginId; } }
+        public string SessionId { get { return m_sessionId; } }
+        public string UserName { get { return m_userName; } }
+
+        public string LoginLanguage
+        {
+            get { return m_loginLanguage; }
+            set { m_loginLanguage = value; }
+        }
+
+        /// <summary>
+        /// Whether the kept account is the one this login id, or the login id the client was
+        /// answered last time, belongs to.
+        /// </summary>
+        public bool IsAccountOf(string loginId, string recentLoginId)
+        {
+            if (!m_hasAccount)
+            {
+                return false;
+            }
+            return loginId == m_loginId || (recentLoginId != null && recentLoginId == m_loginId);
+        }
+
+        public bool IsSession(int userId, string sessionId)
+        {
+            return m_hasAccount && userId == m_userId && sessionId == m_sessionId;
+        }
+
+        /// <summary>
+        /// Makes a new account with a new player in it, in place of the one kept so far.
+        /// </summary>
+        public void CreateAccount(LoginType loginType, string loginId, string loginName)
+        {
+            m_hasAccount = true;
+            m_userId++;
+            m_loginType = loginType;
+            m_loginId = loginId;
+            m_sessionId = null;
+            m_userName = "Player" + m_userId;
+            m_snName = string.IsNullOrEmpty(loginName) ? null : loginName;
+            m_loginLanguage = null;
+            m_lastLoginTime = 0;
+
+            m_icon = STARTER_ICON;
+            m_classDivision = STARTER_CLASS_DIVISION;
+            m_famePoint = 0;
+            m_stemGel = STARTER_STEM_GEL;
+            m_maxStemGel = STARTER_MAX_STEM_GEL;
+            m_bagSlotFlag = STARTER_BAG_SLOT_FLAG;
+            m_continuousLoginCount = 0;
+            m_cumulativeLoginCount = 0;
+
+            m_resources.Clear();
+            m_resourcesSpent.Clear();
+            for (int i = 0; i < (int)ResourceType.COUNT; i++)
+            {
+                m_resources.Add(i == (int)ResourceType.SOFT_CURRENCY ? STARTER_SOFT_CURRENCY : 0);
+                m_resourcesSpent.Add(0);
+            }
+
+            m_items.Clear();
+            m_eventFlags.Clear();
+            m_tutorialFlags.Clear();
+            m_dailyRewardTags.Clear();
+            m_milestoneBonusTags.Clear();
+            for (int i = 0; i < (int)SharedConst.DAILY_REWARD_COUNT; i++)
+            {
+                m_dailyRewardTags.Add((int)SharedConst.REWARD_UNCLAIMED);
+            }
+            for (int i = 0; i < (int)SharedConst.MILESTONE_BONUS_COUNT; i++)
+            {
+                m_milestoneBonusTags.Add((int)SharedConst.REWARD_UNCLAIMED);
+            }
+
+            m_characters.Clear();
+            m_skins.Clear();
+            m_slots.Clear();
+            m_nextCharacterId = FIRST_CHARACTER_ID;
+            for (int i = 0; i < (int)SharedConst.SLOT_COUNT; i++)
+            {
+                bool open = i < (int)SharedConst.CHARACTER_SLOTS_COUNT;
+                m_slots.Add(open ? (int)SharedConst.SLOT_OPENED : (int)SharedConst.SLOT_LOCKED);
+            }
+
+            CharacterData starter = CreateCharacter(STARTER_CHARACTER_INDEX, STARTER_SKIN, StarterNameId());
+            m_slots[0] = starter.character_id;
+        }
+
+        /// <summary>
+        /// A login to the kept account: a new session, and the login counted (the first login of
+        /// an account is day 1 of its daily rewards).
+        /// </summary>
+        public void StartSession(int now)
+        {
+            m_sessionId = Guid.NewGuid().ToString("N");
+            if (m_cumulativeLoginCount == 0)
+            {
+                m_continuousLoginCount = 1;
+                m_cumulativeLoginCount = 1;
+            }
+            m_lastLoginTime = now;
+        }
+
+        public UserData BuildUserData()
+        {
+            UserData data = new UserData();
+            data.user_name = m_userName;
+            if (m_snName != null)
+            {
+                data.sn_name = m_snName;
+            }
+            data.icon = m_icon;
+            data.statistic = NewStatistic();
+            data.pa_reward_limit = new UserDailyPaRewardLimitationData();
+            data.next_character_id = m_nextCharacterId;
+            data.characters.AddRange(m_characters);
+            data.resources.AddRange(m_resources);
+            data.items.AddRange(m_items);
+            data.slot.AddRange(m_slots);
+            data.skins.AddRange(m_skins);
+            data.stem_gel = m_stemGel;
+            data.max_stem_gel = m_maxStemGel;
+            data.bagSlotFlag = m_bagSlotFlag;
+            data.class_division = m_classDivision;
+            data.famePoint = m_famePoint;
+            data.lastLoginTime = m_lastLoginTime;
+            if (m_loginLanguage != null)
+            {
+                data.LoginLanguage = m_loginLanguage;
+            }
+
+            JockeyLeaderboardData leaderboard = new JockeyLeaderboardData();
+            leaderboard.baseLeaderBoardData = new BaseLeaderboardData();
+            data.leaderBoardInfo = leaderboard;
+
+            DailyRewardData dailyReward = new DailyRewardData();
+            dailyReward.continuousLoginCount = m_continuousLoginCount;
+            dailyReward.cumulativeLoginCount = m_cumulativeLoginCount;
+            dailyReward.dailyRewardTag.AddRange(m_dailyRewardTags);
+            dailyReward.milestoneBonusTag.AddRange(m_milestoneBonusTags);
+            data.dailyRewardData = dailyReward;
+
+            data.achievementData = new AchievementData();
+
+            ResourceStatisticData resourceStatistic = new ResourceStatisticData();
+            resourceStatistic.resourcesAll.AddRange(m_resourcesSpent);
+            data.resourceStatistic = resourceStatistic;
+
+            data.eventFlags.AddRange(m_eventFlags);
+            data.tutorialFlags.AddRange(m_tutorialFlags);
+            return data;
+        }
+
+        /// <summary>
+        /// One entry per character, in the order of UserData.characters, as PlayerDataMgr.Set
+        /// pairs them.
+        /// </summary>
+        public List<CharacterExtInfo> BuildCharacterExts()
+        {
+            List<CharacterExtInfo> exts = new List<CharacterExtInfo>();
+            foreach (CharacterData character in m_characters)
+            {
+                CharacterExtInfo ext = new CharacterExtInfo();
+                ext.exp_max = ExpMaxForLevel(character.level);
+                exts.Add(ext);
+            }
+            return exts;
+        }
+
+        private CharacterData CreateCharacter(int index, int skin, int nameId)
+        {
+            CharacterAttributesData attributes = new CharacterAttributesData();
+            attributes.strength_f = STARTER_STRENGTH;
+            attributes.defense_f = STARTER_DEFENSE;
+            attributes.agility_f = STARTER_AGILITY;
+            attributes.baseHp = STARTER_BASE_HP;
+
+            AniformLeaderboardData leaderboard = new AniformLeaderboardData();
+            leaderboard.baseLeaderBoardData = new BaseLeaderboardData();
+            leaderboard.score = 0;
+
+            CharacterData character = new CharacterData();
+            character.character_id = m_nextCharacterId++;
+            character.index = index;
+            character.skin = skin;
+            character.name = nameId;
+            character.level = STARTER_LEVEL;
+            character.exp = 0;
+            character.attributes = attributes;
+            character.hp_value = (int)STARTER_BASE_HP;
+            character.statistic = NewStatistic();
+            character.limit = new CharacterLimitationData();
+            character.class_division = m_classDivision;
+            character.elementType = ElementType.ICE;
+            character.leaderBoardInfo = leaderboard;
+            character.skillTreeData = new SkillTreeData();
+
+            m_characters.Add(character);
+            int ownedSkin = (index << 16) + skin;
+            if (!m_skins.Contains(ownedSkin))
+            {
+                m_skins.Add(ownedSkin);
+            }
+            return character;
+        }
+
+        /// <summary>
+        /// The Aniform's name as InitMonsterObject.FormatUserNameInteger packs it: family name
+        /// number in the high 16 bits, given name number in the low ones, both counted from 1.
+        /// </summary>
+        private int StarterNameId()
+        {
+            int family = 1 + m_userId % (int)SharedConst.FAMILY_NAME_COUNT;
+            int given = 1 + m_userId % (int)SharedConst.GIVEN_NAME_COUNT;
+            return (family << 16) | given;
+        }
+
+        private static StatisticData NewStatistic()
+        {
+            StatisticData statistic = new StatisticData();
+            statistic.manual_statistic = new ManualStatisticData();
+            statistic.ai_statistic = new AiStatisticData();
+            return statistic;
+        }
+
+        private static int ExpMaxForLevel(int level)
+        {
+            return EXP_PER_LEVEL * level;
+        }
+    }
+}
