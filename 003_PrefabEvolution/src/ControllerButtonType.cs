@@ -28,5 +28,11 @@ public enum ControllerButtonType
 	DPAD_LEFT,
 	DPAD_RIGHT,
 	START,
-	NONE
+	NONE,
+
+	ButtonA = A,
+	ButtonX = X,
+	ButtonY = Y,
+	ButtonL1 = L1,
+	ButtonR1 = R1,
 };

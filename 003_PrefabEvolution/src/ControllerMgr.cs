@@ -4,6 +4,22 @@ using System.Collections.Generic;
 
 public class ControllerMgr : MonoBehaviour
 {	
+	// Button ids by pad label.
+	public static class ButtonEnum
+	{
+		public const int A = AbstractController.BUTTON_A;
+		public const int B = AbstractController.BUTTON_B;
+		public const int X = AbstractController.BUTTON_X;
+		public const int Y = AbstractController.BUTTON_Y;
+		public const int L1 = AbstractController.BUTTON_L1;
+		public const int L2 = AbstractController.BUTTON_L2;
+	}
+
+	public static class ButtonType
+	{
+		public const int B = AbstractController.BUTTON_B;
+	}
+
 	#region private member variables
 	private const double depth = 0.3;
 	private DateTime coolTime = DateTime.MinValue;
@@ -408,6 +424,11 @@ public class ControllerMgr : MonoBehaviour
 		}
 		
 		return s_instance.InstanceGetButtonDown(buttonId);
+	}
+	
+	public static bool GetButtonDown(ControllerButtonType button)
+	{
+		return GetButtonDown(TUIKey.ButtonTypeToButtonId(button));
 	}
 	
 	public static bool GetButtonDown(int buttonId, ref float modifier)

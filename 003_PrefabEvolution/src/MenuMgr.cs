@@ -117,7 +117,7 @@ public class MenuMgr : MonoBehaviour
     {
         // NOTE:
         // The Slider's key is set to the name of corresponding light.
-        LightMgr.OptionLightCfg lightCfg = LightMgr.Instance.GetLight(args.key);
+        UICommonLightSlider.OptionLightCfg lightCfg = LightMgr.Instance.GetLight(args.key);
         if (lightCfg != null)
         {
             LightMgr.SetLightScale(lightCfg, args.sliderValue);
@@ -1198,10 +1198,10 @@ public class MenuMgr : MonoBehaviour
 
         menu.children.Clear();
 
-        LightMgr.OptionLightCfg[] lights = LightMgr.Instance.lights;
+        UICommonLightSlider.OptionLightCfg[] lights = LightMgr.Instance.lights;
         for (int i = 0; i < lights.Length; i++)
         {
-            LightMgr.OptionLightCfg light = lights[i];
+            UICommonLightSlider.OptionLightCfg light = lights[i];
 
             List<string> itemPath = new List<string>(path);
             itemPath.Add(light.name);

@@ -7,5 +7,8 @@ namespace UnityEngine
     {
         public static int width = 1280;
         public static int height = 720;
+
+        // The device's screen-dimming delay in seconds, or one of the SleepTimeout values.
+        public static int sleepTimeout = SleepTimeout.SystemSetting;
     }
 }

@@ -13,5 +13,7 @@ namespace UnityEngine
         }
 
         public static int graphicsMemorySize { get { return 512; } }
+
+        public static int processorCount { get { return Environment.ProcessorCount; } }
     }
 }

@@ -1,0 +1,7 @@
+/// <summary>
+/// The step of an AI attack sequence an ability setting applies to.
+/// </summary>
+public enum SequenceStep
+{
+    Sequence0,
+}

@@ -1,0 +1,9 @@
+// Stand-in for Unity's UnityEngine.SleepTimeout: the special values of Screen.sleepTimeout.
+namespace UnityEngine
+{
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
+    }
+}
