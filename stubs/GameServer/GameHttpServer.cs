@@ -2,6 +2,7 @@
 // and one MessagePackage out, both through the project's own EldaNor; GET serves the data folder.
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Net;
 using System.Text;
 using com.belnera.smash.proto;
@@ -139,29 +140,37 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// A file under the data folder by its URL path (the query is ignored); anything else, or a
-        /// path that leads out of the folder, is 404.
+        /// A file under the data folder by its URL path (the query is ignored). An asset bundle
+        /// (name.ext) that is a folder of plain files in the data is sent as a zip of that folder.
+        /// Anything else, or a path that leads out of the folder, is 404.
         /// </summary>
         private void ServeFile(HttpListenerContext context, string urlPath)
         {
-            string file = null;
+            byte[] bytes = null;
             if (m_dataDir != null)
             {
                 string relative = Uri.UnescapeDataString(urlPath).TrimStart('/');
                 string full = Path.GetFullPath(Path.Combine(m_dataDir, relative));
-                if (full.StartsWith(m_dataDir + Path.DirectorySeparatorChar, StringComparison.Ordinal) && File.Exists(full))
+                string folder = Path.ChangeExtension(full, null);
+                bool inside = full.StartsWith(m_dataDir + Path.DirectorySeparatorChar, StringComparison.Ordinal);
+                if (inside && File.Exists(full))
                 {
-                    file = full;
+                    bytes = File.ReadAllBytes(full);
+                }
+                else if (inside && Directory.Exists(folder))
+                {
+                    MemoryStream zip = new MemoryStream();
+                    ZipFile.CreateFromDirectory(folder, zip);
+                    bytes = zip.ToArray();
                 }
             }
 
-            if (file == null)
+            if (bytes == null)
             {
                 Console.WriteLine("GET " + urlPath + " -> 404");
                 Respond(context, 404, Encoding.UTF8.GetBytes("not found\n"), "text/plain");
                 return;
             }
-            byte[] bytes = File.ReadAllBytes(file);
             Console.WriteLine("GET " + urlPath + " -> " + bytes.Length + " bytes");
             Respond(context, 200, bytes, BINARY_TYPE);
         }

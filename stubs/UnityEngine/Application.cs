@@ -59,7 +59,7 @@ namespace UnityEngine
         public static string dataPath { get { return EngineLoop.DataPath; } }
         public static string persistentDataPath { get { return EngineLoop.PersistentDataPath; } }
         public static string temporaryCachePath { get { return Path.Combine(EngineLoop.PersistentDataPath, "cache"); } }
-        public static string streamingAssetsPath { get { return Path.Combine(EngineLoop.DataPath, "StreamingAssets"); } }
+        public static string streamingAssetsPath { get { return EngineLoop.StreamingAssetsPath; } }
 
         public static bool isPlaying { get { return true; } }
         public static bool isEditor { get { return false; } }

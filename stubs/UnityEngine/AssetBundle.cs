@@ -66,6 +66,16 @@ namespace UnityEngine
             return AssetSource.StripExtension(path.Substring(path.LastIndexOf('/') + 1));
         }
 
+        /// <summary>The files of a folder as bundle bytes (a zip archive of them).</summary>
+        internal static byte[] Pack(string folder)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                ZipFile.CreateFromDirectory(folder, ms);
+                return ms.ToArray();
+            }
+        }
+
         public static AssetBundle CreateFromFile(string path)
         {
             if (!File.Exists(path)) return null;

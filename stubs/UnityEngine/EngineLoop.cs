@@ -32,6 +32,15 @@ namespace UnityEngine
             set { s_persistentDataPath = value == null ? null : Path.GetFullPath(value); }
         }
 
+        private static string s_streamingAssetsPath;
+
+        /// <summary>Application.streamingAssetsPath: the bundles built into the game (default DataPath/StreamingAssets).</summary>
+        public static string StreamingAssetsPath
+        {
+            get { return s_streamingAssetsPath ?? Path.Combine(DataPath, "StreamingAssets"); }
+            set { s_streamingAssetsPath = value == null ? null : Path.GetFullPath(value); }
+        }
+
         /// <summary>Level names by build index (Application.LoadLevel(int), loadedLevel).</summary>
         public static readonly List<string> Levels = new List<string>();
 

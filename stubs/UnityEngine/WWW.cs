@@ -219,6 +219,12 @@ namespace UnityEngine
             {
                 return new Result { Error = "Unsupported protocol in " + url };
             }
+            // A bundle built into the game is a folder of plain asset files beside where its file would be.
+            string folder = Path.ChangeExtension(path, null);
+            if (!File.Exists(path) && Directory.Exists(folder))
+            {
+                return new Result { Bytes = AssetBundle.Pack(folder) };
+            }
             try
             {
                 return new Result { Bytes = File.ReadAllBytes(path) };
