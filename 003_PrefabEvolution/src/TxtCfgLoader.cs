@@ -5,12 +5,14 @@ using UnityEngine;
 /// <summary>
 /// The build's plain text configuration: the TextAsset "config" in Resources
 /// (&lt;dataPath&gt;/Resources/config.txt), one "key = value" per line. Blank lines and lines starting
-/// with '#' are skipped. It is read once, on the first query.
+/// with '#' are skipped. It is read on the first query, and again when Resources hands another
+/// config asset (the data folder changed).
 /// </summary>
 public static class TxtCfgLoader
 {
     const string CONFIG_ASSET = "config";
 
+    static TextAsset s_asset;
     static Dictionary<string, string> s_values;
 
     public static string Get(string key)
@@ -43,19 +45,20 @@ public static class TxtCfgLoader
     {
         get
         {
-            if (s_values == null)
+            TextAsset asset = Resources.Load(CONFIG_ASSET, typeof(TextAsset)) as TextAsset;
+            if (s_values == null || asset != s_asset)
             {
-                s_values = Load();
+                s_asset = asset;
+                s_values = Load(asset);
             }
             return s_values;
         }
     }
 
-    static Dictionary<string, string> Load()
+    static Dictionary<string, string> Load(TextAsset asset)
     {
         Dictionary<string, string> values = new Dictionary<string, string>();
 
-        TextAsset asset = Resources.Load(CONFIG_ASSET, typeof(TextAsset)) as TextAsset;
         if (asset == null)
         {
             CLog.LogError("TxtCfgLoader: config \"" + CONFIG_ASSET + "\" not found in Resources");

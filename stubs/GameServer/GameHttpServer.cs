@@ -34,13 +34,26 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// Serves until Stop is called. Throws HttpListenerException when the port can't be had.
+        /// Starts listening, unless it does already. Throws HttpListenerException when the port
+        /// can't be had.
         /// </summary>
-        public void Run()
+        public void Start()
         {
+            if (m_listener.IsListening)
+            {
+                return;
+            }
             m_listener.Start();
             Console.WriteLine("GameServer listening on http://127.0.0.1:" + m_port + "/ (messages at "
                 + MESSAGE_PATH + ", files from " + (m_dataDir ?? "nowhere") + ")");
+        }
+
+        /// <summary>
+        /// Starts listening (see Start) and serves until Stop is called.
+        /// </summary>
+        public void Run()
+        {
+            Start();
 
             while (!m_stopping)
             {

@@ -156,7 +156,11 @@ namespace UnityEngine
 
         internal static void ResetAll()
         {
-            foreach (AssetBundle b in new List<AssetBundle>(s_loaded.Values)) b.m_source = null;
+            foreach (AssetBundle b in new List<AssetBundle>(s_loaded.Values))
+            {
+                b.m_source = null;
+                b.m_destroyed = true;
+            }
             s_loaded.Clear();
         }
     }

@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using com.belnera.smash.proto;
+using SmashGameServer;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is static: one boot at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// The game's start through its real classes: the host's boot scene on the shipped data, the frame
+// loop, and the stand-in game server in this process.
+public class BootTests : IDisposable
+{
+    const float MAX_SECONDS = 60f;
+
+    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-boot-" + Guid.NewGuid().ToString("N"));
+
+    public BootTests()
+    {
+        EngineLoop.Reset();
+        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+        if (Directory.Exists(m_temp))
+        {
+            Directory.Delete(m_temp, true);
+        }
+    }
+
+    [Fact]
+    public void BootOpensTheMainMenuWithThePlayerTheServerSent()
+    {
+        string data = ShippedData();
+        EngineLoop.DataPath = data;
+        string gameServer = TxtCfgLoader.Get("game_server");
+        int port = int.Parse(gameServer.Substring(gameServer.LastIndexOf(':') + 1));
+
+        PlayerState player = new PlayerState();
+        GameHttpServer server = new GameHttpServer(port, data, new MessageHandler(player));
+        server.Start();
+        Thread serving = new Thread(server.Run);
+        serving.Start();
+        try
+        {
+            BootScene.Load(data);
+
+            Assert.True(EngineLoop.RunUntil(IsMainMenuOpen, MAX_SECONDS));
+            Assert.Equal(player.UserId, NetworkClient.Instance.UserId);
+            Assert.Equal(player.UserName, PlayerDataMgr.Instance.UserName);
+            Assert.Equal(0, PlayerDataMgr.Instance.CurrentCharacterWrapper.TypeIndex);
+            Assert.Equal(player.UserName, MainMenuMgr.Instance.uiserInfo.m_ownerNameLabel.text);
+        }
+        finally
+        {
+            server.Stop();
+            serving.Join();
+        }
+    }
+
+    [Fact]
+    public void BootWithoutTheGameServerEndsInTheNetworkRetryPrompt()
+    {
+        string data = Path.Combine(m_temp, "data");
+        CopyFolder(ShippedData(), data);
+        string config = Path.Combine(data, "Resources", "config.txt");
+        string[] lines = File.ReadAllLines(config);
+        for (int i = 0; i < lines.Length; i++)
+        {
+            if (lines[i].StartsWith("game_server"))
+            {
+                lines[i] = "game_server = 127.0.0.1:" + UnusedPort();
+            }
+        }
+        File.WriteAllLines(config, lines);
+
+        BootScene.Load(data);
+
+        Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.DialogNetworkPrompt), MAX_SECONDS));
+        GameObject prompt = ScreenFactory.Instance.LoadElement(UIObjects.UIScreen.DialogNetworkPrompt, true);
+        NetworkClient.RequestInfo failed = prompt.GetComponent<DialogMessage>().callbackPassby as NetworkClient.RequestInfo;
+        Assert.Equal(MessageId.VERSION_REQ, failed.msgId);
+        Assert.False(EngineLoop.QuitRequested);
+    }
+
+    static bool IsMainMenuOpen()
+    {
+        return TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.Main
+            && TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.Main);
+    }
+
+    static string ShippedData()
+    {
+        DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(dir.FullName, "Smash.sln")))
+        {
+            dir = dir.Parent;
+        }
+        return Path.Combine(dir.FullName, BootScene.DEFAULT_DATA_PATH);
+    }
+
+    static void CopyFolder(string from, string to)
+    {
+        foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+        {
+            string target = Path.Combine(to, Path.GetRelativePath(from, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(file, target);
+        }
+    }
+
+    static int UnusedPort()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+}
