@@ -1,3 +1,4 @@
+// Stand-in for Unity's UnityEngine.AssetBundle: a zip archive of asset files, loaded from a download or a built-in folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -76,17 +77,6 @@ namespace UnityEngine
             }
         }
 
-        public static AssetBundle CreateFromFile(string path)
-        {
-            if (!File.Exists(path)) return null;
-            return FromBytes(File.ReadAllBytes(path), Path.GetFullPath(path));
-        }
-
-        public static AssetBundle CreateFromMemoryImmediate(byte[] binary)
-        {
-            return FromBytes(binary, null);
-        }
-
         public Object mainAsset
         {
             get
@@ -97,16 +87,6 @@ namespace UnityEngine
                 string first = m_source.FirstEntryName;
                 return first == null ? null : m_source.Load(first, typeof(Object));
             }
-        }
-
-        public bool Contains(string name)
-        {
-            return CheckAlive() && m_source.Load(name, typeof(Object)) != null;
-        }
-
-        public Object Load(string name)
-        {
-            return Load(name, typeof(Object));
         }
 
         public Object Load(string name, Type type)
@@ -162,43 +142,6 @@ namespace UnityEngine
                 b.m_destroyed = true;
             }
             s_loaded.Clear();
-        }
-    }
-
-    /// <summary>The entries of a zip archive, read into memory.</summary>
-    internal sealed class ZipSource : AssetSource
-    {
-        private readonly Dictionary<string, byte[]> m_entries = new Dictionary<string, byte[]>(StringComparer.Ordinal);
-        private readonly Dictionary<string, List<string>> m_index = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
-        internal readonly string FirstEntryName;
-
-        internal ZipSource(byte[] data, string label) : base(label)
-        {
-            using (ZipArchive zip = new ZipArchive(new MemoryStream(data), ZipArchiveMode.Read))
-            {
-                foreach (ZipArchiveEntry e in zip.Entries)
-                {
-                    if (e.FullName.EndsWith("/") || e.FullName.EndsWith(".meta", StringComparison.OrdinalIgnoreCase)) continue;
-                    string path = e.FullName.Replace('\\', '/');
-                    using (Stream s = e.Open())
-                    using (MemoryStream ms = new MemoryStream())
-                    {
-                        s.CopyTo(ms);
-                        m_entries[path] = ms.ToArray();
-                    }
-                    AddToIndex(m_index, path, path);
-                    string file = path.Substring(path.LastIndexOf('/') + 1);
-                    if (file != path) AddToIndex(m_index, file, path);
-                    if (FirstEntryName == null) FirstEntryName = StripExtension(path);
-                }
-            }
-        }
-
-        protected override Dictionary<string, List<string>> Index { get { return m_index; } }
-
-        protected override byte[] ReadEntry(string entry)
-        {
-            return m_entries[entry];
         }
     }
 }

@@ -1,3 +1,4 @@
+// Part of the UnityEngine stand-in (not Unity's): a set of asset files (Resources/ or an AssetBundle) and the objects loaded from them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -42,10 +43,6 @@ namespace UnityEngine
             int dot = path.LastIndexOf('.');
             return dot > slash ? path.Substring(0, dot) : path;
         }
-
-        internal IEnumerable<Object> LoadedObjects { get { return m_loaded.Values; } }
-
-        internal IEnumerable<string> AllNames { get { return Index.Keys; } }
 
         // ---- kinds of files ------------------------------------------------------------------
 

@@ -1,3 +1,4 @@
+// Stand-in only (not Unity's): EngineLoop, the host program's and the tests' handle on the engine.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,25 +42,15 @@ namespace UnityEngine
             set { s_streamingAssetsPath = value == null ? null : Path.GetFullPath(value); }
         }
 
-        /// <summary>Level names by build index (Application.LoadLevel(int), loadedLevel).</summary>
+        /// <summary>Level names by build index (the index OnLevelWasLoaded gets).</summary>
         public static readonly List<string> Levels = new List<string>();
 
         public static RuntimePlatform Platform = RuntimePlatform.Android;
         public static NetworkReachability InternetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static SystemLanguage SystemLanguage = SystemLanguage.English;
-        public static string Version = "1.0";
-        public static string BundleIdentifier = "com.belnera.smash";
-
-        /// <summary>Raised by Application.LoadLevel after the old objects are gone, before OnLevelWasLoaded.</summary>
-        public static event Action<string> LevelLoaded;
-
-        /// <summary>Raised for every Debug.Log* line (after it is written to the console).</summary>
-        public static event Action<LogType, string> LogMessage;
 
         /// <summary>True once the game called Application.Quit().</summary>
         public static bool QuitRequested { get { return Engine.QuitRequested; } }
-
-        public static int FrameCount { get { return Time.frameCount; } }
 
         /// <summary>Runs one frame of deltaTime unscaled seconds.</summary>
         public static void Step(float deltaTime)
@@ -83,12 +74,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Sends OnApplicationPause(paused) to every active behaviour.</summary>
-        public static void SetApplicationPause(bool paused)
-        {
-            Engine.SendApplicationPause(paused);
-        }
-
         /// <summary>Loads a level at once (outside a frame), as Application.LoadLevel does at the end of one.</summary>
         public static void LoadLevel(string name)
         {
@@ -99,7 +84,7 @@ namespace UnityEngine
         /// Destroys every object without messages and clears the engine's static state: time,
         /// coroutines, invokes, pending destroys and levels, the quit flag, the PlayerPrefs cache
         /// (written first if changed), the Resources cache, loaded bundles and running downloads.
-        /// DataPath, PersistentDataPath and the settings above are kept; event handlers are kept.
+        /// DataPath, PersistentDataPath and the settings above are kept.
         /// </summary>
         public static void Reset()
         {
@@ -117,39 +102,6 @@ namespace UnityEngine
         {
             int i = Levels.IndexOf(name);
             return i < 0 ? 0 : i;
-        }
-
-        internal static string LevelName(int index)
-        {
-            return index >= 0 && index < Levels.Count ? Levels[index] : "Level" + index;
-        }
-
-        internal static void RaiseLevelLoaded(string name)
-        {
-            Action<string> handler = LevelLoaded;
-            if (handler == null) return;
-            try
-            {
-                handler(name);
-            }
-            catch (Exception e)
-            {
-                Debug.LogException(e);
-            }
-        }
-
-        internal static void RaiseLog(LogType type, string text)
-        {
-            Action<LogType, string> handler = LogMessage;
-            if (handler == null) return;
-            try
-            {
-                handler(type, text);
-            }
-            catch (Exception e)
-            {
-                Console.Out.WriteLine("[exception] in an EngineLoop.LogMessage handler: " + e);
-            }
         }
     }
 }

@@ -1,3 +1,5 @@
+// Stand-in for Unity's UnityEngine.GameObject (an object of the scene or of a prefab, holding its components) and the
+// MissingReferenceException it throws when used after being destroyed.
 using System;
 using System.Collections.Generic;
 
@@ -91,11 +93,6 @@ namespace UnityEngine
             set { SetActive(value); }
         }
 
-        public void SetActiveRecursively(bool state)
-        {
-            foreach (Transform t in m_transform.AllInSubtree()) t.m_gameObject.SetActive(state);
-        }
-
         // ---- components ----------------------------------------------------------------------
 
         public Component AddComponent(Type componentType)
@@ -109,9 +106,8 @@ namespace UnityEngine
             if (componentType == typeof(Transform)) return m_transform;
             foreach (object a in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                RequireComponent rc = (RequireComponent)a;
-                foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (req != null && GetComponent(req) == null) AddComponent(req);
+                Type req = ((RequireComponent)a).m_Type0;
+                if (GetComponent(req) == null) AddComponent(req);
             }
             Component c = Engine.CreateComponent(this, componentType);
             m_components.Add(c);
@@ -122,17 +118,6 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));
-        }
-
-        public Component AddComponent(string className)
-        {
-            Type t = TypeFinder.Find(className);
-            if (t == null)
-            {
-                Debug.LogError("AddComponent: class '" + className + "' not found");
-                return null;
-            }
-            return AddComponent(t);
         }
 
         public Component GetComponent(Type type)
@@ -172,11 +157,6 @@ namespace UnityEngine
             return Cast<T>(GetComponents(typeof(T)));
         }
 
-        public Component GetComponentInChildren(Type type)
-        {
-            return GetComponentInChildren(type, false);
-        }
-
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             foreach (Transform t in m_transform.AllInSubtree())
@@ -191,16 +171,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             return (T)(object)GetComponentInChildren(typeof(T), false);
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-        }
-
-        public Component[] GetComponentsInChildren(Type type)
-        {
-            return GetComponentsInChildren(type, false);
         }
 
         public Component[] GetComponentsInChildren(Type type, bool includeInactive)
@@ -225,39 +195,6 @@ namespace UnityEngine
             return Cast<T>(GetComponentsInChildren(typeof(T), includeInactive));
         }
 
-        public Component GetComponentInParent(Type type)
-        {
-            for (Transform t = m_transform; t != null; t = t.m_parent)
-            {
-                if (!t.m_gameObject.ActiveInChain) continue;
-                Component c = t.m_gameObject.GetComponent(type);
-                if (c != null) return c;
-            }
-            return null;
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            return (T)(object)GetComponentInParent(typeof(T));
-        }
-
-        public Component[] GetComponentsInParent(Type type, bool includeInactive = false)
-        {
-            List<Component> list = new List<Component>();
-            for (Transform t = m_transform; t != null; t = t.m_parent)
-            {
-                if (!includeInactive && !t.m_gameObject.ActiveInChain) continue;
-                foreach (Component c in t.m_gameObject.m_components)
-                    if (IsAlive(c) && type.IsInstanceOfType(c)) list.Add(c);
-            }
-            return list.ToArray();
-        }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            return Cast<T>(GetComponentsInParent(typeof(T), includeInactive));
-        }
-
         internal static T[] Cast<T>(Component[] items)
         {
             T[] result = new T[items.Length];
@@ -273,8 +210,6 @@ namespace UnityEngine
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
         public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
-        public Light light { get { return GetComponent<Light>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
         // ---- messages ------------------------------------------------------------------------
 
@@ -318,26 +253,6 @@ namespace UnityEngine
             Messages.Send(this, methodName, value, true, options, MessageScope.Upwards);
         }
 
-        public void BroadcastMessage(string methodName)
-        {
-            Messages.Send(this, methodName, null, false, SendMessageOptions.RequireReceiver, MessageScope.Broadcast);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            Messages.Send(this, methodName, parameter, true, SendMessageOptions.RequireReceiver, MessageScope.Broadcast);
-        }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options)
-        {
-            Messages.Send(this, methodName, null, false, options, MessageScope.Broadcast);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            Messages.Send(this, methodName, parameter, true, options, MessageScope.Broadcast);
-        }
-
         // ---- finding -------------------------------------------------------------------------
 
         /// <summary>An active scene object by name, or by path "a/b/c" ("/a/b" from a root).</summary>
@@ -364,31 +279,10 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectWithTag(tag);
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject go in Engine.SceneObjectsSnapshot())
-                if (IsAlive(go) && go.m_tag == tag && go.activeInHierarchy) return go;
-            return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> list = new List<GameObject>();
-            foreach (GameObject go in Engine.SceneObjectsSnapshot())
-                if (IsAlive(go) && go.m_tag == tag && go.activeInHierarchy) list.Add(go);
-            return list.ToArray();
-        }
     }
 
     public class MissingReferenceException : Exception
     {
-        public MissingReferenceException() { }
         public MissingReferenceException(string message) : base(message) { }
     }
 }

@@ -1,3 +1,4 @@
+// Stand-in for Unity's UnityEngine.MonoBehaviour: the base of every script, with coroutines and Invoke.
 using System;
 using System.Collections;
 using System.Reflection;
@@ -7,20 +8,11 @@ namespace UnityEngine
     /// <summary>The base of every script: coroutines and Invoke on top of Behaviour.</summary>
     public class MonoBehaviour : Behaviour
     {
-        public bool useGUILayout { get; set; } = true;
-
-        public static void print(object message) { Debug.Log(message); }
-
         // ---- coroutines ----------------------------------------------------------------------
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            return Scheduler.Start(this, routine, null);
-        }
-
-        public Coroutine StartCoroutine_Auto(IEnumerator routine)
-        {
-            return Scheduler.Start(this, routine, null);
+            return Scheduler.Start(this, routine);
         }
 
         public Coroutine StartCoroutine(string methodName)
@@ -46,13 +38,8 @@ namespace UnityEngine
             object result = Messages.Call(this, m, value, hasValue);
             IEnumerator routine = result as IEnumerator;
             if (routine == null) return null;
-            return Scheduler.Start(this, routine, methodName);
+            return Scheduler.Start(this, routine);
         }
-
-        public void StopCoroutine(string methodName) { Scheduler.Stop(this, methodName); }
-        public void StopCoroutine(IEnumerator routine) { Scheduler.Stop(this, routine); }
-        public void StopCoroutine(Coroutine routine) { Scheduler.Stop(routine); }
-        public void StopAllCoroutines() { Scheduler.StopAll(this); }
 
         // ---- invoke --------------------------------------------------------------------------
 
@@ -66,9 +53,7 @@ namespace UnityEngine
             Scheduler.AddInvoke(this, methodName, time, repeatRate);
         }
 
-        public void CancelInvoke() { Scheduler.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { Scheduler.CancelInvoke(this, methodName); }
-        public bool IsInvoking() { return Scheduler.IsInvoking(this, null); }
         public bool IsInvoking(string methodName) { return Scheduler.IsInvoking(this, methodName); }
     }
 }

@@ -1,22 +1,9 @@
+// Stand-in for Unity's UnityEngine.Object: the base of everything the engine knows; a destroyed one equals null.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    [Flags]
-    public enum HideFlags
-    {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
-        HideAndDontSave = 61,
-    }
-
     /// <summary>
     /// Base of everything the engine knows. A destroyed object compares equal to null and converts
     /// to false, as in Unity (the game writes <c>if (go)</c> and <c>go == null</c>).
@@ -42,8 +29,6 @@ namespace UnityEngine
         }
 
         public HideFlags hideFlags { get; set; }
-
-        public int GetInstanceID() { return m_instanceId; }
 
         public override int GetHashCode() { return m_instanceId; }
 
@@ -122,11 +107,6 @@ namespace UnityEngine
             Destroy(obj, 0f);
         }
 
-        public static void DestroyObject(Object obj, float t)
-        {
-            Destroy(obj, t);
-        }
-
         public static void DestroyImmediate(Object obj)
         {
             DestroyImmediate(obj, false);
@@ -185,19 +165,6 @@ namespace UnityEngine
                 }
             }
             return result.ToArray();
-        }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] result = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
-            return result;
         }
     }
 }

@@ -1,3 +1,4 @@
+// Stand-in for Unity's UnityEngine.PlayerPrefs: preferences kept in a JSON file of the persistent folder.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -6,11 +7,6 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public class PlayerPrefsException : Exception
-    {
-        public PlayerPrefsException(string error) : base(error) { }
-    }
-
     /// <summary>
     /// Preferences kept in <c>&lt;persistent folder&gt;/PlayerPrefs.json</c>:
     /// <c>{ "ints": {..}, "floats": {..}, "strings": {..} }</c>. Read once, written at the end of
@@ -80,23 +76,6 @@ namespace UnityEngine
             EnsureLoaded();
             int v;
             return s_ints.TryGetValue(key, out v) ? v : defaultValue;
-        }
-
-        public static void SetFloat(string key, float value)
-        {
-            EnsureLoaded();
-            Remove(key);
-            s_floats[key] = value;
-            s_dirty = true;
-        }
-
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            EnsureLoaded();
-            float v;
-            return s_floats.TryGetValue(key, out v) ? v : defaultValue;
         }
 
         public static void SetString(string key, string value)

@@ -1,3 +1,4 @@
+// Part of the UnityEngine stand-in (not Unity's): coroutines and Invoke, stepped by the frame loop.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -39,7 +40,7 @@ namespace UnityEngine
             return true;
         }
 
-        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null)
             {
@@ -47,7 +48,7 @@ namespace UnityEngine
                 return null;
             }
             if (!CanStart(owner)) return null;
-            Coroutine co = new Coroutine { m_owner = owner, m_routine = routine, m_methodName = methodName };
+            Coroutine co = new Coroutine { m_owner = owner, m_routine = routine };
             s_coroutines.Add(co);
             Advance(co);
             return co;
@@ -108,7 +109,7 @@ namespace UnityEngine
             if (other == null)
             {
                 IEnumerator nested = y as IEnumerator;
-                if (nested != null) other = Start(co.m_owner, nested, null);
+                if (nested != null) other = Start(co.m_owner, nested);
             }
             if (other != null)
             {
@@ -142,24 +143,6 @@ namespace UnityEngine
             {
                 Advance(parent);
             }
-        }
-
-        internal static void Stop(Coroutine co)
-        {
-            if (co == null || co.m_done) return;
-            Finish(co);
-        }
-
-        internal static void Stop(MonoBehaviour owner, string methodName)
-        {
-            foreach (Coroutine co in s_coroutines.ToArray())
-                if (!co.m_done && ReferenceEquals(co.m_owner, owner) && co.m_methodName == methodName) Stop(co);
-        }
-
-        internal static void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine co in s_coroutines.ToArray())
-                if (!co.m_done && ReferenceEquals(co.m_owner, owner) && ReferenceEquals(co.m_routine, routine)) Stop(co);
         }
 
         internal static void StopAll(MonoBehaviour owner)

@@ -1,15 +1,10 @@
+// Stand-in for Unity's UnityEngine.Transform: position, rotation and scale in a parent/child hierarchy.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space
-    {
-        World = 0,
-        Self = 1,
-    }
-
     /// <summary>
     /// Position, rotation and scale of a GameObject in a real parent/child hierarchy. Local values
     /// are stored; world values are computed through the parents.
@@ -22,26 +17,24 @@ namespace UnityEngine
         private Quaternion m_localRotation = new Quaternion(0f, 0f, 0f, 1f);
         private Vector3 m_localScale = new Vector3(1f, 1f, 1f);
 
-        public bool hasChanged { get; set; }
-
         // ---- local values --------------------------------------------------------------------
 
         public Vector3 localPosition
         {
             get { return m_localPosition; }
-            set { m_localPosition = value; hasChanged = true; }
+            set { m_localPosition = value; }
         }
 
         public Quaternion localRotation
         {
             get { return m_localRotation; }
-            set { m_localRotation = value; hasChanged = true; }
+            set { m_localRotation = value; }
         }
 
         public Vector3 localScale
         {
             get { return m_localScale; }
-            set { m_localScale = value; hasChanged = true; }
+            set { m_localScale = value; }
         }
 
         public Vector3 localEulerAngles
@@ -82,18 +75,6 @@ namespace UnityEngine
             set { rotation = LookRotation(value, new Vector3(0f, 1f, 0f)); }
         }
 
-        public Vector3 right
-        {
-            get { return rotation * new Vector3(1f, 0f, 0f); }
-            set { rotation = FromToRotation(new Vector3(1f, 0f, 0f), value); }
-        }
-
-        public Vector3 up
-        {
-            get { return rotation * new Vector3(0f, 1f, 0f); }
-            set { rotation = FromToRotation(new Vector3(0f, 1f, 0f), value); }
-        }
-
         public Matrix4x4 localToWorldMatrix
         {
             get
@@ -116,8 +97,6 @@ namespace UnityEngine
             return m_parent == null ? p : m_parent.TransformPoint(p);
         }
 
-        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
-
         public Vector3 InverseTransformPoint(Vector3 position)
         {
             Vector3 p = m_parent == null ? position : m_parent.InverseTransformPoint(position);
@@ -125,43 +104,11 @@ namespace UnityEngine
             return new Vector3(Div(p.x, m_localScale.x), Div(p.y, m_localScale.y), Div(p.z, m_localScale.z));
         }
 
-        public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
-
         public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-        public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
-        public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
-        public Vector3 InverseTransformDirection(float x, float y, float z) { return InverseTransformDirection(new Vector3(x, y, z)); }
-
-        public Vector3 TransformVector(Vector3 vector)
-        {
-            return TransformPoint(vector) - TransformPoint(new Vector3(0f, 0f, 0f));
-        }
-
-        public Vector3 InverseTransformVector(Vector3 vector)
-        {
-            return InverseTransformPoint(vector) - InverseTransformPoint(new Vector3(0f, 0f, 0f));
-        }
 
         private static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 
         // ---- movement ------------------------------------------------------------------------
-
-        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            if (relativeTo == Space.World) position = position + translation;
-            else position = position + TransformDirection(translation);
-        }
-
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-
-        public void Translate(Vector3 translation, Transform relativeTo)
-        {
-            if (relativeTo == null) position = position + translation;
-            else position = position + relativeTo.TransformDirection(translation);
-        }
 
         public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
 
@@ -172,9 +119,6 @@ namespace UnityEngine
             else rotation = q * rotation;
         }
 
-        public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) { Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo); }
-
         public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
 
         public void Rotate(Vector3 axis, float angle, Space relativeTo)
@@ -182,24 +126,6 @@ namespace UnityEngine
             Quaternion q = Quaternion.AngleAxis(angle, axis);
             if (relativeTo == Space.Self) localRotation = m_localRotation * q;
             else rotation = q * rotation;
-        }
-
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-
-        public void LookAt(Transform target) { if (target != null) LookAt(target.position, new Vector3(0f, 1f, 0f)); }
-        public void LookAt(Transform target, Vector3 worldUp) { if (target != null) LookAt(target.position, worldUp); }
-        public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, new Vector3(0f, 1f, 0f)); }
-
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-        {
-            Vector3 dir = worldPosition - position;
-            if (dir.x == 0f && dir.y == 0f && dir.z == 0f) return;
-            rotation = LookRotation(dir, worldUp);
         }
 
         // Rotation whose forward (z) is dir and whose up is as close to up as possible.
@@ -255,28 +181,6 @@ namespace UnityEngine
             return new Quaternion((float)x, (float)y, (float)z, (float)w);
         }
 
-        internal static Quaternion FromToRotation(Vector3 from, Vector3 to)
-        {
-            double fl = Math.Sqrt(from.x * from.x + from.y * from.y + from.z * from.z);
-            double tl = Math.Sqrt(to.x * to.x + to.y * to.y + to.z * to.z);
-            if (fl < 1e-12 || tl < 1e-12) return new Quaternion(0f, 0f, 0f, 1f);
-            double ax = from.x / fl, ay = from.y / fl, az = from.z / fl;
-            double bx = to.x / tl, by = to.y / tl, bz = to.z / tl;
-            double dot = ax * bx + ay * by + az * bz;
-            if (dot < -0.999999)
-            {
-                // opposite: 180 degrees around any perpendicular axis
-                double px = 0, py = -az, pz = ay;
-                if (px * px + py * py + pz * pz < 1e-12) { px = az; py = 0; pz = -ax; }
-                double pl = Math.Sqrt(px * px + py * py + pz * pz);
-                return new Quaternion((float)(px / pl), (float)(py / pl), (float)(pz / pl), 0f);
-            }
-            double cx = ay * bz - az * by, cy = az * bx - ax * bz, cz = ax * by - ay * bx;
-            double w = 1 + dot;
-            double l = Math.Sqrt(cx * cx + cy * cy + cz * cz + w * w);
-            return new Quaternion((float)(cx / l), (float)(cy / l), (float)(cz / l), (float)(w / l));
-        }
-
         // ---- hierarchy -----------------------------------------------------------------------
 
         public Transform parent
@@ -284,8 +188,6 @@ namespace UnityEngine
             get { return m_parent; }
             set { SetParent(value, true); }
         }
-
-        public void SetParent(Transform parent) { SetParent(parent, true); }
 
         public void SetParent(Transform newParent, bool worldPositionStays)
         {
@@ -327,7 +229,6 @@ namespace UnityEngine
                     m_localScale = new Vector3(Div(worldScale.x, ps.x), Div(worldScale.y, ps.y), Div(worldScale.z, ps.z));
                 }
             }
-            hasChanged = true;
 
             bool nowActive = go.activeInHierarchy;
             if (wasActive != nowActive) Engine.OnHierarchyActiveChanged(go, nowActive);
@@ -372,31 +273,6 @@ namespace UnityEngine
 
         /// <summary>Unity 4's older name of Find.</summary>
         public Transform FindChild(string name) { return Find(name); }
-
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; t != null; t = t.m_parent)
-                if (t == parent) return true;
-            return false;
-        }
-
-        public void DetachChildren()
-        {
-            foreach (Transform c in m_children.ToArray()) c.parent = null;
-        }
-
-        public int GetSiblingIndex() { return m_parent == null ? 0 : m_parent.m_children.IndexOf(this); }
-
-        public void SetSiblingIndex(int index)
-        {
-            if (m_parent == null) return;
-            List<Transform> list = m_parent.m_children;
-            list.Remove(this);
-            list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
-        }
-
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
         public IEnumerator GetEnumerator() { return new ChildEnumerator(this); }
 

@@ -1,10 +1,9 @@
+// Stand-in for Unity's UnityEngine.WWW: a download over HTTP(S) or from a local file, taken in between frames.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Http;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -30,7 +29,6 @@ namespace UnityEngine
         private string m_error;
         private byte[] m_bytes = new byte[0];
         private string m_text;
-        private Dictionary<string, string> m_responseHeaders = new Dictionary<string, string>();
         private AssetBundle m_assetBundle;
         private bool m_assetBundleMade;
         private volatile bool m_uploaded;
@@ -39,7 +37,6 @@ namespace UnityEngine
         {
             public string Error;
             public byte[] Bytes;
-            public Dictionary<string, string> Headers;
         }
 
         private static HttpClient CreateClient()
@@ -53,31 +50,14 @@ namespace UnityEngine
         public WWW(string url)
         {
             m_url = url;
-            Begin(null, null);
+            Begin(null);
         }
 
         public WWW(string url, byte[] postData)
         {
             m_url = url;
             m_isPost = postData != null;
-            Begin(postData, null);
-        }
-
-        public WWW(string url, byte[] postData, Hashtable headers)
-        {
-            m_url = url;
-            m_isPost = postData != null;
-            Dictionary<string, string> h = new Dictionary<string, string>();
-            if (headers != null)
-                foreach (DictionaryEntry e in headers) h[e.Key.ToString()] = e.Value == null ? "" : e.Value.ToString();
-            Begin(postData, h);
-        }
-
-        public WWW(string url, byte[] postData, Dictionary<string, string> headers)
-        {
-            m_url = url;
-            m_isPost = postData != null;
-            Begin(postData, headers);
+            Begin(postData);
         }
 
         public static WWW LoadFromCacheOrDownload(string url, int version)
@@ -97,8 +77,6 @@ namespace UnityEngine
         public float progress { get { return m_isDone ? 1f : 0f; } }
         /// <summary>1 once the request was sent (its answer began to arrive), or for a GET.</summary>
         public float uploadProgress { get { return m_isDone || !m_isPost || m_uploaded ? 1f : 0f; } }
-        public int bytesDownloaded { get { return m_isDone ? m_bytes.Length : 0; } }
-        public int size { get { return m_isDone ? m_bytes.Length : 0; } }
 
         /// <summary>Null on success; the reason otherwise ("404 Not Found", "Couldn't connect to host ...").</summary>
         public string error { get { return m_isDone ? m_error : null; } }
@@ -117,8 +95,6 @@ namespace UnityEngine
             }
         }
 
-        public Dictionary<string, string> responseHeaders { get { return m_responseHeaders; } }
-
         public Texture2D texture
         {
             get
@@ -127,13 +103,6 @@ namespace UnityEngine
                 if (m_isDone) tex.LoadImage(m_bytes);
                 return tex;
             }
-        }
-
-        public Texture2D textureNonReadable { get { return texture; } }
-
-        public void LoadImageIntoTexture(Texture2D tex)
-        {
-            if (tex != null && m_isDone) tex.LoadImage(m_bytes);
         }
 
         public AssetBundle assetBundle
@@ -150,16 +119,6 @@ namespace UnityEngine
             }
         }
 
-        public AudioClip audioClip { get { return GetAudioClip(false); } }
-
-        public AudioClip GetAudioClip(bool threeD)
-        {
-            AudioClip clip = (AudioClip)AssetLoader.CreateInstance(typeof(AudioClip));
-            return clip;
-        }
-
-        public AudioClip GetAudioClip(bool threeD, bool stream) { return GetAudioClip(threeD); }
-
         public void Dispose()
         {
             if (m_disposed) return;
@@ -171,37 +130,15 @@ namespace UnityEngine
             }
         }
 
-        public static string EscapeURL(string s)
-        {
-            return EscapeURL(s, Encoding.UTF8);
-        }
-
-        public static string EscapeURL(string s, Encoding e)
-        {
-            if (s == null) return null;
-            return WebUtility.UrlEncode(s);
-        }
-
-        public static string UnEscapeURL(string s)
-        {
-            return UnEscapeURL(s, Encoding.UTF8);
-        }
-
-        public static string UnEscapeURL(string s, Encoding e)
-        {
-            if (s == null) return null;
-            return WebUtility.UrlDecode(s);
-        }
-
         // ---- running -------------------------------------------------------------------------
 
-        private void Begin(byte[] postData, Dictionary<string, string> headers)
+        private void Begin(byte[] postData)
         {
             s_pending.Add(this);
             string url = m_url ?? "";
             CancellationToken token = m_cancel.Token;
             if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
-                m_task = Task.Run(() => Http(url, postData, headers, token, () => m_uploaded = true));
+                m_task = Task.Run(() => Http(url, postData, token, () => m_uploaded = true));
             else
                 m_task = Task.Run(() => ReadFile(url));
         }
@@ -235,35 +172,22 @@ namespace UnityEngine
             }
         }
 
-        private static async Task<Result> Http(string url, byte[] postData, Dictionary<string, string> headers, CancellationToken token, Action uploaded)
+        private static async Task<Result> Http(string url, byte[] postData, CancellationToken token, Action uploaded)
         {
             try
             {
                 using (HttpRequestMessage request = new HttpRequestMessage(postData != null ? HttpMethod.Post : HttpMethod.Get, url))
                 {
-                    string contentType = "application/x-www-form-urlencoded";
-                    if (headers != null)
-                    {
-                        foreach (KeyValuePair<string, string> h in headers)
-                        {
-                            if (string.Equals(h.Key, "Content-Type", StringComparison.OrdinalIgnoreCase)) contentType = h.Value;
-                            else request.Headers.TryAddWithoutValidation(h.Key, h.Value);
-                        }
-                    }
                     if (postData != null)
                     {
                         request.Content = new ByteArrayContent(postData);
-                        request.Content.Headers.TryAddWithoutValidation("Content-Type", contentType);
+                        request.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
                     }
                     using (HttpResponseMessage response = await s_http.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, token).ConfigureAwait(false))
                     {
                         uploaded();
                         byte[] body = await response.Content.ReadAsByteArrayAsync(token).ConfigureAwait(false);
-                        Dictionary<string, string> rh = new Dictionary<string, string>();
-                        rh["STATUS"] = "HTTP/" + response.Version + " " + (int)response.StatusCode + " " + response.ReasonPhrase;
-                        foreach (KeyValuePair<string, IEnumerable<string>> h in response.Headers) rh[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-                        foreach (KeyValuePair<string, IEnumerable<string>> h in response.Content.Headers) rh[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-                        Result r = new Result { Bytes = body, Headers = rh };
+                        Result r = new Result { Bytes = body };
                         if (!response.IsSuccessStatusCode) r.Error = (int)response.StatusCode + " " + response.ReasonPhrase;
                         return r;
                     }
@@ -300,7 +224,6 @@ namespace UnityEngine
             }
             m_error = r.Error;
             m_bytes = r.Bytes ?? new byte[0];
-            if (r.Headers != null) m_responseHeaders = r.Headers;
             m_isDone = true;
         }
 

@@ -4,11 +4,6 @@ using UnityEngine;
 
 public class DragGesture
 {
-    public DragGesture()
-    {
-        Fingers = new List<FingerGestures.Finger>();
-    }
-
     public ContinuousGesturePhase Phase { get; set; }
     public List<FingerGestures.Finger> Fingers { get; set; }
     public Vector2 DeltaMove { get; set; }

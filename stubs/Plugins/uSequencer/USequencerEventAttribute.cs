@@ -8,9 +8,6 @@ namespace WellFired
     {
         public USequencerEventAttribute(string eventPath)
         {
-            EventPath = eventPath;
         }
-
-        public string EventPath { get; private set; }
     }
 }

@@ -9,9 +9,6 @@ namespace WellFired
     {
         public USequencerFriendlyNameAttribute(string friendlyName)
         {
-            FriendlyName = friendlyName;
         }
-
-        public string FriendlyName { get; private set; }
     }
 }

@@ -8,17 +8,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum AnimationCullingType
-    {
-        AlwaysAnimate = 0,
-    }
-
-    public enum QueueMode
-    {
-        CompleteOthers = 0,
-        PlayNow = 2,
-    }
-
     public class Animation : Behaviour, IEnumerable
     {
         private List<AnimationState> m_states;

@@ -3,12 +3,6 @@ using System;
 
 namespace UnityEngine
 {
-    public enum AnimationBlendMode
-    {
-        Blend = 0,
-        Additive = 1,
-    }
-
     public class AnimationState
     {
         private readonly AnimationClip m_clip;

@@ -3,11 +3,6 @@ using System;
 
 namespace UnityEngine
 {
-    public enum FullScreenMovieControlMode
-    {
-        Hidden = 3,
-    }
-
     public static class Handheld
     {
         public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode)

@@ -15,11 +15,6 @@ namespace UnityEngine
         {
         }
 
-        public Material(Shader shader)
-        {
-            this.shader = shader;
-        }
-
         public Color color
         {
             get { return GetColor("_Color"); }

@@ -3,11 +3,6 @@ using System;
 
 namespace UnityEngine
 {
-    public enum ProceduralProcessorUsage
-    {
-        All = 3,
-    }
-
     public class ProceduralMaterial : Material
     {
         public static ProceduralProcessorUsage substanceProcessorUsage;

@@ -1,15 +1,12 @@
-// Stand-in for Unity's UnityEngine.QualitySettings: stores the chosen quality level.
+// Stand-in for Unity's UnityEngine.QualitySettings: a quality level can be chosen; nothing is rendered, so it changes nothing.
 using System;
 
 namespace UnityEngine
 {
     public static class QualitySettings
     {
-        private static int s_level;
-
         public static void SetQualityLevel(int index, bool applyExpensiveChanges)
         {
-            s_level = index;
         }
     }
 }

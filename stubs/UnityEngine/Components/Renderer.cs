@@ -17,12 +17,6 @@ namespace UnityEngine
             set { SetFirst(value); }
         }
 
-        public Material sharedMaterial
-        {
-            get { return material; }
-            set { SetFirst(value); }
-        }
-
         public Material[] materials
         {
             get { return (Material[])m_materials.Clone(); }

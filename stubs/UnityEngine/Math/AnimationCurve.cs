@@ -7,11 +7,6 @@ namespace UnityEngine
     {
         public Keyframe[] keys;
 
-        public AnimationCurve()
-        {
-            keys = new Keyframe[0];
-        }
-
         public AnimationCurve(params Keyframe[] keys)
         {
             this.keys = keys ?? new Keyframe[0];

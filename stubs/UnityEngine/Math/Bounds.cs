@@ -1,6 +1,4 @@
 // Stand-in for Unity's UnityEngine.Bounds: an axis-aligned box given by center and extents.
-using System;
-
 namespace UnityEngine
 {
     public struct Bounds
@@ -15,7 +13,6 @@ namespace UnityEngine
         }
 
         public Vector3 center { get { return m_center; } set { m_center = value; } }
-        public Vector3 extents { get { return m_extents; } set { m_extents = value; } }
         public Vector3 size { get { return m_extents * 2f; } set { m_extents = value * 0.5f; } }
 
         public Vector3 min
@@ -34,20 +31,6 @@ namespace UnityEngine
         {
             m_extents = (max - min) * 0.5f;
             m_center = min + m_extents;
-        }
-
-        public void Encapsulate(Vector3 point)
-        {
-            Vector3 lo = min;
-            Vector3 hi = max;
-            SetMinMax(
-                new Vector3(Math.Min(lo.x, point.x), Math.Min(lo.y, point.y), Math.Min(lo.z, point.z)),
-                new Vector3(Math.Max(hi.x, point.x), Math.Max(hi.y, point.y), Math.Max(hi.z, point.z)));
-        }
-
-        public override string ToString()
-        {
-            return string.Format("Center: {0}, Extents: {1}", m_center, m_extents);
         }
     }
 }

@@ -10,14 +10,6 @@ namespace UnityEngine
         public float inTangent;
         public float outTangent;
 
-        public Keyframe(float time, float value)
-        {
-            this.time = time;
-            this.value = value;
-            this.inTangent = 0f;
-            this.outTangent = 0f;
-        }
-
         public Keyframe(float time, float value, float inTangent, float outTangent)
         {
             this.time = time;

@@ -32,8 +32,6 @@ namespace UnityEngine
             return -1;
         }
 
-        public static implicit operator int(LayerMask mask) { return mask.m_mask; }
-
         public static implicit operator LayerMask(int mask)
         {
             LayerMask m = new LayerMask();

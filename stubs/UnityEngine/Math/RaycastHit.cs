@@ -5,9 +5,6 @@ namespace UnityEngine
 {
     public struct RaycastHit
     {
-        public Vector3 point;
-        public Vector3 normal;
-        public float distance;
         public Collider collider;
 
         public Transform transform

@@ -59,10 +59,5 @@ namespace UnityEngine
             get { return m_y + m_height; }
             set { m_height = value - m_y; }
         }
-
-        public override string ToString()
-        {
-            return string.Format("(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", m_x, m_y, m_width, m_height);
-        }
     }
 }
