@@ -1,9 +1,8 @@
 /*
  * The game's side of Amazon's in-app purchasing. Amazon's store plug-in is not part of this
- * build, so no purchase can be handed to a store and no store prices are known. A paid answer from
- * the store would come in through OnPurchaseSucceeded, which has the game server check the receipt
- * (GP_AMAZON_PURCHASE_REQ) and then credits the crystals it answers: that is the only way a
- * purchase gets through.
+ * build, so no purchase can be handed to a store and no store prices are known. The game server's
+ * answer to a receipt check (GP_AMAZON_PURCHASE_RSP) comes in through HandleAmazonPurchaseRSP,
+ * which credits the crystals it answers.
  */
 using UnityEngine;
 using com.belnera.smash.proto;
@@ -59,18 +58,6 @@ public class AmazonClientIAPManager : MonoBehaviour, IPaymentService
             s_instance = null;
         }
         Destroy(gameObject);
-    }
-
-    public void OnPurchaseSucceeded(string amazonUserId, string receipt, string sku)
-    {
-        GpAmazonPurchaseReq req = new GpAmazonPurchaseReq();
-        req.userId = amazonUserId;
-        req.recepit = receipt;
-        req.sku = sku;
-
-        MessageBody body = new MessageBody();
-        body.gp_amazon_purchase_req = req;
-        NetworkClient.RequestServer(MessageId.GP_AMAZON_PURCHASE_REQ, body, BusyIndicator.Mode.Blocked);
     }
 
     public void HandleAmazonPurchaseRSP(Message msg)

@@ -1,9 +1,8 @@
 /*
  * The game's side of GARRELIN's payment. GARRELIN's payment plug-in is not part of this
- * build, so no purchase can be handed to it and no prices are known. A paid answer from
- * GARRELIN would come in through OnPurchaseSucceeded, which has the game server check the order
- * (GP_GARRELIN_PURCHASE_REQ) and then credits the crystals it answers: that is the only way a
- * purchase gets through.
+ * build, so no purchase can be handed to it and no prices are known. The game server's answer
+ * to an order check (GP_GARRELIN_PURCHASE_RSP) comes in through HandleGARRELINPurchaseRSP, which
+ * credits the crystals it answers.
  */
 using UnityEngine;
 using com.belnera.smash.proto;
@@ -59,17 +58,6 @@ public class GARRELINClientIAPManager : MonoBehaviour, IPaymentService
             s_instance = null;
         }
         Destroy(gameObject);
-    }
-
-    public void OnPurchaseSucceeded(string orderID, string itemID)
-    {
-        GpGARRELINPurchaseReq req = new GpGARRELINPurchaseReq();
-        req.orderID = orderID;
-        req.ItemID = itemID;
-
-        MessageBody body = new MessageBody();
-        body.gp_garrelin_purchase_req = req;
-        NetworkClient.RequestServer(MessageId.GP_GARRELIN_PURCHASE_REQ, body, BusyIndicator.Mode.Blocked);
     }
 
     public void HandleGARRELINPurchaseRSP(Message msg)

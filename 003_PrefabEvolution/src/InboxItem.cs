@@ -31,9 +31,4 @@ public class InboxItem : MonoBehaviour
             detail.Show(index);
         }
     }
-
-    void OnConfirm()
-    {
-        OnClick();
-    }
 }
