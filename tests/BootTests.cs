@@ -43,7 +43,7 @@ public class BootTests : IDisposable
         int port = int.Parse(gameServer.Substring(gameServer.LastIndexOf(':') + 1));
 
         PlayerState player = new PlayerState();
-        GameHttpServer server = new GameHttpServer(port, data, new MessageHandler(player));
+        GameHttpServer server = new GameHttpServer(port, data, new MessageHandler(player, data));
         server.Start();
         Thread serving = new Thread(server.Run);
         serving.Start();
@@ -89,13 +89,13 @@ public class BootTests : IDisposable
         Assert.False(EngineLoop.QuitRequested);
     }
 
-    static bool IsMainMenuOpen()
+    internal static bool IsMainMenuOpen()
     {
         return TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.Main
             && TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.Main);
     }
 
-    static string ShippedData()
+    internal static string ShippedData()
     {
         DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
         while (!File.Exists(Path.Combine(dir.FullName, "Smash.sln")))
@@ -105,7 +105,7 @@ public class BootTests : IDisposable
         return Path.Combine(dir.FullName, BootScene.DEFAULT_DATA_PATH);
     }
 
-    static void CopyFolder(string from, string to)
+    internal static void CopyFolder(string from, string to)
     {
         foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
         {

@@ -1,8 +1,8 @@
 /*
- * The game's side of Amazon's in-app purchasing. Amazon's store plug-in is not part of this
- * build, so no purchase can be handed to a store and no store prices are known. The game server's
- * answer to a receipt check (GP_AMAZON_PURCHASE_RSP) comes in through HandleAmazonPurchaseRSP,
- * which credits the crystals it answers.
+ * The game's side of Amazon's in-app purchasing. The store plug-in (StoreBilling) sells the
+ * product; its receipt goes to the game server for checking (GP_AMAZON_PURCHASE_REQ), and the
+ * server's answer comes in through HandleAmazonPurchaseRSP, which credits the crystals it answers.
+ * No store prices are known.
  */
 using UnityEngine;
 using com.belnera.smash.proto;
@@ -18,7 +18,6 @@ public class AmazonClientIAPManager : MonoBehaviour, IPaymentService
         {
             if (s_instance == null)
             {
-                // Named after the class: store plug-ins answer a GameObject by name.
                 GameObject go = new GameObject(typeof(AmazonClientIAPManager).Name);
                 DontDestroyOnLoad(go);
                 s_instance = go.AddComponent<AmazonClientIAPManager>();
@@ -37,10 +36,24 @@ public class AmazonClientIAPManager : MonoBehaviour, IPaymentService
         get { return m_error; }
     }
 
+    /// <summary>
+    /// The store's product for the goods tid is the tid itself. A paid purchase is sent to the
+    /// game server with its receipt; the crystals come with its answer.
+    /// </summary>
     public bool DoPayment(int tid)
     {
-        m_error = Localization.Localize("Item_Buy_Fail_IAPDisable");
-        return false;
+        bool started = false;
+        string sku = tid.ToString();
+        StoreBilling.Purchase(sku, delegate(string receipt)
+        {
+            started = true;
+            SendPurchaseReq(receipt, sku);
+        }, delegate(string reason)
+        {
+            CLog.Log("Amazon purchase of " + sku + " failed: " + reason);
+            m_error = Localization.Localize("Item_Buy_Fail_IAPError");
+        });
+        return started;
     }
 
     /// <summary>
@@ -58,6 +71,18 @@ public class AmazonClientIAPManager : MonoBehaviour, IPaymentService
             s_instance = null;
         }
         Destroy(gameObject);
+    }
+
+    private void SendPurchaseReq(string receipt, string sku)
+    {
+        GpAmazonPurchaseReq req = new GpAmazonPurchaseReq();
+        req.userId = NetworkClient.Instance.UserId.ToString();
+        req.recepit = receipt;
+        req.sku = sku;
+
+        MessageBody body = new MessageBody();
+        body.gp_amazon_purchase_req = req;
+        NetworkClient.RequestServer(MessageId.GP_AMAZON_PURCHASE_REQ, body, BusyIndicator.Mode.Blocked);
     }
 
     public void HandleAmazonPurchaseRSP(Message msg)

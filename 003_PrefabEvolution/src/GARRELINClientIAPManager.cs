@@ -1,8 +1,8 @@
 /*
- * The game's side of GARRELIN's payment. GARRELIN's payment plug-in is not part of this
- * build, so no purchase can be handed to it and no prices are known. The game server's answer
- * to an order check (GP_GARRELIN_PURCHASE_RSP) comes in through HandleGARRELINPurchaseRSP, which
- * credits the crystals it answers.
+ * The game's side of GARRELIN's payment. The payment plug-in (StoreBilling) sells the product;
+ * its order goes to the game server for checking (GP_GARRELIN_PURCHASE_REQ), and the server's
+ * answer comes in through HandleGARRELINPurchaseRSP, which credits the crystals it answers. No
+ * prices are known.
  */
 using UnityEngine;
 using com.belnera.smash.proto;
@@ -18,7 +18,6 @@ public class GARRELINClientIAPManager : MonoBehaviour, IPaymentService
         {
             if (s_instance == null)
             {
-                // Named after the class: payment plug-ins answer a GameObject by name.
                 GameObject go = new GameObject(typeof(GARRELINClientIAPManager).Name);
                 DontDestroyOnLoad(go);
                 s_instance = go.AddComponent<GARRELINClientIAPManager>();
@@ -37,10 +36,24 @@ public class GARRELINClientIAPManager : MonoBehaviour, IPaymentService
         get { return m_error; }
     }
 
+    /// <summary>
+    /// The store's product for the goods tid is the tid itself. A paid purchase is sent to the
+    /// game server with its receipt; the crystals come with its answer.
+    /// </summary>
     public bool DoPayment(int tid)
     {
-        m_error = Localization.Localize("Item_Buy_Fail_IAPDisable");
-        return false;
+        bool started = false;
+        string sku = tid.ToString();
+        StoreBilling.Purchase(sku, delegate(string receipt)
+        {
+            started = true;
+            SendPurchaseReq(receipt, sku);
+        }, delegate(string reason)
+        {
+            CLog.Log("GARRELIN purchase of " + sku + " failed: " + reason);
+            m_error = Localization.Localize("Item_Buy_Fail_IAPError");
+        });
+        return started;
     }
 
     /// <summary>
@@ -58,6 +71,17 @@ public class GARRELINClientIAPManager : MonoBehaviour, IPaymentService
             s_instance = null;
         }
         Destroy(gameObject);
+    }
+
+    private void SendPurchaseReq(string receipt, string sku)
+    {
+        GpGARRELINPurchaseReq req = new GpGARRELINPurchaseReq();
+        req.orderID = receipt;
+        req.ItemID = sku;
+
+        MessageBody body = new MessageBody();
+        body.gp_garrelin_purchase_req = req;
+        NetworkClient.RequestServer(MessageId.GP_GARRELIN_PURCHASE_REQ, body, BusyIndicator.Mode.Blocked);
     }
 
     public void HandleGARRELINPurchaseRSP(Message msg)

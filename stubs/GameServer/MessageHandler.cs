@@ -1,6 +1,7 @@
 // Stands in for the game's server: the one place where each request message is answered, from the
 // request and the player's state. Later jobs add their cases to Dispatch.
 using System;
+using System.IO;
 using com.belnera.smash.proto;
 
 namespace SmashGameServer
@@ -12,11 +13,16 @@ namespace SmashGameServer
     /// </summary>
     public class MessageHandler
     {
-        private readonly PlayerState m_player;
+        // The real-money goods, as the game ships them (null: none).
+        private const string SHOP_FILE = "android/chaos/shop_cfg.csv";
 
-        public MessageHandler(PlayerState player)
+        private readonly PlayerState m_player;
+        private readonly string m_dataDir;
+
+        public MessageHandler(PlayerState player, string dataDir)
         {
             m_player = player;
+            m_dataDir = dataDir;
         }
 
         public MessagePackage Handle(Message request)
@@ -47,6 +53,10 @@ namespace SmashGameServer
                     return HandleLoginSmart(request);
                 case MessageId.GP_USERDATA_REQ:
                     return HandleUserData(request);
+                case MessageId.GP_AMAZON_PURCHASE_REQ:
+                    return HandleAmazonPurchase(request);
+                case MessageId.GP_GARRELIN_PURCHASE_REQ:
+                    return HandleGARRELINPurchase(request);
                 default:
                     return Error(request, ErrorCode.FAIL);
             }
@@ -138,6 +148,79 @@ namespace SmashGameServer
             return Reply(request, MessageId.GP_USERDATA_RSP, body);
         }
 
+        /// <summary>
+        /// GP_AMAZON_PURCHASE_REQ: a paid store receipt for the product sku. The store can't be
+        /// asked here, so any receipt counts as paid; the crystals the product sells are credited.
+        /// </summary>
+        private Message HandleAmazonPurchase(Message request)
+        {
+            GpAmazonPurchaseReq req = request.body == null ? null : request.body.gp_amazon_purchase_req;
+            if (!IsInSession(request))
+            {
+                return Error(request, ErrorCode.SESSION_INVALID);
+            }
+
+            GpAmazonPurchaseRsp rsp = new GpAmazonPurchaseRsp();
+            MessageBody body = new MessageBody();
+            body.gp_amazon_purchase_rsp = rsp;
+            int crystals = req == null || string.IsNullOrEmpty(req.recepit) ? 0 : CrystalsSoldBy(req.sku);
+            if (crystals <= 0)
+            {
+                return Reply(request, MessageId.GP_AMAZON_PURCHASE_RSP, ErrorCode.GP_ITEM_INVALID_GOODS, body);
+            }
+            rsp.crystal = crystals;
+            rsp.totalCrystal = m_player.AddResource(ResourceType.SOFT_CURRENCY, crystals);
+            return Reply(request, MessageId.GP_AMAZON_PURCHASE_RSP, body);
+        }
+
+        /// <summary>
+        /// GP_GARRELIN_PURCHASE_REQ: a paid order for the product ItemID, taken as Amazon's
+        /// receipts are.
+        /// </summary>
+        private Message HandleGARRELINPurchase(Message request)
+        {
+            GpGARRELINPurchaseReq req = request.body == null ? null : request.body.gp_garrelin_purchase_req;
+            if (!IsInSession(request))
+            {
+                return Error(request, ErrorCode.SESSION_INVALID);
+            }
+
+            GpGARRELINPurchaseRsp rsp = new GpGARRELINPurchaseRsp();
+            MessageBody body = new MessageBody();
+            body.gp_garrelin_purchase_rsp = rsp;
+            int crystals = req == null || string.IsNullOrEmpty(req.orderID) ? 0 : CrystalsSoldBy(req.ItemID);
+            if (crystals <= 0)
+            {
+                return Reply(request, MessageId.GP_GARRELIN_PURCHASE_RSP, ErrorCode.GP_ITEM_INVALID_GOODS, body);
+            }
+            rsp.crystal = crystals;
+            rsp.totalCrystal = m_player.AddResource(ResourceType.SOFT_CURRENCY, crystals);
+            return Reply(request, MessageId.GP_GARRELIN_PURCHASE_RSP, body);
+        }
+
+        /// <summary>
+        /// The store's product is the goods tid; a REAL_CURRENCY row of the game's shop_cfg
+        /// (tid,stack,buyResType,...) sells stack crystals. 0 for a product that isn't sold.
+        /// </summary>
+        private int CrystalsSoldBy(string sku)
+        {
+            string path = m_dataDir == null ? null : Path.Combine(m_dataDir, SHOP_FILE);
+            if (path == null || !File.Exists(path))
+            {
+                return 0;
+            }
+            string[] lines = File.ReadAllLines(path);
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] fields = lines[i].Split(',');
+                if (fields.Length > 2 && fields[0] == sku && fields[2] == "REAL_CURRENCY")
+                {
+                    return int.Parse(fields[1]);
+                }
+            }
+            return 0;
+        }
+
         private bool IsInSession(Message request)
         {
             MessageHead head = request.head;
@@ -148,8 +231,13 @@ namespace SmashGameServer
 
         private static Message Reply(Message request, MessageId messageId, MessageBody body)
         {
+            return Reply(request, messageId, ErrorCode.SUCCESS, body);
+        }
+
+        private static Message Reply(Message request, MessageId messageId, ErrorCode errorCode, MessageBody body)
+        {
             Message reply = new Message();
-            reply.head = ReplyHead(request, messageId, ErrorCode.SUCCESS);
+            reply.head = ReplyHead(request, messageId, errorCode);
             reply.body = body;
             return reply;
         }

@@ -168,6 +168,15 @@ namespace SmashGameServer
             m_lastLoginTime = now;
         }
 
+        /// <summary>
+        /// Adds to one of the player's resources and answers the new amount.
+        /// </summary>
+        public int AddResource(ResourceType type, int amount)
+        {
+            m_resources[(int)type] += amount;
+            return m_resources[(int)type];
+        }
+
         public UserData BuildUserData()
         {
             UserData data = new UserData();

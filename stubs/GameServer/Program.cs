@@ -46,7 +46,7 @@ namespace SmashGameServer
             }
 
             PlayerState player = new PlayerState();
-            MessageHandler handler = new MessageHandler(player);
+            MessageHandler handler = new MessageHandler(player, dataDir);
             GameHttpServer server = new GameHttpServer(port, dataDir, handler);
 
             Console.CancelKeyPress += (sender, e) =>
