@@ -38,16 +38,8 @@ public class BootTests : IDisposable
     public void BootOpensTheMainMenuWithThePlayerTheServerSent()
     {
         string data = ShippedData();
-        EngineLoop.DataPath = data;
-        string gameServer = TxtCfgLoader.Get("game_server");
-        int port = int.Parse(gameServer.Substring(gameServer.LastIndexOf(':') + 1));
-
         PlayerState player = new PlayerState();
-        GameHttpServer server = new GameHttpServer(port, data, new MessageHandler(player, data));
-        server.Start();
-        Thread serving = new Thread(server.Run);
-        serving.Start();
-        try
+        WithServer(data, player, () =>
         {
             BootScene.Load(data);
 
@@ -56,12 +48,7 @@ public class BootTests : IDisposable
             Assert.Equal(player.UserName, PlayerDataMgr.Instance.UserName);
             Assert.Equal(0, PlayerDataMgr.Instance.CurrentCharacterWrapper.TypeIndex);
             Assert.Equal(player.UserName, MainMenuMgr.Instance.uiserInfo.m_ownerNameLabel.text);
-        }
-        finally
-        {
-            server.Stop();
-            serving.Join();
-        }
+        });
     }
 
     [Fact]
@@ -87,6 +74,31 @@ public class BootTests : IDisposable
         NetworkClient.RequestInfo failed = prompt.GetComponent<DialogMessage>().callbackPassby as NetworkClient.RequestInfo;
         Assert.Equal(MessageId.VERSION_REQ, failed.msgId);
         Assert.False(EngineLoop.QuitRequested);
+    }
+
+    /// <summary>
+    /// Runs play while the stand-in game server serves data for player, on the port the data's
+    /// config.txt names.
+    /// </summary>
+    internal static void WithServer(string data, PlayerState player, Action play)
+    {
+        EngineLoop.DataPath = data;
+        string gameServer = TxtCfgLoader.Get("game_server");
+        int port = int.Parse(gameServer.Substring(gameServer.LastIndexOf(':') + 1));
+
+        GameHttpServer server = new GameHttpServer(port, data, new MessageHandler(player, data));
+        server.Start();
+        Thread serving = new Thread(server.Run);
+        serving.Start();
+        try
+        {
+            play();
+        }
+        finally
+        {
+            server.Stop();
+            serving.Join();
+        }
     }
 
     internal static bool IsMainMenuOpen()

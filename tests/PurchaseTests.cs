@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using com.belnera.smash.proto;
 using SmashGameServer;
 using UnityEngine;
@@ -39,16 +38,8 @@ public class PurchaseTests : IDisposable
         BootTests.CopyFolder(BootTests.ShippedData(), data);
         Replace(Path.Combine(data, "Resources", "config.txt"), "build_name = Android", "build_name = Amazon");
         Replace(Path.Combine(data, "android", "chaos", "game_cfg.asset"), "\"IAPEnable\", \"val\": \"false\"", "\"IAPEnable\", \"val\": \"true\"");
-        EngineLoop.DataPath = data;
-        string gameServer = TxtCfgLoader.Get("game_server");
-        int port = int.Parse(gameServer.Substring(gameServer.LastIndexOf(':') + 1));
-
         PlayerState player = new PlayerState();
-        GameHttpServer server = new GameHttpServer(port, data, new MessageHandler(player, data));
-        server.Start();
-        Thread serving = new Thread(server.Run);
-        serving.Start();
-        try
+        BootTests.WithServer(data, player, () =>
         {
             BootScene.Load(data);
             Assert.True(EngineLoop.RunUntil(BootTests.IsMainMenuOpen, MAX_SECONDS));
@@ -73,12 +64,7 @@ public class PurchaseTests : IDisposable
             go.SendMessage("OnBuy");
             Assert.True(EngineLoop.RunUntil(() => PlayerDataMgr.Instance.SoftCurrency == crystals + CRYSTALS_SOLD, MAX_SECONDS));
             Assert.Equal(crystals + CRYSTALS_SOLD, player.BuildUserData().resources[(int)ResourceType.SOFT_CURRENCY]);
-        }
-        finally
-        {
-            server.Stop();
-            serving.Join();
-        }
+        });
     }
 
     static void Replace(string path, string from, string to)

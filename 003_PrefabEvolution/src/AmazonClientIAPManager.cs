@@ -1,79 +1,13 @@
 /*
- * The game's side of Amazon's in-app purchasing. The store plug-in (StoreBilling) sells the
- * product; its receipt goes to the game server for checking (GP_AMAZON_PURCHASE_REQ), and the
- * server's answer comes in through HandleAmazonPurchaseRSP, which credits the crystals it answers.
- * No store prices are known.
+ * The game's side of Amazon's in-app purchasing: a paid receipt goes to the game server for
+ * checking (GP_AMAZON_PURCHASE_REQ), and the server's answer comes in through
+ * HandleAmazonPurchaseRSP, which credits the crystals it answers.
  */
-using UnityEngine;
 using com.belnera.smash.proto;
 
-public class AmazonClientIAPManager : MonoBehaviour, IPaymentService
+public class AmazonClientIAPManager : ClientIAPManager<AmazonClientIAPManager>
 {
-    private static AmazonClientIAPManager s_instance;
-    private string m_error;
-
-    public static AmazonClientIAPManager Instance
-    {
-        get
-        {
-            if (s_instance == null)
-            {
-                GameObject go = new GameObject(typeof(AmazonClientIAPManager).Name);
-                DontDestroyOnLoad(go);
-                s_instance = go.AddComponent<AmazonClientIAPManager>();
-            }
-            return s_instance;
-        }
-    }
-
-    void Awake()
-    {
-        s_instance = this;
-    }
-
-    public string Error
-    {
-        get { return m_error; }
-    }
-
-    /// <summary>
-    /// The store's product for the goods tid is the tid itself. A paid purchase is sent to the
-    /// game server with its receipt; the crystals come with its answer.
-    /// </summary>
-    public bool DoPayment(int tid)
-    {
-        bool started = false;
-        string sku = tid.ToString();
-        StoreBilling.Purchase(sku, delegate(string receipt)
-        {
-            started = true;
-            SendPurchaseReq(receipt, sku);
-        }, delegate(string reason)
-        {
-            CLog.Log("Amazon purchase of " + sku + " failed: " + reason);
-            m_error = Localization.Localize("Item_Buy_Fail_IAPError");
-        });
-        return started;
-    }
-
-    /// <summary>
-    /// Prices come from the store's product data, which no store answers here: 0, unknown.
-    /// </summary>
-    public int GetPrice(int tid)
-    {
-        return 0;
-    }
-
-    public void Fini()
-    {
-        if (s_instance == this)
-        {
-            s_instance = null;
-        }
-        Destroy(gameObject);
-    }
-
-    private void SendPurchaseReq(string receipt, string sku)
+    protected override void SendPurchaseReq(string receipt, string sku)
     {
         GpAmazonPurchaseReq req = new GpAmazonPurchaseReq();
         req.userId = NetworkClient.Instance.UserId.ToString();

@@ -13,7 +13,7 @@ namespace SmashGameServer
     /// </summary>
     public class MessageHandler
     {
-        // The real-money goods, as the game ships them (null: none).
+        // The goods the game sells, real-money ones among them, in the data folder.
         private const string SHOP_FILE = "android/chaos/shop_cfg.csv";
 
         private readonly PlayerState m_player;
@@ -149,53 +149,68 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// GP_AMAZON_PURCHASE_REQ: a paid store receipt for the product sku. The store can't be
-        /// asked here, so any receipt counts as paid; the crystals the product sells are credited.
+        /// GP_AMAZON_PURCHASE_REQ: a paid store receipt for the product sku (see CreditPurchase).
         /// </summary>
         private Message HandleAmazonPurchase(Message request)
         {
-            GpAmazonPurchaseReq req = request.body == null ? null : request.body.gp_amazon_purchase_req;
             if (!IsInSession(request))
             {
                 return Error(request, ErrorCode.SESSION_INVALID);
             }
 
+            GpAmazonPurchaseReq req = request.body == null ? null : request.body.gp_amazon_purchase_req;
             GpAmazonPurchaseRsp rsp = new GpAmazonPurchaseRsp();
             MessageBody body = new MessageBody();
             body.gp_amazon_purchase_rsp = rsp;
-            int crystals = req == null || string.IsNullOrEmpty(req.recepit) ? 0 : CrystalsSoldBy(req.sku);
-            if (crystals <= 0)
+            int crystals, totalCrystals;
+            if (req == null || !CreditPurchase(req.recepit, req.sku, out crystals, out totalCrystals))
             {
                 return Reply(request, MessageId.GP_AMAZON_PURCHASE_RSP, ErrorCode.GP_ITEM_INVALID_GOODS, body);
             }
             rsp.crystal = crystals;
-            rsp.totalCrystal = m_player.AddResource(ResourceType.SOFT_CURRENCY, crystals);
+            rsp.totalCrystal = totalCrystals;
             return Reply(request, MessageId.GP_AMAZON_PURCHASE_RSP, body);
         }
 
         /// <summary>
-        /// GP_GARRELIN_PURCHASE_REQ: a paid order for the product ItemID, taken as Amazon's
-        /// receipts are.
+        /// GP_GARRELIN_PURCHASE_REQ: a paid order for the product ItemID (see CreditPurchase).
         /// </summary>
         private Message HandleGARRELINPurchase(Message request)
         {
-            GpGARRELINPurchaseReq req = request.body == null ? null : request.body.gp_garrelin_purchase_req;
             if (!IsInSession(request))
             {
                 return Error(request, ErrorCode.SESSION_INVALID);
             }
 
+            GpGARRELINPurchaseReq req = request.body == null ? null : request.body.gp_garrelin_purchase_req;
             GpGARRELINPurchaseRsp rsp = new GpGARRELINPurchaseRsp();
             MessageBody body = new MessageBody();
             body.gp_garrelin_purchase_rsp = rsp;
-            int crystals = req == null || string.IsNullOrEmpty(req.orderID) ? 0 : CrystalsSoldBy(req.ItemID);
-            if (crystals <= 0)
+            int crystals, totalCrystals;
+            if (req == null || !CreditPurchase(req.orderID, req.ItemID, out crystals, out totalCrystals))
             {
                 return Reply(request, MessageId.GP_GARRELIN_PURCHASE_RSP, ErrorCode.GP_ITEM_INVALID_GOODS, body);
             }
             rsp.crystal = crystals;
-            rsp.totalCrystal = m_player.AddResource(ResourceType.SOFT_CURRENCY, crystals);
+            rsp.totalCrystal = totalCrystals;
             return Reply(request, MessageId.GP_GARRELIN_PURCHASE_RSP, body);
+        }
+
+        /// <summary>
+        /// The store can't be asked here, so any receipt counts as paid: the crystals the product
+        /// sku sells are credited. False, with nothing credited, without a receipt or for a
+        /// product that isn't sold.
+        /// </summary>
+        private bool CreditPurchase(string receipt, string sku, out int crystals, out int totalCrystals)
+        {
+            crystals = string.IsNullOrEmpty(receipt) ? 0 : CrystalsSoldBy(sku);
+            totalCrystals = 0;
+            if (crystals <= 0)
+            {
+                return false;
+            }
+            totalCrystals = m_player.AddResource(ResourceType.SOFT_CURRENCY, crystals);
+            return true;
         }
 
         /// <summary>
