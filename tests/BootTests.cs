@@ -47,7 +47,9 @@ public class BootTests : IDisposable
             Assert.Equal(player.UserId, NetworkClient.Instance.UserId);
             Assert.Equal(player.UserName, PlayerDataMgr.Instance.UserName);
             Assert.Equal(0, PlayerDataMgr.Instance.CurrentCharacterWrapper.TypeIndex);
-            Assert.Equal(player.UserName, MainMenuMgr.Instance.uiserInfo.m_ownerNameLabel.text);
+            string screen = new HostPlayer().Run("screen");
+            Assert.Contains("== Main (current)", screen);
+            Assert.Contains("Main/TopBar/UserPlate/Name  \"" + player.UserName + "\"", screen);
         });
     }
 

@@ -1,7 +1,8 @@
-// Stands in for the game's server: the one place where each request message is answered, from the
-// request and the player's state. Later jobs add their cases to Dispatch.
+// Stands in for the game's server: where each request message is answered, from the request, the
+// player's state and the data. Each job's requests are answered by a class of its own, which
+// registers its handlers here with On.
 using System;
-using System.IO;
+using System.Collections.Generic;
 using com.belnera.smash.proto;
 
 namespace SmashGameServer
@@ -13,16 +14,27 @@ namespace SmashGameServer
     /// </summary>
     public class MessageHandler
     {
-        // The goods the game sells, real-money ones among them, in the data folder.
-        private const string SHOP_FILE = "android/chaos/shop_cfg.csv";
-
+        private readonly Dictionary<MessageId, Func<Message, Message>> m_handlers = new Dictionary<MessageId, Func<Message, Message>>();
         private readonly PlayerState m_player;
-        private readonly string m_dataDir;
+        private readonly GameData m_data;
 
         public MessageHandler(PlayerState player, string dataDir)
         {
             m_player = player;
-            m_dataDir = dataDir;
+            m_data = new GameData(dataDir);
+            On(MessageId.VERSION_REQ, HandleVersion);
+            On(MessageId.LOGIN_SMART_REQ, HandleLoginSmart);
+            On(MessageId.GP_USERDATA_REQ, HandleUserData);
+            On(MessageId.GP_AMAZON_PURCHASE_REQ, HandleAmazonPurchase);
+            On(MessageId.GP_GARRELIN_PURCHASE_REQ, HandleGARRELINPurchase);
+        }
+
+        /// <summary>
+        /// Has request messages of this id answered by handle.
+        /// </summary>
+        public void On(MessageId request, Func<Message, Message> handle)
+        {
+            m_handlers[request] = handle;
         }
 
         public MessagePackage Handle(Message request)
@@ -30,7 +42,8 @@ namespace SmashGameServer
             Message reply;
             try
             {
-                reply = Dispatch(request);
+                Func<Message, Message> handle;
+                reply = m_handlers.TryGetValue(request.head.message_id, out handle) ? handle(request) : Error(request, ErrorCode.FAIL);
             }
             catch (Exception ex)
             {
@@ -41,25 +54,6 @@ namespace SmashGameServer
             MessagePackage package = new MessagePackage();
             package.message.Add(reply);
             return package;
-        }
-
-        private Message Dispatch(Message request)
-        {
-            switch (request.head.message_id)
-            {
-                case MessageId.VERSION_REQ:
-                    return HandleVersion(request);
-                case MessageId.LOGIN_SMART_REQ:
-                    return HandleLoginSmart(request);
-                case MessageId.GP_USERDATA_REQ:
-                    return HandleUserData(request);
-                case MessageId.GP_AMAZON_PURCHASE_REQ:
-                    return HandleAmazonPurchase(request);
-                case MessageId.GP_GARRELIN_PURCHASE_REQ:
-                    return HandleGARRELINPurchase(request);
-                default:
-                    return Error(request, ErrorCode.FAIL);
-            }
         }
 
         /// <summary>
@@ -127,7 +121,7 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleUserData(Message request)
         {
-            if (!IsInSession(request))
+            if (!m_player.IsSession(request.head))
             {
                 return Error(request, ErrorCode.SESSION_INVALID);
             }
@@ -153,7 +147,7 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleAmazonPurchase(Message request)
         {
-            if (!IsInSession(request))
+            if (!m_player.IsSession(request.head))
             {
                 return Error(request, ErrorCode.SESSION_INVALID);
             }
@@ -177,7 +171,7 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleGARRELINPurchase(Message request)
         {
-            if (!IsInSession(request))
+            if (!m_player.IsSession(request.head))
             {
                 return Error(request, ErrorCode.SESSION_INVALID);
             }
@@ -219,37 +213,22 @@ namespace SmashGameServer
         /// </summary>
         private int CrystalsSoldBy(string sku)
         {
-            string path = m_dataDir == null ? null : Path.Combine(m_dataDir, SHOP_FILE);
-            if (path == null || !File.Exists(path))
+            foreach (Dictionary<string, string> row in m_data.Rows("chaos/shop_cfg"))
             {
-                return 0;
-            }
-            string[] lines = File.ReadAllLines(path);
-            for (int i = 1; i < lines.Length; i++)
-            {
-                string[] fields = lines[i].Split(',');
-                if (fields.Length > 2 && fields[0] == sku && fields[2] == "REAL_CURRENCY")
+                if (row["tid"] == sku && row["buyResType"] == "REAL_CURRENCY")
                 {
-                    return int.Parse(fields[1]);
+                    return int.Parse(row["stack"]);
                 }
             }
             return 0;
         }
 
-        private bool IsInSession(Message request)
-        {
-            MessageHead head = request.head;
-            return head.user_idSpecified
-                && head.session_idSpecified
-                && m_player.IsSession(head.user_id, head.session_id);
-        }
-
-        private static Message Reply(Message request, MessageId messageId, MessageBody body)
+        public static Message Reply(Message request, MessageId messageId, MessageBody body)
         {
             return Reply(request, messageId, ErrorCode.SUCCESS, body);
         }
 
-        private static Message Reply(Message request, MessageId messageId, ErrorCode errorCode, MessageBody body)
+        public static Message Reply(Message request, MessageId messageId, ErrorCode errorCode, MessageBody body)
         {
             Message reply = new Message();
             reply.head = ReplyHead(request, messageId, errorCode);
@@ -257,7 +236,7 @@ namespace SmashGameServer
             return reply;
         }
 
-        private static Message Error(Message request, ErrorCode errorCode)
+        public static Message Error(Message request, ErrorCode errorCode)
         {
             Message reply = new Message();
             reply.head = ReplyHead(request, MessageId.ERROR, errorCode);
@@ -276,7 +255,7 @@ namespace SmashGameServer
             return head;
         }
 
-        private static int UnixNow()
+        public static int UnixNow()
         {
             return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }

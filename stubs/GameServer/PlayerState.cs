@@ -88,9 +88,13 @@ namespace SmashGameServer
             return loginId == m_loginId || (recentLoginId != null && recentLoginId == m_loginId);
         }
 
-        public bool IsSession(int userId, string sessionId)
+        /// <summary>
+        /// Whether a request with this head comes from the session the last login opened.
+        /// </summary>
+        public bool IsSession(MessageHead head)
         {
-            return m_hasAccount && userId == m_userId && sessionId == m_sessionId;
+            return m_hasAccount && head.user_idSpecified && head.session_idSpecified
+                && head.user_id == m_userId && head.session_id == m_sessionId;
         }
 
         /// <summary>

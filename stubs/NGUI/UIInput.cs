@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
-    string m_text = "";
+    [SerializeField] string m_text = "";
 
     public string text
     {

@@ -11,7 +11,7 @@ public class UILabel : UIWidget
     public Color effectColor = Color.black;
     public Vector2 effectDistance = Vector2.one;
 
-    string m_text = "";
+    [SerializeField] string m_text = "";
 
     public string text
     {

@@ -15,7 +15,7 @@ public class UIPopupList : MonoBehaviour
     public string functionName = "OnSelectionChange";
     public OnSelectionChange onSelectionChange;
 
-    string m_selection;
+    [SerializeField] string m_selection;
 
     public string selection
     {

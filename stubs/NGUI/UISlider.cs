@@ -11,7 +11,7 @@ public class UISlider : IgnoreTimeScale
     public GameObject eventReceiver;
     public string functionName = "OnSliderChange";
 
-    float m_value = 1f;
+    [SerializeField] float m_value = 1f;
 
     public float sliderValue
     {

@@ -331,6 +331,7 @@ namespace UnityEngine
             try
             {
                 Time.BeginFrame(deltaTime);
+                Input.BeginFrame();
                 WWW.PollAll(deltaTime);
                 Scheduler.PollAsync();
                 StartPass();

@@ -8,7 +8,7 @@ namespace UnityEngine
     /// <summary>
     /// Stand-in only (not Unity's): the host program's and the tests' handle on the engine.
     ///
-    /// A frame (<see cref="Step"/>): time advances by deltaTime (scaled by Time.timeScale); finished
+    /// A frame (<see cref="Step"/>): time advances by deltaTime (scaled by Time.timeScale); keys pressed take effect; finished
     /// WWW downloads are taken in; Start for new behaviours; Update; due Invokes; coroutines;
     /// LateUpdate; due Destroys; pending level loads;
     /// WaitForEndOfFrame coroutines; OnApplicationQuit once after Application.Quit(); PlayerPrefs
@@ -82,7 +82,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Destroys every object without messages and clears the engine's static state: time,
-        /// coroutines, invokes, pending destroys and levels, the quit flag, the PlayerPrefs cache
+        /// coroutines, invokes, pending destroys and levels, pressed keys, the quit flag, the PlayerPrefs cache
         /// (written first if changed), the Resources cache, loaded bundles and running downloads.
         /// DataPath, PersistentDataPath and the settings above are kept.
         /// </summary>
@@ -91,6 +91,7 @@ namespace UnityEngine
             Engine.Reset();
             Scheduler.Reset();
             Time.Reset();
+            Input.Reset();
             Application.Reset();
             PlayerPrefs.Reset();
             Resources.ClearCache();

@@ -1,0 +1,113 @@
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// Unity's part in place of the renderer: what the player would see, as text. The screens shown
+/// now (TUIScreenMgr; the current one marked), and under each its active widgets by path (the
+/// screen's name, then the objects under it): a label's text, a sprite's name, an input's value,
+/// a checkbox's and a slider's state, and whether a button (an object with a collider) takes taps.
+/// </summary>
+public static class ScreenView
+{
+    public static void Print(TextWriter output)
+    {
+        TUIScreenMgr mgr = TUIScreenMgr.Instance;
+        if (mgr == null)
+        {
+            output.WriteLine("(no screen)");
+            return;
+        }
+        UIObjects.UIScreen current = mgr.GetCurrentScreen();
+        foreach (UIObjects.UIScreenCfg cfg in mgr.screens)
+        {
+            if (cfg.mainElement == null || !cfg.mainElement.activeInHierarchy)
+            {
+                continue;
+            }
+            output.WriteLine("== " + cfg.screen + (cfg.screen == current ? " (current)" : ""));
+            PrintObject(output, cfg.mainElement.transform, cfg.screen.ToString());
+        }
+    }
+
+    /// <summary>
+    /// The object a path names: a shown screen's name and the path under it, or else a path from
+    /// a root object of the scene. Null where it names nothing active.
+    /// </summary>
+    public static GameObject Find(string path)
+    {
+        string[] parts = path.Split(new char[] { '/' }, 2);
+        TUIScreenMgr mgr = TUIScreenMgr.Instance;
+        if (mgr != null)
+        {
+            foreach (UIObjects.UIScreenCfg cfg in mgr.screens)
+            {
+                if (cfg.mainElement == null || !cfg.mainElement.activeInHierarchy || cfg.screen.ToString() != parts[0])
+                {
+                    continue;
+                }
+                if (parts.Length == 1)
+                {
+                    return cfg.mainElement;
+                }
+                Transform found = cfg.mainElement.transform.Find(parts[1]);
+                return found != null && found.gameObject.activeInHierarchy ? found.gameObject : null;
+            }
+        }
+        return GameObject.Find(path);
+    }
+
+    static void PrintObject(TextWriter output, Transform transform, string path)
+    {
+        string shown = Describe(transform.gameObject);
+        if (shown.Length > 0)
+        {
+            output.WriteLine("  " + path + shown);
+        }
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            Transform child = transform.GetChild(i);
+            if (child.gameObject.activeSelf)
+            {
+                PrintObject(output, child, path + "/" + child.name);
+            }
+        }
+    }
+
+    static string Describe(GameObject go)
+    {
+        string shown = "";
+        UILabel label = go.GetComponent<UILabel>();
+        if (label != null && label.enabled)
+        {
+            shown += "  \"" + label.text + "\"";
+        }
+        UISprite sprite = go.GetComponent<UISprite>();
+        if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
+        {
+            shown += "  sprite " + sprite.spriteName;
+        }
+        UIInput input = go.GetComponent<UIInput>();
+        if (input != null)
+        {
+            shown += "  input \"" + input.text + "\"";
+        }
+        UICheckbox checkbox = go.GetComponent<UICheckbox>();
+        if (checkbox != null)
+        {
+            shown += checkbox.isChecked ? "  [x]" : "  [ ]";
+        }
+        UISlider slider = go.GetComponent<UISlider>();
+        if (slider != null)
+        {
+            shown += "  slider " + slider.sliderValue.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture);
+        }
+        Collider collider = go.GetComponent<Collider>();
+        if (collider != null)
+        {
+            UIButton button = go.GetComponent<UIButton>();
+            bool enabled = collider.enabled && (button == null || button.isEnabled);
+            shown += enabled ? "  [button]" : "  [button, disabled]";
+        }
+        return shown;
+    }
+}
