@@ -41,9 +41,7 @@ public class BootTests : IDisposable
         PlayerState player = new PlayerState();
         WithServer(data, player, () =>
         {
-            BootScene.Load(data);
-
-            Assert.True(EngineLoop.RunUntil(IsMainMenuOpen, MAX_SECONDS));
+            BootToMainMenu(data);
             Assert.Equal(player.UserId, NetworkClient.Instance.UserId);
             Assert.Equal(player.UserName, PlayerDataMgr.Instance.UserName);
             Assert.Equal(0, PlayerDataMgr.Instance.CurrentCharacterWrapper.TypeIndex);
@@ -101,6 +99,15 @@ public class BootTests : IDisposable
             server.Stop();
             serving.Join();
         }
+    }
+
+    /// <summary>
+    /// Boots the game on the data, as the host does, and runs it until the main menu is open.
+    /// </summary>
+    internal static void BootToMainMenu(string data)
+    {
+        BootScene.Load(data);
+        Assert.True(EngineLoop.RunUntil(IsMainMenuOpen, MAX_SECONDS));
     }
 
     internal static bool IsMainMenuOpen()

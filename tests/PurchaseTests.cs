@@ -41,8 +41,7 @@ public class PurchaseTests : IDisposable
         PlayerState player = new PlayerState();
         BootTests.WithServer(data, player, () =>
         {
-            BootScene.Load(data);
-            Assert.True(EngineLoop.RunUntil(BootTests.IsMainMenuOpen, MAX_SECONDS));
+            BootTests.BootToMainMenu(data);
 
             GameObject go = new GameObject("ButtonBuy");
             go.AddComponent<TUIKey>();
