@@ -1,22 +1,29 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Unity's part at start: the boot scene. Its root objects are the prefabs of Resources/Game/ in
-/// the data folder, instantiated in ROOT_OBJECTS order and named like their prefabs; their
-/// components' Awake runs as each is made, Start in the first frame. The bundles built into the
-/// game (Application.streamingAssetsPath) are the data folder's asset root, android/.
+/// Unity's part at start and at each level load: the scenes. The data folder's scenes.txt is the
+/// build's level list, one level a line in build index order, "Name: Root1 Root2 ..."; a level's
+/// root objects are the prefabs Resources/Name/RootN.prefab, instantiated in that order and named
+/// like their prefabs, their components' Awake running as each is made, Start in the next frame.
+/// Every Application.LoadLevel/LoadLevelAsync makes the level's root objects; a level the list
+/// doesn't name is empty. The bundles built into the game (Application.streamingAssetsPath) are
+/// the data folder's asset root, android/.
 /// </summary>
 public static class BootScene
 {
     public const string DEFAULT_DATA_PATH = "003_PrefabEvolution/data";
     public const string SCENE_NAME = "Game";
+    const string SCENES_FILE = "scenes.txt";
 
-    static readonly string[] ROOT_OBJECTS = {
-        "UIRoot", "NetworkClient", "ControllerMgr", "NibiruObject", "FightStage", "PreviewStage", "FightMgr", "EffectManager", "GameCore"
-    };
+    static readonly Dictionary<string, string[]> s_rootObjects = new Dictionary<string, string[]>();
 
-    public static void Load(string dataPath)
+    /// <summary>
+    /// Reads the level list of the data folder and loads the level scene, as the player starts it.
+    /// </summary>
+    public static void Load(string dataPath, string scene = SCENE_NAME)
     {
         // Unity has the scripts loaded before a scene names their classes.
         typeof(GameCore).Assembly.GetTypes();
@@ -24,18 +31,38 @@ public static class BootScene
         EngineLoop.DataPath = dataPath;
         EngineLoop.StreamingAssetsPath = Path.Combine(dataPath, "android");
         EngineLoop.Levels.Clear();
-        EngineLoop.Levels.Add(SCENE_NAME);
-        EngineLoop.LoadLevel(SCENE_NAME);
-
-        foreach (string name in ROOT_OBJECTS)
+        s_rootObjects.Clear();
+        foreach (string line in File.ReadAllLines(Path.Combine(dataPath, SCENES_FILE)))
         {
-            GameObject prefab = Resources.Load(SCENE_NAME + "/" + name, typeof(GameObject)) as GameObject;
-            if (prefab == null)
+            string[] parts = line.Split(new char[] { ':' }, 2);
+            if (parts.Length < 2 || line.StartsWith("#"))
             {
-                Debug.LogError("boot scene: no prefab " + SCENE_NAME + "/" + name + " in " + EngineLoop.DataPath);
                 continue;
             }
-            GameObject root = (GameObject)Object.Instantiate(prefab);
+            string level = parts[0].Trim();
+            EngineLoop.Levels.Add(level);
+            s_rootObjects[level] = parts[1].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+        EngineLoop.LevelMaker = Make;
+        EngineLoop.LoadLevel(scene);
+    }
+
+    static void Make(string level)
+    {
+        string[] rootObjects;
+        if (!s_rootObjects.TryGetValue(level, out rootObjects))
+        {
+            return;
+        }
+        foreach (string name in rootObjects)
+        {
+            GameObject prefab = Resources.Load(level + "/" + name, typeof(GameObject)) as GameObject;
+            if (prefab == null)
+            {
+                Debug.LogError("scene " + level + ": no prefab " + level + "/" + name + " in " + EngineLoop.DataPath);
+                continue;
+            }
+            GameObject root = (GameObject)UnityEngine.Object.Instantiate(prefab);
             root.name = prefab.name;
         }
     }

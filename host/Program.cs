@@ -6,9 +6,9 @@ using System.Threading;
 using UnityEngine;
 
 /// <summary>
-/// Host [--data DIR] [--seconds N]: loads the boot scene from the data folder (default
-/// 003_PrefabEvolution/data) and runs the frame loop in real time until the game quits, or for N
-/// seconds. The player's commands (HostInput) come from standard input, one a line, each carried
+/// Host [--data DIR] [--scene NAME] [--seconds N]: loads the scene NAME (default the boot scene,
+/// Game) from the data folder (default 003_PrefabEvolution/data) and runs the frame loop in real
+/// time until the game quits, or for N seconds. The player's commands (HostInput) come from standard input, one a line, each carried
 /// out between two frames; from a redirected file they run as a script.
 /// </summary>
 public static class Program
@@ -21,11 +21,16 @@ public static class Program
     public static int Main(string[] args)
     {
         string dataPath = BootScene.DEFAULT_DATA_PATH;
+        string scene = BootScene.SCENE_NAME;
         for (int i = 0; i < args.Length; i++)
         {
             if (args[i] == "--data" && i + 1 < args.Length)
             {
                 dataPath = args[++i];
+            }
+            else if (args[i] == "--scene" && i + 1 < args.Length)
+            {
+                scene = args[++i];
             }
             else if (args[i] == "--seconds" && i + 1 < args.Length && double.TryParse(args[i + 1], NumberStyles.Float, CultureInfo.InvariantCulture, out s_seconds))
             {
@@ -33,7 +38,7 @@ public static class Program
             }
             else
             {
-                Console.Error.WriteLine("usage: Host [--data DIR] [--seconds N]");
+                Console.Error.WriteLine("usage: Host [--data DIR] [--scene NAME] [--seconds N]");
                 return 2;
             }
         }
@@ -50,7 +55,7 @@ public static class Program
         reader.IsBackground = true;
         reader.Start();
 
-        BootScene.Load(dataPath);
+        BootScene.Load(dataPath, scene);
         HostInput input = new HostInput(Console.Out, Frame, FRAME_TIME);
 
         s_clock.Start();

@@ -309,6 +309,7 @@ namespace UnityEngine
                 DestroyNow(go);
             }
             Application.s_loadedLevelName = name;
+            if (EngineLoop.LevelMaker != null) EngineLoop.LevelMaker(name);
             Broadcast("OnLevelWasLoaded", index, true);
         }
 

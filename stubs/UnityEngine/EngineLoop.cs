@@ -45,6 +45,12 @@ namespace UnityEngine
         /// <summary>Level names by build index (the index OnLevelWasLoaded gets).</summary>
         public static readonly List<string> Levels = new List<string>();
 
+        /// <summary>
+        /// Makes a level's objects as it loads (the host's scene maker), once the last level's objects
+        /// are gone and before OnLevelWasLoaded; while null, every level is empty.
+        /// </summary>
+        public static Action<string> LevelMaker;
+
         public static RuntimePlatform Platform = RuntimePlatform.Android;
         public static NetworkReachability InternetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static SystemLanguage SystemLanguage = SystemLanguage.English;
