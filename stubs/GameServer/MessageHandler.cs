@@ -27,6 +27,7 @@ namespace SmashGameServer
             On(MessageId.GP_USERDATA_REQ, HandleUserData);
             On(MessageId.GP_AMAZON_PURCHASE_REQ, HandleAmazonPurchase);
             On(MessageId.GP_GARRELIN_PURCHASE_REQ, HandleGARRELINPurchase);
+            new DailyRewardRequests(this, m_player, m_data);
         }
 
         /// <summary>

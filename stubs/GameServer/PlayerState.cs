@@ -31,6 +31,7 @@ namespace SmashGameServer
         private const int STARTER_ICON = 0;                 // PlayerDataMgr.DefaultUserIcon
         private const int STARTER_CLASS_DIVISION = 0;
         private const int EXP_PER_LEVEL = 100;
+        private const int SECONDS_PER_DAY = 24 * 60 * 60;
 
         // Account and session.
         private bool m_hasAccount;
@@ -68,6 +69,10 @@ namespace SmashGameServer
         public string LoginId { get { return m_loginId; } }
         public string SessionId { get { return m_sessionId; } }
         public string UserName { get { return m_userName; } }
+        public int ContinuousLoginCount { get { return m_continuousLoginCount; } }
+        public int CumulativeLoginCount { get { return m_cumulativeLoginCount; } }
+        public List<int> DailyRewardTags { get { return m_dailyRewardTags; } }
+        public List<int> MilestoneBonusTags { get { return m_milestoneBonusTags; } }
 
         public string LoginLanguage
         {
@@ -158,16 +163,33 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// A login to the kept account: a new session, and the login counted (the first login of
-        /// an account is day 1 of its daily rewards).
+        /// A login to the kept account: a new session, and the login counted once a day (the first
+        /// login of an account is day 1 of its daily rewards). A login the day after the last one
+        /// is the next day of the seven daily rewards; after the seventh, or after a day missed,
+        /// they begin again at day 1, unclaimed.
         /// </summary>
         public void StartSession(int now)
         {
             m_sessionId = Guid.NewGuid().ToString("N");
+            int today = now / SECONDS_PER_DAY;
+            int lastDay = m_lastLoginTime / SECONDS_PER_DAY;
             if (m_cumulativeLoginCount == 0)
             {
                 m_continuousLoginCount = 1;
                 m_cumulativeLoginCount = 1;
+            }
+            else if (today > lastDay)
+            {
+                m_cumulativeLoginCount++;
+                bool nextDay = today == lastDay + 1 && m_continuousLoginCount < (int)SharedConst.DAILY_REWARD_COUNT;
+                m_continuousLoginCount = nextDay ? m_continuousLoginCount + 1 : 1;
+                if (!nextDay)
+                {
+                    for (int i = 0; i < m_dailyRewardTags.Count; i++)
+                    {
+                        m_dailyRewardTags[i] = (int)SharedConst.REWARD_UNCLAIMED;
+                    }
+                }
             }
             m_lastLoginTime = now;
         }
@@ -179,6 +201,41 @@ namespace SmashGameServer
         {
             m_resources[(int)type] += amount;
             return m_resources[(int)type];
+        }
+
+        /// <summary>
+        /// Puts stack items of tid in the bag, on the stack of that tid if there is one.
+        /// </summary>
+        public void AddItem(int tid, int stack)
+        {
+            foreach (ItemData item in m_items)
+            {
+                if (item.tid == tid)
+                {
+                    item.stack += stack;
+                    return;
+                }
+            }
+            ItemData added = new ItemData();
+            added.tid = tid;
+            added.stack = stack;
+            m_items.Add(added);
+        }
+
+        /// <summary>
+        /// Adds exp to the character characterId, or to the first one when none has that id.
+        /// </summary>
+        public void AddExp(int characterId, int exp)
+        {
+            CharacterData character = m_characters.Find(c => c.character_id == characterId);
+            if (character == null && m_characters.Count > 0)
+            {
+                character = m_characters[0];
+            }
+            if (character != null)
+            {
+                character.exp += exp;
+            }
         }
 
         public UserData BuildUserData()

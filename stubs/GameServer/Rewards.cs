@@ -1,0 +1,45 @@
+// Stands in for the game's server: paying a reward as the game's data writes it.
+using System;
+using com.belnera.smash.proto;
+
+namespace SmashGameServer
+{
+    /// <summary>
+    /// A reward string of the data (PropertyParser's form): rewards parted by '#', each a type and
+    /// its values parted by ';': "SoftCurrency;N", "HardCurrency;N", "Item;tid;count", "XP;N".
+    /// SoftCurrency is the game's crystals (ResourceType.SOFT_CURRENCY), HardCurrency its credits.
+    /// </summary>
+    public static class Rewards
+    {
+        /// <summary>
+        /// Gives the player every reward of the string; XP goes to the character characterId.
+        /// Types the player keeps nothing of (a cup, fame) are left to their own jobs.
+        /// </summary>
+        public static void Pay(PlayerState player, string rewards, int characterId)
+        {
+            if (string.IsNullOrEmpty(rewards))
+            {
+                return;
+            }
+            foreach (string reward in rewards.Split('#'))
+            {
+                string[] values = reward.Split(';');
+                switch (values[0])
+                {
+                    case "SoftCurrency":
+                        player.AddResource(ResourceType.SOFT_CURRENCY, int.Parse(values[1]));
+                        break;
+                    case "HardCurrency":
+                        player.AddResource(ResourceType.HARD_CURRENCY, int.Parse(values[1]));
+                        break;
+                    case "Item":
+                        player.AddItem(int.Parse(values[1]), int.Parse(values[2]));
+                        break;
+                    case "XP":
+                        player.AddExp(characterId, int.Parse(values[1]));
+                        break;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using com.belnera.smash.proto;
+using SmashGameServer;
+using Xunit;
+
+// The stand-in server's rules under issue 19's jobs, asked as the game asks: one request message
+// in the session of a signed-in player, the replies of one package out.
+public class ProgressionServerTests
+{
+    const int DAY = 24 * 60 * 60;
+
+    readonly PlayerState m_player = new PlayerState();
+    readonly MessageHandler m_handler;
+    readonly int m_now = MessageHandler.UnixNow();
+
+    public ProgressionServerTests()
+    {
+        m_player.CreateAccount(LoginType.LOGIN_COMMON, "device-1", null);
+        m_player.StartSession(m_now);
+        m_handler = new MessageHandler(m_player, BootTests.ShippedData());
+    }
+
+    List<Message> Ask(MessageId id, MessageBody body)
+    {
+        Message request = new Message();
+        request.head = new MessageHead { message_id = id, user_id = m_player.UserId, session_id = m_player.SessionId };
+        request.body = body;
+        return m_handler.Handle(request).message;
+    }
+
+    int Crystals()
+    {
+        return m_player.BuildUserData().resources[(int)ResourceType.SOFT_CURRENCY];
+    }
+
+    [Fact]
+    public void DailyRewardIsPaidOnceADayAndItsStreakRestartsAfterADayMissed()
+    {
+        MessageBody claim = new MessageBody { gpDailyRewardReq = new GpDailyRewardReq() };
+        int crystals = Crystals();
+
+        GpDailyRewardRsp first = Ask(MessageId.GP_DAILYREWARD_REQ, claim)[0].body.gpDailyRewardRsp;
+        Assert.Equal(0, first.dailyRewardIndex);
+        Assert.Equal("SoftCurrency;50", first.milestoneBonusStr);
+        Assert.Equal(crystals + 150, Crystals());
+
+        Message again = Ask(MessageId.GP_DAILYREWARD_REQ, claim)[0];
+        Assert.Equal(ErrorCode.FAIL, again.head.error_code);
+        Assert.Equal(crystals + 150, Crystals());
+
+        // The next day is day 2 of the streak; no milestone is due until the third login.
+        m_player.StartSession(m_now + DAY);
+        GpDailyRewardRsp second = Ask(MessageId.GP_DAILYREWARD_REQ, claim)[0].body.gpDailyRewardRsp;
+        Assert.Equal(1, second.dailyRewardIndex);
+        Assert.False(second.milestoneBonusStrSpecified);
+        Assert.Equal(crystals + 300, Crystals());
+
+        // A day missed: day 1 again, unclaimed, while the third login reaches the day-3 milestone.
+        m_player.StartSession(m_now + 3 * DAY);
+        GpDailyRewardRsp restarted = Ask(MessageId.GP_DAILYREWARD_REQ, claim)[0].body.gpDailyRewardRsp;
+        Assert.Equal(0, restarted.dailyRewardIndex);
+        Assert.Equal(1, restarted.milestoneBonusIndex);
+        Assert.Equal(crystals + 300 + 100 + 100, Crystals());
+    }
+}
