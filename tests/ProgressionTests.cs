@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using com.belnera.smash.proto;
 using SmashGameServer;
 using UnityEngine;
@@ -43,6 +44,15 @@ public class ProgressionTests : IDisposable
         return m_player.BuildUserData().resources[(int)ResourceType.SOFT_CURRENCY];
     }
 
+    /// <summary>
+    /// A button's second tap: UIButtonImprove takes a tap 0.1 s of the wall clock after its last.
+    /// </summary>
+    string ClickAgain(string path)
+    {
+        Thread.Sleep(200);
+        return m_host.Run("click " + path, "wait 1", "screen");
+    }
+
     [Fact]
     public void DailyRewardIsClaimedOnceFromItsDialog()
     {
@@ -63,7 +73,8 @@ public class ProgressionTests : IDisposable
             Assert.DoesNotContain("DialogDailyReward/ButtonClaim", screen);
 
             // Opened again the same day, it offers no second claim.
-            screen = m_host.Run("click DialogDailyReward/ButtonClose", "wait 1", "click Main/Menu/Items/ButtonDailyReward", "wait 1", "screen");
+            m_host.Run("click DialogDailyReward/ButtonClose", "wait 1");
+            screen = ClickAgain("Main/Menu/Items/ButtonDailyReward");
             Assert.Contains("DialogDailyReward/ButtonClose  [button]", screen);
             Assert.DoesNotContain("DialogDailyReward/ButtonClaim", screen);
             Assert.Equal(crystals + 150, ServerCrystals());
