@@ -3,9 +3,11 @@ using UnityEngine;
 
 /// <summary>
 /// Unity's part in place of the renderer: what the player would see, as text. The screens shown
-/// now (TUIScreenMgr; the current one marked), and under each its active widgets by path (the
-/// screen's name, then the objects under it): a label's text, a sprite's name, an input's value,
-/// a checkbox's and a slider's state, and whether a button (an object with a collider) takes taps.
+/// now (TUIScreenMgr; the current one marked), or in a scene without screens its root objects,
+/// and under each its active widgets by path (the screen's name, then the objects under it): a
+/// label's text, a sprite's name, an input's value, a checkbox's and a slider's state, a popup
+/// list's selection, the animations a model plays, and whether a button (an object with a
+/// collider) takes taps. An object scaled to nothing is not seen, nor what lies under it.
 /// </summary>
 public static class ScreenView
 {
@@ -14,7 +16,14 @@ public static class ScreenView
         TUIScreenMgr mgr = TUIScreenMgr.Instance;
         if (mgr == null)
         {
-            output.WriteLine("(no screen)");
+            foreach (Transform root in Object.FindObjectsOfType(typeof(Transform)))
+            {
+                if (root.parent == null)
+                {
+                    output.WriteLine("== " + root.name);
+                    PrintObject(output, root, root.name);
+                }
+            }
             return;
         }
         UIObjects.UIScreen current = mgr.GetCurrentScreen();
@@ -66,7 +75,7 @@ public static class ScreenView
         for (int i = 0; i < transform.childCount; i++)
         {
             Transform child = transform.GetChild(i);
-            if (child.gameObject.activeSelf)
+            if (child.gameObject.activeSelf && child.localScale.x != 0f && child.localScale.y != 0f)
             {
                 PrintObject(output, child, path + "/" + child.name);
             }
@@ -100,6 +109,19 @@ public static class ScreenView
         if (slider != null)
         {
             shown += "  slider " + slider.sliderValue.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture);
+        }
+        UIPopupList list = go.GetComponent<UIPopupList>();
+        if (list != null)
+        {
+            shown += "  list \"" + list.selection + "\"";
+        }
+        Animation animation = go.GetComponent<Animation>();
+        if (animation != null)
+        {
+            foreach (AnimationState state in animation)
+            {
+                shown += state.enabled ? "  playing " + state.name : "";
+            }
         }
         Collider collider = go.GetComponent<Collider>();
         if (collider != null)

@@ -107,6 +107,14 @@ public class BootTests : IDisposable
     internal static void BootToMainMenu(string data)
     {
         BootScene.Load(data);
+        PlayToMainMenu();
+    }
+
+    /// <summary>
+    /// Runs the game from its boot scene, however it was loaded, until the main menu is open.
+    /// </summary>
+    internal static void PlayToMainMenu()
+    {
         Assert.True(EngineLoop.RunUntil(IsMainMenuOpen, MAX_SECONDS));
     }
 

@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using SmashGameServer;
+using UnityEngine;
+using Xunit;
+
+// The levels the host makes from the data by name: the mock-fight demo started as its own scene,
+// replayed and left for the game's boot, and the levels the data doesn't name.
+public class SceneTests : IDisposable
+{
+    const float MAX_SECONDS = 60f;
+
+    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-scene-" + Guid.NewGuid().ToString("N"));
+
+    public SceneTests()
+    {
+        EngineLoop.Reset();
+        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+        if (Directory.Exists(m_temp))
+        {
+            Directory.Delete(m_temp, true);
+        }
+    }
+
+    [Fact]
+    public void TheMockFightPlaysToItsResultReplaysAndReturnsToTheMainMenu()
+    {
+        string data = BootTests.ShippedData();
+        BootTests.WithServer(data, new PlayerState(), () =>
+        {
+            BootScene.Load(data, "MockFight");
+            HostPlayer player = new HostPlayer();
+            string screen = player.Run("wait 1", "screen");
+            Assert.Contains("MockFight/Stage/Player/Frostfang  playing idle", screen);
+            Assert.DoesNotContain("MockFight/UI/Results", screen);
+            Assert.DoesNotContain("MockFight/UI/ReturnToGame", screen);
+
+            MockFightMgr first = MockFightMgr.instance;
+            Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("MockFight/UI/ReturnToGame") != null, MAX_SECONDS));
+            screen = player.Run("screen");
+            Assert.True(first.ElapsedTime >= 5f);
+            Assert.Contains("MockFight/UI/Time  \"" + first.ElapsedTime.ToString("0.00") + "\"", screen);
+            Assert.Contains("MockFight/UI/AttackerBar/HPLabel  \"850\"", screen);
+            Assert.Contains("MockFight/UI/DefenderBar/HPLabel  \"0\"", screen);
+            Assert.Contains("MockFight/UI/AttackerBar/Fury  slider 0.3", screen);
+            Assert.Contains("MockFight/UI/DodgeCount/LabelCount  \"2\"", screen);
+            Assert.Contains("MockFight/UI/MockResult  list \"BlockSuccess\"", screen);
+            Assert.Contains("MockFight/UI/Results/Label  \"Frostfang wins\"", screen);
+            Assert.Equal(1f, Time.timeScale);
+
+            screen = player.Run("click MockFight/UI/ButtonReplay", "wait 1", "screen");
+            Assert.NotSame(first, MockFightMgr.instance);
+            Assert.Equal("MockFight", Application.loadedLevelName);
+            Assert.Contains("MockFight/UI/DefenderBar/HPLabel  \"1000\"", screen);
+            Assert.DoesNotContain("MockFight/UI/Results", screen);
+            Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("MockFight/UI/ReturnToGame") != null, MAX_SECONDS));
+
+            player.Run("click MockFight/UI/ReturnToGame", "wait 1");
+            Assert.Equal(BootScene.SCENE_NAME, Application.loadedLevelName);
+            BootTests.PlayToMainMenu();
+            Assert.Null(GameObject.Find("MockFight"));
+        });
+    }
+
+    [Fact]
+    public void ALevelTheDataDoesNotNameLoadsEmptyButForWhatTheGameKept()
+    {
+        string data = BootTests.ShippedData();
+        BootTests.WithServer(data, new PlayerState(), () =>
+        {
+            BootTests.BootToMainMenu(data);
+            Application.LoadLevel("Empty");
+            EngineLoop.Step(1f / 30f);
+            Assert.Equal("Empty", Application.loadedLevelName);
+            Assert.Null(GameObject.Find("UIRoot"));
+            Assert.Null(GameObject.Find("FightStage"));
+            Assert.NotNull(GameObject.Find("GameCore"));
+            Assert.NotNull(GameObject.Find("NetworkClient"));
+        });
+    }
+}
