@@ -11,7 +11,10 @@ using UnityEngine;
 ///   hold PATH SECONDS       pressed that long, then released
 ///   type PATH TEXT          TEXT into the UIInput, then submitted
 ///   swipe left|right|up|down, tap   a FingerGestures swipe or tap
-///   key NAME                a key (KeyCode name) or controller button down, then up
+///   key NAME                a key (KeyCode name), a connected pad's button or axis end (NAME+,
+///                           NAME-) down, then up
+///   controller NAME [off]   a game pad named NAME plugged in, or pulled out
+///   pause SECONDS           the app in the background that long, then back (OnApplicationPause)
 ///   wait SECONDS            frames for that long
 ///   quit                    Application.Quit()
 /// A PATH is a shown screen's name and the path under it (as screen prints it), or a path from a
@@ -88,6 +91,14 @@ public class HostInput
         {
             Input.Press(argument);
             m_frame();
+        }
+        else if (command == "controller" && argument != null && (rest == null || rest == "off"))
+        {
+            Input.Connect(argument, rest == null);
+        }
+        else if (command == "pause" && rest == null && TrySeconds(argument, out seconds))
+        {
+            EngineLoop.Pause(seconds);
         }
         else if (command == "wait" && rest == null && TrySeconds(argument, out seconds))
         {

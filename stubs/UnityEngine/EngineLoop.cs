@@ -80,6 +80,18 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// The app goes to the background for seconds of real time and comes back: every active
+        /// behaviour gets OnApplicationPause(true), realtimeSinceStartup moves on with no frame run,
+        /// then every active behaviour gets OnApplicationPause(false).
+        /// </summary>
+        public static void Pause(float seconds)
+        {
+            Engine.Broadcast("OnApplicationPause", true, true);
+            Time.s_unscaledTime += seconds;
+            Engine.Broadcast("OnApplicationPause", false, true);
+        }
+
         /// <summary>Loads a level at once (outside a frame), as Application.LoadLevel does at the end of one.</summary>
         public static void LoadLevel(string name)
         {
