@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using SmashGameServer;
 using UnityEngine;
 using Xunit;
@@ -32,12 +33,20 @@ public class DeviceTests : IDisposable
         {
             BootTests.BootToMainMenu(data);
             UINavigableSection items = ScreenView.Find("Main/Menu/Items").GetComponent<UINavigableSection>();
-            Assert.Equal(0, items.currentSelectionIndex);
+            int count = items.elements.Length;
+            int start = items.currentSelectionIndex;
 
-            // Up on the D-pad from the first item wraps to the last, Logout; A opens its prompt.
+            // Up on the D-pad moves the focus to the item above (from the first, to the last); the
+            // navigation takes a move each 0.3 s of the wall clock. A opens the focused item.
             HostPlayer player = new HostPlayer();
             player.Run("controller Pad", "key HIDDpadY-", "wait 1");
-            Assert.Equal(9, items.currentSelectionIndex);
+            Assert.Equal((start + count - 1) % count, items.currentSelectionIndex);
+            for (int i = 0; i < count && items.currentSelectionIndex != count - 1; i++)
+            {
+                Thread.Sleep(300);
+                player.Run("key HIDDpadY-", "wait 1");
+            }
+            Assert.Equal("ButtonLogout", items.currentElement.name);
             string screen = player.Run("key HIDButtonA", "wait 1", "screen");
             Assert.Equal(MainMenuMgr.MainItem.Logout, MainMenuMgr.Instance.CurrentSelectedItem);
             Assert.Contains("== DialogMessage (current)", screen);

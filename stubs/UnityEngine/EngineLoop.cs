@@ -99,7 +99,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Destroys every object without messages and clears the engine's static state: time,
+        /// Destroys every object without messages and clears the engine's static state: time (realtimeSinceStartup goes on),
         /// coroutines, invokes, pending destroys and levels, pressed keys, the quit flag, the PlayerPrefs cache
         /// (written first if changed), the Resources cache, loaded bundles and running downloads.
         /// DataPath, PersistentDataPath and the settings above are kept.

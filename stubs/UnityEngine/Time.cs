@@ -37,8 +37,9 @@ namespace UnityEngine
 
         internal static void Reset()
         {
+            // realtimeSinceStartup goes on: the game's static state, which outlives a reset, may
+            // hold times from before it.
             s_time = 0;
-            s_unscaledTime = 0;
             s_deltaTime = 0f;
             s_timeScale = 1f;
             s_frameCount = 0;
