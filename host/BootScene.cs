@@ -9,7 +9,8 @@ using UnityEngine;
 /// root objects are the prefabs Resources/Name/RootN.prefab, instantiated in that order and named
 /// like their prefabs, their components' Awake running as each is made, Start in the next frame.
 /// Every Application.LoadLevel/LoadLevelAsync makes the level's root objects; a level the list
-/// doesn't name is empty. The bundles built into the game (Application.streamingAssetsPath) are
+/// doesn't name is empty. The boot scene's roots are kept across level loads, as the game's UI
+/// and managers outlive its arena levels and "Empty" (FightMgr). The bundles built into the game (Application.streamingAssetsPath) are
 /// the data folder's asset root, android/.
 /// </summary>
 public static class BootScene
@@ -64,6 +65,10 @@ public static class BootScene
             }
             GameObject root = (GameObject)UnityEngine.Object.Instantiate(prefab);
             root.name = prefab.name;
+            if (level == SCENE_NAME)
+            {
+                UnityEngine.Object.DontDestroyOnLoad(root);
+            }
         }
     }
 }

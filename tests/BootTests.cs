@@ -16,6 +16,7 @@ using Xunit;
 public class BootTests : IDisposable
 {
     const float MAX_SECONDS = 60f;
+    const int BUTTON_COOLDOWN_MS = 150;
 
     readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-boot-" + Guid.NewGuid().ToString("N"));
 
@@ -102,7 +103,8 @@ public class BootTests : IDisposable
     }
 
     /// <summary>
-    /// Boots the game on the data, as the host does, and runs it until the main menu is open.
+    /// Boots the game on the data, as the host does, and runs it until the main menu is open: a
+    /// new player first plays the first run, choosing the first icon and the first Aniform.
     /// </summary>
     internal static void BootToMainMenu(string data)
     {
@@ -111,11 +113,48 @@ public class BootTests : IDisposable
     }
 
     /// <summary>
-    /// Runs the game from its boot scene, however it was loaded, until the main menu is open.
+    /// Runs the game from its boot scene, however it was loaded, until the main menu is open: a
+    /// new player first plays the first run, choosing the first icon and the first Aniform.
     /// </summary>
     internal static void PlayToMainMenu()
     {
-        Assert.True(EngineLoop.RunUntil(IsMainMenuOpen, MAX_SECONDS));
+        Assert.True(EngineLoop.RunUntil(() => IsMainMenuOpen() || IsIconPickerOpen(), MAX_SECONDS));
+        if (!IsMainMenuOpen())
+        {
+            PlayFirstRun(new HostPlayer(), "Icon_00001", "Monster_000");
+        }
+    }
+
+    /// <summary>
+    /// The first run from the welcome's open icon picker to the main menu, as a player plays it
+    /// through the screens' own buttons: the icon, its confirmation, the sponsor's dialog read to
+    /// its end, the Aniform of the card, its confirmation, the trainer's dialog read to its end.
+    /// </summary>
+    internal static void PlayFirstRun(HostPlayer player, string icon, string card)
+    {
+        player.Run("click Welcome/IconSelect/Items/" + icon, "wait 3", "click Welcome/Dialog/ButtonContinue", "wait 3");
+        ReadDialogUntil(player, () => TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.CharacterSelection);
+        player.Run("click CharacterSelection/Monster/List/" + card, "wait 2", "click CharacterSelection/Monster/ButtonConfirm", "wait 2");
+        ReadDialogUntil(player, IsMainMenuOpen);
+    }
+
+    /// <summary>
+    /// Clicks the tutorial dialog's OK until done; a button takes one click per cooldownTime of
+    /// the clock (UIButtonImprove), which frames run as fast as they go don't advance.
+    /// </summary>
+    static void ReadDialogUntil(HostPlayer player, Func<bool> done)
+    {
+        for (int i = 0; i < 20 && !done(); i++)
+        {
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            player.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
+        }
+        Assert.True(EngineLoop.RunUntil(done, MAX_SECONDS));
+    }
+
+    internal static bool IsIconPickerOpen()
+    {
+        return ScreenWelcomeMgr.Instance != null && ScreenWelcomeMgr.Instance.iconDailogAppear;
     }
 
     internal static bool IsMainMenuOpen()

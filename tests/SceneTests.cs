@@ -77,8 +77,9 @@ public class SceneTests : IDisposable
             Application.LoadLevel("Empty");
             EngineLoop.Step(1f / 30f);
             Assert.Equal("Empty", Application.loadedLevelName);
-            Assert.Null(GameObject.Find("UIRoot"));
-            Assert.Null(GameObject.Find("FightStage"));
+            Assert.Null(GameObject.Find("MockFight"));
+            Assert.NotNull(GameObject.Find("UIRoot"));
+            Assert.NotNull(GameObject.Find("FightStage"));
             Assert.NotNull(GameObject.Find("GameCore"));
             Assert.NotNull(GameObject.Find("NetworkClient"));
         });

@@ -118,13 +118,13 @@ public class LoginMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Only the load started by a login opens a screen; later loads (the welcome screen's, the one
-    /// after creating a character) belong to their own screens.
+    /// The load started by a login opens the first screen, and so does the load that ends the
+    /// welcome (ScreenWelcomeMgr marks it over, then loads): a player without a character goes on
+    /// to the character selection. Later loads (the one after creating a character) belong to their
+    /// own screens.
     /// </summary>
     void OnUserDataLoaded()
     {
-        PlayerDataMgr.Instance.onUserDataLoaded -= OnUserDataLoaded;
-
         GetFriendLists(false);
 
         UIObjects.UIScreen screen = UIObjects.UIScreen.Main;
@@ -133,6 +133,10 @@ public class LoginMgr : MonoBehaviour
             screen = ScriptMarkMgr.IsOver(ScriptMark.Screen_Welcome)
                 ? UIObjects.UIScreen.CharacterSelection
                 : UIObjects.UIScreen.Welcome;
+        }
+        if (screen != UIObjects.UIScreen.Welcome)
+        {
+            PlayerDataMgr.Instance.onUserDataLoaded -= OnUserDataLoaded;
         }
         TUIScreenMgr.Instance.CloseAllScreens(true);
         TUIScreenMgr.Instance.SwitchScreen(screen);

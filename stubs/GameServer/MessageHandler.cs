@@ -28,6 +28,8 @@ namespace SmashGameServer
             On(MessageId.GP_AMAZON_PURCHASE_REQ, HandleAmazonPurchase);
             On(MessageId.GP_GARRELIN_PURCHASE_REQ, HandleGARRELINPurchase);
             new DailyRewardRequests(this, m_player, m_data);
+            new CharacterRequests(this, m_player, m_data);
+            new FlagRequests(this, m_player);
         }
 
         /// <summary>

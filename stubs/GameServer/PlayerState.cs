@@ -7,9 +7,9 @@ using com.belnera.smash.proto;
 namespace SmashGameServer
 {
     /// <summary>
-    /// A new account is a new player who has already chosen a first Aniform: the game opens the
-    /// main menu only for a player with at least one character (LoginMgr.OnUserDataLoaded), and
-    /// the rest of the start-up reads the fields filled here (PlayerDataMgr.Set).
+    /// A new account is a new player without a character: the game's first run (the welcome, then
+    /// the Aniform choice, LoginMgr.OnUserDataLoaded) makes the first one, and the rest of the
+    /// start-up reads the fields filled here (PlayerDataMgr.Set).
     /// </summary>
     public class PlayerState
     {
@@ -17,13 +17,6 @@ namespace SmashGameServer
         private const int FIRST_CHARACTER_ID = 1;
 
         // The new player's numbers.
-        private const int STARTER_CHARACTER_INDEX = 0;      // first entry of chaos/monster_config
-        private const int STARTER_SKIN = 1;                 // the game's default skin
-        private const int STARTER_LEVEL = 1;
-        private const float STARTER_STRENGTH = 10f;
-        private const float STARTER_DEFENSE = 100f;
-        private const float STARTER_AGILITY = 10f;
-        private const float STARTER_BASE_HP = 100f;
         private const int STARTER_SOFT_CURRENCY = 1000;
         private const int STARTER_STEM_GEL = 5;
         private const int STARTER_MAX_STEM_GEL = 10;
@@ -64,6 +57,7 @@ namespace SmashGameServer
         private readonly List<int> m_tutorialFlags = new List<int>();
         private readonly List<int> m_dailyRewardTags = new List<int>();
         private readonly List<int> m_milestoneBonusTags = new List<int>();
+        private int m_changeIconCount;
 
         public int UserId { get { return m_userId; } }
         public string LoginId { get { return m_loginId; } }
@@ -73,6 +67,24 @@ namespace SmashGameServer
         public int CumulativeLoginCount { get { return m_cumulativeLoginCount; } }
         public List<int> DailyRewardTags { get { return m_dailyRewardTags; } }
         public List<int> MilestoneBonusTags { get { return m_milestoneBonusTags; } }
+
+        public int ClassDivision { get { return m_classDivision; } }
+        public List<CharacterData> Characters { get { return m_characters; } }
+        public List<int> Slots { get { return m_slots; } }
+        public List<int> Skins { get { return m_skins; } }
+        public List<int> EventFlags { get { return m_eventFlags; } }
+        public List<int> TutorialFlags { get { return m_tutorialFlags; } }
+
+        /// <summary>
+        /// The player's icon; each change is counted (AchievementData.changeIconCount).
+        /// </summary>
+        public int Icon
+        {
+            get { return m_icon; }
+            set { m_icon = value; m_changeIconCount++; }
+        }
+
+        public int ChangeIconCount { get { return m_changeIconCount; } }
 
         public string LoginLanguage
         {
@@ -118,6 +130,7 @@ namespace SmashGameServer
             m_lastLoginTime = 0;
 
             m_icon = STARTER_ICON;
+            m_changeIconCount = 0;
             m_classDivision = STARTER_CLASS_DIVISION;
             m_famePoint = 0;
             m_stemGel = STARTER_STEM_GEL;
@@ -157,9 +170,6 @@ namespace SmashGameServer
                 bool open = i < (int)SharedConst.CHARACTER_SLOTS_COUNT;
                 m_slots.Add(open ? (int)SharedConst.SLOT_OPENED : (int)SharedConst.SLOT_LOCKED);
             }
-
-            CharacterData starter = CreateCharacter(STARTER_CHARACTER_INDEX, STARTER_SKIN, StarterNameId());
-            m_slots[0] = starter.character_id;
         }
 
         /// <summary>
@@ -238,6 +248,26 @@ namespace SmashGameServer
             }
         }
 
+        public int Resource(ResourceType type)
+        {
+            return m_resources[(int)type];
+        }
+
+        /// <summary>
+        /// Takes amount from one of the player's resources, counted as spent; false, with nothing
+        /// taken, where the player hasn't got that much.
+        /// </summary>
+        public bool Spend(ResourceType type, int amount)
+        {
+            if (m_resources[(int)type] < amount)
+            {
+                return false;
+            }
+            m_resources[(int)type] -= amount;
+            m_resourcesSpent[(int)type] += amount;
+            return true;
+        }
+
         public UserData BuildUserData()
         {
             UserData data = new UserData();
@@ -278,6 +308,7 @@ namespace SmashGameServer
             data.dailyRewardData = dailyReward;
 
             data.achievementData = new AchievementData();
+            data.achievementData.changeIconCount = m_changeIconCount;
 
             ResourceStatisticData resourceStatistic = new ResourceStatisticData();
             resourceStatistic.resourcesAll.AddRange(m_resourcesSpent);
@@ -304,14 +335,11 @@ namespace SmashGameServer
             return exts;
         }
 
-        private CharacterData CreateCharacter(int index, int skin, int nameId)
+        /// <summary>
+        /// A new character of the Aniform index (an entry of chaos/monster_config) in the slot.
+        /// </summary>
+        public CharacterData CreateCharacter(int slot, int index, int skin, int nameId, int level, CharacterAttributesData attributes, ElementType element)
         {
-            CharacterAttributesData attributes = new CharacterAttributesData();
-            attributes.strength_f = STARTER_STRENGTH;
-            attributes.defense_f = STARTER_DEFENSE;
-            attributes.agility_f = STARTER_AGILITY;
-            attributes.baseHp = STARTER_BASE_HP;
-
             AniformLeaderboardData leaderboard = new AniformLeaderboardData();
             leaderboard.baseLeaderBoardData = new BaseLeaderboardData();
             leaderboard.score = 0;
@@ -321,35 +349,25 @@ namespace SmashGameServer
             character.index = index;
             character.skin = skin;
             character.name = nameId;
-            character.level = STARTER_LEVEL;
+            character.level = level;
             character.exp = 0;
             character.attributes = attributes;
-            character.hp_value = (int)STARTER_BASE_HP;
+            character.hp_value = (int)attributes.baseHp;
             character.statistic = NewStatistic();
             character.limit = new CharacterLimitationData();
             character.class_division = m_classDivision;
-            character.elementType = ElementType.ICE;
+            character.elementType = element;
             character.leaderBoardInfo = leaderboard;
             character.skillTreeData = new SkillTreeData();
 
             m_characters.Add(character);
+            m_slots[slot] = character.character_id;
             int ownedSkin = (index << 16) + skin;
             if (!m_skins.Contains(ownedSkin))
             {
                 m_skins.Add(ownedSkin);
             }
             return character;
-        }
-
-        /// <summary>
-        /// The Aniform's name as InitMonsterObject.FormatUserNameInteger packs it: family name
-        /// number in the high 16 bits, given name number in the low ones, both counted from 1.
-        /// </summary>
-        private int StarterNameId()
-        {
-            int family = 1 + m_userId % (int)SharedConst.FAMILY_NAME_COUNT;
-            int given = 1 + m_userId % (int)SharedConst.GIVEN_NAME_COUNT;
-            return (family << 16) | given;
         }
 
         private static StatisticData NewStatistic()

@@ -1,0 +1,137 @@
+// Stands in for the game's server: the player's character requests (the player icon, creating an
+// Aniform), answered from the player's state and the game's data (chaos/monster_config,
+// chaos/aniform_shop_cfg).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text.Json;
+using com.belnera.smash.proto;
+
+namespace SmashGameServer
+{
+    public class CharacterRequests
+    {
+        private readonly PlayerState m_player;
+        private readonly GameData m_data;
+
+        public CharacterRequests(MessageHandler handler, PlayerState player, GameData data)
+        {
+            m_player = player;
+            m_data = data;
+            handler.On(MessageId.GP_SELECT_ICON_REQ, HandleSelectIcon);
+            handler.On(MessageId.GP_CHARACTER_CREATE_REQ, HandleCharacterCreate);
+        }
+
+        /// <summary>
+        /// GP_SELECT_ICON_REQ: one of the USER_ICON_COUNT player icons (1 on) becomes the player's.
+        /// </summary>
+        private Message HandleSelectIcon(Message request)
+        {
+            if (!m_player.IsSession(request.head))
+            {
+                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
+            }
+
+            GpSelectIconReq req = request.body == null ? null : request.body.gp_select_icon_req;
+            GpSelectIconRsp rsp = new GpSelectIconRsp();
+            MessageBody body = new MessageBody();
+            body.gp_select_icon_rsp = rsp;
+            if (req == null || req.icon < 1 || req.icon > (int)SharedConst.USER_ICON_COUNT)
+            {
+                rsp.changIconCount = m_player.ChangeIconCount;
+                return MessageHandler.Reply(request, MessageId.GP_SELECT_ICON_RSP, ErrorCode.FAIL, body);
+            }
+            m_player.Icon = req.icon;
+            rsp.changIconCount = m_player.ChangeIconCount;
+            return MessageHandler.Reply(request, MessageId.GP_SELECT_ICON_RSP, body);
+        }
+
+        /// <summary>
+        /// GP_CHARACTER_CREATE_REQ: the Aniform character_index, as the aniform shop of the player's
+        /// class division sells it (price, level, default skin), with the starting strength, HP
+        /// (defense) and agility and the element of its chaos/monster_config entry, named
+        /// nick_name, in an open slot. Refused for an Aniform that isn't sold, a slot that is locked
+        /// or taken, or a price the player can't pay.
+        /// </summary>
+        private Message HandleCharacterCreate(Message request)
+        {
+            if (!m_player.IsSession(request.head))
+            {
+                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
+            }
+
+            GpCharacterCreateReq req = request.body == null ? null : request.body.gp_character_create_req;
+            Dictionary<string, string> row = req == null ? null : ShopRow(req.character_index);
+            JsonElement cfg;
+            if (row == null || !MonsterCfg(req.character_index, out cfg))
+            {
+                return MessageHandler.Reply(request, MessageId.GP_CHARACTER_CREATE_RSP, ErrorCode.CHARACTER_NOT_EXIST, null);
+            }
+            int slot = req.slotSpecified ? req.slot : m_player.Slots.IndexOf((int)SharedConst.SLOT_OPENED);
+            if (slot < 0 || slot >= m_player.Slots.Count || m_player.Slots[slot] != (int)SharedConst.SLOT_OPENED)
+            {
+                return MessageHandler.Reply(request, MessageId.GP_CHARACTER_CREATE_RSP, ErrorCode.CHARACTER_SLOTS_FULL, null);
+            }
+            if (!m_player.Spend(ResourceType.SOFT_CURRENCY, Int(row["price"])))
+            {
+                return MessageHandler.Reply(request, MessageId.GP_CHARACTER_CREATE_RSP, ErrorCode.RESOURCE_NOT_ENOUGH, null);
+            }
+
+            CharacterAttributesData attributes = new CharacterAttributesData();
+            attributes.strength_f = Config(cfg, "InitialStrength");
+            attributes.defense_f = Config(cfg, "InitialHP");
+            attributes.agility_f = Config(cfg, "InitialAgility");
+            attributes.baseHp = attributes.defense_f;
+            ElementType element = (ElementType)Enum.Parse(typeof(ElementType), cfg.GetProperty("element").GetString());
+            int skin = req.skinSpecified ? req.skin : Int(row["skin"]);
+            m_player.CreateCharacter(slot, req.character_index, skin, req.nick_name, Math.Max(1, Int(row["monsterLevel"])), attributes, element);
+            return MessageHandler.Reply(request, MessageId.GP_CHARACTER_CREATE_RSP, new MessageBody());
+        }
+
+        /// <summary>
+        /// The chaos/aniform_shop_cfg row that sells the Aniform to the player's class division.
+        /// </summary>
+        private Dictionary<string, string> ShopRow(int index)
+        {
+            foreach (Dictionary<string, string> row in m_data.Rows("chaos/aniform_shop_cfg"))
+            {
+                if (Int(row["division"]) == m_player.ClassDivision && Int(row["monsterTypeIndex"]) == index)
+                {
+                    return row;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The Aniform's entry of chaos/monster_config.
+        /// </summary>
+        private bool MonsterCfg(int index, out JsonElement cfg)
+        {
+            JsonElement characters = m_data.Asset("chaos/monster_config").RootElement.GetProperty("characters");
+            bool found = index >= 0 && index < characters.GetArrayLength();
+            cfg = found ? characters[index] : default(JsonElement);
+            return found;
+        }
+
+        /// <summary>
+        /// A value of the entry's configs (key, val), 0 where it has none.
+        /// </summary>
+        private static float Config(JsonElement cfg, string key)
+        {
+            foreach (JsonElement entry in cfg.GetProperty("configs").EnumerateArray())
+            {
+                if (entry.GetProperty("key").GetString() == key)
+                {
+                    return float.Parse(entry.GetProperty("val").GetString(), CultureInfo.InvariantCulture);
+                }
+            }
+            return 0f;
+        }
+
+        private static int Int(string field)
+        {
+            return string.IsNullOrEmpty(field) ? 0 : int.Parse(field, CultureInfo.InvariantCulture);
+        }
+    }
+}
