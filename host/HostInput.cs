@@ -8,6 +8,7 @@ using UnityEngine;
 /// each carried out between two frames through the engine's and NGUI's stand-ins.
 ///   screen                  what the player sees (ScreenView)
 ///   click PATH              a tap on the object: pressed, released, clicked, as UICamera sends them
+///                           (the PATH may hold spaces)
 ///   hold PATH SECONDS       pressed that long, then released
 ///   type PATH TEXT          TEXT into the UIInput, then submitted
 ///   swipe left|right|up|down, tap   a FingerGestures swipe or tap
@@ -55,9 +56,9 @@ public class HostInput
         {
             ScreenView.Print(m_output);
         }
-        else if (command == "click" && argument != null && rest == null)
+        else if (command == "click" && argument != null)
         {
-            if (Found(argument, out target))
+            if (Found(rest == null ? argument : argument + " " + rest, out target))
             {
                 UICamera.Notify(target, "OnPress", true);
                 Release(target);

@@ -6,8 +6,8 @@ using UnityEngine;
 /// now (TUIScreenMgr; the current one marked), or in a scene without screens its root objects,
 /// and under each its active widgets by path (the screen's name, then the objects under it): a
 /// label's text, a sprite's name, an input's value, a checkbox's and a slider's state, a popup
-/// list's selection, the animations a model plays, and whether a button (an object with a
-/// collider) takes taps. An object scaled to nothing is not seen, nor what lies under it.
+/// list's selection, the animations a model plays and the materials it is drawn with, and whether a
+/// button (an object with a collider) takes taps. An object scaled to nothing is not seen, nor what lies under it.
 /// </summary>
 public static class ScreenView
 {
@@ -18,10 +18,15 @@ public static class ScreenView
         {
             foreach (Transform root in Object.FindObjectsOfType(typeof(Transform)))
             {
+                StringWriter shown = new StringWriter();
                 if (root.parent == null)
                 {
+                    PrintObject(shown, root, root.name);
+                }
+                if (shown.GetStringBuilder().Length > 0)
+                {
                     output.WriteLine("== " + root.name);
-                    PrintObject(output, root, root.name);
+                    output.Write(shown.ToString());
                 }
             }
             return;
@@ -40,9 +45,27 @@ public static class ScreenView
 
     /// <summary>
     /// The object a path names: a shown screen's name and the path under it, or else a path from
-    /// a root object of the scene. Null where it names nothing active.
+    /// a root object of the scene; its last name may instead be the text a child's label shows
+    /// (the items of a drop-down are all "Label"). Null where it names nothing active.
     /// </summary>
     public static GameObject Find(string path)
+    {
+        GameObject found = FindByName(path);
+        int slash = path.LastIndexOf('/');
+        GameObject parent = found == null && slash > 0 ? FindByName(path.Substring(0, slash)) : null;
+        for (int i = 0; parent != null && i < parent.transform.childCount; i++)
+        {
+            Transform child = parent.transform.GetChild(i);
+            UILabel label = child.GetComponent<UILabel>();
+            if (child.gameObject.activeInHierarchy && label != null && label.text == path.Substring(slash + 1))
+            {
+                return child.gameObject;
+            }
+        }
+        return found;
+    }
+
+    static GameObject FindByName(string path)
     {
         string[] parts = path.Split(new char[] { '/' }, 2);
         TUIScreenMgr mgr = TUIScreenMgr.Instance;
@@ -122,6 +145,16 @@ public static class ScreenView
             {
                 shown += state.enabled ? "  playing " + state.name : "";
             }
+        }
+        Renderer renderer = go.GetComponent<Renderer>();
+        if (renderer != null && renderer.materials.Length > 0)
+        {
+            shown += "  materials";
+            foreach (Material material in renderer.materials)
+            {
+                shown += (shown.EndsWith("materials") ? " " : ", ") + (material != null ? material.name : "none");
+            }
+            shown += renderer.useLightProbes ? ", light probes" : "";
         }
         Collider collider = go.GetComponent<Collider>();
         if (collider != null)

@@ -1,5 +1,6 @@
 // Stands in for the game's server: the HTTP side. POST /smashMsg carries one protobuf Message in
-// and one MessagePackage out, both through the project's own EldaNor; GET serves the data folder.
+// and one MessagePackage out, both through the project's own EldaNor; GET serves the data folder,
+// and GET .../db?p=PLATFORM the viewer's character database version (AssetDatabase).
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -109,6 +110,12 @@ namespace SmashGameServer
                     return;
                 }
                 ServeMessage(context);
+            }
+            else if (request.HttpMethod == "GET" && path.EndsWith(AssetDatabase.CHECK_PATH))
+            {
+                byte[] answer = AssetDatabase.CheckDB(m_dataDir, path, request.QueryString["p"]);
+                Console.WriteLine("GET " + request.Url.PathAndQuery + " -> " + (answer == null ? "404" : answer.Length + " bytes"));
+                Respond(context, answer == null ? 404 : 200, answer ?? Encoding.UTF8.GetBytes("not found\n"), BINARY_TYPE);
             }
             else if (request.HttpMethod == "GET")
             {
