@@ -38,7 +38,7 @@ public class ViewerTests : IDisposable
         BootTests.WithServer(data, new PlayerState(), () =>
         {
             BootScene.Load(data, "Viewer");
-            Assert.True(EngineLoop.RunUntil(() => CharacterMgr.Instance.GetCharacterObject(1) != null, MAX_SECONDS));
+            Assert.True(EngineLoop.RunUntil(BothStagesHoldTheirCharacters, MAX_SECONDS));
             Assert.Equal(new[] { "frostfang", "voltusk" }, CharacterMgr.Instance.characterList.ConvertAll(c => c.name));
             HostPlayer player = new HostPlayer();
             string screen = player.Run("screen");
@@ -59,6 +59,11 @@ public class ViewerTests : IDisposable
         });
     }
 
+    static bool BothStagesHoldTheirCharacters()
+    {
+        return CharacterMgr.Instance.GetCharacterObject(0) != null && CharacterMgr.Instance.GetCharacterObject(1) != null;
+    }
+
     [Fact]
     public void ANewerPartOnTheServerReloadsTheCharactersWearingIt()
     {
@@ -67,7 +72,7 @@ public class ViewerTests : IDisposable
         BootTests.WithServer(data, new PlayerState(), () =>
         {
             BootScene.Load(data, "Viewer");
-            Assert.True(EngineLoop.RunUntil(() => CharacterMgr.Instance.GetCharacterObject(1) != null, MAX_SECONDS));
+            Assert.True(EngineLoop.RunUntil(BothStagesHoldTheirCharacters, MAX_SECONDS));
             GameObject frostfang = CharacterMgr.Instance.GetCharacterObject(0);
             GameObject voltusk = CharacterMgr.Instance.GetCharacterObject(1);
 
