@@ -79,15 +79,20 @@ public class BootTests : IDisposable
 
     /// <summary>
     /// Runs play while the stand-in game server serves data for player, on the port the data's
-    /// config.txt names.
+    /// config.txt names; setUp, when given, sets the server up as its command line does.
     /// </summary>
-    internal static void WithServer(string data, PlayerState player, Action play)
+    internal static void WithServer(string data, PlayerState player, Action play, Action<MessageHandler> setUp = null)
     {
         EngineLoop.DataPath = data;
         string gameServer = TxtCfgLoader.Get("game_server");
         int port = int.Parse(gameServer.Substring(gameServer.LastIndexOf(':') + 1));
 
-        GameHttpServer server = new GameHttpServer(port, data, new MessageHandler(player, data));
+        MessageHandler handler = new MessageHandler(player, data);
+        if (setUp != null)
+        {
+            setUp(handler);
+        }
+        GameHttpServer server = new GameHttpServer(port, data, handler);
         server.Start();
         Thread serving = new Thread(server.Run);
         serving.Start();

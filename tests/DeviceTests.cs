@@ -32,14 +32,15 @@ public class DeviceTests : IDisposable
         BootTests.WithServer(data, new PlayerState(), () =>
         {
             BootTests.BootToMainMenu(data);
+            HostPlayer player = new HostPlayer();
+            player.Run("controller Pad", "wait 1");
             UINavigableSection items = ScreenView.Find("Main/Menu/Items").GetComponent<UINavigableSection>();
             int count = items.elements.Length;
             int start = items.currentSelectionIndex;
 
             // Up on the D-pad moves the focus to the item above (from the first, to the last); the
             // navigation takes a move each 0.3 s of the wall clock. A opens the focused item.
-            HostPlayer player = new HostPlayer();
-            player.Run("controller Pad", "key HIDDpadY-", "wait 1");
+            player.Run("key HIDDpadY-", "wait 1");
             Assert.Equal((start + count - 1) % count, items.currentSelectionIndex);
             for (int i = 0; i < count && items.currentSelectionIndex != count - 1; i++)
             {

@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Decides the game's language and hands the language tables of the "locals" bundle, as far as it
-/// is loaded, to NGUI's Localization. The language is the one already chosen, else Chinese on a
-/// Chinese system and English everywhere else.
+/// is loaded, to NGUI's Localization, which takes the language unless one is chosen already. The
+/// language is the one already chosen, else Chinese on a Chinese system and English everywhere else.
 /// </summary>
 public static class CheckLocalization
 {
@@ -32,11 +32,11 @@ public static class CheckLocalization
         }
 
         string current = localization.currentLanguage;
-        if (!string.IsNullOrEmpty(current))
+        if (string.IsNullOrEmpty(current))
         {
-            return current;
+            current = Application.systemLanguage == SystemLanguage.Chinese ? "Chinese" : DEFAULT_LANGUAGE;
+            localization.currentLanguage = current;
         }
-
-        return Application.systemLanguage == SystemLanguage.Chinese ? "Chinese" : DEFAULT_LANGUAGE;
+        return current;
     }
 }

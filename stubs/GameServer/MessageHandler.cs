@@ -18,6 +18,11 @@ namespace SmashGameServer
         private readonly PlayerState m_player;
         private readonly GameData m_data;
 
+        /// <summary>
+        /// A newer game version the version check offers, or null.
+        /// </summary>
+        public GameUpdate Update { get; set; }
+
         public MessageHandler(PlayerState player, string dataDir)
         {
             m_player = player;
@@ -61,7 +66,8 @@ namespace SmashGameServer
 
         /// <summary>
         /// VERSION_REQ: the client's game version and protocol are accepted as they are, with no
-        /// download URL, no forced update and no redirect, so GameCore goes on with its start.
+        /// forced update and no redirect; a newer version is offered with its download URL when the
+        /// server has one (Update), else GameCore goes on with its start.
         /// </summary>
         private Message HandleVersion(Message request)
         {
@@ -72,6 +78,10 @@ namespace SmashGameServer
             {
                 rsp.gameVersion = req.gameVersion;
                 rsp.protocolVersion = req.protocolVersion;
+                if (Update != null)
+                {
+                    Update.Offer(req.gameVersion, rsp);
+                }
             }
             else
             {

@@ -6,8 +6,9 @@ using System.Net;
 namespace SmashGameServer
 {
     /// <summary>
-    /// GameServer [--port N] [--data DIR]: answers the game's messages on
-    /// http://127.0.0.1:N/smashMsg (default port 8090) and serves the files under DIR by GET.
+    /// GameServer [--port N] [--data DIR] [--update VERSION FILE]: answers the game's messages on
+    /// http://127.0.0.1:N/smashMsg (default port 8090) and serves the files under DIR by GET; with
+    /// --update, the version check offers game version VERSION, whose package is DIR/FILE.
     /// Runs until Ctrl+C or until the process is stopped.
     /// </summary>
     public static class Program
@@ -18,6 +19,8 @@ namespace SmashGameServer
         {
             int port = DEFAULT_PORT;
             string dataDir = null;
+            string updateVersion = null;
+            string updateFile = null;
 
             for (int i = 0; i < args.Length; i++)
             {
@@ -29,6 +32,11 @@ namespace SmashGameServer
                     {
                         return Usage("bad port: " + args[i]);
                     }
+                }
+                else if (arg == "--update" && i + 2 < args.Length)
+                {
+                    updateVersion = args[++i];
+                    updateFile = args[++i];
                 }
                 else if (arg == "--data" && hasValue)
                 {
@@ -47,6 +55,14 @@ namespace SmashGameServer
 
             PlayerState player = new PlayerState();
             MessageHandler handler = new MessageHandler(player, dataDir);
+            if (updateVersion != null)
+            {
+                if (dataDir == null || !File.Exists(Path.Combine(dataDir, updateFile)))
+                {
+                    return Usage("no such package in the data folder: " + updateFile);
+                }
+                handler.Update = new GameUpdate(updateVersion, Path.Combine(dataDir, updateFile), "http://127.0.0.1:" + port + "/" + updateFile);
+            }
             GameHttpServer server = new GameHttpServer(port, dataDir, handler);
 
             Console.CancelKeyPress += (sender, e) =>
@@ -70,7 +86,7 @@ namespace SmashGameServer
         private static int Usage(string problem)
         {
             Console.Error.WriteLine("GameServer: " + problem);
-            Console.Error.WriteLine("usage: GameServer [--port N] [--data DIR]");
+            Console.Error.WriteLine("usage: GameServer [--port N] [--data DIR] [--update VERSION FILE]");
             return 2;
         }
     }
