@@ -1,17 +1,17 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using com.belnera.smash.proto;
 using SmashGameServer;
 using UnityEngine;
 using Xunit;
 
-// A real-money purchase in an Amazon build, from the shop's buy button through the store
-// stand-in and the game server's receipt check to the crystals the player is credited.
+// A real-money purchase in an Amazon build, from the ShopCurrency section's buy button through the
+// store stand-in and the game server's receipt check to the crystals the player is credited.
 public class PurchaseTests : IDisposable
 {
-    const float MAX_SECONDS = 60f;
-    const int CRYSTAL_PACKAGE = 2;      // its REAL_CURRENCY row in chaos/shop_cfg sells 100 crystals
-    const int CRYSTALS_SOLD = 100;
+    const int CRYSTALS_SOLD = 100;      // the crystal package's REAL_CURRENCY row in chaos/shop_cfg
 
     readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-purchase-" + Guid.NewGuid().ToString("N"));
 
@@ -19,11 +19,14 @@ public class PurchaseTests : IDisposable
     {
         EngineLoop.Reset();
         EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
+        ForgetShop();
     }
 
     public void Dispose()
     {
         StoreBilling.Cashier = null;
+        EconomyTests.CloseScreens();
+        ForgetShop();
         EngineLoop.Reset();
         if (Directory.Exists(m_temp))
         {
@@ -43,27 +46,36 @@ public class PurchaseTests : IDisposable
         {
             BootTests.BootToMainMenu(data);
 
-            GameObject go = new GameObject("ButtonBuy");
-            go.AddComponent<TUIKey>();
-            ButtonBuy button = go.AddComponent<ButtonBuy>();
-            button.Goods = ShopMgr.Instance.FindGoods(CRYSTAL_PACKAGE, ResourceType.REAL_CURRENCY);
+            const string BUY = "ShopCurrency/Goods/Grid/Goods000/Buttons/ButtonBuy1";
+            HostPlayer host = new HostPlayer();
+            host.Run("click Main/Menu/Items/ButtonShop", "wait 2", "click ShopNavigationBar/Menu/ItemCurrency", "wait 2");
+            string screen = host.Run("click ShopCurrency/Goods/Grid/Goods000", "wait 1", "screen");
+            Assert.Contains("ShopCurrency/Goods/Grid/Goods000/Name  \"[FFFFFF]" + Localization.Localize("ItemName_CrystalPackage1") + "[-]\"", screen);
+            Assert.Contains("ShopCurrency/Goods/Grid/Goods001", screen);
             int crystals = PlayerDataMgr.Instance.SoftCurrency;
 
             // The store stand-in answers unpaid: the purchase fails and nothing reaches the server.
-            go.SendMessage("OnBuy");
-            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.DialogMessage), MAX_SECONDS));
-            DialogMessage dialog = ScreenFactory.Instance.LoadElement(UIObjects.UIScreen.DialogMessage, true).GetComponent<DialogMessage>();
-            Assert.Equal(Localization.Localize("Item_Buy_Fail_IAPError"), dialog.labelMessage.text);
-            EngineLoop.RunUntil(() => false, 1f);
+            screen = host.Run("click " + BUY, "wait 1", "screen");
+            Assert.Contains("DialogMessage/LabelMessage  \"" + Localization.Localize("Item_Buy_Fail_IAPError") + "\"", screen);
             Assert.Equal(crystals, PlayerDataMgr.Instance.SoftCurrency);
-            Assert.Equal(crystals, player.BuildUserData().resources[(int)ResourceType.SOFT_CURRENCY]);
+            Assert.Equal(crystals, player.Resource(ResourceType.SOFT_CURRENCY));
 
             // Paid: the receipt goes to the server, which credits the package's crystals.
             StoreBilling.Cashier = sku => "receipt-" + sku;
-            go.SendMessage("OnBuy");
-            Assert.True(EngineLoop.RunUntil(() => PlayerDataMgr.Instance.SoftCurrency == crystals + CRYSTALS_SOLD, MAX_SECONDS));
-            Assert.Equal(crystals + CRYSTALS_SOLD, player.BuildUserData().resources[(int)ResourceType.SOFT_CURRENCY]);
+            Thread.Sleep(200);
+            screen = host.Run("click DialogMessage/ButtonOK", "wait 1", "click " + BUY, "wait 2", "screen");
+            Assert.Contains("ShopNavigationBar/Money/Label  \"1,100\"", screen);
+            Assert.Equal(crystals + CRYSTALS_SOLD, PlayerDataMgr.Instance.SoftCurrency);
+            Assert.Equal(crystals + CRYSTALS_SOLD, player.Resource(ResourceType.SOFT_CURRENCY));
         });
+    }
+
+    /// <summary>
+    /// ShopMgr reads the goods of the build once a process; the Amazon build's are its own.
+    /// </summary>
+    static void ForgetShop()
+    {
+        typeof(ShopMgr).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     static void Replace(string path, string from, string to)

@@ -173,7 +173,7 @@ public class UIScreenBag : MonoBehaviour
 
     public void UnlockedInventorySlot(InventorySlotCfg.InventorySlotPrototype unlockedSlotPrototype)
     {
-        if (PlayerDataMgr.Instance.HardCurrency < unlockedSlotPrototype.unlockedCrystals)
+        if (PlayerDataMgr.Instance.SoftCurrency < unlockedSlotPrototype.unlockedCrystals)
         {
             MessageBox.Prompt(Localization.Localize("LackCrystals_Message"), UIScreenShop.LackMoneyMessageCallBack);
             HandleUnlockedInventory(false);

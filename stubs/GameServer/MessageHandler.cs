@@ -30,11 +30,11 @@ namespace SmashGameServer
             On(MessageId.VERSION_REQ, HandleVersion);
             On(MessageId.LOGIN_SMART_REQ, HandleLoginSmart);
             On(MessageId.GP_USERDATA_REQ, HandleUserData);
-            On(MessageId.GP_AMAZON_PURCHASE_REQ, HandleAmazonPurchase);
-            On(MessageId.GP_GARRELIN_PURCHASE_REQ, HandleGARRELINPurchase);
             new DailyRewardRequests(this, m_player, m_data);
             new CharacterRequests(this, m_player, m_data);
             new FlagRequests(this, m_player);
+            new ShopRequests(this, m_player, m_data);
+            new BagRequests(this, m_player, m_data);
         }
 
         /// <summary>
@@ -153,87 +153,6 @@ namespace SmashGameServer
             MessageBody body = new MessageBody();
             body.gp_user_data_rsp = rsp;
             return Reply(request, MessageId.GP_USERDATA_RSP, body);
-        }
-
-        /// <summary>
-        /// GP_AMAZON_PURCHASE_REQ: a paid store receipt for the product sku (see CreditPurchase).
-        /// </summary>
-        private Message HandleAmazonPurchase(Message request)
-        {
-            if (!m_player.IsSession(request.head))
-            {
-                return Error(request, ErrorCode.SESSION_INVALID);
-            }
-
-            GpAmazonPurchaseReq req = request.body == null ? null : request.body.gp_amazon_purchase_req;
-            GpAmazonPurchaseRsp rsp = new GpAmazonPurchaseRsp();
-            MessageBody body = new MessageBody();
-            body.gp_amazon_purchase_rsp = rsp;
-            int crystals, totalCrystals;
-            if (req == null || !CreditPurchase(req.recepit, req.sku, out crystals, out totalCrystals))
-            {
-                return Reply(request, MessageId.GP_AMAZON_PURCHASE_RSP, ErrorCode.GP_ITEM_INVALID_GOODS, body);
-            }
-            rsp.crystal = crystals;
-            rsp.totalCrystal = totalCrystals;
-            return Reply(request, MessageId.GP_AMAZON_PURCHASE_RSP, body);
-        }
-
-        /// <summary>
-        /// GP_GARRELIN_PURCHASE_REQ: a paid order for the product ItemID (see CreditPurchase).
-        /// </summary>
-        private Message HandleGARRELINPurchase(Message request)
-        {
-            if (!m_player.IsSession(request.head))
-            {
-                return Error(request, ErrorCode.SESSION_INVALID);
-            }
-
-            GpGARRELINPurchaseReq req = request.body == null ? null : request.body.gp_garrelin_purchase_req;
-            GpGARRELINPurchaseRsp rsp = new GpGARRELINPurchaseRsp();
-            MessageBody body = new MessageBody();
-            body.gp_garrelin_purchase_rsp = rsp;
-            int crystals, totalCrystals;
-            if (req == null || !CreditPurchase(req.orderID, req.ItemID, out crystals, out totalCrystals))
-            {
-                return Reply(request, MessageId.GP_GARRELIN_PURCHASE_RSP, ErrorCode.GP_ITEM_INVALID_GOODS, body);
-            }
-            rsp.crystal = crystals;
-            rsp.totalCrystal = totalCrystals;
-            return Reply(request, MessageId.GP_GARRELIN_PURCHASE_RSP, body);
-        }
-
-        /// <summary>
-        /// The store can't be asked here, so any receipt counts as paid: the crystals the product
-        /// sku sells are credited. False, with nothing credited, without a receipt or for a
-        /// product that isn't sold.
-        /// </summary>
-        private bool CreditPurchase(string receipt, string sku, out int crystals, out int totalCrystals)
-        {
-            crystals = string.IsNullOrEmpty(receipt) ? 0 : CrystalsSoldBy(sku);
-            totalCrystals = 0;
-            if (crystals <= 0)
-            {
-                return false;
-            }
-            totalCrystals = m_player.AddResource(ResourceType.SOFT_CURRENCY, crystals);
-            return true;
-        }
-
-        /// <summary>
-        /// The store's product is the goods tid; a REAL_CURRENCY row of the game's shop_cfg
-        /// (tid,stack,buyResType,...) sells stack crystals. 0 for a product that isn't sold.
-        /// </summary>
-        private int CrystalsSoldBy(string sku)
-        {
-            foreach (Dictionary<string, string> row in m_data.Rows("chaos/shop_cfg"))
-            {
-                if (row["tid"] == sku && row["buyResType"] == "REAL_CURRENCY")
-                {
-                    return int.Parse(row["stack"]);
-                }
-            }
-            return 0;
         }
 
         public static Message Reply(Message request, MessageId messageId, MessageBody body)

@@ -58,6 +58,8 @@ namespace SmashGameServer
         private readonly List<int> m_dailyRewardTags = new List<int>();
         private readonly List<int> m_milestoneBonusTags = new List<int>();
         private int m_changeIconCount;
+        private int m_bagUnlockCount;
+        private int m_shopEntryCount;
 
         public int UserId { get { return m_userId; } }
         public string LoginId { get { return m_loginId; } }
@@ -85,6 +87,16 @@ namespace SmashGameServer
         }
 
         public int ChangeIconCount { get { return m_changeIconCount; } }
+
+        public int BagSlotFlag { get { return m_bagSlotFlag; } }
+        public int BagUnlockCount { get { return m_bagUnlockCount; } }
+        public int ItemKinds { get { return m_items.Count; } }
+
+        public int ShopEntryCount
+        {
+            get { return m_shopEntryCount; }
+            set { m_shopEntryCount = value; }
+        }
 
         public string LoginLanguage
         {
@@ -136,6 +148,8 @@ namespace SmashGameServer
             m_stemGel = STARTER_STEM_GEL;
             m_maxStemGel = STARTER_MAX_STEM_GEL;
             m_bagSlotFlag = STARTER_BAG_SLOT_FLAG;
+            m_bagUnlockCount = 0;
+            m_shopEntryCount = 0;
             m_continuousLoginCount = 0;
             m_cumulativeLoginCount = 0;
 
@@ -213,23 +227,52 @@ namespace SmashGameServer
             return m_resources[(int)type];
         }
 
-        /// <summary>
-        /// Puts stack items of tid in the bag, on the stack of that tid if there is one.
-        /// </summary>
-        public void AddItem(int tid, int stack)
+        public int ItemStack(int tid)
         {
-            foreach (ItemData item in m_items)
+            ItemData item = m_items.Find(i => i.tid == tid);
+            return item == null ? 0 : item.stack;
+        }
+
+        /// <summary>
+        /// Puts stack items of tid in the bag, on the stack of that tid if there is one (a negative
+        /// stack takes some out; an item none is left of leaves the bag), and answers the new stack.
+        /// </summary>
+        public ItemData AddItem(int tid, int stack)
+        {
+            ItemData item = m_items.Find(i => i.tid == tid);
+            if (item == null)
             {
-                if (item.tid == tid)
-                {
-                    item.stack += stack;
-                    return;
-                }
+                item = new ItemData();
+                item.tid = tid;
+                m_items.Add(item);
             }
-            ItemData added = new ItemData();
-            added.tid = tid;
-            added.stack = stack;
-            m_items.Add(added);
+            item.stack += stack;
+            if (item.stack <= 0)
+            {
+                m_items.Remove(item);
+            }
+            ItemData now = new ItemData();
+            now.tid = tid;
+            now.stack = Math.Max(item.stack, 0);
+            return now;
+        }
+
+        /// <summary>
+        /// Adds stem gel, up to the player's maximum.
+        /// </summary>
+        public void AddStemGel(int amount)
+        {
+            m_stemGel = Math.Min(m_stemGel + amount, m_maxStemGel);
+        }
+
+        /// <summary>
+        /// Opens the bag's slot group lockedId, counted as bought, and answers the new bag slot flag.
+        /// </summary>
+        public int UnlockBagSlots(int lockedId)
+        {
+            m_bagUnlockCount++;
+            m_bagSlotFlag |= 1 << lockedId;
+            return m_bagSlotFlag;
         }
 
         /// <summary>
@@ -309,6 +352,7 @@ namespace SmashGameServer
 
             data.achievementData = new AchievementData();
             data.achievementData.changeIconCount = m_changeIconCount;
+            data.achievementData.purchaseInventory = m_bagUnlockCount;
 
             ResourceStatisticData resourceStatistic = new ResourceStatisticData();
             resourceStatistic.resourcesAll.AddRange(m_resourcesSpent);
