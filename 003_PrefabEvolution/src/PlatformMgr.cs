@@ -1,21 +1,20 @@
 /*
- * The sign-in platform of this build. The build name names it the way LoginType does ("GOOGLE"
- * for LOGIN_GOOGLE, matched without regard to case); a build whose name matches no platform login
- * type, or one this source has no platform for, has none.
+ * The sign-in platform of this build: Google Play, the one platform the game has, for every build
+ * but those that sign in through a LoginInterface of their own (LoginFactory.FilterLogin, the MI
+ * build), which have none. DialogEnterLinkCode takes the platform's login type and id for every
+ * other build.
  */
-using System;
 using com.belnera.smash.proto;
 
 public class PlatformMgr
 {
     public static PlatformGoogle GetPlatformByLoginType()
     {
-        switch (GetBuildLoginType())
+        if (LoginFactory.FilterLogin())
         {
-            case LoginType.LOGIN_GOOGLE:
-                return PlatformGoogle.Instance;
+            return null;
         }
-        return null;
+        return PlatformGoogle.Instance;
     }
 
     /// <summary>
@@ -23,25 +22,6 @@ public class PlatformMgr
     /// </summary>
     public static string GetPlatformString()
     {
-        switch (GetBuildLoginType())
-        {
-            case LoginType.LOGIN_GOOGLE:
-                return "Google Play";
-        }
-        return null;
-    }
-
-    private static LoginType GetBuildLoginType()
-    {
-        string buildName = GameCore.BuildName;
-        if (!string.IsNullOrEmpty(buildName))
-        {
-            string name = "LOGIN_" + buildName.ToUpper();
-            if (Enum.IsDefined(typeof(LoginType), name))
-            {
-                return (LoginType)Enum.Parse(typeof(LoginType), name);
-            }
-        }
-        return LoginType.LOGIN_COMMON;
+        return GetPlatformByLoginType() == null ? null : "Google Play";
     }
 }

@@ -35,6 +35,8 @@ namespace SmashGameServer
             new FlagRequests(this, m_player);
             new ShopRequests(this, m_player, m_data);
             new BagRequests(this, m_player, m_data);
+            new AccountRequests(this, m_player);
+            new FeedbackRequests(this, m_player);
         }
 
         /// <summary>
@@ -95,8 +97,8 @@ namespace SmashGameServer
 
         /// <summary>
         /// LOGIN_SMART_REQ: the login id (or the login id this server answered last time, which the
-        /// client sends back as recentLoginID) finds the account; any other id makes a new account,
-        /// which replaces the one player this server keeps. Each login opens a new session.
+        /// client sends back as recentLoginID) finds the account among those this server keeps;
+        /// any other id makes a new account. Each login opens a new session.
         /// </summary>
         private Message HandleLoginSmart(Message request)
         {
@@ -108,7 +110,7 @@ namespace SmashGameServer
 
             int now = UnixNow();
             string recentLoginId = req.recentLoginIDSpecified ? req.recentLoginID : null;
-            if (!m_player.IsAccountOf(req.loginID, recentLoginId))
+            if (!m_player.KeepAccountOf(req.loginID, recentLoginId))
             {
                 string loginName = req.loginNameSpecified ? req.loginName : null;
                 m_player.CreateAccount(req.loginType, req.loginID, loginName);

@@ -2,6 +2,7 @@
 // characters, resources, items, flags), and the UserData the game is sent for it.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using com.belnera.smash.proto;
 
 namespace SmashGameServer
@@ -25,6 +26,7 @@ namespace SmashGameServer
         private const int STARTER_CLASS_DIVISION = 0;
         private const int EXP_PER_LEVEL = 100;
         private const int SECONDS_PER_DAY = 24 * 60 * 60;
+        private const int LINK_CODE_SECONDS = 120;          // DialogGetEnterCode's countdown
 
         // Account and session.
         private bool m_hasAccount;
@@ -60,6 +62,17 @@ namespace SmashGameServer
         private int m_changeIconCount;
         private int m_bagUnlockCount;
         private int m_shopEntryCount;
+
+        // The other accounts this server keeps, each a PlayerState of its own whose fields are
+        // swapped with these when it comes into play (KeepAccount). Per account: the other login
+        // ids that reach it (a device moved over by a link code, a bound platform account), its
+        // social network ids, its link code and the feedback its player sent.
+        private readonly List<PlayerState> m_otherAccounts = new List<PlayerState>();
+        private readonly List<string> m_linkedLoginIds = new List<string>();
+        private readonly Dictionary<SocialNetworkType, string> m_socialIds = new Dictionary<SocialNetworkType, string>();
+        private string m_linkCode;
+        private int m_linkCodeTime;
+        private readonly List<string> m_feedback = new List<string>();
 
         public int UserId { get { return m_userId; } }
         public string LoginId { get { return m_loginId; } }
@@ -114,7 +127,131 @@ namespace SmashGameServer
             {
                 return false;
             }
-            return loginId == m_loginId || (recentLoginId != null && recentLoginId == m_loginId);
+            return loginId == m_loginId || m_linkedLoginIds.Contains(loginId)
+                || (recentLoginId != null && recentLoginId == m_loginId);
+        }
+
+        /// <summary>
+        /// Puts in play the account, of all this server keeps, that this login id (or the client's
+        /// recent one) reaches; false where none does.
+        /// </summary>
+        public bool KeepAccountOf(string loginId, string recentLoginId)
+        {
+            if (IsAccountOf(loginId, recentLoginId))
+            {
+                return true;
+            }
+            PlayerState other = m_otherAccounts.Find(a => a.IsAccountOf(loginId, recentLoginId));
+            if (other != null)
+            {
+                KeepAccount(other);
+            }
+            return other != null;
+        }
+
+        /// <summary>
+        /// Whether this login id reaches an account kept besides the one in play.
+        /// </summary>
+        public bool IsOtherAccountOf(string loginId)
+        {
+            return m_otherAccounts.Exists(a => a.IsAccountOf(loginId, null));
+        }
+
+        /// <summary>
+        /// Makes the login id reach the account in play, and no longer the other account whose
+        /// own login id it was.
+        /// </summary>
+        public void LinkLoginId(string loginId)
+        {
+            m_otherAccounts.RemoveAll(a => a.m_loginId == loginId);
+            if (loginId != m_loginId && !m_linkedLoginIds.Contains(loginId))
+            {
+                m_linkedLoginIds.Add(loginId);
+            }
+        }
+
+        /// <summary>
+        /// A new link code for the account in play, kept for LINK_CODE_SECONDS from now.
+        /// </summary>
+        public string IssueLinkCode(int now)
+        {
+            Random random = new Random();
+            do
+            {
+                m_linkCode = random.Next(100000, 1000000).ToString();
+            }
+            while (m_otherAccounts.Exists(a => a.m_linkCode == m_linkCode));
+            m_linkCodeTime = now;
+            return m_linkCode;
+        }
+
+        /// <summary>
+        /// Puts in play the account that issued this link code no longer than LINK_CODE_SECONDS
+        /// ago, and uses the code up; false, with nothing changed, for any other code.
+        /// </summary>
+        public bool KeepAccountOfLinkCode(string code, int now)
+        {
+            PlayerState issuer = m_linkCode == code ? this : m_otherAccounts.Find(a => a.m_linkCode == code);
+            if (string.IsNullOrEmpty(code) || issuer == null || now - issuer.m_linkCodeTime >= LINK_CODE_SECONDS)
+            {
+                return false;
+            }
+            issuer.m_linkCode = null;
+            if (issuer != this)
+            {
+                KeepAccount(issuer);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Forgets the account in play: its login ids reach nothing, so the next login makes a new
+        /// account.
+        /// </summary>
+        public void DeleteAccount()
+        {
+            m_hasAccount = false;
+            m_sessionId = null;
+        }
+
+        /// <summary>
+        /// The account in play whose social network account this is.
+        /// </summary>
+        public void BindSocial(SocialNetworkType type, string snId)
+        {
+            m_socialIds[type] = snId;
+        }
+
+        public string SocialId(SocialNetworkType type)
+        {
+            string snId;
+            return m_socialIds.TryGetValue(type, out snId) ? snId : null;
+        }
+
+        public List<string> Feedback { get { return m_feedback; } }
+
+        private void KeepAccount(PlayerState other)
+        {
+            m_otherAccounts.Remove(other);
+            SwapAccounts(this, other);
+            if (other.m_hasAccount)
+            {
+                m_otherAccounts.Add(other);
+            }
+        }
+
+        private static void SwapAccounts(PlayerState a, PlayerState b)
+        {
+            foreach (FieldInfo field in typeof(PlayerState).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+            {
+                if (field.Name == "m_otherAccounts")
+                {
+                    continue;
+                }
+                object value = field.GetValue(a);
+                field.SetValue(a, field.GetValue(b));
+                field.SetValue(b, value);
+            }
         }
 
         /// <summary>
@@ -127,12 +264,19 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// Makes a new account with a new player in it, in place of the one kept so far.
+        /// Makes a new account with a new player in it and puts it in play, in fields of its own;
+        /// the one in play so far is kept among the others, unless it was deleted.
         /// </summary>
         public void CreateAccount(LoginType loginType, string loginId, string loginName)
         {
+            int lastUserId = m_userId;
+            foreach (PlayerState other in m_otherAccounts)
+            {
+                lastUserId = Math.Max(lastUserId, other.m_userId);
+            }
+            KeepAccount(new PlayerState());
             m_hasAccount = true;
-            m_userId++;
+            m_userId = lastUserId + 1;
             m_loginType = loginType;
             m_loginId = loginId;
             m_sessionId = null;

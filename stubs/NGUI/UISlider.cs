@@ -1,6 +1,6 @@
 // Stand-in for NGUI 2.x UISlider: a 0..1 value shown by scaling the foreground's width to
 // sliderValue * fullSize.x. A change sends functionName(value) to eventReceiver (its own object
-// when none is set).
+// when none is set). The left and right arrow keys move a selected slider by a step (OnKey).
 using UnityEngine;
 
 public class UISlider : IgnoreTimeScale
@@ -12,6 +12,8 @@ public class UISlider : IgnoreTimeScale
     public string functionName = "OnSliderChange";
 
     [SerializeField] float m_value = 1f;
+
+    const float KEY_STEP = 0.125f;
 
     public float sliderValue
     {
@@ -30,6 +32,18 @@ public class UISlider : IgnoreTimeScale
             {
                 receiver.SendMessage(functionName, m_value, SendMessageOptions.DontRequireReceiver);
             }
+        }
+    }
+
+    void OnKey(KeyCode key)
+    {
+        if (key == KeyCode.LeftArrow)
+        {
+            sliderValue = m_value - KEY_STEP;
+        }
+        else if (key == KeyCode.RightArrow)
+        {
+            sliderValue = m_value + KEY_STEP;
         }
     }
 

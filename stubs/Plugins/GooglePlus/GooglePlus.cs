@@ -1,5 +1,5 @@
-// Stand-in for the Google+ sign-in plug-in's GooglePlus: there is no Google account on this machine,
-// so the Android login call signs nobody in.
+// Stand-in for the Google+ sign-in plug-in's GooglePlus: the Android login signs in the account of
+// Play Game Services (Prime31), and there is none on this machine, so it fails.
 public class GooglePlus
 {
     private static readonly GooglePlus s_instance = new GooglePlus();
@@ -11,5 +11,6 @@ public class GooglePlus
 
     public void CallAndroidLogin()
     {
+        Prime31.GPGManager.Authenticate();
     }
 }

@@ -1,0 +1,74 @@
+using com.belnera.smash.proto;
+using SmashGameServer;
+using Xunit;
+
+// The stand-in server's account rules under issue 14's jobs, asked as the game asks: one request in
+// the session of the account in play.
+public class AccountServerTests
+{
+    readonly PlayerState m_player = new PlayerState();
+    readonly MessageHandler m_handler;
+    readonly int m_now = MessageHandler.UnixNow();
+
+    public AccountServerTests()
+    {
+        m_handler = new MessageHandler(m_player, BootTests.ShippedData());
+    }
+
+    int LogIn(string device)
+    {
+        if (!m_player.KeepAccountOf(device, null))
+        {
+            m_player.CreateAccount(LoginType.LOGIN_COMMON, device, null);
+        }
+        m_player.StartSession(m_now);
+        return m_player.UserId;
+    }
+
+    Message Ask(MessageId id, MessageBody body)
+    {
+        Message request = new Message();
+        request.head = new MessageHead { message_id = id, user_id = m_player.UserId, session_id = m_player.SessionId };
+        request.body = body;
+        return m_handler.Handle(request).message[0];
+    }
+
+    Message Bind(string snId, bool forced)
+    {
+        LoginPlatformBindingReq req = new LoginPlatformBindingReq { loginType = LoginType.LOGIN_GOOGLE, snId = snId, serialNumber = m_player.LoginId };
+        if (forced)
+        {
+            req.forced = true;
+        }
+        return Ask(MessageId.LOGIN_PLATFORM_BINDING_REQ, new MessageBody { loginPlatformBindingReq = req });
+    }
+
+    [Fact]
+    public void ALinkCodeIsKeptTwoMinutesAndUsedOnce()
+    {
+        int first = LogIn("device-1");
+        string code = m_player.IssueLinkCode(m_now);
+        int second = LogIn("device-2");
+
+        Assert.False(m_player.KeepAccountOfLinkCode(code, m_now + 120));
+        Assert.Equal(second, m_player.UserId);
+        Assert.True(m_player.KeepAccountOfLinkCode(code, m_now + 119));
+        Assert.Equal(first, m_player.UserId);
+        Assert.False(m_player.KeepAccountOfLinkCode(code, m_now + 119));
+    }
+
+    [Fact]
+    public void APlatformAccountOfAnotherGameAccountMovesTheDeviceOnlyWhenForced()
+    {
+        int first = LogIn("device-1");
+        Assert.Equal(ErrorCode.SUCCESS, Bind("google-1", false).head.error_code);
+        LogIn("device-2");
+
+        Assert.Equal(ErrorCode.SOCIAL_BINDING_SN_EXSIST, Bind("google-1", false).head.error_code);
+        Message moved = Bind("google-1", true);
+        Assert.Equal(first, moved.body.loginPlatformBindingRsp.userId);
+        Assert.Equal(m_player.SessionId, moved.body.loginPlatformBindingRsp.sessionId);
+        Assert.Equal(first, LogIn("device-2"));
+        Assert.Equal(first, LogIn("google-1"));
+    }
+}
