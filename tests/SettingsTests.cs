@@ -169,8 +169,9 @@ public class SettingsTests : IDisposable
             OpenSettings("ItemGeneral");
             string screen = m_host.Run("click Settings/Account/ButtonDeleteAccount", "wait 1", "screen");
             Assert.Contains("DialogPrompt/LabelMessage  \"Delete your account?", screen);
-            m_host.Run("click DialogPrompt/ButtonYes");
-            Assert.True(EngineLoop.RunUntil(() => NetworkClient.Instance.UserId != deleted && BootTests.IsMainMenuOpen(), MAX_SECONDS));
+            m_host.Run("click DialogPrompt/ButtonYes", "wait 2");
+            BootTests.PlayToMainMenu();
+            Assert.NotEqual(deleted, NetworkClient.Instance.UserId);
             Assert.NotEqual(deleted, m_player.UserId);
             Assert.False(m_player.IsAccountOf(device, null) || m_player.IsOtherAccountOf(device));
 
