@@ -5,7 +5,8 @@ using SmashGameServer;
 using UnityEngine;
 using Xunit;
 
-// The game's updates from the start: a newer game version the server offers (self-update).
+// The game's updates from the start: a newer game version the server offers (self-update), and
+// newer asset bundles found when the game comes back from the background.
 public class UpdateTests : IDisposable
 {
     const float MAX_SECONDS = 60f;
@@ -30,6 +31,47 @@ public class UpdateTests : IDisposable
         {
             Directory.Delete(m_temp, true);
         }
+    }
+
+    static void Replace(string path, string from, string to)
+    {
+        string text = File.ReadAllText(path);
+        Assert.Contains(from, text);
+        File.WriteAllText(path, text.Replace(from, to));
+    }
+
+    [Fact]
+    public void BackFromThePauseTheGameFindsANewerBundleAndTheNextStartDownloadsOnlyIt()
+    {
+        // The asset server's folder, apart from the game's own built-in data.
+        string server = Path.Combine(m_temp, "server");
+        BootTests.CopyFolder(BootTests.ShippedData(), server);
+        BootTests.WithServer(server, new PlayerState(), () =>
+        {
+            BootTests.BootToMainMenu(m_data);
+            HostPlayer player = new HostPlayer();
+
+            // Back past the check interval, the manifest unchanged: nothing newer, nothing asked.
+            player.Run("pause 700", "wait 35");
+            Assert.False(ResourceMgr.NeedUpdate);
+            Assert.True(BootTests.IsMainMenuOpen());
+
+            // A newer locals bundle on the server: the check finds it and the game asks to restart.
+            Replace(Path.Combine(server, "android", "manifest.csv"), "locals,0,0,1", "locals,0,0,2");
+            Replace(Path.Combine(server, "android", "locals", "English.txt"), "DIALOG_CONFIRM = Confirm", "DIALOG_CONFIRM = Leave");
+            player.Run("pause 700");
+            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.DialogMessage), MAX_SECONDS));
+            Assert.Contains(Localization.Localize("DIALOG_UPDATE_REQUIRED_MSG"), player.Run("screen"));
+            player.Run("click DialogMessage/ButtonOK", "wait 1");
+            Assert.True(EngineLoop.QuitRequested);
+
+            // The next start downloads the newer locals and reads it; the unchanged bundles come
+            // from the download cache (the server has the previews no more).
+            Directory.Delete(Path.Combine(server, "android", "previews"), true);
+            EngineLoop.Reset();
+            BootTests.BootToMainMenu(m_data);
+            Assert.Equal("Leave", Localization.Localize("DIALOG_CONFIRM"));
+        });
     }
 
     static string PromptText()

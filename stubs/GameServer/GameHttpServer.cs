@@ -160,9 +160,10 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// A file under the data folder by its URL path (the query is ignored). An asset bundle
-        /// (name.ext) that is a folder of plain files in the data is sent as a zip of that folder.
-        /// Anything else, or a path that leads out of the folder, is 404.
+        /// A file under the data folder by its URL path. An asset bundle (name.ext) that is a folder
+        /// of plain files in the data is sent as a zip of that folder; "update?v=N" beside a
+        /// manifest.csv answers the update check (AssetUpdates). Anything else,
+        /// or a path that leads out of the folder, is 404.
         /// </summary>
         private void ServeFile(HttpListenerContext context, string urlPath)
         {
@@ -182,6 +183,10 @@ namespace SmashGameServer
                     MemoryStream zip = new MemoryStream();
                     ZipFile.CreateFromDirectory(folder, zip);
                     bytes = zip.ToArray();
+                }
+                else if (inside && Path.GetFileName(full) == "update" && File.Exists(Path.Combine(Path.GetDirectoryName(full), "manifest.csv")))
+                {
+                    bytes = AssetUpdates.Answer(Path.Combine(Path.GetDirectoryName(full), "manifest.csv"), context.Request.QueryString["v"]);
                 }
             }
 

@@ -348,6 +348,11 @@ namespace UnityEngine
                 {
                     s_quitSent = true;
                     Broadcast("OnApplicationQuit", null, false);
+                    // The app ends: every object goes, as at the end of a level.
+                    foreach (GameObject go in SceneObjectsSnapshot())
+                    {
+                        if (Object.IsAlive(go) && go.m_transform.m_parent == null) DestroyNow(go);
+                    }
                 }
                 PlayerPrefs.Flush();
             }

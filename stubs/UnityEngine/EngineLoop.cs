@@ -11,7 +11,8 @@ namespace UnityEngine
     /// A frame (<see cref="Step"/>): time advances by deltaTime (scaled by Time.timeScale); keys pressed take effect; finished
     /// WWW downloads are taken in; Start for new behaviours; Update; due Invokes; coroutines;
     /// LateUpdate; due Destroys; pending level loads;
-    /// WaitForEndOfFrame coroutines; OnApplicationQuit once after Application.Quit(); PlayerPrefs
+    /// WaitForEndOfFrame coroutines; OnApplicationQuit once after Application.Quit(), then every object
+    /// destroyed (OnDisable, OnDestroy); PlayerPrefs
     /// written if changed.
     /// </summary>
     public static class EngineLoop

@@ -50,24 +50,34 @@ namespace UnityEngine
         public WWW(string url)
         {
             m_url = url;
-            Begin(null);
+            Begin(null, null);
         }
 
         public WWW(string url, byte[] postData)
         {
             m_url = url;
             m_isPost = postData != null;
-            Begin(postData);
+            Begin(postData, null);
+        }
+
+        private WWW(string url, string cacheFile)
+        {
+            m_url = url;
+            Begin(null, cacheFile);
         }
 
         public static WWW LoadFromCacheOrDownload(string url, int version)
         {
-            return new WWW(url);
+            return LoadFromCacheOrDownload(url, version, 0);
         }
 
+        /// <summary>
+        /// The download cache's copy of url at this version when it holds one (Caching); else a
+        /// download that the cache keeps when it arrives whole. The CRC is not checked.
+        /// </summary>
         public static WWW LoadFromCacheOrDownload(string url, int version, uint crc)
         {
-            return new WWW(url);
+            return new WWW(url, Caching.PathOf(url, version));
         }
 
         // ---- state ---------------------------------------------------------------------------
@@ -132,15 +142,29 @@ namespace UnityEngine
 
         // ---- running -------------------------------------------------------------------------
 
-        private void Begin(byte[] postData)
+        private void Begin(byte[] postData, string cacheFile)
         {
             s_pending.Add(this);
             string url = m_url ?? "";
             CancellationToken token = m_cancel.Token;
-            if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+            if (cacheFile != null && File.Exists(cacheFile))
+                m_task = Task.Run(() => ReadFile(cacheFile));
+            else if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
                 m_task = Task.Run(() => Http(url, postData, token, () => m_uploaded = true));
             else
                 m_task = Task.Run(() => ReadFile(url));
+            if (cacheFile != null)
+                m_task = m_task.ContinueWith(done => Keep(done.Result, cacheFile));
+        }
+
+        private static Result Keep(Result result, string cacheFile)
+        {
+            if (result.Error == null && !File.Exists(cacheFile))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(cacheFile));
+                File.WriteAllBytes(cacheFile, result.Bytes);
+            }
+            return result;
         }
 
         private static Result ReadFile(string url)
