@@ -5,7 +5,8 @@ using SmashGameServer;
 using UnityEngine;
 using Xunit;
 
-// What the devices beside the game do to it, from the boot through the host's commands: a game pad.
+// What the devices beside the game do to it, from the boot through the host's commands: a game pad
+// and the touch screen's swipes.
 public class DeviceTests : IDisposable
 {
     readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-device-" + Guid.NewGuid().ToString("N"));
@@ -51,6 +52,24 @@ public class DeviceTests : IDisposable
             string screen = player.Run("key HIDButtonA", "wait 1", "screen");
             Assert.Equal(MainMenuMgr.MainItem.Logout, MainMenuMgr.Instance.CurrentSelectedItem);
             Assert.Contains("== DialogMessage (current)", screen);
+        });
+    }
+
+    [Fact]
+    public void ASwipePagesTheSettingsNavigationBar()
+    {
+        string data = BootTests.ShippedData();
+        BootTests.WithServer(data, new PlayerState(), () =>
+        {
+            BootTests.BootToMainMenu(data);
+            HostPlayer player = new HostPlayer();
+            Thread.Sleep(200);
+            player.Run("click Main/Menu/Items/ButtonSetting", "wait 2");
+            Assert.Equal(UIObjects.UIScreen.Settings, TUIScreenMgr.Instance.GetCurrentScreen());
+
+            // Right: the next item's screen (Graphics); left: back to the first (General).
+            Assert.Contains("== SettingQuality (current)", player.Run("swipe right", "wait 2", "screen"));
+            Assert.Contains("== Settings (current)", player.Run("swipe left", "wait 2", "screen"));
         });
     }
 }
