@@ -3,7 +3,7 @@ using com.belnera.smash.proto;
 
 /// <summary>
 /// The confirm button of the aniform selection screen: asks the server to create the selected
-/// aniform with the shown nickname in the current chamber. InitMonsterObject answers in
+/// aniform with the shown nickname in the chamber chosen in the lab, or else the current one. InitMonsterObject answers in
 /// HandleMonsterSelectRsp and lets the button be clicked again after a failure.
 /// </summary>
 public class ButtonMonsterConfirm : MonoBehaviour
@@ -50,7 +50,7 @@ public class ButtonMonsterConfirm : MonoBehaviour
         GpCharacterCreateReq req = new GpCharacterCreateReq();
         req.character_index = monsterObject.selectedMonsterIndex;
         req.nick_name = InitMonsterObject.nickNameInteger;
-        req.slot = PlayerDataMgr.Instance.CurrentCharacterSlotIndex;
+        req.slot = InitMonsterMgr.jumpFromViewCharacter ? CharacterInfoPanel.GetSlotId() : PlayerDataMgr.Instance.CurrentCharacterSlotIndex;
         req.skin = monsterObject.selectedMonsterSkin;
 
         MessageBody body = new MessageBody();

@@ -817,7 +817,7 @@ public class CharacterInfoPanel : MonoBehaviour
 
     public void UnlockedChamber()
     {
-        int playerCrystal = PlayerDataMgr.Instance.HardCurrency;
+        int playerCrystal = PlayerDataMgr.Instance.SoftCurrency;
         JockeyEntry[] cfgs = MonsterUnlockMgr.Instance.Entries;
         if (playerCrystal < cfgs[_selectedCharacterIndex].cost)
         {

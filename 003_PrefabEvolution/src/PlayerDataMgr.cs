@@ -1090,7 +1090,7 @@ public class PlayerDataMgr {
         }
 
         GpSlotBuyRsp gp_slot_buy_rsp = msg.body.gp_slot_buy_rsp;
-        UpdateResource(ResourceType.HARD_CURRENCY, gp_slot_buy_rsp.resources[(int)ResourceType.HARD_CURRENCY]);
+        UpdateResource(ResourceType.SOFT_CURRENCY, gp_slot_buy_rsp.resources[(int)ResourceType.SOFT_CURRENCY]);
 
         slots[gp_slot_buy_rsp.slotId] = 0;
         if (onSlotChange != null)

@@ -1,6 +1,6 @@
 // Stands in for the game's server: the player's character requests (the player icon, creating an
-// Aniform), answered from the player's state and the game's data (chaos/monster_config,
-// chaos/aniform_shop_cfg).
+// Aniform, the chambers), answered from the player's state and the game's data
+// (chaos/monster_config, chaos/aniform_shop_cfg, chaos/jockeys_cfg).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -20,6 +20,8 @@ namespace SmashGameServer
             m_data = data;
             handler.On(MessageId.GP_SELECT_ICON_REQ, HandleSelectIcon);
             handler.On(MessageId.GP_CHARACTER_CREATE_REQ, HandleCharacterCreate);
+            handler.On(MessageId.GP_SLOT_BUY_REQ, HandleSlotBuy);
+            handler.On(MessageId.GP_SLOT_CLEAR_REQ, HandleSlotClear);
         }
 
         /// <summary>
@@ -86,6 +88,69 @@ namespace SmashGameServer
             int skin = req.skinSpecified ? req.skin : Int(row["skin"]);
             m_player.CreateCharacter(slot, req.character_index, skin, req.nick_name, Math.Max(1, Int(row["monsterLevel"])), attributes, element);
             return MessageHandler.Reply(request, MessageId.GP_CHARACTER_CREATE_RSP, new MessageBody());
+        }
+
+        /// <summary>
+        /// GP_SLOT_BUY_REQ: a locked chamber opens for the crystals its row of chaos/jockeys_cfg
+        /// (the row of the slot's index) costs; refused for a chamber that isn't locked or a price
+        /// the player can't pay. The answer holds the resources left.
+        /// </summary>
+        private Message HandleSlotBuy(Message request)
+        {
+            if (!m_player.IsSession(request.head))
+            {
+                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
+            }
+
+            GpSlotBuyReq req = request.body == null ? null : request.body.gp_slot_buy_req;
+            List<Dictionary<string, string>> rows = m_data.Rows("chaos/jockeys_cfg");
+            GpSlotBuyRsp rsp = new GpSlotBuyRsp();
+            MessageBody body = new MessageBody();
+            body.gp_slot_buy_rsp = rsp;
+            ErrorCode error = ErrorCode.SUCCESS;
+            if (req == null || req.slotId < 0 || req.slotId >= m_player.Slots.Count || req.slotId >= rows.Count
+                || m_player.Slots[req.slotId] != (int)SharedConst.SLOT_LOCKED)
+            {
+                error = ErrorCode.FAIL;
+            }
+            else if (!m_player.Spend(ResourceType.SOFT_CURRENCY, Int(rows[req.slotId]["cost"])))
+            {
+                error = ErrorCode.RESOURCE_NOT_ENOUGH;
+            }
+            else
+            {
+                m_player.Slots[req.slotId] = (int)SharedConst.SLOT_OPENED;
+                rsp.slotId = req.slotId;
+            }
+            rsp.resources.AddRange(m_player.BuildUserData().resources);
+            return MessageHandler.Reply(request, MessageId.GP_SLOT_BUY_RSP, error, body);
+        }
+
+        /// <summary>
+        /// GP_SLOT_CLEAR_REQ: the character in the chamber is gone and the chamber open; refused
+        /// for a chamber without a character or the player's last character.
+        /// </summary>
+        private Message HandleSlotClear(Message request)
+        {
+            if (!m_player.IsSession(request.head))
+            {
+                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
+            }
+
+            GpSlotClearReq req = request.body == null ? null : request.body.gp_slot_clear_req;
+            CharacterData character = req == null || req.slotId < 0 || req.slotId >= m_player.Slots.Count ? null
+                : m_player.Characters.Find(c => c.character_id == m_player.Slots[req.slotId]);
+            if (character == null || m_player.Characters.Count == 1)
+            {
+                return MessageHandler.Reply(request, MessageId.GP_SLOT_CLEAR_RSP, ErrorCode.CHARACTER_NOT_EXIST, null);
+            }
+            GpSlotClearRsp rsp = new GpSlotClearRsp();
+            rsp.slotId = req.slotId;
+            rsp.deletedCharacterId = character.character_id;
+            rsp.delectedCharacterCount = m_player.DeleteCharacter(character);
+            MessageBody body = new MessageBody();
+            body.gp_slot_clear_rsp = rsp;
+            return MessageHandler.Reply(request, MessageId.GP_SLOT_CLEAR_RSP, body);
         }
 
         /// <summary>

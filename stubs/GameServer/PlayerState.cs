@@ -73,6 +73,7 @@ namespace SmashGameServer
         private string m_linkCode;
         private int m_linkCodeTime;
         private readonly List<string> m_feedback = new List<string>();
+        private int m_deletedCharacterCount;
 
         public int UserId { get { return m_userId; } }
         public string LoginId { get { return m_loginId; } }
@@ -109,6 +110,17 @@ namespace SmashGameServer
         {
             get { return m_shopEntryCount; }
             set { m_shopEntryCount = value; }
+        }
+
+        /// <summary>
+        /// Takes the character out of its slot, which is open again, and counts it deleted
+        /// (AchievementData.delecteCharacterCount); answers the count.
+        /// </summary>
+        public int DeleteCharacter(CharacterData character)
+        {
+            m_slots[m_slots.IndexOf(character.character_id)] = (int)SharedConst.SLOT_OPENED;
+            m_characters.Remove(character);
+            return ++m_deletedCharacterCount;
         }
 
         public string LoginLanguage
@@ -287,6 +299,7 @@ namespace SmashGameServer
 
             m_icon = STARTER_ICON;
             m_changeIconCount = 0;
+            m_deletedCharacterCount = 0;
             m_classDivision = STARTER_CLASS_DIVISION;
             m_famePoint = 0;
             m_stemGel = STARTER_STEM_GEL;
@@ -497,6 +510,7 @@ namespace SmashGameServer
             data.achievementData = new AchievementData();
             data.achievementData.changeIconCount = m_changeIconCount;
             data.achievementData.purchaseInventory = m_bagUnlockCount;
+            data.achievementData.delecteCharacterCount = m_deletedCharacterCount;
 
             ResourceStatisticData resourceStatistic = new ResourceStatisticData();
             resourceStatistic.resourcesAll.AddRange(m_resourcesSpent);

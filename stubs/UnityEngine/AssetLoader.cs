@@ -19,7 +19,8 @@
 //         "text": "Hi", ... }                fields (or settable properties) by name, see Values
 //     ],
 //     "children": [ { ...same as the root... } ] }
-//   A member name is looked up as written, then as mName, m_name and _name (NGUI keeps its data in mText...).
+//   A member name is looked up as written, then as mName, m_name and _name (NGUI keeps its data in mText...);
+//   a member named like a reserved key ("type", "enabled") is written with a leading '@' ("@type").
 //
 // Values convert to the member's type:
 //   numbers, true/false, strings; enums by name ("A, B" for flags) or number;
@@ -200,7 +201,7 @@ namespace UnityEngine
                 }
                 try
                 {
-                    SetMember(target, p.Name, p.Value, ctx);
+                    SetMember(target, p.Name.StartsWith("@") ? p.Name.Substring(1) : p.Name, p.Value, ctx);
                 }
                 catch (Exception e)
                 {
