@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using com.belnera.smash.proto;
 using SmashGameServer;
 using UnityEngine;
@@ -13,6 +14,8 @@ public class CharacterTests : IDisposable
     const int VOLTUSK = 1;                  // chaos/monster_config; its aniform_shop_cfg row costs 300 crystals
     const int VOLTUSK_PRICE = 300;
     const int STARTER_CRYSTALS = 1000;
+    const int CHAMBER_4_PRICE = 500;        // chaos/jockeys_cfg, the row of slot 3
+    const int BUTTON_COOLDOWN_MS = 150;     // UIButtonImprove takes one click of a button per cooldownTime
 
     readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-character-" + Guid.NewGuid().ToString("N"));
 
@@ -60,5 +63,120 @@ public class CharacterTests : IDisposable
             Assert.True(EngineLoop.RunUntil(BootTests.IsMainMenuOpen, MAX_SECONDS));
             Assert.True(ScreenWelcomeMgr.Instance == null);
         });
+    }
+
+    [Fact]
+    public void MyLabShowsTheChambersAndTheAniformChosenInOneIsTheMainMenusCurrent()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            HostPlayer host = BootToFirstRun("Monster_000");
+            string lab = Play(host, "click Main/Menu/Items/ButtonMyLab", "wait 3", "screen");
+            Assert.Contains("ViewCharacter/ChamberId  \"Chamber 01\"", lab);
+            Assert.Contains("ViewCharacter/Info/Type  \"Frostfang\"", lab);
+            Assert.Contains("ViewCharacter/Info/Stats/HP/Value  \"100\"", lab);
+
+            // The next chamber is empty: an Aniform is chosen for it.
+            string empty = Play(host, "click ViewCharacter/ButtonNext", "wait 2", "screen");
+            Assert.Contains("ViewCharacter/ChamberId  \"Chamber 02\"", empty);
+            Assert.Contains("ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", empty);
+            Play(host, "click ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", "wait 2", "click CharacterSelection/Monster/ButtonConfirm", "wait 2");
+            ReadTrainerDialog(host);
+            Assert.Equal(player.Characters[1].character_id, player.Slots[1]);
+
+            // Back in the lab, the second chamber's Aniform is chosen; the main menu shows it.
+            Play(host, "click Main/Menu/Items/ButtonMyLab", "wait 3", "click ViewCharacter/ButtonNext", "wait 2");
+            string main = Play(host, "click ViewCharacter/Buttons/ButtonSelect", "wait 1", "click LabNavigationBar/ButtonBack", "wait 2", "screen");
+            Assert.Equal(1, PlayerDataMgr.Instance.CurrentCharacterSlotIndex);
+            Assert.Equal("1", PlayerPrefs.GetString("PlayerCurrentCharacterSlotIndex"));
+            Assert.Contains("Main/Characters/Info/Name  \"" + InitMonsterObject.FormatToName(player.Characters[1].name) + "\"", main);
+        });
+    }
+
+    [Fact]
+    public void AChamberIsBoughtForItsCrystalsAndClearedOfItsAniform()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            HostPlayer host = BootToFirstRun("Monster_000");
+            Play(host, "click Main/Menu/Items/ButtonMyLab", "wait 3", "click ViewCharacter/ButtonNext", "wait 2",
+                 "click ViewCharacter/ButtonNext", "wait 2", "click ViewCharacter/ButtonNext", "wait 2");
+            Assert.Contains("ViewCharacter/ChamberInfo/Locked/Price  \"500 crystals to unlock\"", host.Run("screen"));
+
+            Play(host, "click ViewCharacter/ChamberInfo/Locked/ButtonUnlock", "wait 3");
+            Assert.Equal((int)SharedConst.SLOT_OPENED, player.Slots[3]);
+            Assert.Equal(STARTER_CRYSTALS - CHAMBER_4_PRICE, player.Resource(ResourceType.SOFT_CURRENCY));
+            Assert.Equal(UIObjects.UIScreen.CharacterSelection, TUIScreenMgr.Instance.GetCurrentScreen());
+            Play(host, "click CharacterSelection/Monster/ButtonConfirm", "wait 2");
+            ReadTrainerDialog(host);
+            CharacterData voltusk = player.Characters[1];
+            Assert.Equal(voltusk.character_id, player.Slots[3]);
+
+            // The fifth chamber costs more than the crystals left: the game sends the player to the shop.
+            Play(host, "click Main/Menu/Items/ButtonMyLab", "wait 3");
+            for (int i = 0; i < 4; i++)
+            {
+                Play(host, "click ViewCharacter/ButtonNext", "wait 2");
+            }
+            string refused = Play(host, "click ViewCharacter/ChamberInfo/Locked/ButtonUnlock", "wait 2", "screen");
+            Assert.Contains("DialogPrompt/LabelMessage  \"" + Localization.Localize("LackCrystals_Message") + "\"", refused);
+            Assert.Equal((int)SharedConst.SLOT_LOCKED, player.Slots[4]);
+            Play(host, "click DialogPrompt/ButtonNo", "wait 2");
+            Assert.True(BootTests.IsMainMenuOpen());
+
+            // The fourth chamber's Aniform is released, on both sides.
+            Play(host, "click Main/Menu/Items/ButtonMyLab", "wait 3");
+            for (int i = 0; i < 3; i++)
+            {
+                Play(host, "click ViewCharacter/ButtonNext", "wait 2");
+            }
+            Play(host, "click ViewCharacter/Buttons/ButtonDelete", "wait 2", "click DialogPrompt/ButtonYes", "wait 3");
+            Assert.Equal((int)SharedConst.SLOT_OPENED, player.Slots[3]);
+            Assert.DoesNotContain(voltusk, player.Characters);
+            Assert.Null(PlayerDataMgr.Instance.GetCharacterByCharacterId(voltusk.character_id));
+            Assert.Contains("ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", host.Run("screen"));
+        });
+    }
+
+    /// <summary>
+    /// Boots a new player and plays the first run, choosing the Aniform of the card.
+    /// </summary>
+    static HostPlayer BootToFirstRun(string card)
+    {
+        BootScene.Load(BootTests.ShippedData());
+        Assert.True(EngineLoop.RunUntil(BootTests.IsIconPickerOpen, MAX_SECONDS));
+        HostPlayer host = new HostPlayer();
+        BootTests.PlayFirstRun(host, "Icon_00001", card);
+        return host;
+    }
+
+    static void ReadTrainerDialog(HostPlayer host)
+    {
+        for (int i = 0; i < 10 && !BootTests.IsMainMenuOpen(); i++)
+        {
+            Play(host, "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
+        }
+        Assert.True(BootTests.IsMainMenuOpen());
+    }
+
+    /// <summary>
+    /// The host's commands, a click at most once per button cooldown of the clock.
+    /// </summary>
+    static string Play(HostPlayer host, params string[] lines)
+    {
+        string output = "";
+        foreach (string line in lines)
+        {
+            if (line.StartsWith("click "))
+            {
+                Thread.Sleep(BUTTON_COOLDOWN_MS);
+            }
+            output += host.Run(line);
+        }
+        return output;
     }
 }

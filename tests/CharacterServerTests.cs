@@ -1,0 +1,51 @@
+using com.belnera.smash.proto;
+using SmashGameServer;
+using Xunit;
+
+// The stand-in server's rules under the character jobs, asked as the game asks: one request in the
+// session of a signed-in player who has chosen a first Aniform.
+public class CharacterServerTests
+{
+    const int FROSTFANG = 0;
+    const int VOLTUSK = 1;                  // 300 crystals
+
+    readonly PlayerState m_player = new PlayerState();
+    readonly MessageHandler m_handler;
+
+    public CharacterServerTests()
+    {
+        m_player.CreateAccount(LoginType.LOGIN_COMMON, "device-1", null);
+        m_player.StartSession(MessageHandler.UnixNow());
+        m_handler = new MessageHandler(m_player, BootTests.ShippedData());
+        Assert.Equal(ErrorCode.SUCCESS, Create(FROSTFANG, 0).head.error_code);
+    }
+
+    Message Ask(MessageId id, MessageBody body)
+    {
+        Message request = new Message();
+        request.head = new MessageHead { message_id = id, user_id = m_player.UserId, session_id = m_player.SessionId };
+        request.body = body;
+        return m_handler.Handle(request).message[0];
+    }
+
+    Message Create(int index, int slot)
+    {
+        GpCharacterCreateReq req = new GpCharacterCreateReq { character_index = index, nick_name = 1 << 16 | 1, slot = slot };
+        return Ask(MessageId.GP_CHARACTER_CREATE_REQ, new MessageBody { gp_character_create_req = req });
+    }
+
+    [Fact]
+    public void AnAniformNeedsAnOpenChamberAndItsPriceAndAChamberItsPrice()
+    {
+        Assert.Equal(ErrorCode.CHARACTER_SLOTS_FULL, Create(VOLTUSK, 0).head.error_code);
+        Assert.Equal(ErrorCode.CHARACTER_SLOTS_FULL, Create(VOLTUSK, 3).head.error_code);
+        m_player.Spend(ResourceType.SOFT_CURRENCY, 800);
+        Assert.Equal(ErrorCode.RESOURCE_NOT_ENOUGH, Create(VOLTUSK, 1).head.error_code);
+        Message slot = Ask(MessageId.GP_SLOT_BUY_REQ, new MessageBody { gp_slot_buy_req = new GpSlotBuyReq { slotId = 3 } });
+        Assert.Equal(ErrorCode.RESOURCE_NOT_ENOUGH, slot.head.error_code);
+        Assert.Equal(200, slot.body.gp_slot_buy_rsp.resources[(int)ResourceType.SOFT_CURRENCY]);
+        Assert.Single(m_player.Characters);
+        Assert.Equal((int)SharedConst.SLOT_LOCKED, m_player.Slots[3]);
+        Assert.Equal(200, m_player.Resource(ResourceType.SOFT_CURRENCY));
+    }
+}
