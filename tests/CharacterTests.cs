@@ -15,7 +15,8 @@ public class CharacterTests : IDisposable
     const int VOLTUSK_PRICE = 300;
     const int STARTER_CRYSTALS = 1000;
     const int CHAMBER_4_PRICE = 500;        // chaos/jockeys_cfg, the row of slot 3
-    const int BUTTON_COOLDOWN_MS = 150;     // UIButtonImprove takes one click of a button per cooldownTime
+    const int BUTTON_COOLDOWN_MS = 150;
+    const string CURRENT_CHAMBER_KEY = "PlayerCurrentCharacterSlotIndex";     // UIButtonImprove takes one click of a button per cooldownTime
 
     readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-character-" + Guid.NewGuid().ToString("N"));
 
@@ -23,6 +24,9 @@ public class CharacterTests : IDisposable
     {
         EngineLoop.Reset();
         EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
+        // PlayerDataMgr outlives a boot in this process and reads its current chamber back from
+        // here; a new install's is the first.
+        PlayerPrefs.SetString(CURRENT_CHAMBER_KEY, "0");
     }
 
     public void Dispose()
@@ -90,7 +94,7 @@ public class CharacterTests : IDisposable
             Play(host, "click Main/Menu/Items/ButtonMyLab", "wait 3", "click ViewCharacter/ButtonNext", "wait 2");
             string main = Play(host, "click ViewCharacter/Buttons/ButtonSelect", "wait 1", "click LabNavigationBar/ButtonBack", "wait 2", "screen");
             Assert.Equal(1, PlayerDataMgr.Instance.CurrentCharacterSlotIndex);
-            Assert.Equal("1", PlayerPrefs.GetString("PlayerCurrentCharacterSlotIndex"));
+            Assert.Equal("1", PlayerPrefs.GetString(CURRENT_CHAMBER_KEY));
             Assert.Contains("Main/Characters/Info/Name  \"" + InitMonsterObject.FormatToName(player.Characters[1].name) + "\"", main);
         });
     }
@@ -107,10 +111,10 @@ public class CharacterTests : IDisposable
                  "click ViewCharacter/ButtonNext", "wait 2", "click ViewCharacter/ButtonNext", "wait 2");
             Assert.Contains("ViewCharacter/ChamberInfo/Locked/Price  \"500 crystals to unlock\"", host.Run("screen"));
 
-            Play(host, "click ViewCharacter/ChamberInfo/Locked/ButtonUnlock", "wait 3");
+            Play(host, "click ViewCharacter/ChamberInfo/Locked/ButtonUnlock");
+            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.CharacterSelection, MAX_SECONDS));
             Assert.Equal((int)SharedConst.SLOT_OPENED, player.Slots[3]);
             Assert.Equal(STARTER_CRYSTALS - CHAMBER_4_PRICE, player.Resource(ResourceType.SOFT_CURRENCY));
-            Assert.Equal(UIObjects.UIScreen.CharacterSelection, TUIScreenMgr.Instance.GetCurrentScreen());
             Play(host, "click CharacterSelection/Monster/ButtonConfirm", "wait 2");
             ReadTrainerDialog(host);
             CharacterData voltusk = player.Characters[1];
@@ -134,10 +138,11 @@ public class CharacterTests : IDisposable
             {
                 Play(host, "click ViewCharacter/ButtonNext", "wait 2");
             }
-            Play(host, "click ViewCharacter/Buttons/ButtonDelete", "wait 2", "click DialogPrompt/ButtonYes", "wait 3");
+            Play(host, "click ViewCharacter/Buttons/ButtonDelete", "wait 2", "click DialogPrompt/ButtonYes");
+            Assert.True(EngineLoop.RunUntil(() => PlayerDataMgr.Instance.GetCharacterByCharacterId(voltusk.character_id) == null, MAX_SECONDS));
+            Play(host, "wait 2");
             Assert.Equal((int)SharedConst.SLOT_OPENED, player.Slots[3]);
             Assert.DoesNotContain(voltusk, player.Characters);
-            Assert.Null(PlayerDataMgr.Instance.GetCharacterByCharacterId(voltusk.character_id));
             Assert.Contains("ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", host.Run("screen"));
         });
     }
