@@ -58,9 +58,10 @@ namespace SmashGameServer
 
         /// <summary>
         /// Puts count of the item on the player as its category says: a CURRENCY item is one crystal
-        /// (soft currency), a STEMGEL item one stem gel. False, with nothing done, for any other.
+        /// (soft currency), a STEMGEL item one stem gel, a BOOSTS item its buffs on the character.
+        /// False, with nothing done, for any other.
         /// </summary>
-        public static bool Apply(PlayerState player, Dictionary<string, string> item, int count)
+        public static bool Apply(PlayerState player, Dictionary<string, string> item, int count, int characterId = 0)
         {
             switch (item["category"])
             {
@@ -70,6 +71,8 @@ namespace SmashGameServer
                 case "STEMGEL":
                     player.AddStemGel(count);
                     return true;
+                case "BOOSTS":
+                    return player.AddBuffs(characterId, item["buffs"], count, MessageHandler.UnixNow());
             }
             return false;
         }
@@ -92,7 +95,7 @@ namespace SmashGameServer
                 return MessageHandler.Reply(request, MessageId.GP_ITEM_USE_RSP, ErrorCode.GP_ITEM_NOT_FOUND, new MessageBody());
             }
             Dictionary<string, string> item = m_data.Row("chaos/item_cfg", "tid", req.tid.ToString());
-            if (item == null || item["usable"].ToUpper() != "TRUE" || !Apply(m_player, item, req.count))
+            if (item == null || item["usable"].ToUpper() != "TRUE" || !Apply(m_player, item, req.count, req.character_id))
             {
                 return MessageHandler.Reply(request, MessageId.GP_ITEM_USE_RSP, ErrorCode.GP_ITEM_NOT_USABLE, new MessageBody());
             }

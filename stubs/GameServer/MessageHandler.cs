@@ -37,6 +37,8 @@ namespace SmashGameServer
             new BagRequests(this, m_player, m_data);
             new AccountRequests(this, m_player);
             new FeedbackRequests(this, m_player);
+            new TankRequests(this, m_player);
+            new ReviveRequests(this, m_player);
         }
 
         /// <summary>

@@ -123,6 +123,13 @@ namespace SmashGameServer
             return ++m_deletedCharacterCount;
         }
 
+        public int StemGel { get { return m_stemGel; } }
+
+        /// <summary>
+        /// The revives bought in the fight in play.
+        /// </summary>
+        public int ReviveCount { get; set; }
+
         public string LoginLanguage
         {
             get { return m_loginLanguage; }
@@ -420,6 +427,42 @@ namespace SmashGameServer
         public void AddStemGel(int amount)
         {
             m_stemGel = Math.Min(m_stemGel + amount, m_maxStemGel);
+        }
+
+        /// <summary>
+        /// Puts the buffs named (';' between names) on the character characterId, each a stack of
+        /// count from now on; false, with nothing put on, where the character is missing, no buff is
+        /// named or one of them is on it already. The server's buff ids are even (BuffsData.buff_sid
+        /// the last), the game's own odd.
+        /// </summary>
+        public bool AddBuffs(int characterId, string names, int count, int now)
+        {
+            CharacterData character = m_characters.Find(c => c.character_id == characterId);
+            string[] prototypes = names.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            if (character == null || prototypes.Length == 0)
+            {
+                return false;
+            }
+            if (character.buff == null)
+            {
+                character.buff = new BuffsData();
+            }
+            if (character.buff.buffs.Exists(b => Array.IndexOf(prototypes, b.prototype) >= 0))
+            {
+                return false;
+            }
+            foreach (string prototype in prototypes)
+            {
+                BuffData buff = new BuffData();
+                character.buff.buff_sid += 2;
+                buff.id = character.buff.buff_sid;
+                buff.prototype = prototype;
+                buff.start_time = (uint)now;
+                buff.update_time = (uint)now;
+                buff.stack = count;
+                character.buff.buffs.Add(buff);
+            }
+            return true;
         }
 
         /// <summary>
