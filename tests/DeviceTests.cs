@@ -5,8 +5,8 @@ using SmashGameServer;
 using UnityEngine;
 using Xunit;
 
-// What the devices beside the game do to it, from the boot through the host's commands: a game pad
-// and the touch screen's swipes.
+// The devices and services beside the game, from the boot through the host's commands: a game pad,
+// the touch screen's swipes, the analytics.
 public class DeviceTests : IDisposable
 {
     readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-device-" + Guid.NewGuid().ToString("N"));
@@ -71,5 +71,27 @@ public class DeviceTests : IDisposable
             Assert.Contains("== SettingQuality (current)", player.Run("swipe right", "wait 2", "screen"));
             Assert.Contains("== Settings (current)", player.Run("swipe left", "wait 2", "screen"));
         });
+    }
+
+    [Fact]
+    public void TheAnalyticsLogShowsTheEventsOfALogin()
+    {
+        string data = BootTests.ShippedData();
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(log);
+        try
+        {
+            // A new player's login: the session, then the first run's events.
+            BootTests.WithServer(data, new PlayerState(), () => BootTests.BootToMainMenu(data));
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        string text = log.ToString();
+        Assert.Contains("Flurry: session started", text);
+        Assert.Contains("Flurry: event \"Launch Tutorial\"", text);
+        Assert.Contains("Flurry: event \"Choose Aniform\"", text);
     }
 }

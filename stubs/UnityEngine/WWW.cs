@@ -148,7 +148,10 @@ namespace UnityEngine
             string url = m_url ?? "";
             CancellationToken token = m_cancel.Token;
             if (cacheFile != null && File.Exists(cacheFile))
+            {
+                Console.WriteLine("[engine] From the download cache: " + url + " (version " + Path.GetExtension(cacheFile).TrimStart('.') + ")");
                 m_task = Task.Run(() => ReadFile(cacheFile));
+            }
             else if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
                 m_task = Task.Run(() => Http(url, postData, token, () => m_uploaded = true));
             else
