@@ -18,6 +18,7 @@ public class ProgressionServerTests
     {
         m_player.CreateAccount(LoginType.LOGIN_COMMON, "device-1", null);
         m_player.StartSession(m_now);
+        m_player.CreateCharacter(0, 0, 1, 1, 1, new CharacterAttributesData(), ElementType.ICE);
         m_handler = new MessageHandler(m_player, BootTests.ShippedData());
     }
 
@@ -62,5 +63,36 @@ public class ProgressionServerTests
         Assert.Equal(0, restarted.dailyRewardIndex);
         Assert.Equal(1, restarted.milestoneBonusIndex);
         Assert.Equal(crystals + 300 + 100 + 100, Crystals());
+    }
+
+    [Fact]
+    public void AchievementRewardIsPaidOnceAndOnlyForAReachedStep()
+    {
+        const int KEEPER = 6, COLLECTOR = 7;     // own 1 and 3 kinds of Aniform; the player has 1
+        int crystals = Crystals();
+        GpAchievementTagReq seen = new GpAchievementTagReq();
+        seen.achievementIds.AddRange(new[] { KEEPER, COLLECTOR });
+        GpAchievementTagRsp tags = Ask(MessageId.GP_ACHIEVEMENT_TAG_REQ, new MessageBody { gpAchievementTagReq = seen })[0].body.gpAchievementTagRsp;
+        Assert.Equal(new[] { 1 << KEEPER }, tags.achievementTag);
+
+        Message notReached = Ask(MessageId.Gp_ACHIEVEMENT_REWARD_REQ, RewardRequest(COLLECTOR))[0];
+        Assert.Equal(ErrorCode.FAIL, notReached.head.error_code);
+        Assert.Equal(crystals, Crystals());
+
+        GpAchievementRewardRsp paid = Ask(MessageId.Gp_ACHIEVEMENT_REWARD_REQ, RewardRequest(KEEPER))[0].body.gpAchievementRewardRsp;
+        Assert.Equal(crystals + 200, paid.currency);
+        Assert.Equal(new[] { 1 << KEEPER }, paid.achievementReardTags);
+        Assert.Equal((int)Cup.Cuprum, paid.cupType);
+        Assert.Equal(1, paid.cupCount);
+
+        Message twice = Ask(MessageId.Gp_ACHIEVEMENT_REWARD_REQ, RewardRequest(KEEPER))[0];
+        Assert.Equal(ErrorCode.EXISTED, twice.head.error_code);
+        Assert.Equal(crystals + 200, Crystals());
+        Assert.Equal(1, m_player.BuildUserData().items.Find(i => i.tid == 1).stack);
+    }
+
+    static MessageBody RewardRequest(int achievementId)
+    {
+        return new MessageBody { gpAchievementRewardReq = new GpAchievementRewardReq { achievementId = achievementId } };
     }
 }

@@ -80,4 +80,30 @@ public class ProgressionTests : IDisposable
             Assert.Equal(crystals + 150, ServerCrystals());
         });
     }
+
+    [Fact]
+    public void AchievementReachedAtTheStartIsClaimedOnceFromItsScreen()
+    {
+        const string KEEPER = "ScreenAchievement/Sections/Other/Items/AchievemenItem_00";
+        const string COLLECTOR = "ScreenAchievement/Sections/Other/Items/AchievemenItem_01";
+        Play(() =>
+        {
+            // Owning an Aniform reached Keeper at the login; the main menu showed it and had it marked seen.
+            Assert.True(AchievementMgr.Instance.GetAchievementsById(6).CheckCompletion());
+            int crystals = PlayerDataMgr.Instance.SoftCurrency;
+            string screen = m_host.Run("click Main/Menu/Items/ButtonAcheivement", "wait 1", "screen");
+            Assert.Contains(KEEPER + "/Title  \"Keeper\"", screen);
+            Assert.Contains(KEEPER + "/ButtonReward  [button]", screen);
+            Assert.Contains(COLLECTOR + "/ProgressLabel  \"1/3\"", screen);
+            Assert.DoesNotContain(COLLECTOR + "/ButtonReward", screen);
+
+            // Its reward: 200 crystals, a Medpack and a bronze cup, paid once.
+            screen = m_host.Run("click " + KEEPER + "/ButtonReward", "wait 3", "screen");
+            Assert.Contains(KEEPER + "/Completed/Label", screen);
+            Assert.DoesNotContain(KEEPER + "/ButtonReward", screen);
+            Assert.Equal(crystals + 200, PlayerDataMgr.Instance.SoftCurrency);
+            Assert.Equal(crystals + 200, ServerCrystals());
+            Assert.Equal(1, m_player.Achievements.cuprumCup);
+        });
+    }
 }

@@ -39,6 +39,7 @@ namespace SmashGameServer
             new FeedbackRequests(this, m_player);
             new TankRequests(this, m_player);
             new ReviveRequests(this, m_player);
+            new AchievementRequests(this, m_player, m_data);
         }
 
         /// <summary>

@@ -62,6 +62,7 @@ namespace SmashGameServer
         private int m_changeIconCount;
         private int m_bagUnlockCount;
         private int m_shopEntryCount;
+        private AchievementData m_achievements = new AchievementData();
 
         // The other accounts this server keeps, each a PlayerState of its own whose fields are
         // swapped with these when it comes into play (KeepAccount). Per account: the other login
@@ -83,6 +84,7 @@ namespace SmashGameServer
         public int CumulativeLoginCount { get { return m_cumulativeLoginCount; } }
         public List<int> DailyRewardTags { get { return m_dailyRewardTags; } }
         public List<int> MilestoneBonusTags { get { return m_milestoneBonusTags; } }
+        public AchievementData Achievements { get { return m_achievements; } }
 
         public int ClassDivision { get { return m_classDivision; } }
         public List<CharacterData> Characters { get { return m_characters; } }
@@ -330,6 +332,7 @@ namespace SmashGameServer
             m_tutorialFlags.Clear();
             m_dailyRewardTags.Clear();
             m_milestoneBonusTags.Clear();
+            m_achievements = new AchievementData();
             for (int i = 0; i < (int)SharedConst.DAILY_REWARD_COUNT; i++)
             {
                 m_dailyRewardTags.Add((int)SharedConst.REWARD_UNCLAIMED);
@@ -550,7 +553,7 @@ namespace SmashGameServer
             dailyReward.milestoneBonusTag.AddRange(m_milestoneBonusTags);
             data.dailyRewardData = dailyReward;
 
-            data.achievementData = new AchievementData();
+            data.achievementData = m_achievements;
             data.achievementData.changeIconCount = m_changeIconCount;
             data.achievementData.purchaseInventory = m_bagUnlockCount;
             data.achievementData.delecteCharacterCount = m_deletedCharacterCount;
