@@ -390,6 +390,8 @@ namespace UnityEngine
 
         internal static void Reset()
         {
+            foreach (GameObject go in s_sceneObjects.ToArray())
+                if (!go.m_destroyed && go.m_transform.m_parent == null) DestroyNow(go);
             foreach (GameObject go in s_sceneObjects)
             {
                 foreach (Component c in go.m_components) c.m_destroyed = true;

@@ -100,7 +100,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Destroys every object without messages and clears the engine's static state: time (realtimeSinceStartup goes on),
+        /// Destroys every object (their OnDisable and OnDestroy run, as when the game quits, so the
+        /// static events they joined let them go) and clears the engine's static state: time (realtimeSinceStartup goes on),
         /// coroutines, invokes, pending destroys and levels, pressed keys, the quit flag, the PlayerPrefs cache
         /// (written first if changed), the Resources cache, loaded bundles and running downloads.
         /// DataPath, PersistentDataPath and the settings above are kept.
