@@ -48,4 +48,13 @@ public class CharacterServerTests
         Assert.Equal((int)SharedConst.SLOT_LOCKED, m_player.Slots[3]);
         Assert.Equal(200, m_player.Resource(ResourceType.SOFT_CURRENCY));
     }
+
+    [Fact]
+    public void ARenameWithoutARenameCardIsRefused()
+    {
+        GpChangeCharacterNameReq req = new GpChangeCharacterNameReq { character_id = m_player.Characters[0].character_id, nick_name = 2 << 16 | 2 };
+        MessageBody body = new MessageBody { gp_change_character_name_req = req };
+        Assert.Equal(ErrorCode.GP_ITEM_NOT_FOUND, Ask(MessageId.GP_CHANGE_CHARACTER_NAME_REQ, body).head.error_code);
+        Assert.Equal(1 << 16 | 1, m_player.Characters[0].name);
+    }
 }

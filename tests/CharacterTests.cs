@@ -16,6 +16,7 @@ public class CharacterTests : IDisposable
     const int STARTER_CRYSTALS = 1000;
     const int CHAMBER_4_PRICE = 500;        // chaos/jockeys_cfg, the row of slot 3
     const int BUTTON_COOLDOWN_MS = 150;
+    const int RENAME_CARD = 166;            // SharedConst.CHANGE_NAME_CARD_ID; chaos/shop_cfg sells it in the Others section
     const string CURRENT_CHAMBER_KEY = "PlayerCurrentCharacterSlotIndex";     // UIButtonImprove takes one click of a button per cooldownTime
 
     readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-character-" + Guid.NewGuid().ToString("N"));
@@ -144,6 +145,35 @@ public class CharacterTests : IDisposable
             Assert.Equal((int)SharedConst.SLOT_OPENED, player.Slots[3]);
             Assert.DoesNotContain(voltusk, player.Characters);
             Assert.Contains("ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", host.Run("screen"));
+        });
+    }
+
+    [Fact]
+    public void ARenameCardFromTheBagGivesTheCurrentAniformTheNameTheDialogShows()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            HostPlayer host = BootToFirstRun("Monster_000");
+            Play(host, "click Main/Menu/Items/ButtonShop", "wait 2", "click ShopNavigationBar/Menu/ItemOthers", "wait 2",
+                 "click ShopOthers/Goods/Grid/Goods002", "wait 1", "click ShopOthers/Goods/Grid/Goods002/Buttons/ButtonBuy1", "wait 2",
+                 "click DialogRemindMessage/ButtonOK", "wait 1", "click ShopNavigationBar/ButtonBack", "wait 1");
+            Assert.Equal(1, player.ItemStack(RENAME_CARD));
+
+            Play(host, "click Main/Menu/Items/ButtonBag", "wait 1", "click Bag/Inventories/Grid/Slot000", "wait 1", "click Bag/Info/ButtonUse", "wait 2");
+            string name = InitMonsterObject.FormatToName(ScreenFactory.Instance.LoadElement(UIObjects.UIScreen.DialogChangeName, true).GetComponent<DialogRefreshName>().NickName);
+            Assert.Contains("DialogChangeName/Name  \"" + name + "\"", host.Run("screen"));
+            Play(host, "click DialogChangeName/ButtonYes");
+            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.DialogMessage), MAX_SECONDS));
+            string renamed = Play(host, "wait 1", "screen");
+            Assert.Contains("DialogMessage/LabelMessage  \"" + Localization.Localize("DIALOG_CHANGENAME_SUCCESS") + "\"", renamed);
+            Assert.DoesNotContain("== DialogChangeName", renamed);
+            Assert.Equal(name, InitMonsterObject.FormatToName(player.Characters[0].name));
+            Assert.Equal(0, player.ItemStack(RENAME_CARD));
+
+            string main = Play(host, "click DialogMessage/ButtonOK", "wait 1", "click Bag/ButtonBack", "wait 1", "screen");
+            Assert.Contains("Main/Characters/Info/Name  \"" + name + "\"", main);
         });
     }
 

@@ -29,6 +29,6 @@ public class DialogChangeNameBtn : MonoBehaviour {
 	}
 
 	void DisappearCallBack() {
-		TUIScreenMgr.Instance.CloseCurrentScreen();
+		TUIScreenMgr.Instance.CloseScreen(UIObjects.UIScreen.DialogChangeName);
 	}
 }

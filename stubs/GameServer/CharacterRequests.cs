@@ -1,5 +1,5 @@
 // Stands in for the game's server: the player's character requests (the player icon, creating an
-// Aniform, the chambers), answered from the player's state and the game's data
+// Aniform, the chambers, renaming), answered from the player's state and the game's data
 // (chaos/monster_config, chaos/aniform_shop_cfg, chaos/jockeys_cfg).
 using System;
 using System.Collections.Generic;
@@ -22,6 +22,7 @@ namespace SmashGameServer
             handler.On(MessageId.GP_CHARACTER_CREATE_REQ, HandleCharacterCreate);
             handler.On(MessageId.GP_SLOT_BUY_REQ, HandleSlotBuy);
             handler.On(MessageId.GP_SLOT_CLEAR_REQ, HandleSlotClear);
+            handler.On(MessageId.GP_CHANGE_CHARACTER_NAME_REQ, HandleChangeName);
         }
 
         /// <summary>
@@ -151,6 +152,40 @@ namespace SmashGameServer
             MessageBody body = new MessageBody();
             body.gp_slot_clear_rsp = rsp;
             return MessageHandler.Reply(request, MessageId.GP_SLOT_CLEAR_RSP, body);
+        }
+
+        /// <summary>
+        /// GP_CHANGE_CHARACTER_NAME_REQ: the character takes the name, for one of the player's
+        /// rename cards (SharedConst.CHANGE_NAME_CARD_ID); refused without a card or for a
+        /// character the player hasn't got.
+        /// </summary>
+        private Message HandleChangeName(Message request)
+        {
+            if (!m_player.IsSession(request.head))
+            {
+                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
+            }
+
+            GpChangeCharacterNameReq req = request.body == null ? null : request.body.gp_change_character_name_req;
+            CharacterData character = req == null ? null : m_player.Characters.Find(c => c.character_id == req.character_id);
+            if (character == null)
+            {
+                return MessageHandler.Reply(request, MessageId.GP_CHANGE_CHARACTER_NAME_RSP, ErrorCode.CHARACTER_NOT_EXIST, null);
+            }
+            if (m_player.ItemStack((int)SharedConst.CHANGE_NAME_CARD_ID) == 0)
+            {
+                return MessageHandler.Reply(request, MessageId.GP_CHANGE_CHARACTER_NAME_RSP, ErrorCode.GP_ITEM_NOT_FOUND, null);
+            }
+            m_player.AddItem((int)SharedConst.CHANGE_NAME_CARD_ID, -1);
+            character.name = req.nick_name;
+
+            GpChangeCharacterNameRsp rsp = new GpChangeCharacterNameRsp();
+            rsp.character_id = character.character_id;
+            rsp.nick_name = character.name;
+            rsp.changeNameCount = m_player.CountRename();
+            MessageBody body = new MessageBody();
+            body.gp_change_character_name_rsp = rsp;
+            return MessageHandler.Reply(request, MessageId.GP_CHANGE_CHARACTER_NAME_RSP, body);
         }
 
         /// <summary>

@@ -75,6 +75,7 @@ namespace SmashGameServer
         private int m_linkCodeTime;
         private readonly List<string> m_feedback = new List<string>();
         private int m_deletedCharacterCount;
+        private int m_changeNameCount;
 
         public int UserId { get { return m_userId; } }
         public string LoginId { get { return m_loginId; } }
@@ -103,6 +104,14 @@ namespace SmashGameServer
         }
 
         public int ChangeIconCount { get { return m_changeIconCount; } }
+
+        /// <summary>
+        /// Counts a character renamed (AchievementData.changeNameCount) and answers the count.
+        /// </summary>
+        public int CountRename()
+        {
+            return ++m_changeNameCount;
+        }
 
         public int BagSlotFlag { get { return m_bagSlotFlag; } }
         public int BagUnlockCount { get { return m_bagUnlockCount; } }
@@ -557,6 +566,7 @@ namespace SmashGameServer
             data.achievementData.changeIconCount = m_changeIconCount;
             data.achievementData.purchaseInventory = m_bagUnlockCount;
             data.achievementData.delecteCharacterCount = m_deletedCharacterCount;
+            data.achievementData.changeNameCount = m_changeNameCount;
 
             ResourceStatisticData resourceStatistic = new ResourceStatisticData();
             resourceStatistic.resourcesAll.AddRange(m_resourcesSpent);
