@@ -57,4 +57,18 @@ public class CharacterServerTests
         Assert.Equal(ErrorCode.GP_ITEM_NOT_FOUND, Ask(MessageId.GP_CHANGE_CHARACTER_NAME_REQ, body).head.error_code);
         Assert.Equal(1 << 16 | 1, m_player.Characters[0].name);
     }
+
+    [Fact]
+    public void ASkinNeedsItsItemsAndCrystals()
+    {
+        GpSkinBuyReq req = new GpSkinBuyReq { characterId = m_player.Characters[0].character_id, skinIndex = 2 };
+        MessageBody body = new MessageBody { gpSkinBuyReq = req };
+        Assert.Equal(ErrorCode.RESOURCE_NOT_ENOUGH, Ask(MessageId.GP_SKIN_BUY_REQ, body).head.error_code);
+        m_player.AddItem(8, 4);
+        m_player.Spend(ResourceType.SOFT_CURRENCY, 950);
+        Assert.Equal(ErrorCode.RESOURCE_NOT_ENOUGH, Ask(MessageId.GP_SKIN_BUY_REQ, body).head.error_code);
+        Assert.Equal(4, m_player.ItemStack(8));
+        Assert.Equal(50, m_player.Resource(ResourceType.SOFT_CURRENCY));
+        Assert.Equal(1, m_player.Characters[0].skin);
+    }
 }

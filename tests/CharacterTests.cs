@@ -14,9 +14,10 @@ public class CharacterTests : IDisposable
     const int VOLTUSK = 1;                  // chaos/monster_config; its aniform_shop_cfg row costs 300 crystals
     const int VOLTUSK_PRICE = 300;
     const int STARTER_CRYSTALS = 1000;
-    const int CHAMBER_4_PRICE = 500;        // chaos/jockeys_cfg, the row of slot 3
+    const int CHAMBER_4_PRICE = 300;        // chaos/jockeys_cfg, the row of slot 3
     const int BUTTON_COOLDOWN_MS = 150;
     const int RENAME_CARD = 166;            // SharedConst.CHANGE_NAME_CARD_ID; chaos/shop_cfg sells it in the Others section
+    const int SCRAP_METAL = 8;              // the Others section's first goods; skin 2 of Frostfang takes four
     const string CURRENT_CHAMBER_KEY = "PlayerCurrentCharacterSlotIndex";     // UIButtonImprove takes one click of a button per cooldownTime
 
     readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-character-" + Guid.NewGuid().ToString("N"));
@@ -110,7 +111,7 @@ public class CharacterTests : IDisposable
             HostPlayer host = BootToFirstRun("Monster_000");
             Play(host, "click Main/Menu/Items/ButtonMyLab", "wait 3", "click ViewCharacter/ButtonNext", "wait 2",
                  "click ViewCharacter/ButtonNext", "wait 2", "click ViewCharacter/ButtonNext", "wait 2");
-            Assert.Contains("ViewCharacter/ChamberInfo/Locked/Price  \"500 crystals to unlock\"", host.Run("screen"));
+            Assert.Contains("ViewCharacter/ChamberInfo/Locked/Price  \"300 crystals to unlock\"", host.Run("screen"));
 
             Play(host, "click ViewCharacter/ChamberInfo/Locked/ButtonUnlock");
             Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.CharacterSelection, MAX_SECONDS));
@@ -174,6 +175,48 @@ public class CharacterTests : IDisposable
 
             string main = Play(host, "click DialogMessage/ButtonOK", "wait 1", "click Bag/ButtonBack", "wait 1", "screen");
             Assert.Contains("Main/Characters/Info/Name  \"" + name + "\"", main);
+        });
+    }
+
+    [Fact]
+    public void ASkinIsCraftedForItsCrystalsAndItemsThenEquippedAndTheStageShowsItsModel()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            HostPlayer host = BootToFirstRun("Monster_000");
+            Play(host, "click Main/Menu/Items/ButtonShop", "wait 2", "click ShopNavigationBar/Menu/ItemOthers", "wait 2", "click ShopOthers/Goods/Grid/Goods000", "wait 1");
+            for (int i = 0; i < 4; i++)
+            {
+                Play(host, "click ShopOthers/Goods/Grid/Goods000/Buttons/ButtonBuy1", "wait 2", "click DialogRemindMessage/ButtonOK", "wait 1");
+            }
+            Assert.Equal(4, player.ItemStack(SCRAP_METAL));
+            int crystals = player.Resource(ResourceType.SOFT_CURRENCY);
+            string skins = Play(host, "click ShopNavigationBar/ButtonBack", "wait 1", "click Main/Menu/Items/ButtonMyLab", "wait 3",
+                                "click ViewCharacter/Buttons/ButtonSkin", "wait 2", "screen");
+            Assert.Contains("ScreenSkin/Skins/Skin02/Price  \"100\"", skins);
+
+            // Skin 2 takes 100 crystals and four scrap metals.
+            Play(host, "click ScreenSkin/Skins/Skin02/Button");
+            CharacterData frostfang = player.Characters[0];
+            Assert.True(EngineLoop.RunUntil(() => PlayerDataMgr.Instance.CurrentCharacterWrapper.Skin == 2, MAX_SECONDS));
+            string crafted = Play(host, "wait 4", "screen");
+            Assert.Contains("ScreenSkin/Skins/Skin02/Button/Label  \"Equipped\"", crafted);
+            Assert.Equal(2, frostfang.skin);
+            Assert.Contains((frostfang.index << 16) + 2, player.Skins);
+            Assert.Equal(crystals - 100, player.Resource(ResourceType.SOFT_CURRENCY));
+            Assert.Equal(0, player.ItemStack(SCRAP_METAL));
+            Assert.StartsWith(GameCharacterLoader.GetModelName("frostfang", 2), PreviewStage.Instance.Controller.GetComponentInChildren<SkinnedMeshRenderer>().material.name);
+
+            Play(host, "click ScreenSkin/Skins/Skin01/Button");
+            Assert.True(EngineLoop.RunUntil(() => frostfang.skin == 1 && PlayerDataMgr.Instance.CurrentCharacterWrapper.Skin == 1, MAX_SECONDS));
+            Assert.Contains("ScreenSkin/Skins/Skin01/Button/Label  \"Equipped\"", Play(host, "wait 2", "screen"));
+
+            // Skin 3 takes four alloy plates the player hasn't got: the game says so.
+            string refused = Play(host, "click ScreenSkin/Skins/Skin03/Button", "wait 2", "screen");
+            Assert.Contains("DialogMessage/LabelMessage  \"" + Localization.Localize("LackCredits_Message") + "\"", refused);
+            Assert.DoesNotContain((frostfang.index << 16) + 3, player.Skins);
         });
     }
 

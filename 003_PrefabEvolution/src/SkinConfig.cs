@@ -2,7 +2,8 @@ using FileHelpers;
 
 /// <summary>
 /// One row of chaos/skin_cfg: a skin of an aniform, the class division from which it is offered
-/// (division 0 is the aniform's default skin) and the four items crafting it takes.
+/// (division 0 is the aniform's default skin), the four items crafting it takes and its price in
+/// crystals.
 /// </summary>
 [IgnoreEmptyLines, IgnoreFirst, DelimitedRecord(",")]
 public class SkinConfig
@@ -19,4 +20,6 @@ public class SkinConfig
     public int item3id;
     [FieldNullValue(typeof(int), "0")]
     public int item4id;
+    [FieldNullValue(typeof(int), "0")]
+    public int price;
 }

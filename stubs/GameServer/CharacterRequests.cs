@@ -1,6 +1,6 @@
 // Stands in for the game's server: the player's character requests (the player icon, creating an
-// Aniform, the chambers, renaming), answered from the player's state and the game's data
-// (chaos/monster_config, chaos/aniform_shop_cfg, chaos/jockeys_cfg).
+// Aniform, the chambers, renaming, skins), answered from the player's state and the game's data
+// (chaos/monster_config, chaos/aniform_shop_cfg, chaos/jockeys_cfg, chaos/skin_cfg).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,6 +23,8 @@ namespace SmashGameServer
             handler.On(MessageId.GP_SLOT_BUY_REQ, HandleSlotBuy);
             handler.On(MessageId.GP_SLOT_CLEAR_REQ, HandleSlotClear);
             handler.On(MessageId.GP_CHANGE_CHARACTER_NAME_REQ, HandleChangeName);
+            handler.On(MessageId.GP_SKIN_BUY_REQ, HandleSkinBuy);
+            handler.On(MessageId.GP_SKIN_EQUIP_REQ, HandleSkinEquip);
         }
 
         /// <summary>
@@ -186,6 +188,95 @@ namespace SmashGameServer
             MessageBody body = new MessageBody();
             body.gp_change_character_name_rsp = rsp;
             return MessageHandler.Reply(request, MessageId.GP_CHANGE_CHARACTER_NAME_RSP, body);
+        }
+
+        /// <summary>
+        /// GP_SKIN_BUY_REQ: a skin of the character's Aniform in chaos/skin_cfg, crafted for its
+        /// price in crystals and the four items its row names (an item named twice is taken
+        /// twice), and put on. Refused for a skin the row doesn't name or the player already has,
+        /// or without the crystals or the items; the answer holds the crystals and items left.
+        /// </summary>
+        private Message HandleSkinBuy(Message request)
+        {
+            if (!m_player.IsSession(request.head))
+            {
+                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
+            }
+
+            GpSkinBuyReq req = request.body == null ? null : request.body.gpSkinBuyReq;
+            CharacterData character = req == null ? null : m_player.Characters.Find(c => c.character_id == req.characterId);
+            Dictionary<string, string> row = character == null ? null : SkinRow(character.index, req.skinIndex);
+            if (row == null || m_player.Skins.Contains((character.index << 16) + req.skinIndex))
+            {
+                return MessageHandler.Reply(request, MessageId.GP_SKIN_BUY_RSP, ErrorCode.FAIL, null);
+            }
+            List<int> items = new List<int>();
+            foreach (string column in new[] { "item1id", "item2id", "item3id", "item4id" })
+            {
+                if (Int(row[column]) != 0)
+                {
+                    items.Add(Int(row[column]));
+                }
+            }
+            if (items.Exists(tid => m_player.ItemStack(tid) < items.FindAll(t => t == tid).Count)
+                || !m_player.Spend(ResourceType.SOFT_CURRENCY, Int(row["price"])))
+            {
+                return MessageHandler.Reply(request, MessageId.GP_SKIN_BUY_RSP, ErrorCode.RESOURCE_NOT_ENOUGH, null);
+            }
+
+            GpSkinBuyRsp rsp = new GpSkinBuyRsp();
+            foreach (int tid in items)
+            {
+                ItemData left = m_player.AddItem(tid, -1);
+                rsp.item_data.RemoveAll(i => i.tid == tid);
+                rsp.item_data.Add(left);
+            }
+            rsp.buySkinCount = m_player.AddSkin(character, req.skinIndex);
+            rsp.characterId = character.character_id;
+            rsp.skinIndex = req.skinIndex;
+            rsp.updateResType = ResourceType.SOFT_CURRENCY;
+            rsp.newResource = m_player.Resource(ResourceType.SOFT_CURRENCY);
+            rsp.skins.AddRange(m_player.Skins);
+            MessageBody body = new MessageBody();
+            body.gpSkinBuyRsp = rsp;
+            return MessageHandler.Reply(request, MessageId.GP_SKIN_BUY_RSP, body);
+        }
+
+        /// <summary>
+        /// GP_SKIN_EQUIP_REQ: the character puts on a skin of its Aniform that the player has.
+        /// </summary>
+        private Message HandleSkinEquip(Message request)
+        {
+            if (!m_player.IsSession(request.head))
+            {
+                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
+            }
+
+            GpSkinEquipReq req = request.body == null ? null : request.body.gpSkinEquipReq;
+            CharacterData character = req == null ? null : m_player.Characters.Find(c => c.character_id == req.characterId);
+            if (character == null || !m_player.Skins.Contains((character.index << 16) + req.skin))
+            {
+                return MessageHandler.Reply(request, MessageId.GP_SKIN_EQUIP_RSP, ErrorCode.FAIL, null);
+            }
+            character.skin = req.skin;
+            GpSkinEquipRsp rsp = new GpSkinEquipRsp();
+            rsp.characterId = character.character_id;
+            rsp.skin = req.skin;
+            MessageBody body = new MessageBody();
+            body.gpSkinEquipRsp = rsp;
+            return MessageHandler.Reply(request, MessageId.GP_SKIN_EQUIP_RSP, body);
+        }
+
+        private Dictionary<string, string> SkinRow(int index, int skin)
+        {
+            foreach (Dictionary<string, string> row in m_data.Rows("chaos/skin_cfg"))
+            {
+                if (Int(row["characterIndex"]) == index && Int(row["skinIndex"]) == skin)
+                {
+                    return row;
+                }
+            }
+            return null;
         }
 
         /// <summary>

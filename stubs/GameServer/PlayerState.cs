@@ -76,6 +76,7 @@ namespace SmashGameServer
         private readonly List<string> m_feedback = new List<string>();
         private int m_deletedCharacterCount;
         private int m_changeNameCount;
+        private int m_skinBuyCount;
 
         public int UserId { get { return m_userId; } }
         public string LoginId { get { return m_loginId; } }
@@ -104,6 +105,17 @@ namespace SmashGameServer
         }
 
         public int ChangeIconCount { get { return m_changeIconCount; } }
+
+        /// <summary>
+        /// Gives the character's Aniform the skin and dresses the character in it; the skin is
+        /// counted bought (AchievementData.equipAniformSkin) and the count answered.
+        /// </summary>
+        public int AddSkin(CharacterData character, int skin)
+        {
+            m_skins.Add((character.index << 16) + skin);
+            character.skin = skin;
+            return ++m_skinBuyCount;
+        }
 
         /// <summary>
         /// Counts a character renamed (AchievementData.changeNameCount) and answers the count.
@@ -567,6 +579,7 @@ namespace SmashGameServer
             data.achievementData.purchaseInventory = m_bagUnlockCount;
             data.achievementData.delecteCharacterCount = m_deletedCharacterCount;
             data.achievementData.changeNameCount = m_changeNameCount;
+            data.achievementData.equipAniformSkin = m_skinBuyCount;
 
             ResourceStatisticData resourceStatistic = new ResourceStatisticData();
             resourceStatistic.resourcesAll.AddRange(m_resourcesSpent);
