@@ -220,6 +220,34 @@ public class CharacterTests : IDisposable
         });
     }
 
+    [Fact]
+    public void TheIconIsChangedLaterFromTheLabsPlateAndTheMainMenuShowsIt()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            BootScene.Load(data);
+            Assert.True(EngineLoop.RunUntil(BootTests.IsIconPickerOpen, MAX_SECONDS));
+            HostPlayer host = new HostPlayer();
+            BootTests.PlayFirstRun(host, "Icon_00003", "Monster_000");
+            Assert.Contains("Main/TopBar/UserPlate/Icon  sprite player_icon_00003", host.Run("screen"));
+
+            // The icons of jockey level 5 are locked: choosing them asks nothing.
+            Play(host, "click Main/Menu/Items/ButtonMyLab", "wait 3", "click ViewCharacter/Owner/Icon", "wait 2");
+            Assert.Contains("DialogSelectIcon/Pool/Items/Icon_003/Locked/Level  \"Jockey level 5\"", host.Run("screen"));
+            Play(host, "click DialogSelectIcon/Pool/Items/Icon_003/Locked", "wait 1", "click DialogSelectIcon/ButtonYes", "wait 2");
+            Assert.Equal(1, player.ChangeIconCount);
+
+            Play(host, "click DialogSelectIcon/Pool/Items/Icon_001/Icon2", "wait 1", "click DialogSelectIcon/ButtonYes");
+            Assert.True(EngineLoop.RunUntil(() => PlayerDataMgr.Instance.UserIcon == 6, MAX_SECONDS));
+            Assert.Equal(6, player.Icon);
+            Assert.Equal(2, player.ChangeIconCount);
+            string main = Play(host, "wait 2", "click LabNavigationBar/ButtonBack", "wait 2", "screen");
+            Assert.Contains("Main/TopBar/UserPlate/Icon  sprite player_icon_00006", main);
+        });
+    }
+
     /// <summary>
     /// Boots a new player and plays the first run, choosing the Aniform of the card.
     /// </summary>

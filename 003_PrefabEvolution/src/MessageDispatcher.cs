@@ -50,7 +50,10 @@ public class MessageDispatcher {
             LoginMgr.Instance.HandleLinkcodeSubmit(msg);
             break;
 		case MessageId.GP_SELECT_ICON_RSP:
-            TutorialIconPool.handleIconSelectRsp(msg);
+            if (TutorialIconPool.Instance != null)
+                TutorialIconPool.handleIconSelectRsp(msg);
+            else
+                DialogSelectIcon.Instance.handleIconSelectRsp(msg);
             break;
 		case MessageId.LOGIN_SOCIAL_BINDING_RSP:
             LoginMgr.Instance.HandleSocialNetworkBinding(msg);
