@@ -36,33 +36,38 @@ public class ProgressionServerTests
     }
 
     [Fact]
-    public void DailyRewardIsPaidOnceADayAndItsStreakRestartsAfterADayMissed()
+    public void DailyRewardIsPaidOnceADayTheRunningFreeGiftsOnceAndTheStreakRestartsAfterADayMissed()
     {
         MessageBody claim = new MessageBody { gpDailyRewardReq = new GpDailyRewardReq() };
         int crystals = Crystals();
 
-        GpDailyRewardRsp first = Ask(MessageId.GP_DAILYREWARD_REQ, claim)[0].body.gpDailyRewardRsp;
+        // The first claim also brings the free gifts running now (50 crystals, a Medpack), once.
+        List<Message> replies = Ask(MessageId.GP_DAILYREWARD_REQ, claim);
+        GpDailyRewardRsp first = replies[0].body.gpDailyRewardRsp;
         Assert.Equal(0, first.dailyRewardIndex);
         Assert.Equal("SoftCurrency;50", first.milestoneBonusStr);
-        Assert.Equal(crystals + 150, Crystals());
+        Message gift = replies.Find(m => m.head.message_id == MessageId.GP_FREEGIFT_RSP);
+        Assert.Equal(crystals + 200, gift.body.gpFreeGiftRsp.userData.resources[(int)ResourceType.SOFT_CURRENCY]);
+        Assert.Equal(crystals + 200, Crystals());
 
-        Message again = Ask(MessageId.GP_DAILYREWARD_REQ, claim)[0];
-        Assert.Equal(ErrorCode.FAIL, again.head.error_code);
-        Assert.Equal(crystals + 150, Crystals());
+        replies = Ask(MessageId.GP_DAILYREWARD_REQ, claim);
+        Assert.Equal(ErrorCode.FAIL, replies[0].head.error_code);
+        Assert.Single(replies);
+        Assert.Equal(crystals + 200, Crystals());
 
         // The next day is day 2 of the streak; no milestone is due until the third login.
         m_player.StartSession(m_now + DAY);
         GpDailyRewardRsp second = Ask(MessageId.GP_DAILYREWARD_REQ, claim)[0].body.gpDailyRewardRsp;
         Assert.Equal(1, second.dailyRewardIndex);
         Assert.False(second.milestoneBonusStrSpecified);
-        Assert.Equal(crystals + 300, Crystals());
+        Assert.Equal(crystals + 350, Crystals());
 
         // A day missed: day 1 again, unclaimed, while the third login reaches the day-3 milestone.
         m_player.StartSession(m_now + 3 * DAY);
         GpDailyRewardRsp restarted = Ask(MessageId.GP_DAILYREWARD_REQ, claim)[0].body.gpDailyRewardRsp;
         Assert.Equal(0, restarted.dailyRewardIndex);
         Assert.Equal(1, restarted.milestoneBonusIndex);
-        Assert.Equal(crystals + 300 + 100 + 100, Crystals());
+        Assert.Equal(crystals + 350 + 100 + 100, Crystals());
     }
 
     [Fact]

@@ -64,10 +64,12 @@ public class ProgressionTests : IDisposable
             Assert.Contains("DialogDailyReward/Milestones/Bonus0/Day  \"1 Days\"", screen);
             Assert.Contains("DialogDailyReward/ButtonClaim  [button]", screen);
 
-            // Day 1's row (100 crystals) and the day-1 milestone (50) are paid; the dialog stamps both.
+            // Day 1's row (100 crystals) and the day-1 milestone (50) are paid (with the running free
+            // gift's 50); the dialog stamps both.
             screen = m_host.Run("click DialogDailyReward/ButtonClaim", "wait 3", "screen");
-            Assert.Equal(crystals + 100, PlayerDataMgr.Instance.SoftCurrency);
-            Assert.Equal(crystals + 150, ServerCrystals());
+            Assert.Equal(crystals + 200, ServerCrystals());
+            Assert.Equal(new[] { 1, 0, 0, 0, 0, 0, 0 }, m_player.DailyRewardTags);
+            Assert.Equal(1, m_player.MilestoneBonusTags[0]);
             Assert.Contains("DialogDailyReward/Days/DailyReward_0/Claimed", screen);
             Assert.Contains("DialogDailyReward/Milestones/Bonus0/Claimed", screen);
             Assert.DoesNotContain("DialogDailyReward/ButtonClaim", screen);
@@ -77,7 +79,27 @@ public class ProgressionTests : IDisposable
             screen = ClickAgain("Main/Menu/Items/ButtonDailyReward");
             Assert.Contains("DialogDailyReward/ButtonClose  [button]", screen);
             Assert.DoesNotContain("DialogDailyReward/ButtonClaim", screen);
-            Assert.Equal(crystals + 150, ServerCrystals());
+            Assert.Equal(crystals + 200, ServerCrystals());
+        });
+    }
+
+    [Fact]
+    public void FreeGiftRunningNowComesWithTheDailyRewardAndIsCreditedOnce()
+    {
+        const int MEDPACK = 1;
+        Play(() =>
+        {
+            int crystals = m_player.Resource(ResourceType.SOFT_CURRENCY);
+            m_host.Run("click Main/Menu/Items/ButtonDailyReward", "wait 1", "click DialogDailyReward/ButtonClaim", "wait 3");
+
+            // Gifts 2 (50 crystals) and 3 (a Medpack) run; gift 1 ended in 2024. The gift's user data
+            // brings the game the server's crystals: the day's 100, the milestone's 50 and the gift's 50.
+            Assert.Equal(new[] { 2, 3 }, m_player.FreeGifts);
+            Assert.Equal(crystals + 200, m_player.Resource(ResourceType.SOFT_CURRENCY));
+            Assert.Equal(crystals + 200, PlayerDataMgr.Instance.SoftCurrency);
+            Assert.Equal(1, PlayerDataMgr.Instance.Inventory.Find(MEDPACK).Stack);
+            string screen = m_host.Run("click DialogDailyReward/ButtonClose", "wait 1", "screen");
+            Assert.Contains("Main/TopBar/Money/Label  \"" + (crystals + 200).ToString("N0") + "\"", screen);
         });
     }
 
@@ -104,6 +126,69 @@ public class ProgressionTests : IDisposable
             Assert.Equal(crystals + 200, PlayerDataMgr.Instance.SoftCurrency);
             Assert.Equal(crystals + 200, ServerCrystals());
             Assert.Equal(1, m_player.Achievements.cuprumCup);
+        });
+    }
+
+    [Fact]
+    public void InboxListsThePushedMessagesAndTakesAGiftOnceIntoTheBagAcrossARestart()
+    {
+        const string GIFT = "ScreenInbox/Messages/Inbox_001";   // newest first: a tip, the gift, the welcome
+        const string TAKE = "InboxDetail/Dialog/Center/System/ButtonPickUp";
+        const int MEDPACK = 1, ALLOY_PLATE = 9;
+        Play(() =>
+        {
+            // The server's three messages rode in with the user data; the main menu counts them.
+            Assert.Contains("Main/Menu/Top/ButtonMessage/Notifier/Badge/Count  \"3\"", m_host.Run("screen"));
+            string screen = m_host.Run("click Main/Menu/Top/ButtonMessage", "wait 1", "screen");
+            Assert.Contains("ScreenInbox/Messages/Inbox_002/SubjectLabel  \"Welcome to the arena\"", screen);
+            Assert.Contains(GIFT + "/SubjectLabel  \"A gift for new jockeys\"", screen);
+            screen = m_host.Run("click " + GIFT, "wait 1", "screen");
+            Assert.Contains("InboxDetail/Dialog/Center/System/Items/Item_000/Label  \"Medpack\"", screen);
+            Assert.Contains(TAKE + "  [button]", screen);
+
+            // Taken: two Medpacks and an Alloy Plate, in the bag on both sides.
+            m_host.Run("click " + TAKE, "wait 2");
+            Assert.Equal(2, PlayerDataMgr.Instance.Inventory.Find(MEDPACK).Stack);
+            Assert.Equal(2, m_player.BuildUserData().items.Find(i => i.tid == MEDPACK).stack);
+            Assert.Equal(1, m_player.BuildUserData().items.Find(i => i.tid == ALLOY_PLATE).stack);
+
+            // Taken again: the server refuses, and the inbox says so.
+            m_host.Run("wait 1");
+            ClickAgain(GIFT);
+            screen = ClickAgain(TAKE);
+            Assert.Contains("ScreenInbox/Notice/Label_Text  \"" + Localization.Localize("Inbox_GetItemFail") + "\"", screen);
+            Assert.Equal(2, m_player.BuildUserData().items.Find(i => i.tid == MEDPACK).stack);
+
+            // After a restart the messages are still there, kept by the game; the server sends none again.
+            EngineLoop.Reset();
+            BootTests.BootToMainMenu(m_data);
+            screen = m_host.Run("click Main/Menu/Top/ButtonMessage", "wait 1", "screen");
+            Assert.Contains(GIFT + "/SubjectLabel  \"A gift for new jockeys\"", screen);
+            Assert.DoesNotContain("Inbox_003", screen);
+        });
+    }
+
+    [Fact]
+    public void FestivalRunningByItsDatesIsAnnouncedAtTheLogin()
+    {
+        string data = Path.Combine(m_temp, "data");
+        BootTests.CopyFolder(m_data, data);
+        BootTests.WithServer(data, m_player, () =>
+        {
+            // The shipped festivals have ended: the first run meets none.
+            BootTests.BootToMainMenu(data);
+
+            // One runs today in the server's data: the next login announces it.
+            string today = DateTime.UtcNow.ToString("yyyy-MM-dd");
+            File.AppendAllText(Path.Combine(data, "server", "festivals.csv"), "4," + today + "," + today + ",Jockey Day,Every jockey gets a cheer today.\n");
+            EngineLoop.Reset();
+            BootScene.Load(data);
+            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.DialogMessage), 60f));
+            string screen = m_host.Run("screen");
+            Assert.Contains("DialogMessage/LabelTitle  \"Jockey Day\"", screen);
+            Assert.Contains("DialogMessage/LabelMessage  \"Every jockey gets a cheer today.\"", screen);
+            m_host.Run("click DialogMessage/ButtonOK", "wait 1");
+            Assert.True(EngineLoop.RunUntil(BootTests.IsMainMenuOpen, 60f));
         });
     }
 }

@@ -1,5 +1,5 @@
 // Stands in for the game's server: its read of the game's data, the same files the game reads
-// (the data folder's android/<bundle>/<name>.csv and .asset).
+// (the data folder's android/<bundle>/<name>.csv and .asset), and its own tables (server/).
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
@@ -7,22 +7,27 @@ using System.Text.Json;
 namespace SmashGameServer
 {
     /// <summary>
-    /// Tables by bundle path ("chaos/shop_cfg"): a CSV's rows as header → field, an asset as its
-    /// JSON. A table that isn't there reads as no rows.
+    /// Tables by bundle path ("chaos/shop_cfg"), or the server's own ("server/opponents"): a CSV's
+    /// rows as header → field, an asset as its JSON. A table that isn't there reads as no rows.
     /// </summary>
     public class GameData
     {
+        private const string SERVER_TABLES = "server/";
+
+        private readonly string m_dataDir;
         private readonly string m_assetRoot;
 
         public GameData(string dataDir)
         {
+            m_dataDir = dataDir;
             m_assetRoot = dataDir == null ? null : Path.Combine(dataDir, "android");
         }
 
         public List<Dictionary<string, string>> Rows(string table)
         {
             List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
-            string path = m_assetRoot == null ? null : Path.Combine(m_assetRoot, table + ".csv");
+            string root = table.StartsWith(SERVER_TABLES) ? m_dataDir : m_assetRoot;
+            string path = root == null ? null : Path.Combine(root, table + ".csv");
             if (path == null || !File.Exists(path))
             {
                 return rows;

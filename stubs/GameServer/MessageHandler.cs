@@ -10,11 +10,13 @@ namespace SmashGameServer
     /// <summary>
     /// Every answer is one Message whose head carries the response's MessageId, error_code set
     /// explicitly (the game reads an absent code as SERVER_ERROR) and the request's sid echoed.
-    /// A request this server doesn't know, or can't read, gets an ERROR message instead.
+    /// A request this server doesn't know, or can't read, gets an ERROR message instead. Messages
+    /// the server pushes unasked (Push) follow the answer in its package.
     /// </summary>
     public class MessageHandler
     {
         private readonly Dictionary<MessageId, Func<Message, Message>> m_handlers = new Dictionary<MessageId, Func<Message, Message>>();
+        private readonly List<Func<Message, Message>> m_pushes = new List<Func<Message, Message>>();
         private readonly PlayerState m_player;
         private readonly GameData m_data;
 
@@ -40,6 +42,9 @@ namespace SmashGameServer
             new TankRequests(this, m_player);
             new ReviveRequests(this, m_player);
             new AchievementRequests(this, m_player, m_data);
+            new InboxRequests(this, m_player, m_data);
+            new FreeGiftRequests(this, m_player, m_data);
+            new FestivalRequests(this, m_player, m_data);
         }
 
         /// <summary>
@@ -48,6 +53,15 @@ namespace SmashGameServer
         public void On(MessageId request, Func<Message, Message> handle)
         {
             m_handlers[request] = handle;
+        }
+
+        /// <summary>
+        /// Has push asked after each request is answered; a message it returns rides in the
+        /// reply's package, after the reply.
+        /// </summary>
+        public void Push(Func<Message, Message> push)
+        {
+            m_pushes.Add(push);
         }
 
         public MessagePackage Handle(Message request)
@@ -66,6 +80,14 @@ namespace SmashGameServer
 
             MessagePackage package = new MessagePackage();
             package.message.Add(reply);
+            foreach (Func<Message, Message> push in m_pushes)
+            {
+                Message pushed = push(request);
+                if (pushed != null)
+                {
+                    package.message.Add(pushed);
+                }
+            }
             return package;
         }
 

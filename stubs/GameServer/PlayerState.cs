@@ -63,6 +63,9 @@ namespace SmashGameServer
         private int m_bagUnlockCount;
         private int m_shopEntryCount;
         private AchievementData m_achievements = new AchievementData();
+        private readonly List<int> m_deliveredMessages = new List<int>();  // times of the server's messages sent
+        private readonly List<int> m_claimedMessages = new List<int>();    // times of those whose items were taken
+        private readonly List<int> m_freeGifts = new List<int>();          // ids of server/free_gifts given
 
         // The other accounts this server keeps, each a PlayerState of its own whose fields are
         // swapped with these when it comes into play (KeepAccount). Per account: the other login
@@ -87,6 +90,9 @@ namespace SmashGameServer
         public List<int> DailyRewardTags { get { return m_dailyRewardTags; } }
         public List<int> MilestoneBonusTags { get { return m_milestoneBonusTags; } }
         public AchievementData Achievements { get { return m_achievements; } }
+        public List<int> DeliveredMessages { get { return m_deliveredMessages; } }
+        public List<int> ClaimedMessages { get { return m_claimedMessages; } }
+        public List<int> FreeGifts { get { return m_freeGifts; } }
 
         public int ClassDivision { get { return m_classDivision; } }
         public List<CharacterData> Characters { get { return m_characters; } }
@@ -354,6 +360,9 @@ namespace SmashGameServer
             m_dailyRewardTags.Clear();
             m_milestoneBonusTags.Clear();
             m_achievements = new AchievementData();
+            m_deliveredMessages.Clear();
+            m_claimedMessages.Clear();
+            m_freeGifts.Clear();
             for (int i = 0; i < (int)SharedConst.DAILY_REWARD_COUNT; i++)
             {
                 m_dailyRewardTags.Add((int)SharedConst.REWARD_UNCLAIMED);
