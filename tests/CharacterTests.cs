@@ -248,6 +248,35 @@ public class CharacterTests : IDisposable
         });
     }
 
+    [Fact]
+    public void ASkillPointMakesAReachableNodeOfTheTreeActive()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            HostPlayer host = BootToFirstRun("Monster_000");
+            string tree = Play(host, "click Main/Menu/Items/ButtonMyLab", "wait 3", "click LabNavigationBar/Menu/ItemSkills", "wait 3", "screen");
+            Assert.Contains("SkillTrees/Points/Value  \"1\"", tree);
+
+            // Node 2 needs node 1 first: it can't be learned.
+            string locked = Play(host, "click SkillTrees/Tree/Node2", "wait 1", "screen");
+            Assert.Contains("SkillTrees/Detail/ButtonEquip  [button, disabled]", locked);
+
+            Play(host, "click SkillTrees/Tree/Node1", "wait 1", "click SkillTrees/Detail/ButtonEquip");
+            CharacterDataWrapper frostfang = PlayerDataMgr.Instance.CurrentCharacterWrapper;
+            Assert.True(EngineLoop.RunUntil(() => frostfang.skillTree.GetNodeById(1).IsActive(), MAX_SECONDS));
+            Assert.Equal(0, player.Characters[0].skillTreeData.skillPoint);
+            Assert.Equal(1, player.Characters[0].skillTreeData.nodeDatas.Find(n => n.nodeId == 1).data);
+            Assert.Equal(1, frostfang.skillTree.GetActiveSkillCount(ResearchType.GENES));
+            Assert.True(frostfang.skillTree.GetNodeById(2).IsUnlocked());
+            Play(host, "wait 1", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
+            string learned = host.Run("screen");
+            Assert.Contains("SkillTrees/Tree/Node1/Background  sprite lab_skilltree_frame_bright", learned);
+            Assert.Contains("SkillTrees/Points/Value  \"0\"", learned);
+        });
+    }
+
     /// <summary>
     /// Boots a new player and plays the first run, choosing the Aniform of the card.
     /// </summary>

@@ -1,6 +1,7 @@
 // Stands in for the game's server: the player's character requests (the player icon, creating an
-// Aniform, the chambers, renaming, skins), answered from the player's state and the game's data
-// (chaos/monster_config, chaos/aniform_shop_cfg, chaos/jockeys_cfg, chaos/skin_cfg).
+// Aniform, the chambers, renaming, skins, the skill tree), answered from the player's state and the
+// game's data (chaos/monster_config, chaos/aniform_shop_cfg, chaos/jockeys_cfg, chaos/skin_cfg,
+// chaos/levels, skilltrees/*).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +26,7 @@ namespace SmashGameServer
             handler.On(MessageId.GP_CHANGE_CHARACTER_NAME_REQ, HandleChangeName);
             handler.On(MessageId.GP_SKIN_BUY_REQ, HandleSkinBuy);
             handler.On(MessageId.GP_SKIN_EQUIP_REQ, HandleSkinEquip);
+            handler.On(MessageId.GP_SKILLTREE_ADD_POINT_REQ, HandleSkillTreeAddPoint);
         }
 
         /// <summary>
@@ -89,7 +91,14 @@ namespace SmashGameServer
             attributes.baseHp = attributes.defense_f;
             ElementType element = (ElementType)Enum.Parse(typeof(ElementType), cfg.GetProperty("element").GetString());
             int skin = req.skinSpecified ? req.skin : Int(row["skin"]);
-            m_player.CreateCharacter(slot, req.character_index, skin, req.nick_name, Math.Max(1, Int(row["monsterLevel"])), attributes, element);
+            CharacterData created = m_player.CreateCharacter(slot, req.character_index, skin, req.nick_name, Math.Max(1, Int(row["monsterLevel"])), attributes, element);
+            foreach (Dictionary<string, string> level in m_data.Rows("chaos/levels"))
+            {
+                if (Int(level["level"]) <= created.level)
+                {
+                    created.skillTreeData.skillPoint += Int(level["skillPoints"]);
+                }
+            }
             return MessageHandler.Reply(request, MessageId.GP_CHARACTER_CREATE_RSP, new MessageBody());
         }
 
@@ -265,6 +274,59 @@ namespace SmashGameServer
             MessageBody body = new MessageBody();
             body.gpSkinEquipRsp = rsp;
             return MessageHandler.Reply(request, MessageId.GP_SKIN_EQUIP_RSP, body);
+        }
+
+        /// <summary>
+        /// GP_SKILLTREE_ADD_POINT_REQ: one of the character's free skill points (chaos/levels
+        /// gives them by level) makes a node of its Aniform's tree active. The node must be in the
+        /// tree, not yet active, and reachable: without a row in skill_node_requirement_cfg, or
+        /// with a prerequisite that is active or not in the tree. The answer holds the character.
+        /// </summary>
+        private Message HandleSkillTreeAddPoint(Message request)
+        {
+            if (!m_player.IsSession(request.head))
+            {
+                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
+            }
+
+            GpSkillTreeAddPointReq req = request.body == null ? null : request.body.gp_skill_tree_add_point_req;
+            CharacterData character = req == null ? null : m_player.Characters.Find(c => c.character_id == req.characterId);
+            GpSkillTreeAddPointRsp rsp = new GpSkillTreeAddPointRsp();
+            MessageBody body = new MessageBody();
+            body.gp_skill_tree_add_point_rsp = rsp;
+            if (character == null)
+            {
+                return MessageHandler.Reply(request, MessageId.GP_SKILLTREE_ADD_POINT_RSP, ErrorCode.CHARACTER_NOT_EXIST, body);
+            }
+            rsp.characterId = character.character_id;
+            rsp.skillNodeId = req.skillNodeId;
+            JsonElement cfg;
+            MonsterCfg(character.index, out cfg);
+            List<Dictionary<string, string>> tree = m_data.Rows("skilltrees/" + cfg.GetProperty("skillTree").GetString());
+            Dictionary<string, string> requirement = m_data.Row("skilltrees/skill_node_requirement_cfg", "nodeId", req.skillNodeId.ToString());
+            bool reachable = requirement == null;
+            foreach (string id in requirement == null ? new string[0] : requirement["preRequisiteNodeIds"].Split(';'))
+            {
+                reachable |= !tree.Exists(n => n["nodeId"] == id) || NodeData(character, Int(id)) > 0;
+            }
+            if (character.skillTreeData.skillPoint <= 0 || !tree.Exists(n => Int(n["nodeId"]) == req.skillNodeId)
+                || NodeData(character, req.skillNodeId) > 0 || !reachable)
+            {
+                return MessageHandler.Reply(request, MessageId.GP_SKILLTREE_ADD_POINT_RSP, ErrorCode.FAIL, body);
+            }
+            SkillNodeData node = new SkillNodeData();
+            node.nodeId = req.skillNodeId;
+            node.data = 1;
+            character.skillTreeData.nodeDatas.Add(node);
+            character.skillTreeData.skillPoint--;
+            rsp.characterData = character;
+            return MessageHandler.Reply(request, MessageId.GP_SKILLTREE_ADD_POINT_RSP, body);
+        }
+
+        private static int NodeData(CharacterData character, int nodeId)
+        {
+            SkillNodeData node = character.skillTreeData.nodeDatas.Find(n => n.nodeId == nodeId);
+            return node == null ? 0 : node.data;
         }
 
         private Dictionary<string, string> SkinRow(int index, int skin)
