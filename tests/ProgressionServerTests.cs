@@ -100,4 +100,50 @@ public class ProgressionServerTests
     {
         return new MessageBody { gpAchievementRewardReq = new GpAchievementRewardReq { achievementId = achievementId } };
     }
+
+    [Fact]
+    public void MissionProgressIsKeptWithinItsRequirementAndACompleteMissionIsRewardedOnce()
+    {
+        const int WINNER = 1, BLOCKER = 2;          // var;1 (a win), var;5 (perfect blocks)
+        GpMissionRequestRsp handed = Ask(MessageId.GP_MISSION_REQUEST_REQ, new MessageBody { gp_mission_request_req = new GpMissionRequestReq() })[0].body.gp_mission_request_rsp;
+        Assert.Equal(new[] { 1, 2, 3 }, handed.missionIds);
+
+        // Not complete yet: refused, with the server's missions.
+        Message early = Ask(MessageId.GP_MISSION_REWARD_REQ, MissionReward(WINNER))[0];
+        Assert.Equal(ErrorCode.MISSION_NOT_COMPELTE, early.head.error_code);
+        Assert.Equal(3, early.body.gp_mission_reward_rsp.missionDatas.Count);
+
+        // The game's count after a fight: Winner done, Blocker past its five (kept at five, done).
+        GpMissionCommitProgressReq commit = new GpMissionCommitProgressReq();
+        commit.missionDatas.Add(Progress(WINNER, 1, true));
+        commit.missionDatas.Add(Progress(BLOCKER, 9, true));
+        commit.missionDatas.Add(Progress(3, 0, false));
+        Message committed = Ask(MessageId.GP_MISSION_COMMIT_PROGRESS_REQ, new MessageBody { gp_mission_commit_progress_req = commit })[0];
+        Assert.Equal(ErrorCode.SUCCESS, committed.head.error_code);
+        Assert.Equal(5, m_player.Missions[1].progresses[0].varPool.varValues[0]);
+
+        int crystals = Crystals();
+        Message paid = Ask(MessageId.GP_MISSION_REWARD_REQ, MissionReward(WINNER))[0];
+        Assert.Equal(ErrorCode.SUCCESS, paid.head.error_code);
+        Assert.Equal(4, paid.body.gp_mission_reward_rsp.newMissionId);
+        Assert.Equal(crystals + 100, Crystals());
+
+        Message twice = Ask(MessageId.GP_MISSION_REWARD_REQ, MissionReward(WINNER))[0];
+        Assert.Equal(ErrorCode.MISSION_NOT_EXIST, twice.head.error_code);
+        Assert.Equal(crystals + 100, Crystals());
+    }
+
+    static MessageBody MissionReward(int missionId)
+    {
+        return new MessageBody { gp_mission_reward_req = new GpMissionRewardReq { missionId = missionId } };
+    }
+
+    static MissionData Progress(int missionId, int value, bool completed)
+    {
+        MissionData mission = new MissionData { missionId = missionId, isCompleted = completed };
+        RequirementProgressData progress = new RequirementProgressData { varPool = new VarPoolData(), isCompleted = completed };
+        progress.varPool.varValues.AddRange(new[] { value, 0, 0 });
+        mission.progresses.Add(progress);
+        return mission;
+    }
 }

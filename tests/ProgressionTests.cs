@@ -39,6 +39,28 @@ public class ProgressionTests : IDisposable
         });
     }
 
+    /// <summary>
+    /// The server's player has had the event, as the game's progress sets it.
+    /// </summary>
+    void SetEventFlag(TutorialEventFlag flag)
+    {
+        BitFlags flags = new BitFlags();
+        flags.Set(m_player.EventFlags);
+        flags.SetFlag((int)flag, true);
+        m_player.EventFlags.Clear();
+        m_player.EventFlags.AddRange(flags.Get());
+    }
+
+    /// <summary>
+    /// The game started again on this device, until the screen shows.
+    /// </summary>
+    void Restart(UIObjects.UIScreen screen)
+    {
+        EngineLoop.Reset();
+        BootScene.Load(m_data);
+        Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.GetCurrentScreen() == screen && TUIScreenMgr.Instance.IsScreenShown(screen), 60f));
+    }
+
     int ServerCrystals()
     {
         return m_player.BuildUserData().resources[(int)ResourceType.SOFT_CURRENCY];
@@ -189,6 +211,64 @@ public class ProgressionTests : IDisposable
             Assert.Contains("DialogMessage/LabelMessage  \"Every jockey gets a cheer today.\"", screen);
             m_host.Run("click DialogMessage/ButtonOK", "wait 1");
             Assert.True(EngineLoop.RunUntil(BootTests.IsMainMenuOpen, 60f));
+        });
+    }
+
+    [Fact]
+    public void MissionTutorialShowsOnceOnTheMainMenuAndLeadsToTheMissions()
+    {
+        Play(() =>
+        {
+            // The leaderboard tutorial after the first boss fights opens the missions; the server keeps that event.
+            SetEventFlag(TutorialEventFlag.MissionTutorialStart);
+            Restart(UIObjects.UIScreen.TutorialIntroduceDialog);
+            string screen = m_host.Run("wait 2", "screen");
+            Assert.Contains("TutorialIntroduceDialog/Content/LabelMessage  \"" + Localization.Localize("Tutorial_MissionText1") + "\"", screen);
+
+            // Read, it points at the Missions item, which opens the missions and ends the tutorial.
+            screen = m_host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "click Main/Menu/Items/ButtonMission", "wait 2", "screen");
+            Assert.Contains("DialogMission/Panel/Missions/MissionItem_000/Title  \"Winner\"", screen);
+            BitFlags marks = new BitFlags();
+            marks.Set(m_player.TutorialFlags);
+            Assert.True(marks.GetFlag((int)ScriptMark.TutorialMission));
+
+            // Shown once: the next start opens the main menu with the missions at hand.
+            Restart(UIObjects.UIScreen.Main);
+            Assert.Contains("Main/Menu/Items/ButtonMission  [button]", m_host.Run("wait 2", "screen"));
+            Assert.Equal(UIObjects.UIScreen.Main, TUIScreenMgr.Instance.GetCurrentScreen());
+        });
+    }
+
+    [Fact]
+    public void MissionsAreListedAndOneCompletedInTheBagIsRewardedOnce()
+    {
+        const string MEDIC = "DialogMission/Panel/Missions/MissionItem_002";
+        Play(() =>
+        {
+            // A player the missions are open to, with a Medpack and the tutorial behind them.
+            SetEventFlag(TutorialEventFlag.MissionTutorialStart);
+            m_player.AddItem(1, 1);
+            Restart(UIObjects.UIScreen.TutorialIntroduceDialog);
+            string screen = m_host.Run("wait 2", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "click Main/Menu/Items/ButtonMission", "wait 2", "screen");
+            Assert.Contains("DialogMission/Panel/Missions/MissionItem_001/Title  \"Blocker\"", screen);
+            Assert.Contains(MEDIC + "/ProgressLabel  \"0/1\"", screen);
+            Assert.Equal(new[] { 1, 2, 3 }, m_player.Missions.ConvertAll(m => m.missionId));
+
+            // Using the Medpack completes Medic on both sides; back on the main menu the missions pop up.
+            m_host.Run("click DialogMission/Panel/ButtonClose", "wait 1", "click Main/Menu/Items/ButtonBag", "wait 1",
+                "click Bag/Inventories/Grid/Slot000", "wait 1", "click Bag/Info/ButtonUse", "wait 2", "click Bag/ButtonBack", "wait 2");
+            Assert.True(m_player.Missions.Find(m => m.missionId == 3).isCompleted);
+            screen = m_host.Run("screen");
+            Assert.Contains(MEDIC + "/Complete/ButtonReward  [button]", screen);
+
+            // Claimed: its 50 crystals, and the next mission of the table in its place.
+            int crystals = m_player.Resource(ResourceType.SOFT_CURRENCY);
+            screen = m_host.Run("click " + MEDIC + "/Complete/ButtonReward", "wait 4", "screen");
+            Assert.Equal(crystals + 50, m_player.Resource(ResourceType.SOFT_CURRENCY));
+            Assert.Equal(crystals + 50, PlayerDataMgr.Instance.SoftCurrency);
+            Assert.Equal(new[] { 1, 2, 4 }, m_player.Missions.ConvertAll(m => m.missionId));
+            Assert.Contains(MEDIC + "/Title  \"Dodger\"", screen);
+            Assert.Equal(ClientStateMachine.State.Idle, ClientStateMachine.Instance.CurrentState);
         });
     }
 }

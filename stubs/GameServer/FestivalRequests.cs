@@ -31,7 +31,7 @@ namespace SmashGameServer
         /// GP_FESTIVAL_RSP, with the first user data of a session while a festival runs: the
         /// festival as FestivalMgr reads it (FestivalData in JSON).
         /// </summary>
-        private Message PushFestival(Message request)
+        private Message PushFestival(Message request, Message reply)
         {
             if (request.head.message_id != MessageId.GP_USERDATA_REQ || !m_player.IsSession(request.head)
                 || m_announcedSession == m_player.SessionId)

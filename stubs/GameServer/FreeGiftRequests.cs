@@ -27,7 +27,7 @@ namespace SmashGameServer
         /// GP_FREEGIFT_RSP, with the answer to a daily reward claim: the running gifts the player
         /// hasn't had are paid, and the player as they leave them is sent.
         /// </summary>
-        private Message PushFreeGift(Message request)
+        private Message PushFreeGift(Message request, Message reply)
         {
             if (request.head.message_id != MessageId.GP_DAILYREWARD_REQ || !m_player.IsSession(request.head))
             {

@@ -29,7 +29,7 @@ namespace SmashGameServer
         /// GP_MESSAGE_RSP, with the first answer of a session that finds messages the player
         /// hasn't been sent: those messages, once.
         /// </summary>
-        private Message PushMessages(Message request)
+        private Message PushMessages(Message request, Message reply)
         {
             if (!m_player.IsSession(request.head))
             {

@@ -16,7 +16,7 @@ namespace SmashGameServer
     public class MessageHandler
     {
         private readonly Dictionary<MessageId, Func<Message, Message>> m_handlers = new Dictionary<MessageId, Func<Message, Message>>();
-        private readonly List<Func<Message, Message>> m_pushes = new List<Func<Message, Message>>();
+        private readonly List<Func<Message, Message, Message>> m_pushes = new List<Func<Message, Message, Message>>();
         private readonly PlayerState m_player;
         private readonly GameData m_data;
 
@@ -45,6 +45,7 @@ namespace SmashGameServer
             new InboxRequests(this, m_player, m_data);
             new FreeGiftRequests(this, m_player, m_data);
             new FestivalRequests(this, m_player, m_data);
+            new MissionRequests(this, m_player, m_data);
         }
 
         /// <summary>
@@ -56,10 +57,10 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// Has push asked after each request is answered; a message it returns rides in the
-        /// reply's package, after the reply.
+        /// Has push asked after each request is answered, with the request and its answer; a
+        /// message it returns rides in the answer's package, after the answer.
         /// </summary>
-        public void Push(Func<Message, Message> push)
+        public void Push(Func<Message, Message, Message> push)
         {
             m_pushes.Add(push);
         }
@@ -80,9 +81,9 @@ namespace SmashGameServer
 
             MessagePackage package = new MessagePackage();
             package.message.Add(reply);
-            foreach (Func<Message, Message> push in m_pushes)
+            foreach (Func<Message, Message, Message> push in m_pushes)
             {
-                Message pushed = push(request);
+                Message pushed = push(request, reply);
                 if (pushed != null)
                 {
                     package.message.Add(pushed);

@@ -66,6 +66,8 @@ namespace SmashGameServer
         private readonly List<int> m_deliveredMessages = new List<int>();  // times of the server's messages sent
         private readonly List<int> m_claimedMessages = new List<int>();    // times of those whose items were taken
         private readonly List<int> m_freeGifts = new List<int>();          // ids of server/free_gifts given
+        private readonly List<MissionData> m_missions = new List<MissionData>();   // the missions handed, with their progress
+        private readonly List<int> m_missionsDone = new List<int>();       // ids of the missions rewarded
 
         // The other accounts this server keeps, each a PlayerState of its own whose fields are
         // swapped with these when it comes into play (KeepAccount). Per account: the other login
@@ -93,6 +95,8 @@ namespace SmashGameServer
         public List<int> DeliveredMessages { get { return m_deliveredMessages; } }
         public List<int> ClaimedMessages { get { return m_claimedMessages; } }
         public List<int> FreeGifts { get { return m_freeGifts; } }
+        public List<MissionData> Missions { get { return m_missions; } }
+        public List<int> MissionsDone { get { return m_missionsDone; } }
 
         public int ClassDivision { get { return m_classDivision; } }
         public List<CharacterData> Characters { get { return m_characters; } }
@@ -363,6 +367,8 @@ namespace SmashGameServer
             m_deliveredMessages.Clear();
             m_claimedMessages.Clear();
             m_freeGifts.Clear();
+            m_missions.Clear();
+            m_missionsDone.Clear();
             for (int i = 0; i < (int)SharedConst.DAILY_REWARD_COUNT; i++)
             {
                 m_dailyRewardTags.Add((int)SharedConst.REWARD_UNCLAIMED);
@@ -592,8 +598,10 @@ namespace SmashGameServer
 
             ResourceStatisticData resourceStatistic = new ResourceStatisticData();
             resourceStatistic.resourcesAll.AddRange(m_resourcesSpent);
+            resourceStatistic.missionCompleteNumber = m_missionsDone.Count;
             data.resourceStatistic = resourceStatistic;
 
+            data.mission_datas.AddRange(m_missions);
             data.eventFlags.AddRange(m_eventFlags);
             data.tutorialFlags.AddRange(m_tutorialFlags);
             return data;
