@@ -79,9 +79,8 @@ public class CharacterServerTests
         MessageBody node2 = new MessageBody { gp_skill_tree_add_point_req = new GpSkillTreeAddPointReq { characterId = frostfang.character_id, skillNodeId = 2 } };
         MessageBody node1 = new MessageBody { gp_skill_tree_add_point_req = new GpSkillTreeAddPointReq { characterId = frostfang.character_id, skillNodeId = 1 } };
         Assert.Equal(ErrorCode.FAIL, Ask(MessageId.GP_SKILLTREE_ADD_POINT_REQ, node2).head.error_code);
-        Assert.Equal(1, frostfang.skillTreeData.skillPoint);
+        Assert.Equal(2, frostfang.skillTreeData.skillPoint);
 
-        frostfang.skillTreeData.skillPoint = 2;
         Assert.Equal(ErrorCode.SUCCESS, Ask(MessageId.GP_SKILLTREE_ADD_POINT_REQ, node1).head.error_code);
         Assert.Equal(ErrorCode.FAIL, Ask(MessageId.GP_SKILLTREE_ADD_POINT_REQ, node1).head.error_code);
         Assert.Equal(1, frostfang.skillTreeData.skillPoint);

@@ -249,7 +249,7 @@ public class CharacterTests : IDisposable
     }
 
     [Fact]
-    public void ASkillPointMakesAReachableNodeOfTheTreeActive()
+    public void SkillPointsMakeReachableNodesActiveAndTheLabShowsTheSpecialLearned()
     {
         string data = BootTests.ShippedData();
         PlayerState player = new PlayerState();
@@ -257,7 +257,7 @@ public class CharacterTests : IDisposable
         {
             HostPlayer host = BootToFirstRun("Monster_000");
             string tree = Play(host, "click Main/Menu/Items/ButtonMyLab", "wait 3", "click LabNavigationBar/Menu/ItemSkills", "wait 3", "screen");
-            Assert.Contains("SkillTrees/Points/Value  \"1\"", tree);
+            Assert.Contains("SkillTrees/Points/Value  \"2\"", tree);
 
             // Node 2 needs node 1 first: it can't be learned.
             string locked = Play(host, "click SkillTrees/Tree/Node2", "wait 1", "screen");
@@ -266,14 +266,21 @@ public class CharacterTests : IDisposable
             Play(host, "click SkillTrees/Tree/Node1", "wait 1", "click SkillTrees/Detail/ButtonEquip");
             CharacterDataWrapper frostfang = PlayerDataMgr.Instance.CurrentCharacterWrapper;
             Assert.True(EngineLoop.RunUntil(() => frostfang.skillTree.GetNodeById(1).IsActive(), MAX_SECONDS));
-            Assert.Equal(0, player.Characters[0].skillTreeData.skillPoint);
+            Assert.Equal(1, player.Characters[0].skillTreeData.skillPoint);
             Assert.Equal(1, player.Characters[0].skillTreeData.nodeDatas.Find(n => n.nodeId == 1).data);
             Assert.Equal(1, frostfang.skillTree.GetActiveSkillCount(ResearchType.GENES));
             Assert.True(frostfang.skillTree.GetNodeById(2).IsUnlocked());
             Play(host, "wait 1", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
             string learned = host.Run("screen");
             Assert.Contains("SkillTrees/Tree/Node1/Background  sprite lab_skilltree_frame_bright", learned);
-            Assert.Contains("SkillTrees/Points/Value  \"0\"", learned);
+            Assert.Contains("SkillTrees/Points/Value  \"1\"", learned);
+
+            // The last point goes to the special of node 3, which the lab's chamber then shows.
+            Play(host, "click SkillTrees/Tree/Node3", "wait 1", "click SkillTrees/Detail/ButtonEquip");
+            Assert.True(EngineLoop.RunUntil(() => frostfang.skillTree.GetActiveSkillCount(ResearchType.SPECIALS) == 1, MAX_SECONDS));
+            Assert.Equal("FrostNova", frostfang.skillTree.GetActiveSkills(ResearchType.SPECIALS)[0].Prototype.name);
+            string lab = Play(host, "wait 1", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "click LabNavigationBar/Menu/ItemLab", "wait 3", "screen");
+            Assert.Contains("ViewCharacter/Info/Specials/SpecialIcon(Clone)  sprite spell_frost_nova", lab);
         });
     }
 
