@@ -23,6 +23,8 @@ public class ProgressionTests : IDisposable
 
     public void Dispose()
     {
+        SocialSignIn.Account = null;
+        SocialSignIn.Friends = null;
         EngineLoop.Reset();
         if (Directory.Exists(m_temp))
         {
@@ -59,6 +61,30 @@ public class ProgressionTests : IDisposable
         EngineLoop.Reset();
         BootScene.Load(m_data);
         Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.GetCurrentScreen() == screen && TUIScreenMgr.Instance.IsScreenShown(screen), 60f));
+    }
+
+    /// <summary>
+    /// The game started first on another device: a new account, after its first run.
+    /// </summary>
+    void NewDevice(string device)
+    {
+        EngineLoop.Reset();
+        EngineLoop.PersistentDataPath = Path.Combine(m_temp, device);
+        // The first device's social account lives on in a static the other device would not have.
+        SocialNetworkFactory.SocialInstance(SocialNetworkType.FACEBOOK).SetExpired();
+        BootTests.BootToMainMenu(m_data);
+    }
+
+    /// <summary>
+    /// The player connects the social network's account, signed in by test code, in the settings.
+    /// </summary>
+    void ConnectFacebook(string snId, params string[] friends)
+    {
+        SocialSignIn.Account = network => new[] { snId, "token" };
+        SocialSignIn.Friends = network => friends;
+        Thread.Sleep(200);
+        m_host.Run("click Main/Menu/Items/ButtonSetting", "wait 2", "click SettingNavigationBar/Menu/ItemGeneral", "wait 2",
+            "click Settings/Account/Facebook", "wait 2", "click SettingNavigationBar/ButtonBack", "wait 1");
     }
 
     int ServerCrystals()
@@ -269,6 +295,54 @@ public class ProgressionTests : IDisposable
             Assert.Equal(new[] { 1, 2, 4 }, m_player.Missions.ConvertAll(m => m.missionId));
             Assert.Contains(MEDIC + "/Title  \"Dodger\"", screen);
             Assert.Equal(ClientStateMachine.State.Idle, ClientStateMachine.Instance.CurrentState);
+        });
+    }
+
+    [Fact]
+    public void LeaderboardsRankThePlayerAmongThePlayersTheServerKnows()
+    {
+        const string WORLD = "/Global/Panel/Items/";
+        Play(() =>
+        {
+            // A second player starts on another device; the first one's Aniform has grown to level 5.
+            PlayerState first = null;
+            NewDevice("device-2");
+            first = m_player.OtherAccounts[0];
+            first.Characters[0].level = 5;
+
+            string screen = m_host.Run("click Main/Menu/Items/ButtonLeaderboards", "wait 2", "screen");
+            Assert.Contains("ScreenLeaderboards" + WORLD + "LeaderboardJockeyItem_00/World/Name  \"" + m_player.UserName + "\"", screen);
+            Assert.Contains("ScreenLeaderboards" + WORLD + "LeaderboardJockeyItem_00/World/MeIndex", screen);
+            Assert.Contains("ScreenLeaderboards" + WORLD + "LeaderboardJockeyItem_01/World/Name  \"" + first.UserName + "\"", screen);
+
+            // Aniforms by level: the first player's level 5 ahead of this player's level 1, marked as theirs.
+            string aniforms = "ScreenLeaderboardAniform" + WORLD;
+            screen = m_host.Run("click LeaderBoardNavigationBar/Menu/ItemAniforms", "wait 2", "screen");
+            Assert.Contains(aniforms + "LeaderboardAniformItem_00/World/Value  \"5\"", screen);
+            Assert.DoesNotContain(aniforms + "LeaderboardAniformItem_00/World/MeIndex", screen);
+            Assert.Contains(aniforms + "LeaderboardAniformItem_01/World/Rank  \"2\"", screen);
+            Assert.Contains(aniforms + "LeaderboardAniformItem_01/World/MeIndex", screen);
+        });
+    }
+
+    [Fact]
+    public void FriendsOfTheSocialNetworkWhoPlayAreTheLeaderboardsFriends()
+    {
+        const string FRIENDS = "ScreenLeaderboards/Friends/Panel/Items/";
+        Play(() =>
+        {
+            // The first player binds a Facebook account; a second one, on another device, has them as a friend.
+            ConnectFacebook("fb-first");
+            string firstName = m_player.UserName;
+            NewDevice("device-2");
+            ConnectFacebook("fb-second", "fb-first", "fb-stranger");
+
+            // The server knew one of the two friends: the leaderboards open on the friends' grid.
+            string screen = m_host.Run("click Main/Menu/Items/ButtonLeaderboards", "wait 2", "screen");
+            Assert.Contains(FRIENDS + "LeaderboardJockeyItem_00/Friend/Name  \"" + m_player.UserName + "\"", screen);
+            Assert.Contains(FRIENDS + "LeaderboardJockeyItem_01/Friend/Name  \"" + firstName + "\"", screen);
+            Assert.DoesNotContain(FRIENDS + "LeaderboardJockeyItem_02", screen);
+            Assert.Equal(1, OpponentMgr.Instance.LoadFriendList().Length);
         });
     }
 }

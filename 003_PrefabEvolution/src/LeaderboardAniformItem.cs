@@ -37,13 +37,14 @@ public class LeaderboardAniformItem : MonoBehaviour
     private static void SetSide(AniformLeaderboardDesc desc, int index, GameObject root, UISprite meBg, UILabel meLabel,
         UISprite ownerIcon, UISprite monsterIcon, UILabel rank, UILabel aniformName, UILabel value)
     {
-        NGUITools.SetActive(meBg.gameObject, false);
-        NGUITools.SetActive(meLabel.gameObject, false);
         bool show = desc != null && desc.characterDesc != null;
         if (root != null)
         {
             NGUITools.SetActive(root, show);
         }
+        // after the root, whose activation activates everything below it
+        NGUITools.SetActive(meBg.gameObject, false);
+        NGUITools.SetActive(meLabel.gameObject, false);
         if (!show)
         {
             return;

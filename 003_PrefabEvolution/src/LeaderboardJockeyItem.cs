@@ -34,12 +34,13 @@ public class LeaderboardJockeyItem : MonoBehaviour
     private static void SetSide(JockeyLeaderboardDesc desc, int index, GameObject root, UISprite meBg, UILabel meLabel,
         UISprite iconSprite, UILabel rank, UILabel jockeyName, UILabel value)
     {
-        NGUITools.SetActive(meBg.gameObject, false);
-        NGUITools.SetActive(meLabel.gameObject, false);
         if (root != null)
         {
             NGUITools.SetActive(root, desc != null);
         }
+        // after the root, whose activation activates everything below it
+        NGUITools.SetActive(meBg.gameObject, false);
+        NGUITools.SetActive(meLabel.gameObject, false);
         if (desc == null)
         {
             return;

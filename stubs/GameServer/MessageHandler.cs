@@ -46,6 +46,8 @@ namespace SmashGameServer
             new FreeGiftRequests(this, m_player, m_data);
             new FestivalRequests(this, m_player, m_data);
             new MissionRequests(this, m_player, m_data);
+            new FriendRequests(this, m_player);
+            new LeaderboardRequests(this, m_player, m_data);
         }
 
         /// <summary>

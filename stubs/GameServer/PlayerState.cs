@@ -96,6 +96,7 @@ namespace SmashGameServer
         public List<int> ClaimedMessages { get { return m_claimedMessages; } }
         public List<int> FreeGifts { get { return m_freeGifts; } }
         public List<MissionData> Missions { get { return m_missions; } }
+        public List<PlayerState> OtherAccounts { get { return m_otherAccounts; } }
         public List<int> MissionsDone { get { return m_missionsDone; } }
 
         public int ClassDivision { get { return m_classDivision; } }
