@@ -266,6 +266,39 @@ public class ProgressionTests : IDisposable
     }
 
     [Fact]
+    public void SkillTutorialShowsOnceFromTheLabToTheLearnedGene()
+    {
+        const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
+        Play(() =>
+        {
+            // The opponents' skill tutorial after the first fights sends the player to the lab; the server keeps that event.
+            SetEventFlag(TutorialEventFlag.SkillGene);
+            Restart(UIObjects.UIScreen.Main);
+            string screen = m_host.Run("wait 1", "click Main/Menu/Items/ButtonMyLab", "wait 3", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "screen");
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_AniformSkillGene0") + "\"", screen);
+
+            // The Skill Tree item it points at opens the tree on the gene, whose Learn the researcher points at.
+            screen = m_host.Run("click LabNavigationBar/Menu/ItemSkills", "wait 3", "screen");
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_GeneUpgradeMessage") + "\"", screen);
+            Assert.Contains("SkillTrees/Detail/Name  \"Thick Hide\"", screen);
+            screen = ClickAgain("TutorialIntroduceDialog/Content/ButtonOK");
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_GeneUpgradeMessage0") + "\"", screen);
+
+            // Learned: the server keeps the gene's event, which ends the tutorial.
+            m_host.Run("click SkillTrees/Detail/ButtonEquip", "wait 3");
+            BitFlags flags = new BitFlags();
+            flags.Set(m_player.EventFlags);
+            Assert.True(flags.GetFlag((int)TutorialEventFlag.SkillTree_Gene_Equipped));
+
+            // Shown once: on the next start the lab and the tree open without it.
+            Restart(UIObjects.UIScreen.Main);
+            screen = m_host.Run("wait 1", "click Main/Menu/Items/ButtonMyLab", "wait 3", "click LabNavigationBar/Menu/ItemSkills", "wait 3", "screen");
+            Assert.Contains("SkillTrees (current)", screen);
+            Assert.DoesNotContain("TutorialIntroduceDialog", screen);
+        });
+    }
+
+    [Fact]
     public void MissionsAreListedAndOneCompletedInTheBagIsRewardedOnce()
     {
         const string MEDIC = "DialogMission/Panel/Missions/MissionItem_002";

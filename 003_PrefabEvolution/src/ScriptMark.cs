@@ -57,9 +57,6 @@ public enum ScriptMark
 	SkillGeneEquiped,
 	SkillComboEquiped,
 	SkillSpecialEquiped,
-	SkillGeneUpgrade,
-	SkillComboUpgrade,
-	SkillSpecialUpgrade,
 
 	// fights unlocked
 	PitFightBeginner,
@@ -104,5 +101,10 @@ public enum ScriptMark
 	GammaSkin,
 	DeltaSkin,
 	ChampionsSkin,
-	TutorialAniformSkin
+	TutorialAniformSkin,
+
+	// the skill tree tutorial's steps: ScreenTutorial names them, ScreenSkillTutorial reads them
+	SkillGeneUpgrade = ScreenTutorialSkillGene,
+	SkillComboUpgrade = ScreenTutorialSkillCombo,
+	SkillSpecialUpgrade = ScreenTutorialSkiilSpecial
 }
