@@ -157,6 +157,23 @@ public class BootTests : IDisposable
         Assert.True(EngineLoop.RunUntil(done, MAX_SECONDS));
     }
 
+    /// <summary>
+    /// A new player's practice fight, where the main menu leads after the first run: Smash starts
+    /// it, the player doesn't play and is beaten, the result's Continue opens the opponent list and
+    /// its Back returns to the main menu, whose items are free from then on.
+    /// </summary>
+    internal static void PlayPracticeFight(HostPlayer player, PlayerState state)
+    {
+        const float FIGHT_SECONDS = 120f;
+        player.Run("click Main/Menu/Items/ButtonSmash", "wait 1");
+        Assert.True(EngineLoop.RunUntil(() => state.FightOpponentId == 0 && ScreenView.Find("FightDefeated/Continue/ButtonContinue") != null, FIGHT_SECONDS));
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        player.Run("click FightDefeated/Continue/ButtonContinue", "wait 3");
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        player.Run("click OpponentSelection/Top/ButtonBack", "wait 2");
+        Assert.True(IsMainMenuOpen());
+    }
+
     internal static bool IsIconPickerOpen()
     {
         return ScreenWelcomeMgr.Instance != null && ScreenWelcomeMgr.Instance.iconDailogAppear;

@@ -30,9 +30,11 @@ public class DeviceTests : IDisposable
     public void AConnectedPadMovesTheMainMenuFocusAndOpensTheFocusedItem()
     {
         string data = BootTests.ShippedData();
-        BootTests.WithServer(data, new PlayerState(), () =>
+        PlayerState state = new PlayerState();
+        BootTests.WithServer(data, state, () =>
         {
             BootTests.BootToMainMenu(data);
+            BootTests.PlayPracticeFight(new HostPlayer(), state);
             HostPlayer player = new HostPlayer();
             player.Run("controller Pad", "wait 1");
             UINavigableSection items = ScreenView.Find("Main/Menu/Items").GetComponent<UINavigableSection>();

@@ -48,6 +48,8 @@ namespace SmashGameServer
             new MissionRequests(this, m_player, m_data);
             new FriendRequests(this, m_player);
             new LeaderboardRequests(this, m_player, m_data);
+            new OpponentRequests(this, m_player, m_data);
+            new FightRequests(this, m_player, m_data);
         }
 
         /// <summary>

@@ -83,6 +83,14 @@ namespace SmashGameServer
         private int m_changeNameCount;
         private int m_skinBuyCount;
 
+        // The fights.
+        private readonly List<int> m_tournamentFight = new List<int>();    // rounds won, by class division
+        private readonly List<int> m_bossFight = new List<int>();          // bosses beaten, by class division
+        private int m_pitFightWinCount;
+        private int m_dailyFightTime;
+        private int m_challangeFightTime;
+        private int m_fightOpponentId;
+
         public int UserId { get { return m_userId; } }
         public string LoginId { get { return m_loginId; } }
         public string SessionId { get { return m_sessionId; } }
@@ -100,6 +108,9 @@ namespace SmashGameServer
         public List<int> MissionsDone { get { return m_missionsDone; } }
 
         public int ClassDivision { get { return m_classDivision; } }
+        public int FamePoint { get { return m_famePoint; } }
+        public List<int> TournamentFight { get { return m_tournamentFight; } }
+        public List<int> BossFight { get { return m_bossFight; } }
         public List<CharacterData> Characters { get { return m_characters; } }
         public List<int> Slots { get { return m_slots; } }
         public List<int> Skins { get { return m_skins; } }
@@ -163,6 +174,36 @@ namespace SmashGameServer
         /// The revives bought in the fight in play.
         /// </summary>
         public int ReviveCount { get; set; }
+
+        /// <summary>
+        /// The opponent (server/opponents id) handed out for the fight to come; 0 when none.
+        /// </summary>
+        public int FightOpponentId
+        {
+            get { return m_fightOpponentId; }
+            set { m_fightOpponentId = value; }
+        }
+
+        public int PitFightWinCount
+        {
+            get { return m_pitFightWinCount; }
+            set { m_pitFightWinCount = value; }
+        }
+
+        /// <summary>
+        /// When the next daily fight (challenge fight) may be fought, server time.
+        /// </summary>
+        public int DailyFightTime
+        {
+            get { return m_dailyFightTime; }
+            set { m_dailyFightTime = value; }
+        }
+
+        public int ChallangeFightTime
+        {
+            get { return m_challangeFightTime; }
+            set { m_challangeFightTime = value; }
+        }
 
         public string LoginLanguage
         {
@@ -350,6 +391,12 @@ namespace SmashGameServer
             m_shopEntryCount = 0;
             m_continuousLoginCount = 0;
             m_cumulativeLoginCount = 0;
+            m_tournamentFight.Clear();
+            m_bossFight.Clear();
+            m_pitFightWinCount = 0;
+            m_dailyFightTime = 0;
+            m_challangeFightTime = 0;
+            m_fightOpponentId = 0;
 
             m_resources.Clear();
             m_resourcesSpent.Clear();
@@ -531,6 +578,47 @@ namespace SmashGameServer
             }
         }
 
+        /// <summary>
+        /// Adds fame points and answers the new total.
+        /// </summary>
+        public int AddFame(int fame)
+        {
+            m_famePoint += fame;
+            return m_famePoint;
+        }
+
+        /// <summary>
+        /// The player moves up to the next class division.
+        /// </summary>
+        public void PromoteClassDivision()
+        {
+            m_classDivision++;
+        }
+
+        /// <summary>
+        /// The character of that id, or null.
+        /// </summary>
+        public CharacterData Character(int characterId)
+        {
+            return m_characters.Find(c => c.character_id == characterId);
+        }
+
+        /// <summary>
+        /// The character goes up a level for each full level of experience it holds (the
+        /// experience of a level is ExpMaxForLevel); false when it holds less than one.
+        /// </summary>
+        public bool LevelUp(CharacterData character)
+        {
+            bool raised = false;
+            while (character.exp >= ExpMaxForLevel(character.level))
+            {
+                character.exp -= ExpMaxForLevel(character.level);
+                character.level++;
+                raised = true;
+            }
+            return raised;
+        }
+
         public int Resource(ResourceType type)
         {
             return m_resources[(int)type];
@@ -603,6 +691,12 @@ namespace SmashGameServer
             data.resourceStatistic = resourceStatistic;
 
             data.mission_datas.AddRange(m_missions);
+            data.tournamentFight.AddRange(m_tournamentFight);
+            data.bossFight.AddRange(m_bossFight);
+            data.pitFightWinCount = m_pitFightWinCount;
+            data.dailyFightTime = m_dailyFightTime;
+            data.challangeFightTime = m_challangeFightTime;
+
             data.eventFlags.AddRange(m_eventFlags);
             data.tutorialFlags.AddRange(m_tutorialFlags);
             return data;
@@ -659,7 +753,7 @@ namespace SmashGameServer
             return character;
         }
 
-        private static StatisticData NewStatistic()
+        public static StatisticData NewStatistic()
         {
             StatisticData statistic = new StatisticData();
             statistic.manual_statistic = new ManualStatisticData();

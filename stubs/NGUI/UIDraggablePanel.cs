@@ -1,6 +1,7 @@
 // Stand-in for NGUI 2.x UIDraggablePanel: a clipped UIPanel whose contents are scrolled by drags.
-// Moving shifts the object and keeps the panel's clip area in place; touch dragging, momentum
-// and bounds restriction do nothing here.
+// Moving shifts the object and keeps the panel's clip area in place; the horizontal scroll bar
+// follows where the clip area stands over the contents' widgets. Touch dragging, momentum and
+// bounds restriction do nothing here.
 using UnityEngine;
 
 public class UIDraggablePanel : IgnoreTimeScale
@@ -10,6 +11,18 @@ public class UIDraggablePanel : IgnoreTimeScale
     public UIScrollBar horizontalScrollBar;
     public UIScrollBar verticalScrollBar;
     public bool repositionClipping;
+
+    UIPanel m_panel;
+
+    void Awake()
+    {
+        m_panel = GetComponent<UIPanel>();
+    }
+
+    void Start()
+    {
+        UpdateScrollbars(true);
+    }
 
     public void MoveRelative(Vector3 relative)
     {
@@ -22,6 +35,7 @@ public class UIDraggablePanel : IgnoreTimeScale
             range.y -= relative.y;
             panel.clipRange = range;
         }
+        UpdateScrollbars(false);
     }
 
     public bool RestrictWithinBounds(bool instant)
@@ -33,8 +47,33 @@ public class UIDraggablePanel : IgnoreTimeScale
     {
     }
 
+    // The bar's size is the share of the contents the clip area shows, its value how far the
+    // clip area stands from the contents' left edge to their right one (softness aside); nothing
+    // before Awake.
     public void UpdateScrollbars(bool recalculateBounds)
     {
+        UIPanel panel = m_panel;
+        if (horizontalScrollBar == null || panel == null)
+        {
+            return;
+        }
+        Bounds b = NGUIMath.CalculateRelativeWidgetBounds(transform, transform);
+        if (b.max.x <= b.min.x)
+        {
+            return;
+        }
+        Vector4 clip = panel.clipRange;
+        float extents = clip.z * 0.5f;
+        if (panel.clipping == UIDrawCall.Clipping.SoftClip)
+        {
+            extents -= panel.clipSoftness.x;
+        }
+        float width = b.max.x - b.min.x;
+        float min = Mathf.Clamp01((clip.x - extents - b.min.x) / width);
+        float max = Mathf.Clamp01((b.max.x - extents - clip.x) / width);
+        float sum = min + max;
+        horizontalScrollBar.barSize = 1f - sum;
+        horizontalScrollBar.scrollValue = sum > 0.001f ? min / sum : 0f;
     }
 
     public void Press(bool pressed)

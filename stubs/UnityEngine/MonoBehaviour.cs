@@ -29,12 +29,13 @@ namespace UnityEngine
         {
             MethodInfo m = Messages.FindMethod(GetType(), methodName, hasValue ? 1 : 0);
             if (m == null && !hasValue) m = Messages.FindMethod(GetType(), methodName, 1);
-            if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
+            if (m == null)
             {
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
             if (!Scheduler.CanStart(this)) return null;
+            // A method that isn't a coroutine is simply called, as Unity does.
             object result = Messages.Call(this, m, value, hasValue);
             IEnumerator routine = result as IEnumerator;
             if (routine == null) return null;

@@ -122,9 +122,13 @@ public class iTween : MonoBehaviour
             return;
         if (!m_started)
         {
+            // iTween applies the start value (and sends it to onupdate) before it first advances.
             m_started = true;
+            m_elapsed = m_delay;
             Begin();
             Send("onstart", "onstarttarget", null, false);
+            Apply(0f);
+            return;
         }
         float t = m_time > 0f ? Math.Min((m_elapsed - m_delay) / m_time, 1f) : 1f;
         Apply(t);

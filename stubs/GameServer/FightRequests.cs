@@ -1,0 +1,168 @@
+// Stands in for the game's server: a fight's commit, answered with what the fight brought the
+// player, from the opponent the server handed out (server/opponents) and the game's data.
+using System;
+using System.Collections.Generic;
+using com.belnera.smash.proto;
+
+namespace SmashGameServer
+{
+    public class FightRequests
+    {
+        private const int SECONDS_PER_DAY = 24 * 60 * 60;
+
+        private readonly PlayerState m_player;
+        private readonly GameData m_data;
+
+        public FightRequests(MessageHandler handler, PlayerState player, GameData data)
+        {
+            m_player = player;
+            m_data = data;
+            handler.On(MessageId.GP_COMMIT_FIGHT_REQ, HandleCommitFight);
+        }
+
+        /// <summary>
+        /// GP_COMMIT_FIGHT_REQ: the fight of the Aniform defender_character_id against the opponent
+        /// last handed out. It keeps the HP the Aniform has left. A win pays the opponent's baseXp
+        /// and fame and its winRewards, a loss or surrender its loseRewards (Rewards' form); the
+        /// Aniform goes up a level for each full level of experience. A win counts on the player's
+        /// progress: pit fights won, the tournament round and the boss of the division; beating
+        /// the division's last boss moves the player up to the next division that has an arena.
+        /// A daily or challenge fight may be fought again a day later. The rank is S, A, B or C by
+        /// the HP left after a win (C for a loss).
+        /// </summary>
+        private Message HandleCommitFight(Message request)
+        {
+            if (!m_player.IsSession(request.head))
+            {
+                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
+            }
+            GpCommitFightReq req = request.body == null ? null : request.body.gp_commit_fight_req;
+            CharacterData character = req == null ? null : m_player.Character(req.defender_character_id);
+            Dictionary<string, string> row = m_data.Row(OpponentRequests.OPPONENTS, "id", m_player.FightOpponentId.ToString());
+            if (character == null || row == null || req.attacker_character_id != m_player.FightOpponentId)
+            {
+                return MessageHandler.Reply(request, MessageId.GP_COMMIT_FIGHT_RSP, ErrorCode.CHARACTER_NOT_EXIST, null);
+            }
+            m_player.FightOpponentId = 0;
+            character.hp_value = Math.Max(0, req.hp_value);
+
+            bool won = req.result == FightResultType.WIN;
+            Reward reward = new Reward();
+            reward.reason = RewardReason.NORMAL;
+            if (won)
+            {
+                int xp = OpponentRequests.Int(row["baseXp"]);
+                int fame = OpponentRequests.Int(row["fame"]);
+                m_player.AddExp(character.character_id, xp);
+                m_player.AddFame(fame);
+                reward.entries.Add(Entry(RewardType.REWARD_XP, xp));
+                reward.entries.Add(Entry(RewardType.REWARD_FAME, fame));
+            }
+            string rewards = won ? row["winRewards"] : row["loseRewards"];
+            Rewards.Pay(m_player, rewards, character.character_id);
+            AddEntries(reward, rewards);
+            m_player.LevelUp(character);
+
+            FightType type = OpponentRequests.TypeOf(row);
+            int division = OpponentRequests.Int(row["classDivision"]);
+            if (won)
+            {
+                CountWin(type, division);
+            }
+            if (type == FightType.DailyFight)
+            {
+                m_player.DailyFightTime = MessageHandler.UnixNow() + SECONDS_PER_DAY;
+            }
+            else if (type == FightType.ChallangeFight)
+            {
+                m_player.ChallangeFightTime = MessageHandler.UnixNow() + SECONDS_PER_DAY;
+            }
+
+            GpCommitFightRsp rsp = new GpCommitFightRsp();
+            rsp.updated_user_data = m_player.BuildUserData();
+            rsp.character_exts.AddRange(m_player.BuildCharacterExts());
+            rsp.rewards.Add(reward);
+            rsp.result = req.result;
+            rsp.fightType = type;
+            rsp.attacker_id = req.attacker_id;
+            rsp.rank = (int)(won ? Rank(req.hp_value, req.total_hp_value) : FightRank.C);
+            MessageBody body = new MessageBody();
+            body.gp_commit_fight_rsp = rsp;
+            return MessageHandler.Reply(request, MessageId.GP_COMMIT_FIGHT_RSP, body);
+        }
+
+        private void CountWin(FightType type, int division)
+        {
+            if (type == FightType.PitFight)
+            {
+                m_player.PitFightWinCount++;
+            }
+            else if (type == FightType.Tournament)
+            {
+                Count(m_player.TournamentFight, division);
+            }
+            else if (type == FightType.BossFight)
+            {
+                int beaten = Count(m_player.BossFight, division);
+                int bosses = m_data.Rows(OpponentRequests.OPPONENTS).FindAll(r => OpponentRequests.TypeOf(r) == FightType.BossFight
+                    && OpponentRequests.Int(r["classDivision"]) == division).Count;
+                if (beaten == bosses && division == m_player.ClassDivision && division + 1 < m_data.Rows("chaos/arenas_cfg").Count)
+                {
+                    m_player.PromoteClassDivision();
+                }
+            }
+        }
+
+        /// <summary>
+        /// One more win in the division's entry of the progress list; answers the new count.
+        /// </summary>
+        private static int Count(List<int> progress, int division)
+        {
+            while (progress.Count <= division)
+            {
+                progress.Add(0);
+            }
+            return ++progress[division];
+        }
+
+        private static FightRank Rank(int hp, int totalHp)
+        {
+            float left = totalHp > 0 ? (float)hp / totalHp : 0f;
+            return left >= 0.9f ? FightRank.S : left >= 0.6f ? FightRank.A : left >= 0.3f ? FightRank.B : FightRank.C;
+        }
+
+        /// <summary>
+        /// The entries of a reward string (Rewards' form) as the game's RewardMgr reads them.
+        /// </summary>
+        private static void AddEntries(Reward reward, string rewards)
+        {
+            if (string.IsNullOrEmpty(rewards))
+            {
+                return;
+            }
+            foreach (string part in rewards.Split('#'))
+            {
+                string[] values = part.Split(';');
+                switch (values[0])
+                {
+                    case "SoftCurrency": reward.entries.Add(Entry(RewardType.REWARD_SOFT_CURRENCY, int.Parse(values[1]))); break;
+                    case "HardCurrency": reward.entries.Add(Entry(RewardType.REWARD_HARD_CURRENCY, int.Parse(values[1]))); break;
+                    case "XP": reward.entries.Add(Entry(RewardType.REWARD_XP, int.Parse(values[1]))); break;
+                    case "Item":
+                        RewardEntry item = Entry(RewardType.REWARD_ITEM, int.Parse(values[1]));
+                        item.value2 = int.Parse(values[2]);
+                        reward.entries.Add(item);
+                        break;
+                }
+            }
+        }
+
+        private static RewardEntry Entry(RewardType type, int value)
+        {
+            RewardEntry entry = new RewardEntry();
+            entry.type = type;
+            entry.value1 = value;
+            return entry;
+        }
+    }
+}

@@ -1,0 +1,229 @@
+using System;
+using System.IO;
+using System.Threading;
+using com.belnera.smash.proto;
+using SmashGameServer;
+using UnityEngine;
+using Xunit;
+
+// The fight jobs from the boot, through the screens' own buttons and the host's gestures, with the
+// stand-in game server in this process: the practice fight a new player is led to, the opponent
+// lists, a fight lost and a fight won to their committed results, and the rules the fight's damage
+// rests on.
+public class FightTests : IDisposable
+{
+    const float MAX_SECONDS = 120f;
+    const int BUTTON_COOLDOWN_MS = 600;     // UIButtonImprove's global cooldown is wall-clock time
+    const string ALPHA = "OpponentSelection/Scenes/Grid/Alpha/";
+    const string DETAIL = ALPHA + "Unlocked/Detail/";
+
+    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-fight-" + Guid.NewGuid().ToString("N"));
+
+    public FightTests()
+    {
+        EngineLoop.Reset();
+        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+        if (Directory.Exists(m_temp))
+        {
+            Directory.Delete(m_temp, true);
+        }
+    }
+
+    [Fact]
+    public void ANewPlayersSmashStartsThePracticeFightWhoseCommitEndsThePractice()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            BootTests.BootToMainMenu(data);
+
+            // After the first run the main menu is greyed out but for Smash, which starts the
+            // practice fight against the server's Tutorial opponent; nobody plays, the opponent's
+            // attacks bring the player down, and the commit (fight type Tutorial) ends the practice.
+            Assert.True(UIGreyOut.s_instance.gameObject.activeSelf);
+            HostPlayer host = new HostPlayer();
+            BootTests.PlayPracticeFight(host, player);
+            Assert.Equal("Rhea", FightMgr.Instance.OpponentInfo.ownerName);
+            Assert.False(UIGreyOut.s_instance.gameObject.activeSelf);
+            Assert.True(ScriptMarkMgr.IsOver(ScriptMark.PracticeFightOver));
+            BitFlags kept = new BitFlags();
+            kept.Set(player.TutorialFlags);
+            Assert.True(kept.GetFlag((int)ScriptMark.PracticeFightOver));
+            Assert.Equal(10, Assert.Single(player.Characters).exp);
+
+            // Smash then opens the opponent list.
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
+            Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
+        });
+    }
+
+    [Fact]
+    public void SmashListsTheServersOpponentsOfEachFightTypeAndATournamentThePlayerCantAffordDoesntStart()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            BootTests.BootToMainMenu(data);
+            HostPlayer host = OpenOpponentList(player);
+            string screen = host.Run("screen");
+
+            // server/opponents, division 0: four pit fights by difficulty, three tournament rounds,
+            // three bosses; the tournament's first round is selected, the locked division hides its fights.
+            Assert.Equal(4, OpponentMgr.Instance.GetOpponentCount(0, ScreenOpponentMgr.FightType.PIT_FIGHT));
+            Assert.Equal(3, OpponentMgr.Instance.GetOpponentCount(0, ScreenOpponentMgr.FightType.TOURNAMENT));
+            Assert.Equal(3, OpponentMgr.Instance.GetOpponentCount(0, ScreenOpponentMgr.FightType.BOSS_FIGHT));
+            Assert.Contains(ALPHA + "Fights/Tournament/Label  \"Tournament\"", screen);
+            Assert.Contains(ALPHA + "Fights/PitFight/Difficulty/Extreme  [button]", screen);
+            Assert.Contains(DETAIL + "Common/Name  \"Zephyr Flux\"", screen);
+            Assert.Contains(DETAIL + "Common/BaseXp  \"XP 40\"", screen);
+            Assert.Contains(DETAIL + "Cost/Label  \"1100\"", screen);
+            Assert.Contains("OpponentSelection/Scenes/Grid/Beta/Locked/Label  \"Locked\"", screen);
+            Assert.DoesNotContain("OpponentSelection/Scenes/Grid/Beta/Fights", screen);
+
+            // The pit fight of another difficulty is another opponent.
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            screen = host.Run("click " + ALPHA + "Fights/PitFight/Difficulty/Hard", "wait 1", "screen");
+            Assert.Contains(ALPHA + "Fights/PitFight/Difficulty/Info/Message  \"Hard\"", screen);
+            Assert.Contains(ALPHA + "Fights/PitFight/Difficulty/Info/BaseXp  \"XP 45\"", screen);
+            Assert.Equal("Tarn", OpponentMgr.Instance.selectedOpponent.ownerName);
+
+            // The tournament costs more crystals than a new player has: the game says so and asks nothing.
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click " + ALPHA + "Fights/Tournament", "wait 1");
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            screen = host.Run("click " + DETAIL + "ButtonStartFight", "wait 1", "screen");
+            Assert.Contains("You haven't got the crystals this fight costs.", screen);
+            Assert.Equal(0, player.FightOpponentId);
+            Assert.Equal(UIObjects.UIScreen.DialogMessage, TUIScreenMgr.Instance.GetCurrentScreen());
+        });
+    }
+
+    [Fact]
+    public void AnIdlePlayerIsBroughtDownByTheOpponentsAttacksAndTheLossIsCommitted()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            BootTests.BootToMainMenu(data);
+            HostPlayer host = OpenOpponentList(player);
+            StartPitFight(host, "Medium");
+
+            Assert.True(EngineLoop.RunUntil(() => IsShown(UIObjects.UIScreen.FightDefeated) && player.FightOpponentId == 0, MAX_SECONDS));
+            Assert.Equal(0, FightMgr.Instance.Context.player.hp);
+            Assert.True(FightMgr.Instance.Context.opponent.IsAlive);
+
+            // The loss pays the opponent's loseRewards (XP;8, after the practice's 10); nothing is won.
+            CharacterData character = Assert.Single(player.Characters);
+            Assert.Equal(18, character.exp);
+            Assert.Equal(0, player.FamePoint);
+            Assert.Equal(0, player.PitFightWinCount);
+            Assert.Equal(1000, player.Resource(ResourceType.SOFT_CURRENCY));
+            string screen = host.Run("wait 5", "screen");
+            Assert.Contains("FightDefeated/Panel/XP  \"XP +8\"", screen);
+            Assert.Contains("FightDefeated/Panel/XPBar/ToNext  \"82 XP to next level\"", screen);
+
+            ReturnToMainMenu(host, "FightDefeated");
+        });
+    }
+
+    [Fact]
+    public void APlayerWhoStrikesBeatsTheOpponentAndIsPaidWhatTheServerCommits()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            BootTests.BootToMainMenu(data);
+            HostPlayer host = OpenOpponentList(player);
+            StartPitFight(host, "Easy");
+
+            string[] swipes = { "left", "right", "up", "down" };
+            for (int i = 0; i < 200 && !IsShown(UIObjects.UIScreen.FightVictory); i++)
+            {
+                host.Run("swipe " + swipes[i % swipes.Length], "wait 0.5");
+            }
+            Assert.True(EngineLoop.RunUntil(() => IsShown(UIObjects.UIScreen.FightVictory) && player.FightOpponentId == 0, MAX_SECONDS));
+            Assert.False(FightMgr.Instance.Context.opponent.IsAlive);
+
+            // The win pays the opponent's baseXp (20, after the practice's 10) and fame (5) and its
+            // winRewards (SoftCurrency;30).
+            CharacterData character = Assert.Single(player.Characters);
+            Assert.Equal(30, character.exp);
+            Assert.Equal(5, player.FamePoint);
+            Assert.Equal(1, player.PitFightWinCount);
+            Assert.Equal(1030, player.Resource(ResourceType.SOFT_CURRENCY));
+            string screen = host.Run("wait 10", "screen");
+            Assert.Contains("FightVictory/Panel/XP  \"XP +20\"", screen);
+            Assert.Contains("FightVictory/Panel/Credit/Value  \"30\"", screen);
+
+            screen = ReturnToMainMenu(host, "FightVictory");
+            Assert.Contains("Main/TopBar/Money/Label  \"1,030\"", screen);
+            Assert.Contains("Main/TopBar/UserPlate/Fame  \"5\"", screen);
+        });
+    }
+
+    /// <summary>
+    /// A new player after the practice fight, at the opponent list that Smash opens.
+    /// </summary>
+    static HostPlayer OpenOpponentList(PlayerState player)
+    {
+        HostPlayer host = new HostPlayer();
+        BootTests.PlayPracticeFight(host, player);
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
+        return host;
+    }
+
+    /// <summary>
+    /// From the opponent list: the pit fight of that difficulty, Start; returns once the fight is on.
+    /// </summary>
+    static void StartPitFight(HostPlayer host, string difficulty)
+    {
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        host.Run("click " + ALPHA + "Fights/PitFight/Difficulty/" + difficulty, "wait 1");
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        host.Run("click " + DETAIL + "ButtonStartFight", "wait 1");
+        Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, MAX_SECONDS));
+        Assert.Equal(UIObjects.UIScreen.Fight, TUIScreenMgr.Instance.GetCurrentScreen());
+    }
+
+    /// <summary>
+    /// The result screen's Continue, then the opponent list's Back; answers the main menu's screen.
+    /// </summary>
+    static string ReturnToMainMenu(HostPlayer host, string resultScreen)
+    {
+        Continue(host, resultScreen);
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        string screen = host.Run("click OpponentSelection/Top/ButtonBack", "wait 2", "screen");
+        Assert.True(BootTests.IsMainMenuOpen());
+        Assert.Equal(ClientStateMachine.State.Idle, ClientStateMachine.Instance.CurrentState);
+        return screen;
+    }
+
+    /// <summary>
+    /// The result screen's Continue, once its tallies are done and it shows the button; it leads to
+    /// the opponent list.
+    /// </summary>
+    static void Continue(HostPlayer host, string resultScreen)
+    {
+        string button = resultScreen + "/Continue/ButtonContinue";
+        Assert.True(EngineLoop.RunUntil(() => ScreenView.Find(button) != null, MAX_SECONDS));
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        host.Run("click " + button, "wait 3");
+        Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
+    }
+
+    static bool IsShown(UIObjects.UIScreen screen)
+    {
+        return TUIScreenMgr.Instance.GetCurrentScreen() == screen;
+    }
+}
