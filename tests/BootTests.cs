@@ -159,18 +159,64 @@ public class BootTests : IDisposable
 
     /// <summary>
     /// A new player's practice fight, where the main menu leads after the first run: Smash starts
-    /// it, the player doesn't play and is beaten, the result's Continue opens the opponent list and
-    /// its Back returns to the main menu, whose items are free from then on.
+    /// it; the player reads the trainer's lines, blocks and dodges as the lessons show, strikes
+    /// otherwise, and wins (a fall only brings the trainer's comfort and a revive); the
+    /// result's Continue opens the opponent list on the map of its arenas, which Back closes before
+    /// it returns to the main menu, whose items are free from then on.
     /// </summary>
     internal static void PlayPracticeFight(HostPlayer player, PlayerState state)
     {
-        const float FIGHT_SECONDS = 120f;
+        const string TUTORIAL = "Fight/Tutorial/";
+        const string CONTINUE = "FightVictory/Continue/ButtonContinue";
+        string[] swipes = { "left", "right", "up", "down" };
         player.Run("click Main/Menu/Items/ButtonSmash", "wait 1");
-        Assert.True(EngineLoop.RunUntil(() => state.FightOpponentId == 0 && ScreenView.Find("FightDefeated/Continue/ButtonContinue") != null, FIGHT_SECONDS));
+        Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, MAX_SECONDS));
+        for (int i = 0; i < 2000 && (state.FightOpponentId != 0 || ScreenView.Find(CONTINUE) == null); i++)
+        {
+            GameObject lesson = ScreenView.Find(TUTORIAL + "Progress/Label");
+            if (TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.TutorialIntroduceDialog)
+            {
+                Thread.Sleep(BUTTON_COOLDOWN_MS);
+                player.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 0.5");
+            }
+            else if (ScreenView.Find(TUTORIAL + "BlockHighlight") != null)
+            {
+                player.Run("hold Fight/Controls/Block 1");
+            }
+            else if (ScreenView.Find(TUTORIAL + "DodgeLeftHighlight") != null)
+            {
+                player.Run("hold Fight/Controls/DodgeLeft 0.1", "wait 0.5");
+            }
+            else if (ScreenView.Find(TUTORIAL + "DodgeRightHighlight") != null)
+            {
+                player.Run("hold Fight/Controls/DodgeRight 0.1", "wait 0.5");
+            }
+            else if (lesson != null && !lesson.GetComponent<UILabel>().text.StartsWith("Deflect"))
+            {
+                player.Run("wait 0.1");
+            }
+            else
+            {
+                player.Run("swipe " + swipes[i % swipes.Length], "wait 0.3");
+            }
+        }
+        Assert.True(EngineLoop.RunUntil(() => state.FightOpponentId == 0 && ScreenView.Find(CONTINUE) != null, MAX_SECONDS));
         Thread.Sleep(BUTTON_COOLDOWN_MS);
-        player.Run("click FightDefeated/Continue/ButtonContinue", "wait 3");
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
-        player.Run("click OpponentSelection/Top/ButtonBack", "wait 2");
+        player.Run("click " + CONTINUE, "wait 3");
+        LeaveOpponentList(player);
+    }
+
+    /// <summary>
+    /// The opponent list's Back until the main menu is open: a first Back closes the arenas' map
+    /// where the list shows it.
+    /// </summary>
+    internal static void LeaveOpponentList(HostPlayer player)
+    {
+        for (int i = 0; i < 2 && !IsMainMenuOpen(); i++)
+        {
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            player.Run("click OpponentSelection/Top/ButtonBack", "wait 2");
+        }
         Assert.True(IsMainMenuOpen());
     }
 

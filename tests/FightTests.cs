@@ -44,8 +44,9 @@ public class FightTests : IDisposable
             BootTests.BootToMainMenu(data);
 
             // After the first run the main menu is greyed out but for Smash, which starts the
-            // practice fight against the server's Tutorial opponent; nobody plays, the opponent's
-            // attacks bring the player down, and the commit (fight type Tutorial) ends the practice.
+            // practice fight against the server's Tutorial opponent: the trainer's block and dodge
+            // lessons, a revive after a fall, and the win's commit (fight type Tutorial) ends the
+            // practice, paid the Tutorial opponent's baseXp (15) and winRewards (SoftCurrency;50).
             Assert.True(UIGreyOut.s_instance.gameObject.activeSelf);
             HostPlayer host = new HostPlayer();
             BootTests.PlayPracticeFight(host, player);
@@ -55,7 +56,9 @@ public class FightTests : IDisposable
             BitFlags kept = new BitFlags();
             kept.Set(player.TutorialFlags);
             Assert.True(kept.GetFlag((int)ScriptMark.PracticeFightOver));
-            Assert.Equal(10, Assert.Single(player.Characters).exp);
+            Assert.Equal(15, Assert.Single(player.Characters).exp);
+            Assert.Equal(1050, player.Resource(ResourceType.SOFT_CURRENCY));
+            Assert.True(PlayerDataMgr.Instance.GetEventFlag(TutorialEventFlag.Practice_Fight_Over));
 
             // Smash then opens the opponent list.
             Thread.Sleep(BUTTON_COOLDOWN_MS);
@@ -121,15 +124,15 @@ public class FightTests : IDisposable
             Assert.Equal(0, FightMgr.Instance.Context.player.hp);
             Assert.True(FightMgr.Instance.Context.opponent.IsAlive);
 
-            // The loss pays the opponent's loseRewards (XP;8, after the practice's 10); nothing is won.
+            // The loss pays the opponent's loseRewards (XP;8, after the practice's 15); nothing is won.
             CharacterData character = Assert.Single(player.Characters);
-            Assert.Equal(18, character.exp);
+            Assert.Equal(23, character.exp);
             Assert.Equal(0, player.FamePoint);
             Assert.Equal(0, player.PitFightWinCount);
-            Assert.Equal(1000, player.Resource(ResourceType.SOFT_CURRENCY));
+            Assert.Equal(1050, player.Resource(ResourceType.SOFT_CURRENCY));
             string screen = host.Run("wait 5", "screen");
             Assert.Contains("FightDefeated/Panel/XP  \"XP +8\"", screen);
-            Assert.Contains("FightDefeated/Panel/XPBar/ToNext  \"82 XP to next level\"", screen);
+            Assert.Contains("FightDefeated/Panel/XPBar/ToNext  \"77 XP to next level\"", screen);
 
             ReturnToMainMenu(host, "FightDefeated");
         });
@@ -154,19 +157,19 @@ public class FightTests : IDisposable
             Assert.True(EngineLoop.RunUntil(() => IsShown(UIObjects.UIScreen.FightVictory) && player.FightOpponentId == 0, MAX_SECONDS));
             Assert.False(FightMgr.Instance.Context.opponent.IsAlive);
 
-            // The win pays the opponent's baseXp (20, after the practice's 10) and fame (5) and its
-            // winRewards (SoftCurrency;30).
+            // The win pays the opponent's baseXp (20, after the practice's 15) and fame (5) and its
+            // winRewards (SoftCurrency;30, after the practice's 50).
             CharacterData character = Assert.Single(player.Characters);
-            Assert.Equal(30, character.exp);
+            Assert.Equal(35, character.exp);
             Assert.Equal(5, player.FamePoint);
             Assert.Equal(1, player.PitFightWinCount);
-            Assert.Equal(1030, player.Resource(ResourceType.SOFT_CURRENCY));
+            Assert.Equal(1080, player.Resource(ResourceType.SOFT_CURRENCY));
             string screen = host.Run("wait 10", "screen");
             Assert.Contains("FightVictory/Panel/XP  \"XP +20\"", screen);
             Assert.Contains("FightVictory/Panel/Credit/Value  \"30\"", screen);
 
             screen = ReturnToMainMenu(host, "FightVictory");
-            Assert.Contains("Main/TopBar/Money/Label  \"1,030\"", screen);
+            Assert.Contains("Main/TopBar/Money/Label  \"1,080\"", screen);
             Assert.Contains("Main/TopBar/UserPlate/Fame  \"5\"", screen);
         });
     }
@@ -202,9 +205,8 @@ public class FightTests : IDisposable
     static string ReturnToMainMenu(HostPlayer host, string resultScreen)
     {
         Continue(host, resultScreen);
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
-        string screen = host.Run("click OpponentSelection/Top/ButtonBack", "wait 2", "screen");
-        Assert.True(BootTests.IsMainMenuOpen());
+        BootTests.LeaveOpponentList(host);
+        string screen = host.Run("screen");
         Assert.Equal(ClientStateMachine.State.Idle, ClientStateMachine.Instance.CurrentState);
         return screen;
     }

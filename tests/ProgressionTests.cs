@@ -305,6 +305,7 @@ public class ProgressionTests : IDisposable
         Play(() =>
         {
             // A player the missions are open to, with a Medpack and the tutorial behind them.
+            BootTests.PlayPracticeFight(m_host, m_player);
             SetEventFlag(TutorialEventFlag.MissionTutorialStart);
             m_player.AddItem(1, 1);
             Restart(UIObjects.UIScreen.TutorialIntroduceDialog);
@@ -337,21 +338,28 @@ public class ProgressionTests : IDisposable
         const string WORLD = "/Global/Panel/Items/";
         Play(() =>
         {
-            // A second player starts on another device; the first one's Aniform has grown to level 5.
+            // A second player starts on another device; the first one's Aniform has grown to level 7,
+            // this one's to 6, above the table's opponents (5 at most).
             PlayerState first = null;
             NewDevice("device-2");
             first = m_player.OtherAccounts[0];
-            first.Characters[0].level = 5;
+            first.Characters[0].level = 7;
+            BootTests.PlayPracticeFight(m_host, m_player);
+            m_player.Characters[0].level = 6;
 
+            // Jockeys by fame, the table's opponents among them (the strongest has 60): this player's
+            // 70 first, the first player's 65 second.
+            m_player.AddFame(70);
+            first.AddFame(65);
             string screen = m_host.Run("click Main/Menu/Items/ButtonLeaderboards", "wait 2", "screen");
             Assert.Contains("ScreenLeaderboards" + WORLD + "LeaderboardJockeyItem_00/World/Name  \"" + m_player.UserName + "\"", screen);
             Assert.Contains("ScreenLeaderboards" + WORLD + "LeaderboardJockeyItem_00/World/MeIndex", screen);
             Assert.Contains("ScreenLeaderboards" + WORLD + "LeaderboardJockeyItem_01/World/Name  \"" + first.UserName + "\"", screen);
 
-            // Aniforms by level: the first player's level 5 ahead of this player's level 1, marked as theirs.
+            // Aniforms by level: the first player's level 7 ahead of this player's level 6, marked as theirs.
             string aniforms = "ScreenLeaderboardAniform" + WORLD;
             screen = m_host.Run("click LeaderBoardNavigationBar/Menu/ItemAniforms", "wait 2", "screen");
-            Assert.Contains(aniforms + "LeaderboardAniformItem_00/World/Value  \"5\"", screen);
+            Assert.Contains(aniforms + "LeaderboardAniformItem_00/World/Value  \"7\"", screen);
             Assert.DoesNotContain(aniforms + "LeaderboardAniformItem_00/World/MeIndex", screen);
             Assert.Contains(aniforms + "LeaderboardAniformItem_01/World/Rank  \"2\"", screen);
             Assert.Contains(aniforms + "LeaderboardAniformItem_01/World/MeIndex", screen);

@@ -3,7 +3,7 @@
  * appears. The Sprite child then grows and fades in, holds, shrinks and fades out, and the fight
  * is started. Each step is chained by iTween callbacks or delayed Invoke calls on this object, so
  * the timing lives in those delays. Listeners on onSmashAnimComplete are called only when the
- * fight manager accepts the start.
+ * fight manager accepts the start. A revive plays it again, which starts the fight again.
  */
 using System;
 using UnityEngine;
@@ -26,6 +26,14 @@ public class SmashAnim : MonoBehaviour
     private void Awake()
     {
         s_instance = this;
+    }
+
+    private void OnDestroy()
+    {
+        if (FightMgr.Instance != null)
+        {
+            FightMgr.Instance.OnPlayerRevive -= this.OnEnable;
+        }
     }
 
     private void BlackDisappear(float val)
@@ -89,6 +97,7 @@ public class SmashAnim : MonoBehaviour
 
     private void Start()
     {
+        FightMgr.Instance.OnPlayerRevive += this.OnEnable;
         this.PlayBlackAnim();
         this.m_isStarted = true;
     }
