@@ -123,6 +123,11 @@ public class BootTests : IDisposable
     /// </summary>
     internal static void PlayToMainMenu()
     {
+        // The client's state machine is static: a test that failed mid-fight left it there.
+        if (ClientStateMachine.Instance.CurrentState != ClientStateMachine.State.Idle)
+        {
+            ClientStateMachine.Instance.Fire(ClientStateMachine.Trigger.MessageError);
+        }
         Assert.True(EngineLoop.RunUntil(() => IsMainMenuOpen() || IsIconPickerOpen(), MAX_SECONDS));
         if (!IsMainMenuOpen())
         {
