@@ -59,17 +59,18 @@ public class FightServerTests
     }
 
     [Fact]
-    public void EachReviveOfAFightCostsTwiceTheLastAndIsRefusedWithoutTheHardCurrency()
+    public void EachReviveOfAFightCostsTwiceTheLastAndIsRefusedWithoutTheCrystals()
     {
+        m_player.Spend(ResourceType.SOFT_CURRENCY, m_player.Resource(ResourceType.SOFT_CURRENCY) - 1);
         Message broke = Revive();
         Assert.Equal(MessageId.ERROR, broke.head.message_id);
         Assert.Equal(ErrorCode.RESOURCE_NOT_ENOUGH, broke.head.error_code);
 
-        m_player.AddResource(ResourceType.HARD_CURRENCY, 7);
+        m_player.AddResource(ResourceType.SOFT_CURRENCY, 6);
         Assert.Equal(5, Revive().body.gpReviveRsp.newResource);
         Assert.Equal(1, Revive().body.gpReviveRsp.newResource);
         Assert.Equal(ErrorCode.RESOURCE_NOT_ENOUGH, Revive().head.error_code);
-        Assert.Equal(1, m_player.Resource(ResourceType.HARD_CURRENCY));
+        Assert.Equal(1, m_player.Resource(ResourceType.SOFT_CURRENCY));
     }
 
     [Fact]

@@ -24,7 +24,7 @@ public class DialogRevive : TUIDialogUnnavigable
         m_second = REVIVE_SECOND;
         secondLabel.text = m_second.ToString();
         crystalLabel.text = m_revivePrice.ToString();
-        crystalLabel.color = m_revivePrice > PlayerDataMgr.Instance.HardCurrency ? Color.red : Color.white;
+        crystalLabel.color = m_revivePrice > PlayerDataMgr.Instance.SoftCurrency ? Color.red : Color.white;
         reviveLabel.color = crystalLabel.color;
 
         TUIScreenMgr.DisableOperation();
@@ -58,7 +58,7 @@ public class DialogRevive : TUIDialogUnnavigable
 
     void Revive()
     {
-        if (m_revivePrice > PlayerDataMgr.Instance.HardCurrency)
+        if (m_revivePrice > PlayerDataMgr.Instance.SoftCurrency)
         {
             MessageBox.Show(Localization.Localize("LackCrystals_Message2"));
             return;

@@ -684,7 +684,7 @@ public class FightMgr : MonoBehaviour {
 		}
 		
 		if (!isPracticeFight) {
-			CompleteFight();
+			TUIScreenMgr.Instance.PopUpScreen(UIObjects.UIScreen.DialogRevive, true);
 		}
 	}
 
@@ -713,7 +713,7 @@ public class FightMgr : MonoBehaviour {
     public void HandleReviveRsp(global::com.belnera.smash.proto.Message msg)
     {
         m_reviveCount++;
-        PlayerDataMgr.Instance.HardCurrency -= (int)Mathf.Pow(2, m_reviveCount);
+        PlayerDataMgr.Instance.SoftCurrency -= (int)Mathf.Pow(2, m_reviveCount);
 
         Revive();
     }

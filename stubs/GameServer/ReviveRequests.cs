@@ -5,7 +5,7 @@ using com.belnera.smash.proto;
 namespace SmashGameServer
 {
     /// <summary>
-    /// The n-th revive of a fight costs 2^n hard currency, as DialogRevive prices it and
+    /// The n-th revive of a fight costs 2^n crystals, as DialogRevive prices it and
     /// FightMgr.HandleReviveRsp takes it; the count starts again with each fight (PlayerState.ReviveCount).
     /// </summary>
     public class ReviveRequests
@@ -33,15 +33,15 @@ namespace SmashGameServer
             {
                 return MessageHandler.Error(request, ErrorCode.CHARACTER_NOT_EXIST);
             }
-            if (!m_player.Spend(ResourceType.HARD_CURRENCY, (int)Math.Pow(2, m_player.ReviveCount + 1)))
+            if (!m_player.Spend(ResourceType.SOFT_CURRENCY, (int)Math.Pow(2, m_player.ReviveCount + 1)))
             {
                 return MessageHandler.Error(request, ErrorCode.RESOURCE_NOT_ENOUGH);
             }
             m_player.ReviveCount++;
 
             GpReviveRsp rsp = new GpReviveRsp();
-            rsp.updateResType = ResourceType.HARD_CURRENCY;
-            rsp.newResource = m_player.Resource(ResourceType.HARD_CURRENCY);
+            rsp.updateResType = ResourceType.SOFT_CURRENCY;
+            rsp.newResource = m_player.Resource(ResourceType.SOFT_CURRENCY);
             MessageBody body = new MessageBody();
             body.gpReviveRsp = rsp;
             return MessageHandler.Reply(request, MessageId.GP_REVIVE_RSP, body);

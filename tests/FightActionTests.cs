@@ -1,0 +1,189 @@
+using System;
+using System.IO;
+using System.Threading;
+using com.belnera.smash.proto;
+using SmashGameServer;
+using UnityEngine;
+using Xunit;
+
+// What the player does in and around a fight, from the boot through the screens' own buttons and
+// the host's gestures, with the stand-in game server in this process.
+public class FightActionTests : IDisposable
+{
+    const float MAX_SECONDS = 120f;
+    const int BUTTON_COOLDOWN_MS = 600;
+    const string ALPHA = "OpponentSelection/Scenes/Grid/Alpha/";
+
+    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-fightaction-" + Guid.NewGuid().ToString("N"));
+
+    public FightActionTests()
+    {
+        EngineLoop.Reset();
+        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+        if (Directory.Exists(m_temp))
+        {
+            Directory.Delete(m_temp, true);
+        }
+    }
+
+    [Fact]
+    public void SwipesStrikeTheOpponentAndTheHeldBlockTakesItsAttacksOnTheBlockGauge()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            HostPlayer host = StartPitFight(data, player, "Easy");
+            FightRuntimeInfo me = FightMgr.Instance.Context.player;
+            FightRuntimeInfo opponent = FightMgr.Instance.Context.opponent;
+
+            // Frostfang's rows of monster_config: three blocks, three dodges, regained a quarter a second.
+            string screen = host.Run("wait 0.1", "screen");
+            Assert.Contains("Fight/Controls/Block/LabelCount  \"3\"", screen);
+            Assert.Contains("Fight/Controls/DodgeLeft/LabelCount  \"3\"", screen);
+
+            int opponentHp = opponent.hp;
+            host.Run("swipe left", "wait 0.5", "swipe right", "wait 0.5");
+            Assert.True(opponent.hp < opponentHp);
+            Assert.True(me.fury > 0);
+
+            // The opponent's attacks land on the held block: the gauge pays for them, not the HP.
+            int hp = me.hp;
+            screen = host.Run("hold Fight/Controls/Block 4", "screen");
+            Assert.Equal(hp, me.hp);
+            Assert.True(me.blockCount < 3);
+            Assert.DoesNotContain("Fight/Controls/Block/LabelCount  \"3\"", screen);
+
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click Fight/ButtonPause", "wait 1");
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click ScreenPause/ButtonSurrender", "wait 1");
+            LeaveTheLoss(host, player);
+        });
+    }
+
+    [Fact]
+    public void PauseHoldsTheFightContinueGoesOnAndSurrenderCommitsALoss()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            HostPlayer host = StartPitFight(data, player, "Easy");
+            FightRuntimeInfo me = FightMgr.Instance.Context.player;
+
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            string screen = host.Run("click Fight/ButtonPause", "wait 1", "screen");
+            Assert.Contains("== ScreenPause (current)", screen);
+            int hp = me.hp;
+            host.Run("wait 5");
+            Assert.Equal(hp, me.hp);
+
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click ScreenPause/ButtonContinue", "wait 1");
+            Assert.Equal(UIObjects.UIScreen.Fight, TUIScreenMgr.Instance.GetCurrentScreen());
+            Assert.False(PauseManager.Instance.Paused);
+            Assert.True(FightMgr.Instance.IsFighting);
+
+            // Surrender: no revive is offered, the loss is committed and pays the loseRewards (XP;5).
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click Fight/ButtonPause", "wait 1");
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click ScreenPause/ButtonSurrender", "wait 1");
+            LeaveTheLoss(host, player);
+            Assert.Equal(0, me.hp);
+            Assert.Equal(5, Assert.Single(player.Characters).exp);
+        });
+    }
+
+    [Fact]
+    public void ADefeatedPlayerRevivesForTwoCrystalsAndCantPayTheSecondRevivesFour()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            HostPlayer host = StartPitFight(data, player, "Medium", 3);
+            FightRuntimeInfo me = FightMgr.Instance.Context.player;
+
+            Assert.True(EngineLoop.RunUntil(() => IsShown(UIObjects.UIScreen.DialogRevive), MAX_SECONDS));
+            Assert.Contains("DialogRevive/ButtonRevive/Crystals  \"2\"", host.Run("wait 1", "screen"));
+            int crystals = player.Resource(ResourceType.SOFT_CURRENCY);
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click DialogRevive/ButtonRevive", "wait 3");
+            Assert.Equal(crystals - 2, player.Resource(ResourceType.SOFT_CURRENCY));
+            Assert.Equal(me.properties.totalHP, me.hp);
+            Assert.True(FightMgr.Instance.IsFighting);
+
+            // Down again, the next revive costs four: refused before anything is asked, and the loss is committed.
+            Assert.True(EngineLoop.RunUntil(() => IsShown(UIObjects.UIScreen.DialogRevive), MAX_SECONDS));
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            string screen = host.Run("wait 1", "click DialogRevive/ButtonRevive", "wait 1", "screen");
+            Assert.Contains("DialogMessage/LabelMessage  \"You haven't got the crystals for it.\"", screen);
+            Assert.Equal(1, player.ReviveCount);
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click DialogMessage/ButtonOK", "wait 1");
+            LeaveTheLoss(host, player);
+        });
+    }
+
+    /// <summary>
+    /// Once the server has committed the loss and the defeat's tallies are done, its Continue returns
+    /// to the opponent list.
+    /// </summary>
+    static void LeaveTheLoss(HostPlayer host, PlayerState player)
+    {
+        Assert.True(EngineLoop.RunUntil(() => player.FightOpponentId == 0 && ScreenView.Find("FightDefeated/Continue/ButtonContinue") != null, MAX_SECONDS));
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        host.Run("click FightDefeated/Continue/ButtonContinue", "wait 3");
+        Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
+        Assert.Equal(ClientStateMachine.State.Idle, ClientStateMachine.Instance.CurrentState);
+    }
+
+    static bool IsShown(UIObjects.UIScreen screen)
+    {
+        return TUIScreenMgr.Instance.GetCurrentScreen() == screen;
+    }
+
+    /// <summary>
+    /// A player past the practice fight (the flags the server keeps say so, as a returning
+    /// player's do), booted to the main menu, in the pit fight of that difficulty.
+    /// </summary>
+    static HostPlayer StartPitFight(string data, PlayerState player, string difficulty, int crystals = -1)
+    {
+        BootTests.BootToMainMenu(data);
+        SetFlag(player.EventFlags, (int)TutorialEventFlag.Practice_Fight_Over);
+        SetFlag(player.TutorialFlags, (int)ScriptMark.PracticeFightOver);
+        if (crystals >= 0)
+        {
+            player.Spend(ResourceType.SOFT_CURRENCY, player.Resource(ResourceType.SOFT_CURRENCY) - crystals);
+        }
+        EngineLoop.Reset();
+        BootTests.BootToMainMenu(data);
+
+        HostPlayer host = new HostPlayer();
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        host.Run("click " + ALPHA + "Fights/PitFight/Difficulty/" + difficulty, "wait 1");
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        host.Run("click " + ALPHA + "Unlocked/Detail/ButtonStartFight", "wait 1");
+        Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, MAX_SECONDS));
+        Assert.Equal(UIObjects.UIScreen.Fight, TUIScreenMgr.Instance.GetCurrentScreen());
+        return host;
+    }
+
+    static void SetFlag(System.Collections.Generic.List<int> kept, int flag)
+    {
+        BitFlags flags = new BitFlags();
+        flags.Set(kept);
+        flags.SetFlag(flag, true);
+        kept.Clear();
+        kept.AddRange(flags.Get());
+    }
+}
