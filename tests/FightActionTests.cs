@@ -13,6 +13,8 @@ public class FightActionTests : IDisposable
     const float MAX_SECONDS = 120f;
     const int BUTTON_COOLDOWN_MS = 600;
     const string ALPHA = "OpponentSelection/Scenes/Grid/Alpha/";
+    const string FURY = "Fight/FuryBars/Defender/FuryBar/";
+    const string SPECIAL = "Fight/Specials/Items/SpecialItem_001/Trigger/";
 
     readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-fightaction-" + Guid.NewGuid().ToString("N"));
 
@@ -59,10 +61,7 @@ public class FightActionTests : IDisposable
             Assert.True(me.blockCount < 3);
             Assert.DoesNotContain("Fight/Controls/Block/LabelCount  \"3\"", screen);
 
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
-            host.Run("click Fight/ButtonPause", "wait 1");
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
-            host.Run("click ScreenPause/ButtonSurrender", "wait 1");
+            Surrender(host);
             LeaveTheLoss(host, player);
         });
     }
@@ -132,6 +131,46 @@ public class FightActionTests : IDisposable
         });
     }
 
+    [Fact]
+    public void TheFullFuryBarOpensTheSpecialsAndTheLearnedOneIsCast()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            HostPlayer host = SelectPitFight(data, player, "Easy", -1, true);
+            StartFight(host);
+            FightRuntimeInfo me = FightMgr.Instance.Context.player;
+
+            // Blocks fill the fury; the full bar burns.
+            for (int i = 0; i < 60 && !me.IsFuryFull && me.IsAlive; i++)
+            {
+                host.Run("hold Fight/Controls/Block 1.5", "wait 0.3");
+            }
+            Assert.True(me.IsFuryFull);
+            Assert.Contains(FURY + "Fire  sprite fury_fire", host.Run("wait 0.6", "screen"));
+
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            string screen = host.Run("click " + FURY.TrimEnd('/'), "wait 0.5", "screen");
+            Assert.Contains(SPECIAL + "Label  \"Frost Nova\"", screen);
+            Assert.True(SpecialSelection.Instance.IsVisible);
+            host.Run("click " + SPECIAL.TrimEnd('/'), "wait 1");
+            Assert.False(SpecialSelection.Instance.IsVisible);
+            Assert.True(me.fury < me.properties.maxFury);
+
+            Surrender(host);
+            LeaveTheLoss(host, player);
+        });
+    }
+
+    static void Surrender(HostPlayer host)
+    {
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        host.Run("click Fight/ButtonPause", "wait 1");
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        host.Run("click ScreenPause/ButtonSurrender", "wait 1");
+    }
+
     /// <summary>
     /// Once the server has committed the loss and the defeat's tallies are done, its Continue returns
     /// to the opponent list.
@@ -152,9 +191,21 @@ public class FightActionTests : IDisposable
 
     /// <summary>
     /// A player past the practice fight (the flags the server keeps say so, as a returning
-    /// player's do), booted to the main menu, in the pit fight of that difficulty.
+    /// player's do), with that many crystals when given, booted to the main menu, in the pit fight
+    /// of that difficulty.
     /// </summary>
     static HostPlayer StartPitFight(string data, PlayerState player, string difficulty, int crystals = -1)
+    {
+        HostPlayer host = SelectPitFight(data, player, difficulty, crystals, false);
+        StartFight(host);
+        return host;
+    }
+
+    /// <summary>
+    /// The returning player at the opponent list, the pit fight of that difficulty selected; with
+    /// the special, Frostfang has learned its tree's gene and special, and seen the special's lesson.
+    /// </summary>
+    static HostPlayer SelectPitFight(string data, PlayerState player, string difficulty, int crystals, bool special)
     {
         BootTests.BootToMainMenu(data);
         SetFlag(player.EventFlags, (int)TutorialEventFlag.Practice_Fight_Over);
@@ -162,6 +213,13 @@ public class FightActionTests : IDisposable
         if (crystals >= 0)
         {
             player.Spend(ResourceType.SOFT_CURRENCY, player.Resource(ResourceType.SOFT_CURRENCY) - crystals);
+        }
+        if (special)
+        {
+            player.Characters[0].skillTreeData.nodeDatas.Add(new SkillNodeData { nodeId = 1, data = 1 });
+            player.Characters[0].skillTreeData.nodeDatas.Add(new SkillNodeData { nodeId = 3, data = 1 });
+            SetFlag(player.EventFlags, (int)TutorialEventFlag.SkillTree_Special_Equipped);
+            SetFlag(player.TutorialFlags, (int)ScriptMark.Fight_Special_Teach);
         }
         EngineLoop.Reset();
         BootTests.BootToMainMenu(data);
@@ -171,11 +229,18 @@ public class FightActionTests : IDisposable
         host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
         Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click " + ALPHA + "Fights/PitFight/Difficulty/" + difficulty, "wait 1");
+        return host;
+    }
+
+    /// <summary>
+    /// The selected opponent's Start; returns once the fight is on.
+    /// </summary>
+    static void StartFight(HostPlayer host)
+    {
         Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click " + ALPHA + "Unlocked/Detail/ButtonStartFight", "wait 1");
         Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, MAX_SECONDS));
         Assert.Equal(UIObjects.UIScreen.Fight, TUIScreenMgr.Instance.GetCurrentScreen());
-        return host;
     }
 
     static void SetFlag(System.Collections.Generic.List<int> kept, int flag)
