@@ -13,6 +13,8 @@ public class FightActionTests : IDisposable
     const float MAX_SECONDS = 120f;
     const int BUTTON_COOLDOWN_MS = 600;
     const string ALPHA = "OpponentSelection/Scenes/Grid/Alpha/";
+    const string BOOST = "OpponentSelection/Boosts/Root/Boost_000/";
+    const int BOOST_STRENGTH = 4;
     const string FURY = "Fight/FuryBars/Defender/FuryBar/";
     const string SPECIAL = "Fight/Specials/Items/SpecialItem_001/Trigger/";
 
@@ -163,6 +165,33 @@ public class FightActionTests : IDisposable
         });
     }
 
+    [Fact]
+    public void AnOwnedBoostIsOfferedBeforeTheFightAndItsBuffIsOnTheAniformInIt()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            HostPlayer host = SelectPitFight(data, player, "Easy", -1, false, BOOST_STRENGTH);
+
+            // Start shows the unused boosts first; one is used, then Start fights.
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            string screen = host.Run("click " + ALPHA + "Unlocked/Detail/ButtonStartFight", "wait 2", "screen");
+            Assert.Contains(BOOST + "ButtonUse  [button]", screen);
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            screen = host.Run("click " + BOOST + "ButtonUse", "wait 2", "screen");
+            Assert.Contains(BOOST + "Used  \"In use\"", screen);
+            Assert.Equal(0, player.ItemStack(BOOST_STRENGTH));
+
+            StartFight(host);
+            FightRuntimeInfo me = FightMgr.Instance.Context.player;
+            Assert.Contains(BuffMgr.Instance.Buffs, buff => buff.Target == me && buff.Prototype.buffName == "BoostStrength");
+
+            Surrender(host);
+            LeaveTheLoss(host, player);
+        });
+    }
+
     static void Surrender(HostPlayer host)
     {
         Thread.Sleep(BUTTON_COOLDOWN_MS);
@@ -205,7 +234,7 @@ public class FightActionTests : IDisposable
     /// The returning player at the opponent list, the pit fight of that difficulty selected; with
     /// the special, Frostfang has learned its tree's gene and special, and seen the special's lesson.
     /// </summary>
-    static HostPlayer SelectPitFight(string data, PlayerState player, string difficulty, int crystals, bool special)
+    static HostPlayer SelectPitFight(string data, PlayerState player, string difficulty, int crystals, bool special, int boost = 0)
     {
         BootTests.BootToMainMenu(data);
         SetFlag(player.EventFlags, (int)TutorialEventFlag.Practice_Fight_Over);
@@ -213,6 +242,10 @@ public class FightActionTests : IDisposable
         if (crystals >= 0)
         {
             player.Spend(ResourceType.SOFT_CURRENCY, player.Resource(ResourceType.SOFT_CURRENCY) - crystals);
+        }
+        if (boost > 0)
+        {
+            player.AddItem(boost, 1);
         }
         if (special)
         {
