@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using com.belnera.smash.proto;
@@ -56,16 +57,36 @@ public class FightActionTests : IDisposable
             Assert.True(opponent.hp < opponentHp);
             Assert.True(me.fury > 0);
 
-            // The opponent's attacks land on the held block: the gauge pays for them, not the HP.
-            int hp = me.hp;
+            // The opponent's attacks land on the held block: the gauge pays for them. A block lets a tenth
+            // of a blow through (blockDamageFactorBase), so a hit on the player comes only just before its block.
+            List<AttackResult> taken = new List<AttackResult>();
+            Action<BaseEventArgs> record = e =>
+            {
+                FightEventArgs fightEvent = e as FightEventArgs;
+                if (fightEvent != null && fightEvent.isPlayer)
+                {
+                    taken.Add(fightEvent.result);
+                }
+            };
+            FightMgr.Instance.onFightEvent += record;
             screen = host.Run("hold Fight/Controls/Block 4", "screen");
-            Assert.Equal(hp, me.hp);
+            FightMgr.Instance.onFightEvent -= record;
+            Assert.Contains(taken, IsBlock);
+            for (int i = 0; i < taken.Count; i++)
+            {
+                Assert.True(taken[i] != AttackResult.Hit || (i + 1 < taken.Count && IsBlock(taken[i + 1])));
+            }
             Assert.True(me.blockCount < 3);
             Assert.DoesNotContain("Fight/Controls/Block/LabelCount  \"3\"", screen);
 
             Surrender(host);
             LeaveTheLoss(host, player);
         });
+    }
+
+    static bool IsBlock(AttackResult result)
+    {
+        return result == AttackResult.Block || result == AttackResult.PerfectBlock || result == AttackResult.ExhaustedBlock;
     }
 
     [Fact]
