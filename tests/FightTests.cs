@@ -189,7 +189,7 @@ public class FightTests : IDisposable
     /// <summary>
     /// From the opponent list: the pit fight of that difficulty, Start; returns once the fight is on.
     /// </summary>
-    static void StartPitFight(HostPlayer host, string difficulty)
+    internal static void StartPitFight(HostPlayer host, string difficulty)
     {
         Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click " + ALPHA + "Fights/PitFight/Difficulty/" + difficulty, "wait 1");
@@ -224,7 +224,7 @@ public class FightTests : IDisposable
         Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
     }
 
-    static bool IsShown(UIObjects.UIScreen screen)
+    internal static bool IsShown(UIObjects.UIScreen screen)
     {
         return TUIScreenMgr.Instance.GetCurrentScreen() == screen;
     }

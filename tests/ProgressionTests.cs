@@ -333,6 +333,52 @@ public class ProgressionTests : IDisposable
     }
 
     [Fact]
+    public void AMissionAFightWinCompletesIsRewardedOnceFromTheMissions()
+    {
+        const string WINNER = "DialogMission/Panel/Missions/MissionItem_000";
+        Play(() =>
+        {
+            // A player the missions are open to holds Winner (a fight won) among them.
+            BootTests.PlayPracticeFight(m_host, m_player);
+            SetEventFlag(TutorialEventFlag.MissionTutorialStart);
+            Restart(UIObjects.UIScreen.TutorialIntroduceDialog);
+            string screen = m_host.Run("wait 2", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "click Main/Menu/Items/ButtonMission", "wait 2", "screen");
+            Assert.Contains(WINNER + "/ProgressLabel  \"0/1\"", screen);
+
+            // The pit fight won: the committed win completes Winner, whose progress the game reports
+            // to the server when the fight unloads.
+            m_host.Run("click DialogMission/Panel/ButtonClose", "wait 1", "click Main/Menu/Items/ButtonSmash", "wait 3");
+            FightTests.StartPitFight(m_host, "Easy");
+            string[] swipes = { "left", "right", "up", "down" };
+            for (int i = 0; i < 200 && !FightTests.IsShown(UIObjects.UIScreen.FightVictory); i++)
+            {
+                m_host.Run("swipe " + swipes[i % swipes.Length], "wait 0.5");
+            }
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.FightVictory) && m_player.FightOpponentId == 0, 120f));
+
+            // The result's Continue and the opponent list's Back lead to the main menu, where the
+            // missions pop up; Winner's reward (100 crystals) is paid once, a second tap while it
+            // is paid asks nothing.
+            Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("FightVictory/Continue/ButtonContinue") != null, 60f));
+            m_host.Run("click FightVictory/Continue/ButtonContinue", "wait 3");
+            for (int i = 0; i < 2 && !FightTests.IsShown(UIObjects.UIScreen.DialogMission); i++)
+            {
+                ClickAgain("OpponentSelection/Top/ButtonBack");
+            }
+            Assert.True(EngineLoop.RunUntil(() => m_player.Missions.Find(m => m.missionId == 1).isCompleted, 10f));
+            int crystals = m_player.Resource(ResourceType.SOFT_CURRENCY);
+            Assert.True(EngineLoop.RunUntil(() => ScreenView.Find(WINNER + "/Complete/ButtonReward") != null, 10f));
+            m_host.Run("click " + WINNER + "/Complete/ButtonReward", "wait 1");
+            ClickAgain(WINNER + "/Complete/ButtonReward");
+            screen = m_host.Run("wait 3", "screen");
+            Assert.Equal(crystals + 100, m_player.Resource(ResourceType.SOFT_CURRENCY));
+            Assert.Equal(crystals + 100, PlayerDataMgr.Instance.SoftCurrency);
+            Assert.Contains(1, m_player.MissionsDone);
+            Assert.Contains(WINNER + "/Title  \"Dodger\"", screen);
+        });
+    }
+
+    [Fact]
     public void LeaderboardsRankThePlayerAmongThePlayersTheServerKnows()
     {
         const string WORLD = "/Global/Panel/Items/";
