@@ -213,6 +213,35 @@ public class FightActionTests : IDisposable
         });
     }
 
+    [Fact]
+    public void ALowLevelLoserOpensTheSlideShowFromTheDefeatPagesItAndGoesBackToTheMainMenu()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            HostPlayer host = StartPitFight(data, player, "Easy");
+            Surrender(host);
+
+            // The defeat shows its slide entry with Continue, to an Aniform of level 5 or less.
+            Assert.True(EngineLoop.RunUntil(() => player.FightOpponentId == 0 && ScreenView.Find("FightDefeated/Slid") != null, MAX_SECONDS));
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            string screen = host.Run("click FightDefeated/Slid", "wait 1", "screen");
+            Assert.Contains("== ScreenSlidShow (current)", screen);
+            Assert.DoesNotContain("FightDefeated", screen);
+            Assert.Contains("ScreenSlidShow/Title  \"Tip 1 of 3\"", screen);
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            Assert.Contains("ScreenSlidShow/Title  \"Tip 2 of 3\"", host.Run("click ScreenSlidShow/RightArrow", "wait 1", "screen"));
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            Assert.Contains("ScreenSlidShow/Title  \"Tip 1 of 3\"", host.Run("click ScreenSlidShow/LeftArrow", "wait 1", "screen"));
+
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click ScreenSlidShow/ButtonBack", "wait 2");
+            Assert.Equal(UIObjects.UIScreen.Main, TUIScreenMgr.Instance.GetCurrentScreen());
+            Assert.Equal(ClientStateMachine.State.Idle, ClientStateMachine.Instance.CurrentState);
+        });
+    }
+
     static void Surrender(HostPlayer host)
     {
         Thread.Sleep(BUTTON_COOLDOWN_MS);
