@@ -9,6 +9,8 @@ using Xunit;
 // the touch screen's swipes, the analytics.
 public class DeviceTests : IDisposable
 {
+    const float MAX_SECONDS = 10f;
+
     readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-device-" + Guid.NewGuid().ToString("N"));
 
     public DeviceTests()
@@ -36,25 +38,49 @@ public class DeviceTests : IDisposable
             BootTests.BootToMainMenu(data);
             BootTests.PlayPracticeFight(new HostPlayer(), state);
             HostPlayer player = new HostPlayer();
-            player.Run("controller Pad", "wait 1");
+            player.Run("controller Pad");
             UINavigableSection items = ScreenView.Find("Main/Menu/Items").GetComponent<UINavigableSection>();
+            // The pad moves the menu once its items are the controller's target and no key filter
+            // holds the pad (a pop-up over the menu takes the target until it is gone).
+            Assert.True(EngineLoop.RunUntil(() => TakesThePad(items), MAX_SECONDS), Describe(player));
             int count = items.elements.Length;
             int start = items.currentSelectionIndex;
 
             // Up on the D-pad moves the focus to the item above (from the first, to the last); the
             // navigation takes a move each 0.3 s of the wall clock. A opens the focused item.
-            player.Run("key HIDDpadY-", "wait 1");
-            Assert.Equal((start + count - 1) % count, items.currentSelectionIndex);
+            Press(player, "HIDDpadY-", () => items.currentSelectionIndex == (start + count - 1) % count);
             for (int i = 0; i < count && items.currentSelectionIndex != count - 1; i++)
             {
+                int from = items.currentSelectionIndex;
                 Thread.Sleep(300);
-                player.Run("key HIDDpadY-", "wait 1");
+                Press(player, "HIDDpadY-", () => items.currentSelectionIndex != from);
             }
             Assert.Equal("ButtonLogout", items.currentElement.name);
-            string screen = player.Run("key HIDButtonA", "wait 1", "screen");
+            Press(player, "HIDButtonA", () => TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.DialogMessage);
             Assert.Equal(MainMenuMgr.MainItem.Logout, MainMenuMgr.Instance.CurrentSelectedItem);
-            Assert.Contains("== DialogMessage (current)", screen);
+            Assert.Contains("== DialogMessage (current)", player.Run("screen"));
         });
+    }
+
+    static bool TakesThePad(UINavigableSection items)
+    {
+        UINavigableSectionGroup group = ControllerMgr.Instance.currentTarget as UINavigableSectionGroup;
+        return BootTests.IsMainMenuOpen() && group != null && group.currentSection == items
+            && AbstractController.filterMode != AbstractController.FilterMode.Allow;
+    }
+
+    // A pad button pressed, then frames until its effect shows.
+    static void Press(HostPlayer player, string button, Func<bool> done)
+    {
+        player.Run("key " + button);
+        Assert.True(EngineLoop.RunUntil(done, 2f), button + ": " + Describe(player));
+    }
+
+    static string Describe(HostPlayer player)
+    {
+        object target = ControllerMgr.Instance.currentTarget;
+        return "target " + (target == null ? "none" : ((Component)target).name) + ", filter " + AbstractController.filterMode
+            + ", buttons disabled " + UIButtonImprove.GlobalDisabled + "\n" + player.Run("screen");
     }
 
     [Fact]
@@ -76,16 +102,22 @@ public class DeviceTests : IDisposable
     }
 
     [Fact]
-    public void TheAnalyticsLogShowsTheEventsOfALogin()
+    public void TheAnalyticsLogShowsTheEventsOfALoginAndAFight()
     {
         string data = BootTests.ShippedData();
+        PlayerState state = new PlayerState();
         StringWriter log = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(log);
         try
         {
-            // A new player's login: the session, then the first run's events.
-            BootTests.WithServer(data, new PlayerState(), () => BootTests.BootToMainMenu(data));
+            // A new player's login: the session, then the first run's events; then the practice
+            // fight: its screen, its lessons and its result.
+            BootTests.WithServer(data, state, () =>
+            {
+                BootTests.BootToMainMenu(data);
+                BootTests.PlayPracticeFight(new HostPlayer(), state);
+            });
         }
         finally
         {
@@ -95,5 +127,8 @@ public class DeviceTests : IDisposable
         Assert.Contains("Flurry: session started", text);
         Assert.Contains("Flurry: event \"Launch Tutorial\"", text);
         Assert.Contains("Flurry: event \"Choose Aniform\"", text);
+        Assert.Contains("Flurry: event \"Screen Fight\"", text);
+        Assert.Contains("Flurry: event \"Fight Tutorial\" Tutorial Step = Tutorial Victory", text);
+        Assert.Contains("Flurry: event \"Fight Result\" Fight Result = WIN", text);
     }
 }

@@ -236,10 +236,23 @@ public class SettingsTests : IDisposable
             Thread.Sleep(200);
             m_host.Run("click Settings/Account/ButtonSignIn", "wait 1");
             Thread.Sleep(200);
-            m_host.Run("click DialogSign/ButtonSign", "wait 2");
+            StringWriter log = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(log);
+            try
+            {
+                m_host.Run("click DialogSign/ButtonSign", "wait 2");
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
             Assert.Equal("google-7", PlatformGoogle.Instance.snId);
             Assert.True(m_player.IsAccountOf("google-7", null));
             Assert.Equal(account, NetworkClient.Instance.UserId);
+            // Bound, Play Games gets the achievement the first run reached and the fame score.
+            Assert.Contains("Play Games: achievement \"FirstAniform\" unlocked", log.ToString());
+            Assert.Contains("Play Games: score 0 on leaderboard \"Fame\"", log.ToString());
 
             Thread.Sleep(200);
             screen = m_host.Run("click Settings/Account/Facebook/Connected/ButtonDisconnect", "wait 1", "screen");
