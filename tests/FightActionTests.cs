@@ -173,7 +173,9 @@ public class FightActionTests : IDisposable
             Assert.True(me.IsFuryFull);
             Assert.Contains(FURY + "Fire  sprite fury_fire", host.Run("wait 0.6", "screen"));
 
+            // The bar opens the specials only while the Aniform could strike (FightMgr.CanSelectSpecial).
             Thread.Sleep(BUTTON_COOLDOWN_MS);
+            Assert.True(EngineLoop.RunUntil(() => me.controller.CanSpell && me.controller.CanAttack, MAX_SECONDS));
             string screen = host.Run("click " + FURY.TrimEnd('/'), "wait 0.5", "screen");
             Assert.Contains(SPECIAL + "Label  \"Frost Nova\"", screen);
             Assert.True(SpecialSelection.Instance.IsVisible);
