@@ -8,8 +8,8 @@ using Xunit;
 
 // The fight jobs from the boot, through the screens' own buttons and the host's gestures, with the
 // stand-in game server in this process: the practice fight a new player is led to, the opponent
-// lists, a fight lost and a fight won to their committed results, and the rules the fight's damage
-// rests on.
+// lists, a fight lost and a fight won to their committed results, the level-up screen after a win
+// that fills the level, and the rules the fight's damage rests on.
 public class FightTests : IDisposable
 {
     const float MAX_SECONDS = 120f;
@@ -148,13 +148,7 @@ public class FightTests : IDisposable
             BootTests.BootToMainMenu(data);
             HostPlayer host = OpenOpponentList(player);
             StartPitFight(host, "Easy");
-
-            string[] swipes = { "left", "right", "up", "down" };
-            for (int i = 0; i < 200 && !IsShown(UIObjects.UIScreen.FightVictory); i++)
-            {
-                host.Run("swipe " + swipes[i % swipes.Length], "wait 0.5");
-            }
-            Assert.True(EngineLoop.RunUntil(() => IsShown(UIObjects.UIScreen.FightVictory) && player.FightOpponentId == 0, MAX_SECONDS));
+            Strike(host, player);
             Assert.False(FightMgr.Instance.Context.opponent.IsAlive);
 
             // The win pays the opponent's baseXp (20, after the practice's 15) and fame (5) and its
@@ -172,6 +166,63 @@ public class FightTests : IDisposable
             Assert.Contains("Main/TopBar/Money/Label  \"1,080\"", screen);
             Assert.Contains("Main/TopBar/UserPlate/Fame  \"5\"", screen);
         });
+    }
+
+    [Fact]
+    public void AWinThatFillsTheLevelShowsTheLevelUpScreenWhoseContinueLeadsBackToTheList()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            // 80 XP, the practice's 15, then the easy pit fight's 20 fill level 1's 100 (chaos/levels).
+            BootTests.BootToMainMenu(data);
+            CharacterData character = Assert.Single(player.Characters);
+            character.exp = 80;
+            HostPlayer host = OpenOpponentList(player);
+            StartPitFight(host, "Easy");
+            Strike(host, player);
+
+            // The server's level 2 (150 XP to the next: the xp of chaos/levels' rows 3 and 2) with
+            // its skill point; the result's Continue opens the level-up screen.
+            Assert.Equal(2, character.level);
+            Assert.Equal(15, character.exp);
+            Assert.Equal(3, character.skillTreeData.skillPoint);
+            Assert.Equal(150, PlayerDataMgr.Instance.CharacterMaxXp);
+            Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("FightVictory/Continue/ButtonContinue") != null, MAX_SECONDS));
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click FightVictory/Continue/ButtonContinue", "wait 1");
+            Assert.Equal(UIObjects.UIScreen.MonsterLevelUp, TUIScreenMgr.Instance.GetCurrentScreen());
+
+            // The screen shows the new level and skill point; at the first level up, the trainer's
+            // line over it (ScreenTutorial), which the player reads before going on.
+            Assert.True(EngineLoop.RunUntil(() => IsShown(UIObjects.UIScreen.TutorialIntroduceDialog), MAX_SECONDS));
+            Assert.True(LevelUpScreenMgr.Instance.isFinished);
+            string screen = host.Run("screen");
+            Assert.Contains("MonsterLevelUp/LevelLabel/Level  \"Level 2\"", screen);
+            Assert.Contains("MonsterLevelUp/Attributes/SkillPoints/Value  \"1\"", screen);
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
+            BitFlags kept = new BitFlags();
+            kept.Set(player.TutorialFlags);
+            Assert.True(kept.GetFlag((int)ScriptMark.Screen_LevelUp));
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click MonsterLevelUp/Continue/ButtonContinue", "wait 3");
+            Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
+        });
+    }
+
+    /// <summary>
+    /// Swipes until the fight is won and its result committed.
+    /// </summary>
+    static void Strike(HostPlayer host, PlayerState player)
+    {
+        string[] swipes = { "left", "right", "up", "down" };
+        for (int i = 0; i < 200 && !IsShown(UIObjects.UIScreen.FightVictory); i++)
+        {
+            host.Run("swipe " + swipes[i % swipes.Length], "wait 0.5");
+        }
+        Assert.True(EngineLoop.RunUntil(() => IsShown(UIObjects.UIScreen.FightVictory) && player.FightOpponentId == 0, MAX_SECONDS));
     }
 
     /// <summary>

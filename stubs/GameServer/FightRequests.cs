@@ -24,11 +24,12 @@ namespace SmashGameServer
         /// GP_COMMIT_FIGHT_REQ: the fight of the Aniform defender_character_id against the opponent
         /// last handed out. It keeps the HP the Aniform has left. A win pays the opponent's baseXp
         /// and fame and its winRewards, a loss or surrender its loseRewards (Rewards' form); the
-        /// Aniform goes up a level for each full level of experience. A win counts on the player's
-        /// progress: pit fights won, the tournament round and the boss of the division; beating
-        /// the division's last boss moves the player up to the next division that has an arena.
-        /// A daily or challenge fight may be fought again a day later. The rank is S, A, B or C by
-        /// the HP left after a win (C for a loss).
+        /// Aniform goes up a level for each full level of experience (chaos/levels), with the new
+        /// levels' skill points. A win counts on the player's progress: pit fights won, the
+        /// tournament round and the boss of the division; beating the division's last boss moves
+        /// the player up to the next division that has an arena. A daily or challenge fight may be
+        /// fought again a day later. The rank is S, A, B or C by the HP left after a win (C for a
+        /// loss).
         /// </summary>
         private Message HandleCommitFight(Message request)
         {
@@ -61,7 +62,11 @@ namespace SmashGameServer
             string rewards = won ? row["winRewards"] : row["loseRewards"];
             Rewards.Pay(m_player, rewards, character.character_id);
             AddEntries(reward, rewards);
-            m_player.LevelUp(character);
+            int skillPoints = m_player.LevelUp(character, m_data.Rows("chaos/levels"));
+            if (skillPoints > 0)
+            {
+                reward.entries.Add(Entry(RewardType.REWARD_SKILLPOINT, skillPoints));
+            }
 
             FightType type = OpponentRequests.TypeOf(row);
             int division = OpponentRequests.Int(row["classDivision"]);
@@ -80,7 +85,7 @@ namespace SmashGameServer
 
             GpCommitFightRsp rsp = new GpCommitFightRsp();
             rsp.updated_user_data = m_player.BuildUserData();
-            rsp.character_exts.AddRange(m_player.BuildCharacterExts());
+            rsp.character_exts.AddRange(m_player.BuildCharacterExts(m_data.Rows("chaos/levels")));
             rsp.rewards.Add(reward);
             rsp.result = req.result;
             rsp.fightType = type;

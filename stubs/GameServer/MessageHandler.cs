@@ -179,7 +179,7 @@ namespace SmashGameServer
 
             GpUserDataRsp rsp = new GpUserDataRsp();
             rsp.user_data = m_player.BuildUserData();
-            rsp.character_exts.AddRange(m_player.BuildCharacterExts());
+            rsp.character_exts.AddRange(m_player.BuildCharacterExts(m_data.Rows("chaos/levels")));
             rsp.time_server = UnixNow();
 
             MessageBody body = new MessageBody();

@@ -24,7 +24,6 @@ namespace SmashGameServer
         private const int STARTER_BAG_SLOT_FLAG = 1;        // bag slot group with lockedId 0 open
         private const int STARTER_ICON = 0;                 // PlayerDataMgr.DefaultUserIcon
         private const int STARTER_CLASS_DIVISION = 0;
-        private const int EXP_PER_LEVEL = 100;
         private const int SECONDS_PER_DAY = 24 * 60 * 60;
         private const int LINK_CODE_SECONDS = 120;          // DialogGetEnterCode's countdown
 
@@ -605,18 +604,23 @@ namespace SmashGameServer
 
         /// <summary>
         /// The character goes up a level for each full level of experience it holds (the
-        /// experience of a level is ExpMaxForLevel); false when it holds less than one.
+        /// experience of a level is ExpMaxForLevel, levels being chaos/levels' rows), with the
+        /// skill points of each new level's row; answers the skill points it got.
         /// </summary>
-        public bool LevelUp(CharacterData character)
+        public int LevelUp(CharacterData character, List<Dictionary<string, string>> levels)
         {
-            bool raised = false;
-            while (character.exp >= ExpMaxForLevel(character.level))
+            int skillPoints = 0;
+            int expMax = ExpMaxForLevel(levels, character.level);
+            while (expMax > 0 && character.exp >= expMax)
             {
-                character.exp -= ExpMaxForLevel(character.level);
+                character.exp -= expMax;
                 character.level++;
-                raised = true;
+                Dictionary<string, string> row = levels.Find(r => int.Parse(r["level"]) == character.level);
+                skillPoints += int.Parse(row["skillPoints"]);
+                expMax = ExpMaxForLevel(levels, character.level);
             }
-            return raised;
+            character.skillTreeData.skillPoint += skillPoints;
+            return skillPoints;
         }
 
         public int Resource(ResourceType type)
@@ -706,13 +710,13 @@ namespace SmashGameServer
         /// One entry per character, in the order of UserData.characters, as PlayerDataMgr.Set
         /// pairs them.
         /// </summary>
-        public List<CharacterExtInfo> BuildCharacterExts()
+        public List<CharacterExtInfo> BuildCharacterExts(List<Dictionary<string, string>> levels)
         {
             List<CharacterExtInfo> exts = new List<CharacterExtInfo>();
             foreach (CharacterData character in m_characters)
             {
                 CharacterExtInfo ext = new CharacterExtInfo();
-                ext.exp_max = ExpMaxForLevel(character.level);
+                ext.exp_max = ExpMaxForLevel(levels, character.level);
                 exts.Add(ext);
             }
             return exts;
@@ -761,9 +765,15 @@ namespace SmashGameServer
             return statistic;
         }
 
-        private static int ExpMaxForLevel(int level)
+        /// <summary>
+        /// The experience from a level to the next: the xp of the next level's row of chaos/levels
+        /// (levels) less the level's own; 0 at the last level, which the game shows as the highest.
+        /// </summary>
+        private static int ExpMaxForLevel(List<Dictionary<string, string>> levels, int level)
         {
-            return EXP_PER_LEVEL * level;
+            Dictionary<string, string> row = levels.Find(r => int.Parse(r["level"]) == level);
+            Dictionary<string, string> next = levels.Find(r => int.Parse(r["level"]) == level + 1);
+            return row == null || next == null ? 0 : int.Parse(next["xp"]) - int.Parse(row["xp"]);
         }
     }
 }
