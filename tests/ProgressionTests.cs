@@ -432,4 +432,51 @@ public class ProgressionTests : IDisposable
             Assert.Equal(1, OpponentMgr.Instance.LoadFriendList().Length);
         });
     }
+
+    [Fact]
+    public void AFriendOfTheOpponentListsFriendsIsFoughtAndTheResultCommittedOnBothAniforms()
+    {
+        const string FRIEND = "OpponentSelection/Matching/Friends/List/Items/FriendList_000";
+        Play(() =>
+        {
+            // The first player binds a Facebook account; a second one, on another device, has them
+            // as a friend and plays the practice. The friend's Aniform is weakened to half its power.
+            ConnectFacebook("fb-first");
+            string firstName = m_player.UserName;
+            NewDevice("device-2");
+            ConnectFacebook("fb-second", "fb-first");
+            PlayerState first = m_player.OtherAccounts[0];
+            CharacterAttributesData weak = first.Characters[0].attributes;
+            weak.strength_f /= 2;
+            weak.defense_f /= 2;
+            weak.agility_f /= 2;
+            weak.baseHp /= 2;
+            BootTests.PlayPracticeFight(m_host, m_player);
+
+            // Smash's opponent list, its Friends tab: the friend and their Aniform.
+            Thread.Sleep(600);
+            m_host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
+            Thread.Sleep(600);
+            string screen = m_host.Run("click OpponentSelection/Matching/Tabs/Friends", "wait 2", "screen");
+            Assert.Contains(FRIEND + "/Friends/Name  \"" + firstName + "\"", screen);
+            Assert.Contains(FRIEND + "/LabelLevel  \"1\"", screen);
+
+            // The friend selected, their Fight! fights their Aniform, which the player beats.
+            Thread.Sleep(600);
+            m_host.Run("click " + FRIEND, "wait 1", "click " + FRIEND + "/ButtonFight", "wait 1");
+            Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, 60f));
+            Assert.Equal(firstName, FightMgr.Instance.OpponentInfo.ownerName);
+            string[] swipes = { "left", "right", "up", "down" };
+            for (int i = 0; i < 200 && !FightTests.IsShown(UIObjects.UIScreen.FightVictory); i++)
+            {
+                m_host.Run("swipe " + swipes[i % swipes.Length], "wait 0.5");
+            }
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.FightVictory) && m_player.FightOpponentId == 0, 120f));
+
+            // Committed on both Aniforms; the friend list keeps the friend's loss.
+            Assert.Equal(1, m_player.Characters[0].statistic.manual_statistic.victory_count);
+            Assert.Equal(1, first.Characters[0].statistic.ai_statistic.defeated_count);
+            Assert.True(EngineLoop.RunUntil(() => OpponentMgr.Instance.LoadFriendList()[0].characterLostCount == 1, 10f));
+        });
+    }
 }

@@ -39,6 +39,10 @@ namespace SmashGameServer
             }
             GpCommitFightReq req = request.body == null ? null : request.body.gp_commit_fight_req;
             CharacterData character = req == null ? null : m_player.Character(req.defender_character_id);
+            if (character != null && m_player.FightOpponentUserId != 0)
+            {
+                return CommitPlayerFight(request, req, character);
+            }
             Dictionary<string, string> row = m_data.Row(OpponentRequests.OPPONENTS, "id", m_player.FightOpponentId.ToString());
             if (character == null || row == null || req.attacker_character_id != m_player.FightOpponentId)
             {
@@ -91,6 +95,55 @@ namespace SmashGameServer
             rsp.fightType = type;
             rsp.attacker_id = req.attacker_id;
             rsp.rank = (int)(won ? Rank(req.hp_value, req.total_hp_value) : FightRank.C);
+            MessageBody body = new MessageBody();
+            body.gp_commit_fight_rsp = rsp;
+            return MessageHandler.Reply(request, MessageId.GP_COMMIT_FIGHT_RSP, body);
+        }
+
+        /// <summary>
+        /// The fight against another player's Aniform: the player's Aniform keeps the HP it has
+        /// left, and the result counts on both Aniforms (the player's fought by hand, the other by
+        /// the game); nothing is paid. The other Aniform comes back, with its owner's social
+        /// network id, for the game's friend list.
+        /// </summary>
+        private Message CommitPlayerFight(Message request, GpCommitFightReq req, CharacterData character)
+        {
+            PlayerState owner = m_player.OtherAccounts.Find(a => a.UserId == m_player.FightOpponentUserId);
+            CharacterData opponent = owner == null ? null : owner.Character(m_player.FightOpponentId);
+            if (opponent == null || req.attacker_id != owner.UserId || req.attacker_character_id != opponent.character_id)
+            {
+                return MessageHandler.Reply(request, MessageId.GP_COMMIT_FIGHT_RSP, ErrorCode.CHARACTER_NOT_EXIST, null);
+            }
+            m_player.FightOpponentId = 0;
+            m_player.FightOpponentUserId = 0;
+            character.hp_value = Math.Max(0, req.hp_value);
+            bool won = req.result == FightResultType.WIN;
+            if (won)
+            {
+                character.statistic.manual_statistic.victory_count++;
+                opponent.statistic.ai_statistic.defeated_count++;
+            }
+            else
+            {
+                character.statistic.manual_statistic.defeated_count++;
+                opponent.statistic.ai_statistic.victory_count++;
+            }
+
+            GpCommitFightRsp rsp = new GpCommitFightRsp();
+            rsp.updated_user_data = m_player.BuildUserData();
+            rsp.character_exts.AddRange(m_player.BuildCharacterExts(m_data.Rows("chaos/levels")));
+            rsp.result = req.result;
+            rsp.fightType = (FightType)req.fight_type;
+            rsp.attacker_id = req.attacker_id;
+            rsp.rank = (int)(won ? Rank(req.hp_value, req.total_hp_value) : FightRank.C);
+            rsp.friendCharacterDesc = FriendRequests.Desc(owner, opponent);
+            foreach (SocialNetworkType type in Enum.GetValues(typeof(SocialNetworkType)))
+            {
+                if (string.IsNullOrEmpty(rsp.friendOpenId))
+                {
+                    rsp.friendOpenId = owner.SocialId(type);
+                }
+            }
             MessageBody body = new MessageBody();
             body.gp_commit_fight_rsp = rsp;
             return MessageHandler.Reply(request, MessageId.GP_COMMIT_FIGHT_RSP, body);

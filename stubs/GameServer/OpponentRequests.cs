@@ -84,6 +84,10 @@ namespace SmashGameServer
                 return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
             }
             GpCharacterDataReq req = request.body == null ? null : request.body.gp_character_data_req;
+            if (req != null && req.user_id != 0)
+            {
+                return HandlePlayerCharacterData(request, req);
+            }
             CharacterData character = req == null ? null : m_player.Character(req.selfCharacterId);
             Dictionary<string, string> row = req == null ? null : m_data.Row(OPPONENTS, "id", req.character_index.ToString(CultureInfo.InvariantCulture));
             if (character == null || row == null || Int(row["classDivision"]) > m_player.ClassDivision)
@@ -101,6 +105,35 @@ namespace SmashGameServer
             GpCharacterDataRsp rsp = new GpCharacterDataRsp();
             rsp.character_data = Data(row, character);
             rsp.my_character_data = lent == null ? character : Data(lent, character);
+            for (int i = 0; i < (int)ResourceType.COUNT; i++)
+            {
+                rsp.resources.Add(m_player.Resource((ResourceType)i));
+            }
+            MessageBody body = new MessageBody();
+            body.gp_character_data_rsp = rsp;
+            return MessageHandler.Reply(request, MessageId.GP_CHARACTER_DATA_RSP, body);
+        }
+
+        /// <summary>
+        /// GP_CHARACTER_DATA_REQ for another player's Aniform (user_id, character_index), as a
+        /// friend of the friend list is: the fight costs nothing, and that Aniform is the opponent
+        /// of the fight the player commits next.
+        /// </summary>
+        private Message HandlePlayerCharacterData(Message request, GpCharacterDataReq req)
+        {
+            PlayerState owner = m_player.OtherAccounts.Find(a => a.UserId == req.user_id);
+            CharacterData opponent = owner == null ? null : owner.Character(req.character_index);
+            CharacterData character = m_player.Character(req.selfCharacterId);
+            if (opponent == null || character == null)
+            {
+                return MessageHandler.Reply(request, MessageId.GP_CHARACTER_DATA_RSP, ErrorCode.CHARACTER_NOT_EXIST, null);
+            }
+            m_player.FightOpponentId = opponent.character_id;
+            m_player.FightOpponentUserId = owner.UserId;
+
+            GpCharacterDataRsp rsp = new GpCharacterDataRsp();
+            rsp.character_data = opponent;
+            rsp.my_character_data = character;
             for (int i = 0; i < (int)ResourceType.COUNT; i++)
             {
                 rsp.resources.Add(m_player.Resource((ResourceType)i));

@@ -175,6 +175,12 @@ namespace SmashGameServer
         public int ReviveCount { get; set; }
 
         /// <summary>
+        /// The other player whose Aniform (FightOpponentId) the fight to come is against; 0 when
+        /// the opponent is one of server/opponents.
+        /// </summary>
+        public int FightOpponentUserId { get; set; }
+
+        /// <summary>
         /// The opponent (server/opponents id) handed out for the fight to come; 0 when none.
         /// </summary>
         public int FightOpponentId
