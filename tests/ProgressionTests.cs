@@ -19,6 +19,8 @@ public class ProgressionTests : IDisposable
     {
         EngineLoop.Reset();
         EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
+        // A social network's account signed in by an earlier test lives on in a static.
+        SocialNetworkFactory.SocialInstance(SocialNetworkType.FACEBOOK).SetExpired();
     }
 
     public void Dispose()
