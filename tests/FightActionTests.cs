@@ -164,6 +164,7 @@ public class FightActionTests : IDisposable
             HostPlayer host = SelectPitFight(data, player, "Easy", -1, true);
             StartFight(host);
             FightRuntimeInfo me = FightMgr.Instance.Context.player;
+            FightRuntimeInfo opponent = FightMgr.Instance.Context.opponent;
 
             // Blocks fill the fury; the full bar burns.
             for (int i = 0; i < 60 && !me.IsFuryFull && me.IsAlive; i++)
@@ -173,14 +174,26 @@ public class FightActionTests : IDisposable
             Assert.True(me.IsFuryFull);
             Assert.Contains(FURY + "Fire  sprite fury_fire", host.Run("wait 0.6", "screen"));
 
-            // The bar opens the specials only while the Aniform could strike (FightMgr.CanSelectSpecial).
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
-            Assert.True(EngineLoop.RunUntil(() => me.controller.CanSpell && me.controller.CanAttack, MAX_SECONDS));
-            string screen = host.Run("click " + FURY.TrimEnd('/'), "wait 0.5", "screen");
-            Assert.Contains(SPECIAL + "Label  \"Frost Nova\"", screen);
-            Assert.True(SpecialSelection.Instance.IsVisible);
-            host.Run("click " + SPECIAL.TrimEnd('/'), "wait 1");
-            Assert.False(SpecialSelection.Instance.IsVisible);
+            // The bar opens them only while the player can strike (FightMgr.CanSelectSpecial); the
+            // learned one is cast, and its ability's effect does the damage. A blow that lands first
+            // stops it before its hit, for nothing: the player casts again.
+            int opponentHp = opponent.hp;
+            for (int cast = 0; cast < 5 && opponent.hp == opponentHp; cast++)
+            {
+                string screen = null;
+                for (int i = 0; i < 10 && !SpecialSelection.Instance.IsVisible; i++)
+                {
+                    Thread.Sleep(BUTTON_COOLDOWN_MS);
+                    Assert.True(EngineLoop.RunUntil(() => me.controller.CanSpell && me.controller.CanAttack, MAX_SECONDS));
+                    screen = host.Run("click " + FURY.TrimEnd('/'), "wait 0.5", "screen");
+                }
+                Assert.Contains(SPECIAL + "Label  \"Frost Nova\"", screen);
+                Thread.Sleep(BUTTON_COOLDOWN_MS);
+                host.Run("click " + SPECIAL.TrimEnd('/'), "wait 1");
+                Assert.False(SpecialSelection.Instance.IsVisible);
+                EngineLoop.RunUntil(() => opponent.hp < opponentHp, 3f);
+            }
+            Assert.True(opponent.hp < opponentHp);
             Assert.True(me.fury < me.properties.maxFury);
 
             Surrender(host);
@@ -196,22 +209,7 @@ public class FightActionTests : IDisposable
         BootTests.WithServer(data, player, () =>
         {
             HostPlayer host = SelectPitFight(data, player, "Easy", -1, false, BOOST_STRENGTH);
-
-            // Start shows the unused boosts first; one is used, then Start fights.
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
-            string screen = host.Run("click " + ALPHA + "Unlocked/Detail/ButtonStartFight", "wait 2", "screen");
-            Assert.Contains(BOOST + "ButtonUse  [button]", screen);
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
-            screen = host.Run("click " + BOOST + "ButtonUse", "wait 2", "screen");
-            Assert.Contains(BOOST + "Used  \"In use\"", screen);
-            Assert.Equal(0, player.ItemStack(BOOST_STRENGTH));
-
-            StartFight(host);
-            FightRuntimeInfo me = FightMgr.Instance.Context.player;
-            Assert.Contains(BuffMgr.Instance.Buffs, buff => buff.Target == me && buff.Prototype.buffName == "BoostStrength");
-
-            Surrender(host);
-            LeaveTheLoss(host, player);
+            UseTheBoostAndFight(host, player);
         });
     }
 
@@ -242,6 +240,53 @@ public class FightActionTests : IDisposable
             Assert.Equal(UIObjects.UIScreen.Main, TUIScreenMgr.Instance.GetCurrentScreen());
             Assert.Equal(ClientStateMachine.State.Idle, ClientStateMachine.Instance.CurrentState);
         });
+    }
+
+    [Fact]
+    public void ABoostMissingFromTheBagIsBoughtInTheShopThenUsedBeforeTheFight()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            // The list before a fight holds the bag's boosts alone: a missing one is bought in the
+            // shop's Boosts for its item_cfg crystals (80), then Start offers it.
+            int crystals = 0;
+            HostPlayer host = SelectPitFight(data, player, "Easy", -1, false, 0, shop =>
+            {
+                crystals = player.Resource(ResourceType.SOFT_CURRENCY);
+                foreach (string button in new[] { "Main/Menu/Items/ButtonShop", "ShopNavigationBar/Menu/ItemBoosts", "ShopBoosts/Goods/Grid/Goods000",
+                    "ShopBoosts/Goods/Grid/Goods000/Buttons/ButtonBuy1", "DialogRemindMessage/ButtonOK", "ShopNavigationBar/ButtonBack" })
+                {
+                    Thread.Sleep(BUTTON_COOLDOWN_MS);
+                    shop.Run("click " + button, "wait 2");
+                }
+                Assert.Equal(crystals - 80, player.Resource(ResourceType.SOFT_CURRENCY));
+                Assert.Equal(1, player.ItemStack(BOOST_STRENGTH));
+            });
+            UseTheBoostAndFight(host, player);
+        });
+    }
+
+    /// <summary>
+    /// Start shows the unused boost first; it is used, then Start fights with its buff on the Aniform.
+    /// </summary>
+    static void UseTheBoostAndFight(HostPlayer host, PlayerState player)
+    {
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        string screen = host.Run("click " + ALPHA + "Unlocked/Detail/ButtonStartFight", "wait 2", "screen");
+        Assert.Contains(BOOST + "ButtonUse  [button]", screen);
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        screen = host.Run("click " + BOOST + "ButtonUse", "wait 2", "screen");
+        Assert.Contains(BOOST + "Used  \"In use\"", screen);
+        Assert.Equal(0, player.ItemStack(BOOST_STRENGTH));
+
+        StartFight(host);
+        FightRuntimeInfo me = FightMgr.Instance.Context.player;
+        Assert.Contains(BuffMgr.Instance.Buffs, buff => buff.Target == me && buff.Prototype.buffName == "BoostStrength");
+
+        Surrender(host);
+        LeaveTheLoss(host, player);
     }
 
     static void Surrender(HostPlayer host)
@@ -284,9 +329,10 @@ public class FightActionTests : IDisposable
 
     /// <summary>
     /// The returning player at the opponent list, the pit fight of that difficulty selected; with
-    /// the special, Frostfang has learned its tree's gene and special, and seen the special's lesson.
+    /// the special, Frostfang has learned its tree's gene and special, and seen the special's lesson;
+    /// what atMainMenu does runs at the main menu first.
     /// </summary>
-    static HostPlayer SelectPitFight(string data, PlayerState player, string difficulty, int crystals, bool special, int boost = 0)
+    static HostPlayer SelectPitFight(string data, PlayerState player, string difficulty, int crystals, bool special, int boost = 0, Action<HostPlayer> atMainMenu = null)
     {
         BootTests.BootToMainMenu(data);
         SetFlag(player.EventFlags, (int)TutorialEventFlag.Practice_Fight_Over);
@@ -310,6 +356,10 @@ public class FightActionTests : IDisposable
         BootTests.BootToMainMenu(data);
 
         HostPlayer host = new HostPlayer();
+        if (atMainMenu != null)
+        {
+            atMainMenu(host);
+        }
         Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
         Thread.Sleep(BUTTON_COOLDOWN_MS);
