@@ -268,6 +268,43 @@ public class ProgressionTests : IDisposable
     }
 
     [Fact]
+    public void LeaderboardTutorialLeadsFromTheOpponentListToTheLeaderboardsAndItsEndIsKeptWithTheMissionsOpen()
+    {
+        const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
+        Play(() =>
+        {
+            // The division's fourth boss beaten brings the leaderboard tutorial; the server keeps the
+            // event and the bosses beaten.
+            BootTests.PlayPracticeFight(m_host, m_player);
+            SetEventFlag(TutorialEventFlag.LeaderBoardToturial);
+            m_player.BossFight.Add(4);
+            Restart(UIObjects.UIScreen.Main);
+
+            // On the opponent list the trainer points at Back, the main menu at Leaderboards.
+            m_host.Run("wait 1", "click Main/Menu/Items/ButtonSmash");
+            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.TutorialIntroduceDialog), 10f));
+            string screen = m_host.Run("wait 1", "screen");
+            Assert.Contains(MESSAGE + Localization.Localize("LeaderBoardTutorial_01") + "\"", screen);
+            m_host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
+            BootTests.LeaveOpponentList(m_host);
+            screen = ClickAgain("Main/Menu/Items/ButtonLeaderboards");
+            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.TutorialIntroduceDialog), 10f));
+            screen = m_host.Run("wait 1", "screen");
+            Assert.Contains(MESSAGE + Localization.Localize("LeaderBoardTutorial_02") + "\"", screen);
+
+            // Read, it is over, kept by the server, and the missions are open.
+            m_host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 2");
+            BitFlags marks = new BitFlags();
+            marks.Set(m_player.TutorialFlags);
+            Assert.True(marks.GetFlag((int)ScriptMark.TutorialLeaderBoardScreen));
+            Assert.True(marks.GetFlag((int)ScriptMark.TutorialLeaderBoardOpponentScreen));
+            BitFlags events = new BitFlags();
+            events.Set(m_player.EventFlags);
+            Assert.True(events.GetFlag((int)TutorialEventFlag.MissionTutorialStart));
+        });
+    }
+
+    [Fact]
     public void SkillTutorialShowsOnceFromTheLabToTheLearnedGene()
     {
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
