@@ -516,6 +516,13 @@ public class ProgressionTests : IDisposable
             Assert.Equal(1, m_player.Characters[0].statistic.manual_statistic.victory_count);
             Assert.Equal(1, first.Characters[0].statistic.ai_statistic.defeated_count);
             Assert.True(EngineLoop.RunUntil(() => OpponentMgr.Instance.LoadFriendList()[0].characterLostCount == 1, 10f));
+
+            // The result's Continue leads back to the opponent list, its Back to the main menu.
+            Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("FightVictory/Continue/ButtonContinue") != null, 60f));
+            Thread.Sleep(600);
+            m_host.Run("click FightVictory/Continue/ButtonContinue", "wait 3");
+            BootTests.LeaveOpponentList(m_host);
+            Assert.Equal(ClientStateMachine.State.Idle, ClientStateMachine.Instance.CurrentState);
         });
     }
 }

@@ -48,7 +48,6 @@ namespace SmashGameServer
             {
                 return MessageHandler.Reply(request, MessageId.GP_COMMIT_FIGHT_RSP, ErrorCode.CHARACTER_NOT_EXIST, null);
             }
-            m_player.FightOpponentId = 0;
             character.hp_value = Math.Max(0, req.hp_value);
 
             bool won = req.result == FightResultType.WIN;
@@ -87,6 +86,8 @@ namespace SmashGameServer
                 m_player.ChallangeFightTime = MessageHandler.UnixNow() + SECONDS_PER_DAY;
             }
 
+            // The fight ends here, once all it brought is kept.
+            m_player.FightOpponentId = 0;
             GpCommitFightRsp rsp = new GpCommitFightRsp();
             rsp.updated_user_data = m_player.BuildUserData();
             rsp.character_exts.AddRange(m_player.BuildCharacterExts(m_data.Rows("chaos/levels")));
@@ -114,8 +115,6 @@ namespace SmashGameServer
             {
                 return MessageHandler.Reply(request, MessageId.GP_COMMIT_FIGHT_RSP, ErrorCode.CHARACTER_NOT_EXIST, null);
             }
-            m_player.FightOpponentId = 0;
-            m_player.FightOpponentUserId = 0;
             character.hp_value = Math.Max(0, req.hp_value);
             bool won = req.result == FightResultType.WIN;
             if (won)
@@ -129,6 +128,9 @@ namespace SmashGameServer
                 opponent.statistic.ai_statistic.victory_count++;
             }
 
+            // The fight ends here, once it is counted.
+            m_player.FightOpponentId = 0;
+            m_player.FightOpponentUserId = 0;
             GpCommitFightRsp rsp = new GpCommitFightRsp();
             rsp.updated_user_data = m_player.BuildUserData();
             rsp.character_exts.AddRange(m_player.BuildCharacterExts(m_data.Rows("chaos/levels")));
