@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -13,27 +14,10 @@ using Xunit;
 
 // The game's start through its real classes: the host's boot scene on the shipped data, the frame
 // loop, and the stand-in game server in this process.
-public class BootTests : IDisposable
+public class BootTests : EngineTest
 {
     const float MAX_SECONDS = 60f;
     const int BUTTON_COOLDOWN_MS = 150;
-
-    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-boot-" + Guid.NewGuid().ToString("N"));
-
-    public BootTests()
-    {
-        EngineLoop.Reset();
-        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(m_temp))
-        {
-            Directory.Delete(m_temp, true);
-        }
-    }
 
     [Fact]
     public void BootOpensTheMainMenuWithThePlayerTheServerSent()
@@ -223,6 +207,18 @@ public class BootTests : IDisposable
             player.Run("click OpponentSelection/Top/ButtonBack", "wait 2");
         }
         Assert.True(IsMainMenuOpen());
+    }
+
+    /// <summary>
+    /// Sets one flag in the server's kept bits (a player's tutorial or event flags).
+    /// </summary>
+    internal static void SetFlag(List<int> kept, int flag)
+    {
+        BitFlags flags = new BitFlags();
+        flags.Set(kept);
+        flags.SetFlag(flag, true);
+        kept.Clear();
+        kept.AddRange(flags.Get());
     }
 
     internal static bool IsIconPickerOpen()

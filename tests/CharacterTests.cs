@@ -8,7 +8,7 @@ using Xunit;
 
 // The character jobs from the boot, through the screens' own buttons as the host clicks them, with
 // the stand-in game server in this process.
-public class CharacterTests : IDisposable
+public class CharacterTests : EngineTest
 {
     const float MAX_SECONDS = 60f;
     const int VOLTUSK = 1;                  // chaos/monster_config; its aniform_shop_cfg row costs 300 crystals
@@ -20,24 +20,11 @@ public class CharacterTests : IDisposable
     const int SCRAP_METAL = 8;              // the Others section's first goods; skin 2 of Frostfang takes four
     const string CURRENT_CHAMBER_KEY = "PlayerCurrentCharacterSlotIndex";     // UIButtonImprove takes one click of a button per cooldownTime
 
-    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-character-" + Guid.NewGuid().ToString("N"));
-
     public CharacterTests()
     {
-        EngineLoop.Reset();
-        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
         // PlayerDataMgr outlives a boot in this process and reads its current chamber back from
         // here; a new install's is the first.
         PlayerPrefs.SetString(CURRENT_CHAMBER_KEY, "0");
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(m_temp))
-        {
-            Directory.Delete(m_temp, true);
-        }
     }
 
     [Fact]

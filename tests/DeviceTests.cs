@@ -7,26 +7,9 @@ using Xunit;
 
 // The devices and services beside the game, from the boot through the host's commands: a game pad,
 // the touch screen's swipes, the analytics.
-public class DeviceTests : IDisposable
+public class DeviceTests : EngineTest
 {
     const float MAX_SECONDS = 10f;
-
-    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-device-" + Guid.NewGuid().ToString("N"));
-
-    public DeviceTests()
-    {
-        EngineLoop.Reset();
-        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(m_temp))
-        {
-            Directory.Delete(m_temp, true);
-        }
-    }
 
     [Fact]
     public void AConnectedPadMovesTheMainMenuFocusAndOpensTheFocusedItem()

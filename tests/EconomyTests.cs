@@ -8,31 +8,20 @@ using Xunit;
 
 // Issue 18's jobs as a player runs them: booted to the main menu against the stand-in server, then
 // the shop's and the bag's own buttons through the host.
-public class EconomyTests : IDisposable
+public class EconomyTests : EngineTest
 {
     const int MEDPACK = 1;                  // 50 crystals in the shop, one stem gel when used
     const int SCRAP_METAL = 8;              // sells for 5 crystals
     const string MEDPACK_BUY = "ShopStemGel/Goods/Grid/Goods000/Buttons/ButtonBuy1";
 
-    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-economy-" + Guid.NewGuid().ToString("N"));
     readonly string m_data = BootTests.ShippedData();
     readonly PlayerState m_player = new PlayerState();
     readonly HostPlayer m_host = new HostPlayer();
 
-    public EconomyTests()
-    {
-        EngineLoop.Reset();
-        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
-    }
-
-    public void Dispose()
+    public override void Dispose()
     {
         CloseScreens();
-        EngineLoop.Reset();
-        if (Directory.Exists(m_temp))
-        {
-            Directory.Delete(m_temp, true);
-        }
+        base.Dispose();
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ using Xunit;
 
 // What the player does in and around a fight, from the boot through the screens' own buttons and
 // the host's gestures, with the stand-in game server in this process.
-public class FightActionTests : IDisposable
+public class FightActionTests : EngineTest
 {
     const float MAX_SECONDS = 120f;
     const int BUTTON_COOLDOWN_MS = 600;
@@ -18,23 +18,6 @@ public class FightActionTests : IDisposable
     const int BOOST_STRENGTH = 4;
     const string FURY = "Fight/FuryBars/Defender/FuryBar/";
     const string SPECIAL = "Fight/Specials/Items/SpecialItem_001/Trigger/";
-
-    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-fightaction-" + Guid.NewGuid().ToString("N"));
-
-    public FightActionTests()
-    {
-        EngineLoop.Reset();
-        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(m_temp))
-        {
-            Directory.Delete(m_temp, true);
-        }
-    }
 
     [Fact]
     public void SwipesStrikeTheOpponentAndTheHeldBlockTakesItsAttacksOnTheBlockGauge()
@@ -133,7 +116,7 @@ public class FightActionTests : IDisposable
             HostPlayer host = StartPitFight(data, player, "Medium", 3);
             FightRuntimeInfo me = FightMgr.Instance.Context.player;
 
-            Assert.True(EngineLoop.RunUntil(() => IsShown(UIObjects.UIScreen.DialogRevive), MAX_SECONDS));
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.DialogRevive), MAX_SECONDS));
             Assert.Contains("DialogRevive/ButtonRevive/Crystals  \"2\"", host.Run("wait 1", "screen"));
             int crystals = player.Resource(ResourceType.SOFT_CURRENCY);
             Thread.Sleep(BUTTON_COOLDOWN_MS);
@@ -143,7 +126,7 @@ public class FightActionTests : IDisposable
             Assert.True(FightMgr.Instance.IsFighting);
 
             // Down again, the next revive costs four: refused before anything is asked, and the loss is committed.
-            Assert.True(EngineLoop.RunUntil(() => IsShown(UIObjects.UIScreen.DialogRevive), MAX_SECONDS));
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.DialogRevive), MAX_SECONDS));
             Thread.Sleep(BUTTON_COOLDOWN_MS);
             string screen = host.Run("wait 1", "click DialogRevive/ButtonRevive", "wait 1", "screen");
             Assert.Contains("DialogMessage/LabelMessage  \"You haven't got the crystals for it.\"", screen);
@@ -162,7 +145,7 @@ public class FightActionTests : IDisposable
         BootTests.WithServer(data, player, () =>
         {
             HostPlayer host = SelectPitFight(data, player, "Easy", -1, true);
-            StartFight(host);
+            FightTests.StartFight(host);
             FightRuntimeInfo me = FightMgr.Instance.Context.player;
             FightRuntimeInfo opponent = FightMgr.Instance.Context.opponent;
 
@@ -281,7 +264,7 @@ public class FightActionTests : IDisposable
         Assert.Contains(BOOST + "Used  \"In use\"", screen);
         Assert.Equal(0, player.ItemStack(BOOST_STRENGTH));
 
-        StartFight(host);
+        FightTests.StartFight(host);
         FightRuntimeInfo me = FightMgr.Instance.Context.player;
         Assert.Contains(BuffMgr.Instance.Buffs, buff => buff.Target == me && buff.Prototype.buffName == "BoostStrength");
 
@@ -303,16 +286,9 @@ public class FightActionTests : IDisposable
     /// </summary>
     static void LeaveTheLoss(HostPlayer host, PlayerState player)
     {
-        Assert.True(EngineLoop.RunUntil(() => player.FightOpponentId == 0 && ScreenView.Find("FightDefeated/Continue/ButtonContinue") != null, MAX_SECONDS));
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
-        host.Run("click FightDefeated/Continue/ButtonContinue", "wait 3");
-        Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
+        Assert.True(EngineLoop.RunUntil(() => player.FightOpponentId == 0, MAX_SECONDS));
+        FightTests.Continue(host, "FightDefeated");
         Assert.Equal(ClientStateMachine.State.Idle, ClientStateMachine.Instance.CurrentState);
-    }
-
-    static bool IsShown(UIObjects.UIScreen screen)
-    {
-        return TUIScreenMgr.Instance.GetCurrentScreen() == screen;
     }
 
     /// <summary>
@@ -323,7 +299,7 @@ public class FightActionTests : IDisposable
     static HostPlayer StartPitFight(string data, PlayerState player, string difficulty, int crystals = -1)
     {
         HostPlayer host = SelectPitFight(data, player, difficulty, crystals, false);
-        StartFight(host);
+        FightTests.StartFight(host);
         return host;
     }
 
@@ -335,8 +311,8 @@ public class FightActionTests : IDisposable
     static HostPlayer SelectPitFight(string data, PlayerState player, string difficulty, int crystals, bool special, int boost = 0, Action<HostPlayer> atMainMenu = null)
     {
         BootTests.BootToMainMenu(data);
-        SetFlag(player.EventFlags, (int)TutorialEventFlag.Practice_Fight_Over);
-        SetFlag(player.TutorialFlags, (int)ScriptMark.PracticeFightOver);
+        BootTests.SetFlag(player.EventFlags, (int)TutorialEventFlag.Practice_Fight_Over);
+        BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.PracticeFightOver);
         if (crystals >= 0)
         {
             player.Spend(ResourceType.SOFT_CURRENCY, player.Resource(ResourceType.SOFT_CURRENCY) - crystals);
@@ -349,8 +325,8 @@ public class FightActionTests : IDisposable
         {
             player.Characters[0].skillTreeData.nodeDatas.Add(new SkillNodeData { nodeId = 1, data = 1 });
             player.Characters[0].skillTreeData.nodeDatas.Add(new SkillNodeData { nodeId = 3, data = 1 });
-            SetFlag(player.EventFlags, (int)TutorialEventFlag.SkillTree_Special_Equipped);
-            SetFlag(player.TutorialFlags, (int)ScriptMark.Fight_Special_Teach);
+            BootTests.SetFlag(player.EventFlags, (int)TutorialEventFlag.SkillTree_Special_Equipped);
+            BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.Fight_Special_Teach);
         }
         EngineLoop.Reset();
         BootTests.BootToMainMenu(data);
@@ -365,25 +341,5 @@ public class FightActionTests : IDisposable
         Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click " + ALPHA + "Fights/PitFight/Difficulty/" + difficulty, "wait 1");
         return host;
-    }
-
-    /// <summary>
-    /// The selected opponent's Start; returns once the fight is on.
-    /// </summary>
-    static void StartFight(HostPlayer host)
-    {
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
-        host.Run("click " + ALPHA + "Unlocked/Detail/ButtonStartFight", "wait 1");
-        Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, MAX_SECONDS));
-        Assert.Equal(UIObjects.UIScreen.Fight, TUIScreenMgr.Instance.GetCurrentScreen());
-    }
-
-    static void SetFlag(System.Collections.Generic.List<int> kept, int flag)
-    {
-        BitFlags flags = new BitFlags();
-        flags.Set(kept);
-        flags.SetFlag(flag, true);
-        kept.Clear();
-        kept.AddRange(flags.Get());
     }
 }

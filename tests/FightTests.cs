@@ -10,29 +10,12 @@ using Xunit;
 // stand-in game server in this process: the practice fight a new player is led to, the opponent
 // lists, a fight lost and a fight won to their committed results, the level-up screen after a win
 // that fills the level, and the rules the fight's damage rests on.
-public class FightTests : IDisposable
+public class FightTests : EngineTest
 {
     const float MAX_SECONDS = 120f;
     const int BUTTON_COOLDOWN_MS = 600;     // UIButtonImprove's global cooldown is wall-clock time
     const string ALPHA = "OpponentSelection/Scenes/Grid/Alpha/";
     const string DETAIL = ALPHA + "Unlocked/Detail/";
-
-    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-fight-" + Guid.NewGuid().ToString("N"));
-
-    public FightTests()
-    {
-        EngineLoop.Reset();
-        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(m_temp))
-        {
-            Directory.Delete(m_temp, true);
-        }
-    }
 
     [Fact]
     public void ANewPlayersSmashStartsThePracticeFightWhoseCommitEndsThePractice()
@@ -244,6 +227,14 @@ public class FightTests : IDisposable
     {
         Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click " + ALPHA + "Fights/PitFight/Difficulty/" + difficulty, "wait 1");
+        StartFight(host);
+    }
+
+    /// <summary>
+    /// The selected opponent's Start; returns once the fight is on.
+    /// </summary>
+    internal static void StartFight(HostPlayer host)
+    {
         Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click " + DETAIL + "ButtonStartFight", "wait 1");
         Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, MAX_SECONDS));
@@ -266,7 +257,7 @@ public class FightTests : IDisposable
     /// The result screen's Continue, once its tallies are done and it shows the button; it leads to
     /// the opponent list.
     /// </summary>
-    static void Continue(HostPlayer host, string resultScreen)
+    internal static void Continue(HostPlayer host, string resultScreen)
     {
         string button = resultScreen + "/Continue/ButtonContinue";
         Assert.True(EngineLoop.RunUntil(() => ScreenView.Find(button) != null, MAX_SECONDS));

@@ -8,30 +8,23 @@ using Xunit;
 
 // Issue 19's jobs as a player runs them: booted to the main menu against the stand-in server, then
 // the host's commands through the screens' own buttons.
-public class ProgressionTests : IDisposable
+public class ProgressionTests : EngineTest
 {
-    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-progression-" + Guid.NewGuid().ToString("N"));
     readonly string m_data = BootTests.ShippedData();
     readonly PlayerState m_player = new PlayerState();
     readonly HostPlayer m_host = new HostPlayer();
 
     public ProgressionTests()
     {
-        EngineLoop.Reset();
-        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
         // A social network's account signed in by an earlier test lives on in a static.
         SocialNetworkFactory.SocialInstance(SocialNetworkType.FACEBOOK).SetExpired();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         SocialSignIn.Account = null;
         SocialSignIn.Friends = null;
-        EngineLoop.Reset();
-        if (Directory.Exists(m_temp))
-        {
-            Directory.Delete(m_temp, true);
-        }
+        base.Dispose();
     }
 
     void Play(Action play)
@@ -48,11 +41,7 @@ public class ProgressionTests : IDisposable
     /// </summary>
     void SetEventFlag(TutorialEventFlag flag)
     {
-        BitFlags flags = new BitFlags();
-        flags.Set(m_player.EventFlags);
-        flags.SetFlag((int)flag, true);
-        m_player.EventFlags.Clear();
-        m_player.EventFlags.AddRange(flags.Get());
+        BootTests.SetFlag(m_player.EventFlags, (int)flag);
     }
 
     /// <summary>

@@ -9,29 +9,21 @@ using Xunit;
 
 // A real-money purchase in an Amazon build, from the ShopCurrency section's buy button through the
 // store stand-in and the game server's receipt check to the crystals the player is credited.
-public class PurchaseTests : IDisposable
+public class PurchaseTests : EngineTest
 {
     const int CRYSTALS_SOLD = 100;      // the crystal package's REAL_CURRENCY row in chaos/shop_cfg
 
-    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-purchase-" + Guid.NewGuid().ToString("N"));
-
     public PurchaseTests()
     {
-        EngineLoop.Reset();
-        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
         ForgetShop();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         StoreBilling.Cashier = null;
         EconomyTests.CloseScreens();
         ForgetShop();
-        EngineLoop.Reset();
-        if (Directory.Exists(m_temp))
-        {
-            Directory.Delete(m_temp, true);
-        }
+        base.Dispose();
     }
 
     [Fact]

@@ -6,26 +6,9 @@ using Xunit;
 
 // The levels the host makes from the data by name: the mock-fight demo started as its own scene,
 // replayed and left for the game's boot, and the levels the data doesn't name.
-public class SceneTests : IDisposable
+public class SceneTests : EngineTest
 {
     const float MAX_SECONDS = 60f;
-
-    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-scene-" + Guid.NewGuid().ToString("N"));
-
-    public SceneTests()
-    {
-        EngineLoop.Reset();
-        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(m_temp))
-        {
-            Directory.Delete(m_temp, true);
-        }
-    }
 
     [Fact]
     public void TheMockFightPlaysToItsResultReplaysAndReturnsToTheMainMenu()

@@ -9,11 +9,10 @@ using Xunit;
 
 // Issue 14's jobs as a player runs them: booted to the main menu against the stand-in server, then
 // the host's commands through the settings' and dialogs' own buttons.
-public class SettingsTests : IDisposable
+public class SettingsTests : EngineTest
 {
     const float MAX_SECONDS = 60f;
 
-    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-settings-" + Guid.NewGuid().ToString("N"));
     readonly string m_data = BootTests.ShippedData();
     readonly PlayerState m_player = new PlayerState();
     readonly HostPlayer m_host = new HostPlayer();
@@ -22,22 +21,17 @@ public class SettingsTests : IDisposable
     {
         // A static event outlives the engine's reset; the buttons of earlier boots are gone.
         BaseSocial.onSocialConnected = null;
-        EngineLoop.Reset();
         EngineLoop.PersistentDataPath = Path.Combine(m_temp, "device-1");
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         Prime31.PlayGameServices.LocalPlayer = null;
         SocialSignIn.Account = null;
         PlatformGoogle.Instance.snId = null;
         // The main menu keeps its focus in statics that its OnDestroy resets; the reset sends none.
         MainMenuMgr.SetElementFocuse(1, 0);
-        EngineLoop.Reset();
-        if (Directory.Exists(m_temp))
-        {
-            Directory.Delete(m_temp, true);
-        }
+        base.Dispose();
     }
 
     /// <summary>

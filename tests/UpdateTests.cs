@@ -7,30 +7,18 @@ using Xunit;
 
 // The game's updates from the start: a newer game version the server offers (self-update), and
 // newer asset bundles found when the game comes back from the background.
-public class UpdateTests : IDisposable
+public class UpdateTests : EngineTest
 {
     const float MAX_SECONDS = 60f;
     const string NEW_VERSION = "1.1.0";
     const string PACKAGE = "update/Smash-1.1.0.apk";
 
-    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-update-" + Guid.NewGuid().ToString("N"));
     readonly string m_data;
 
     public UpdateTests()
     {
-        EngineLoop.Reset();
-        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
         m_data = Path.Combine(m_temp, "data");
         BootTests.CopyFolder(BootTests.ShippedData(), m_data);
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(m_temp))
-        {
-            Directory.Delete(m_temp, true);
-        }
     }
 
     static void Replace(string path, string from, string to)

@@ -7,29 +7,12 @@ using Xunit;
 // The character viewer (the Viewer scene): its database and parts from the stand-in server's
 // asset folder, a character assembled from the parts chosen in its menus, an animation and the
 // light probes chosen there.
-public class ViewerTests : IDisposable
+public class ViewerTests : EngineTest
 {
     const float MAX_SECONDS = 60f;
     const string MENU = "Viewer/UI/Menu/";
     const string TOUCH = "Viewer/UI/Touch/AnchorRight/";
     const string LEFT_STAGE = "Viewer/Stages/Stage0/Left/frostfang";
-
-    readonly string m_temp = Path.Combine(Path.GetTempPath(), "smash-viewer-" + Guid.NewGuid().ToString("N"));
-
-    public ViewerTests()
-    {
-        EngineLoop.Reset();
-        EngineLoop.PersistentDataPath = Path.Combine(m_temp, "persistent");
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        if (Directory.Exists(m_temp))
-        {
-            Directory.Delete(m_temp, true);
-        }
-    }
 
     [Fact]
     public void TheViewerAssemblesTheChosenPartsAndPlaysTheChosenAnimation()
