@@ -294,6 +294,38 @@ public class ProgressionTests : EngineTest
     }
 
     [Fact]
+    public void ElementalTutorialTellsTheElementsOnTheOpponentListOnceTheSpecialIsEquipped()
+    {
+        const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
+        Play(() =>
+        {
+            // The special learned in the lab brings the elements; the server keeps that event.
+            BootTests.PlayPracticeFight(m_host, m_player);
+            SetEventFlag(TutorialEventFlag.SkillTree_Special_Equipped);
+            Restart(UIObjects.UIScreen.Main);
+
+            // On the opponent list the trainer tells the elements, line by line.
+            m_host.Run("wait 1", "click Main/Menu/Items/ButtonSmash");
+            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.TutorialIntroduceDialog), 10f));
+            string screen = m_host.Run("wait 1", "screen");
+            Assert.Contains(MESSAGE + Localization.Localize("ElementalTutorial_01") + "\"", screen);
+            screen = ClickAgain("TutorialIntroduceDialog/Content/ButtonOK");
+            Assert.Contains(MESSAGE + Localization.Localize("ElementalTutorial_02") + "\"", screen);
+            screen = ClickAgain("TutorialIntroduceDialog/Content/ButtonOK");
+            Assert.Contains(MESSAGE + Localization.Localize("ElementalTutorial_03") + "\"", screen);
+
+            // Read, it is over and kept by the server, and the elements count in fights.
+            ClickAgain("TutorialIntroduceDialog/Content/ButtonOK");
+            BitFlags events = new BitFlags();
+            events.Set(m_player.EventFlags);
+            Assert.True(events.GetFlag((int)TutorialEventFlag.ElementalTutorial));
+            BitFlags marks = new BitFlags();
+            marks.Set(m_player.TutorialFlags);
+            Assert.True(marks.GetFlag((int)ScriptMark.TutorialElement));
+        });
+    }
+
+    [Fact]
     public void SkillTutorialShowsOnceFromTheLabToTheLearnedGene()
     {
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
