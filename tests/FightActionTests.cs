@@ -326,6 +326,7 @@ public class FightActionTests : EngineTest
             player.Characters[0].skillTreeData.nodeDatas.Add(new SkillNodeData { nodeId = 1, data = 1 });
             player.Characters[0].skillTreeData.nodeDatas.Add(new SkillNodeData { nodeId = 3, data = 1 });
             BootTests.SetFlag(player.EventFlags, (int)TutorialEventFlag.SkillTree_Special_Equipped);
+            BootTests.SetFlag(player.EventFlags, (int)TutorialEventFlag.ElementalTutorial);
             BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.Fight_Special_Teach);
         }
         EngineLoop.Reset();
