@@ -79,7 +79,7 @@ namespace SmashGameServer
             {
                 return MessageHandler.Reply(request, MessageId.GP_CHARACTER_CREATE_RSP, ErrorCode.CHARACTER_SLOTS_FULL, null);
             }
-            if (!m_player.Spend(ResourceType.SOFT_CURRENCY, Int(row["price"])))
+            if (!m_player.Spend(ResourceType.SOFT_CURRENCY, GameData.Int(row["price"])))
             {
                 return MessageHandler.Reply(request, MessageId.GP_CHARACTER_CREATE_RSP, ErrorCode.RESOURCE_NOT_ENOUGH, null);
             }
@@ -90,13 +90,13 @@ namespace SmashGameServer
             attributes.agility_f = Config(cfg, "InitialAgility");
             attributes.baseHp = attributes.defense_f;
             ElementType element = (ElementType)Enum.Parse(typeof(ElementType), cfg.GetProperty("element").GetString());
-            int skin = req.skinSpecified ? req.skin : Int(row["skin"]);
-            CharacterData created = m_player.CreateCharacter(slot, req.character_index, skin, req.nick_name, Math.Max(1, Int(row["monsterLevel"])), attributes, element);
+            int skin = req.skinSpecified ? req.skin : GameData.Int(row["skin"]);
+            CharacterData created = m_player.CreateCharacter(slot, req.character_index, skin, req.nick_name, Math.Max(1, GameData.Int(row["monsterLevel"])), attributes, element);
             foreach (Dictionary<string, string> level in m_data.Rows("chaos/levels"))
             {
-                if (Int(level["level"]) <= created.level)
+                if (GameData.Int(level["level"]) <= created.level)
                 {
-                    created.skillTreeData.skillPoint += Int(level["skillPoints"]);
+                    created.skillTreeData.skillPoint += GameData.Int(level["skillPoints"]);
                 }
             }
             return MessageHandler.Reply(request, MessageId.GP_CHARACTER_CREATE_RSP, new MessageBody());
@@ -125,7 +125,7 @@ namespace SmashGameServer
             {
                 error = ErrorCode.FAIL;
             }
-            else if (!m_player.Spend(ResourceType.SOFT_CURRENCY, Int(rows[req.slotId]["cost"])))
+            else if (!m_player.Spend(ResourceType.SOFT_CURRENCY, GameData.Int(rows[req.slotId]["cost"])))
             {
                 error = ErrorCode.RESOURCE_NOT_ENOUGH;
             }
@@ -222,13 +222,13 @@ namespace SmashGameServer
             List<int> items = new List<int>();
             foreach (string column in new[] { "item1id", "item2id", "item3id", "item4id" })
             {
-                if (Int(row[column]) != 0)
+                if (GameData.Int(row[column]) != 0)
                 {
-                    items.Add(Int(row[column]));
+                    items.Add(GameData.Int(row[column]));
                 }
             }
             if (items.Exists(tid => m_player.ItemStack(tid) < items.FindAll(t => t == tid).Count)
-                || !m_player.Spend(ResourceType.SOFT_CURRENCY, Int(row["price"])))
+                || !m_player.Spend(ResourceType.SOFT_CURRENCY, GameData.Int(row["price"])))
             {
                 return MessageHandler.Reply(request, MessageId.GP_SKIN_BUY_RSP, ErrorCode.RESOURCE_NOT_ENOUGH, null);
             }
@@ -307,9 +307,9 @@ namespace SmashGameServer
             bool reachable = requirement == null;
             foreach (string id in requirement == null ? new string[0] : requirement["preRequisiteNodeIds"].Split(';'))
             {
-                reachable |= !tree.Exists(n => n["nodeId"] == id) || NodeData(character, Int(id)) > 0;
+                reachable |= !tree.Exists(n => n["nodeId"] == id) || NodeData(character, GameData.Int(id)) > 0;
             }
-            if (character.skillTreeData.skillPoint <= 0 || !tree.Exists(n => Int(n["nodeId"]) == req.skillNodeId)
+            if (character.skillTreeData.skillPoint <= 0 || !tree.Exists(n => GameData.Int(n["nodeId"]) == req.skillNodeId)
                 || NodeData(character, req.skillNodeId) > 0 || !reachable)
             {
                 return MessageHandler.Reply(request, MessageId.GP_SKILLTREE_ADD_POINT_RSP, ErrorCode.FAIL, body);
@@ -333,7 +333,7 @@ namespace SmashGameServer
         {
             foreach (Dictionary<string, string> row in m_data.Rows("chaos/skin_cfg"))
             {
-                if (Int(row["characterIndex"]) == index && Int(row["skinIndex"]) == skin)
+                if (GameData.Int(row["characterIndex"]) == index && GameData.Int(row["skinIndex"]) == skin)
                 {
                     return row;
                 }
@@ -348,7 +348,7 @@ namespace SmashGameServer
         {
             foreach (Dictionary<string, string> row in m_data.Rows("chaos/aniform_shop_cfg"))
             {
-                if (Int(row["division"]) == m_player.ClassDivision && Int(row["monsterTypeIndex"]) == index)
+                if (GameData.Int(row["division"]) == m_player.ClassDivision && GameData.Int(row["monsterTypeIndex"]) == index)
                 {
                     return row;
                 }
@@ -380,11 +380,6 @@ namespace SmashGameServer
                 }
             }
             return 0f;
-        }
-
-        private static int Int(string field)
-        {
-            return string.IsNullOrEmpty(field) ? 0 : int.Parse(field, CultureInfo.InvariantCulture);
         }
     }
 }

@@ -55,24 +55,23 @@ namespace SmashGameServer
             reward.reason = RewardReason.NORMAL;
             if (won)
             {
-                int xp = OpponentRequests.Int(row["baseXp"]);
-                int fame = OpponentRequests.Int(row["fame"]);
+                int xp = GameData.Int(row["baseXp"]);
+                int fame = GameData.Int(row["fame"]);
                 m_player.AddExp(character.character_id, xp);
                 m_player.AddFame(fame);
-                reward.entries.Add(Entry(RewardType.REWARD_XP, xp));
-                reward.entries.Add(Entry(RewardType.REWARD_FAME, fame));
+                reward.entries.Add(Rewards.Entry(RewardType.REWARD_XP, xp));
+                reward.entries.Add(Rewards.Entry(RewardType.REWARD_FAME, fame));
             }
             string rewards = won ? row["winRewards"] : row["loseRewards"];
-            Rewards.Pay(m_player, rewards, character.character_id);
-            AddEntries(reward, rewards);
+            Rewards.Pay(m_player, rewards, character.character_id, reward);
             int skillPoints = m_player.LevelUp(character, m_data.Rows("chaos/levels"));
             if (skillPoints > 0)
             {
-                reward.entries.Add(Entry(RewardType.REWARD_SKILLPOINT, skillPoints));
+                reward.entries.Add(Rewards.Entry(RewardType.REWARD_SKILLPOINT, skillPoints));
             }
 
             FightType type = OpponentRequests.TypeOf(row);
-            int division = OpponentRequests.Int(row["classDivision"]);
+            int division = GameData.Int(row["classDivision"]);
             if (won)
             {
                 CountWin(type, division);
@@ -88,17 +87,9 @@ namespace SmashGameServer
 
             // The fight ends here, once all it brought is kept.
             m_player.FightOpponentId = 0;
-            GpCommitFightRsp rsp = new GpCommitFightRsp();
-            rsp.updated_user_data = m_player.BuildUserData();
-            rsp.character_exts.AddRange(m_player.BuildCharacterExts(m_data.Rows("chaos/levels")));
+            GpCommitFightRsp rsp = CommitRsp(req, type);
             rsp.rewards.Add(reward);
-            rsp.result = req.result;
-            rsp.fightType = type;
-            rsp.attacker_id = req.attacker_id;
-            rsp.rank = (int)(won ? Rank(req.hp_value, req.total_hp_value) : FightRank.C);
-            MessageBody body = new MessageBody();
-            body.gp_commit_fight_rsp = rsp;
-            return MessageHandler.Reply(request, MessageId.GP_COMMIT_FIGHT_RSP, body);
+            return Reply(request, rsp);
         }
 
         /// <summary>
@@ -131,13 +122,7 @@ namespace SmashGameServer
             // The fight ends here, once it is counted.
             m_player.FightOpponentId = 0;
             m_player.FightOpponentUserId = 0;
-            GpCommitFightRsp rsp = new GpCommitFightRsp();
-            rsp.updated_user_data = m_player.BuildUserData();
-            rsp.character_exts.AddRange(m_player.BuildCharacterExts(m_data.Rows("chaos/levels")));
-            rsp.result = req.result;
-            rsp.fightType = (FightType)req.fight_type;
-            rsp.attacker_id = req.attacker_id;
-            rsp.rank = (int)(won ? Rank(req.hp_value, req.total_hp_value) : FightRank.C);
+            GpCommitFightRsp rsp = CommitRsp(req, (FightType)req.fight_type);
             rsp.friendCharacterDesc = FriendRequests.Desc(owner, opponent);
             foreach (SocialNetworkType type in Enum.GetValues(typeof(SocialNetworkType)))
             {
@@ -146,6 +131,27 @@ namespace SmashGameServer
                     rsp.friendOpenId = owner.SocialId(type);
                 }
             }
+            return Reply(request, rsp);
+        }
+
+        /// <summary>
+        /// The answer to a committed fight of that type: the player's data as it is now, and the
+        /// fight's result and rank.
+        /// </summary>
+        private GpCommitFightRsp CommitRsp(GpCommitFightReq req, FightType type)
+        {
+            GpCommitFightRsp rsp = new GpCommitFightRsp();
+            rsp.updated_user_data = m_player.BuildUserData();
+            rsp.character_exts.AddRange(m_player.BuildCharacterExts(m_data.Rows("chaos/levels")));
+            rsp.result = req.result;
+            rsp.fightType = type;
+            rsp.attacker_id = req.attacker_id;
+            rsp.rank = (int)(req.result == FightResultType.WIN ? Rank(req.hp_value, req.total_hp_value) : FightRank.C);
+            return rsp;
+        }
+
+        private static Message Reply(Message request, GpCommitFightRsp rsp)
+        {
             MessageBody body = new MessageBody();
             body.gp_commit_fight_rsp = rsp;
             return MessageHandler.Reply(request, MessageId.GP_COMMIT_FIGHT_RSP, body);
@@ -165,7 +171,7 @@ namespace SmashGameServer
             {
                 int beaten = Count(m_player.BossFight, division);
                 int bosses = m_data.Rows(OpponentRequests.OPPONENTS).FindAll(r => OpponentRequests.TypeOf(r) == FightType.BossFight
-                    && OpponentRequests.Int(r["classDivision"]) == division).Count;
+                    && GameData.Int(r["classDivision"]) == division).Count;
                 if (beaten == bosses && division == m_player.ClassDivision && division + 1 < m_data.Rows("chaos/arenas_cfg").Count)
                 {
                     m_player.PromoteClassDivision();
@@ -189,40 +195,6 @@ namespace SmashGameServer
         {
             float left = totalHp > 0 ? (float)hp / totalHp : 0f;
             return left >= 0.9f ? FightRank.S : left >= 0.6f ? FightRank.A : left >= 0.3f ? FightRank.B : FightRank.C;
-        }
-
-        /// <summary>
-        /// The entries of a reward string (Rewards' form) as the game's RewardMgr reads them.
-        /// </summary>
-        private static void AddEntries(Reward reward, string rewards)
-        {
-            if (string.IsNullOrEmpty(rewards))
-            {
-                return;
-            }
-            foreach (string part in rewards.Split('#'))
-            {
-                string[] values = part.Split(';');
-                switch (values[0])
-                {
-                    case "SoftCurrency": reward.entries.Add(Entry(RewardType.REWARD_SOFT_CURRENCY, int.Parse(values[1]))); break;
-                    case "HardCurrency": reward.entries.Add(Entry(RewardType.REWARD_HARD_CURRENCY, int.Parse(values[1]))); break;
-                    case "XP": reward.entries.Add(Entry(RewardType.REWARD_XP, int.Parse(values[1]))); break;
-                    case "Item":
-                        RewardEntry item = Entry(RewardType.REWARD_ITEM, int.Parse(values[1]));
-                        item.value2 = int.Parse(values[2]);
-                        reward.entries.Add(item);
-                        break;
-                }
-            }
-        }
-
-        private static RewardEntry Entry(RewardType type, int value)
-        {
-            RewardEntry entry = new RewardEntry();
-            entry.type = type;
-            entry.value1 = value;
-            return entry;
         }
     }
 }

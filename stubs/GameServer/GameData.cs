@@ -1,6 +1,7 @@
 // Stands in for the game's server: its read of the game's data, the same files the game reads
 // (the data folder's android/<bundle>/<name>.csv and .asset), and its own tables (server/).
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text.Json;
 
@@ -64,6 +65,14 @@ namespace SmashGameServer
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// A table's field as a number; an empty field is 0.
+        /// </summary>
+        public static int Int(string field)
+        {
+            return string.IsNullOrEmpty(field) ? 0 : int.Parse(field, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -52,7 +52,7 @@ namespace SmashGameServer
             GpNewListCharacterRsp rsp = new GpNewListCharacterRsp();
             foreach (Dictionary<string, string> row in m_data.Rows(OPPONENTS))
             {
-                if (Int(row["classDivision"]) > req.class_division)
+                if (GameData.Int(row["classDivision"]) > req.class_division)
                 {
                     continue;
                 }
@@ -90,28 +90,19 @@ namespace SmashGameServer
             }
             CharacterData character = req == null ? null : m_player.Character(req.selfCharacterId);
             Dictionary<string, string> row = req == null ? null : m_data.Row(OPPONENTS, "id", req.character_index.ToString(CultureInfo.InvariantCulture));
-            if (character == null || row == null || Int(row["classDivision"]) > m_player.ClassDivision)
+            if (character == null || row == null || GameData.Int(row["classDivision"]) > m_player.ClassDivision)
             {
                 return MessageHandler.Reply(request, MessageId.GP_CHARACTER_DATA_RSP, ErrorCode.CHARACTER_NOT_EXIST, null);
             }
-            if (!m_player.Spend(ResourceType.SOFT_CURRENCY, Int(row["costSoftCurrency"])))
+            if (!m_player.Spend(ResourceType.SOFT_CURRENCY, GameData.Int(row["costSoftCurrency"])))
             {
                 return MessageHandler.Reply(request, MessageId.GP_CHARACTER_DATA_RSP, ErrorCode.RESOURCE_NOT_ENOUGH, null);
             }
-            m_player.FightOpponentId = Int(row["id"]);
+            m_player.FightOpponentId = GameData.Int(row["id"]);
 
             Dictionary<string, string> lent = req.my_character_index == req.selfCharacterId ? null
                 : m_data.Row(OPPONENTS, "id", req.my_character_index.ToString(CultureInfo.InvariantCulture));
-            GpCharacterDataRsp rsp = new GpCharacterDataRsp();
-            rsp.character_data = Data(row, character);
-            rsp.my_character_data = lent == null ? character : Data(lent, character);
-            for (int i = 0; i < (int)ResourceType.COUNT; i++)
-            {
-                rsp.resources.Add(m_player.Resource((ResourceType)i));
-            }
-            MessageBody body = new MessageBody();
-            body.gp_character_data_rsp = rsp;
-            return MessageHandler.Reply(request, MessageId.GP_CHARACTER_DATA_RSP, body);
+            return CharacterDataReply(request, Data(row, character), lent == null ? character : Data(lent, character));
         }
 
         /// <summary>
@@ -131,9 +122,18 @@ namespace SmashGameServer
             m_player.FightOpponentId = opponent.character_id;
             m_player.FightOpponentUserId = owner.UserId;
 
+            return CharacterDataReply(request, opponent, character);
+        }
+
+        /// <summary>
+        /// The answer to GP_CHARACTER_DATA_REQ: the opponent, the Aniform the player fights with,
+        /// and the player's resources left.
+        /// </summary>
+        private Message CharacterDataReply(Message request, CharacterData opponent, CharacterData mine)
+        {
             GpCharacterDataRsp rsp = new GpCharacterDataRsp();
             rsp.character_data = opponent;
-            rsp.my_character_data = character;
+            rsp.my_character_data = mine;
             for (int i = 0; i < (int)ResourceType.COUNT; i++)
             {
                 rsp.resources.Add(m_player.Resource((ResourceType)i));
@@ -158,7 +158,7 @@ namespace SmashGameServer
             {
                 return MessageHandler.Reply(request, MessageId.GP_TUTORIAL_DATA_RSP, ErrorCode.CHARACTER_NOT_EXIST, null);
             }
-            m_player.FightOpponentId = Int(row["id"]);
+            m_player.FightOpponentId = GameData.Int(row["id"]);
 
             GpTutorialDataRsp rsp = new GpTutorialDataRsp();
             rsp.tutorialData = Data(row, m_player.Characters[0]);
@@ -181,21 +181,21 @@ namespace SmashGameServer
             CharacterDesc desc = new CharacterDesc();
             desc.user_id = 0;
             desc.user_name = row["userName"];
-            desc.character_id = Int(row["id"]);
-            desc.index = Int(row["index"]);
+            desc.character_id = GameData.Int(row["id"]);
+            desc.index = GameData.Int(row["index"]);
             desc.level = Level(row, character);
-            desc.name = (Int(row["family"]) << 16) | Int(row["given"]);
+            desc.name = (GameData.Int(row["family"]) << 16) | GameData.Int(row["given"]);
             desc.attributes = Attributes(row, character);
-            desc.icon = Int(row["icon"]);
+            desc.icon = GameData.Int(row["icon"]);
             desc.statistic = PlayerState.NewStatistic();
-            desc.skin = Int(row["skin"]);
-            desc.class_division = Int(row["classDivision"]);
+            desc.skin = GameData.Int(row["skin"]);
+            desc.class_division = GameData.Int(row["classDivision"]);
             desc.fight_type = (int)TypeOf(row);
             desc.elementType = Element(desc.index);
-            desc.arena = Int(row["arena"]);
-            desc.baseXp = Int(row["baseXp"]);
-            desc.fame = Int(row["fame"]);
-            desc.costSoftCurrency = Int(row["costSoftCurrency"]);
+            desc.arena = GameData.Int(row["arena"]);
+            desc.baseXp = GameData.Int(row["baseXp"]);
+            desc.fame = GameData.Int(row["fame"]);
+            desc.costSoftCurrency = GameData.Int(row["costSoftCurrency"]);
             return desc;
         }
 
@@ -208,16 +208,16 @@ namespace SmashGameServer
             leaderboard.baseLeaderBoardData = new BaseLeaderboardData();
 
             CharacterData data = new CharacterData();
-            data.character_id = Int(row["id"]);
-            data.index = Int(row["index"]);
-            data.skin = Int(row["skin"]);
-            data.name = (Int(row["family"]) << 16) | Int(row["given"]);
+            data.character_id = GameData.Int(row["id"]);
+            data.index = GameData.Int(row["index"]);
+            data.skin = GameData.Int(row["skin"]);
+            data.name = (GameData.Int(row["family"]) << 16) | GameData.Int(row["given"]);
             data.level = Level(row, character);
             data.attributes = Attributes(row, character);
             data.hp_value = (int)data.attributes.baseHp;
             data.statistic = PlayerState.NewStatistic();
             data.limit = new CharacterLimitationData();
-            data.class_division = Int(row["classDivision"]);
+            data.class_division = GameData.Int(row["classDivision"]);
             data.elementType = Element(data.index);
             data.leaderBoardInfo = leaderboard;
             data.skillTreeData = new SkillTreeData();
@@ -226,12 +226,12 @@ namespace SmashGameServer
 
         private static int Level(Dictionary<string, string> row, CharacterData character)
         {
-            return Math.Max(1, character.level + Int(row["levelOffset"]));
+            return Math.Max(1, character.level + GameData.Int(row["levelOffset"]));
         }
 
         private static CharacterAttributesData Attributes(Dictionary<string, string> row, CharacterData character)
         {
-            float power = Int(row["power"]) / 100f;
+            float power = GameData.Int(row["power"]) / 100f;
             CharacterAttributesData attributes = new CharacterAttributesData();
             attributes.strength_f = character.attributes.strength_f * power;
             attributes.defense_f = character.attributes.defense_f * power;
@@ -244,11 +244,6 @@ namespace SmashGameServer
         {
             string element = m_data.Asset("chaos/monster_config").RootElement.GetProperty("characters")[index].GetProperty("element").GetString();
             return (ElementType)Enum.Parse(typeof(ElementType), element);
-        }
-
-        public static int Int(string field)
-        {
-            return string.IsNullOrEmpty(field) ? 0 : int.Parse(field, CultureInfo.InvariantCulture);
         }
     }
 }
