@@ -198,7 +198,7 @@ public class FightTests : EngineTest
     /// <summary>
     /// Swipes until the fight is won and its result committed.
     /// </summary>
-    static void Strike(HostPlayer host, PlayerState player)
+    internal static void Strike(HostPlayer host, PlayerState player)
     {
         string[] swipes = { "left", "right", "up", "down" };
         for (int i = 0; i < 200 && !IsShown(UIObjects.UIScreen.FightVictory); i++)

@@ -409,12 +409,7 @@ public class ProgressionTests : EngineTest
             // to the server when the fight unloads.
             m_host.Run("click DialogMission/Panel/ButtonClose", "wait 1", "click Main/Menu/Items/ButtonSmash", "wait 3");
             FightTests.StartPitFight(m_host, "Easy");
-            string[] swipes = { "left", "right", "up", "down" };
-            for (int i = 0; i < 200 && !FightTests.IsShown(UIObjects.UIScreen.FightVictory); i++)
-            {
-                m_host.Run("swipe " + swipes[i % swipes.Length], "wait 0.5");
-            }
-            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.FightVictory) && m_player.FightOpponentId == 0, 120f));
+            FightTests.Strike(m_host, m_player);
 
             // The result's Continue and the opponent list's Back lead to the main menu, where the
             // missions pop up; Winner's reward (100 crystals) is paid once, a second tap while it
@@ -526,12 +521,7 @@ public class ProgressionTests : EngineTest
             m_host.Run("click " + FRIEND, "wait 1", "click " + FRIEND + "/ButtonFight", "wait 1");
             Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, 60f));
             Assert.Equal(firstName, FightMgr.Instance.OpponentInfo.ownerName);
-            string[] swipes = { "left", "right", "up", "down" };
-            for (int i = 0; i < 200 && !FightTests.IsShown(UIObjects.UIScreen.FightVictory); i++)
-            {
-                m_host.Run("swipe " + swipes[i % swipes.Length], "wait 0.5");
-            }
-            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.FightVictory) && m_player.FightOpponentId == 0, 120f));
+            FightTests.Strike(m_host, m_player);
 
             // Committed on both Aniforms; the friend list keeps the friend's loss.
             Assert.Equal(1, m_player.Characters[0].statistic.manual_statistic.victory_count);
