@@ -195,6 +195,55 @@ public class FightTests : EngineTest
         });
     }
 
+    [Fact]
+    public void ATournamentRoundWonLeadsToTheNextRoundAndTheDailyFightIsFoughtWithTheLentAniform()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            // Crystals for the first round's fee (1100); the daily fight opens once a boss of
+            // division 1 is beaten (chaos/unlockFight's ChallangeFight).
+            BootTests.BootToMainMenu(data);
+            player.AddResource(ResourceType.SOFT_CURRENCY, 100);
+            player.BossFight.AddRange(new[] { 0, 1 });
+            HostPlayer host = OpenOpponentList(player);
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click " + ALPHA + "Fights/Tournament", "wait 1");
+            StartFight(host);
+            Assert.Equal("Odo", FightMgr.Instance.OpponentInfo.ownerName);
+            Strike(host, player);
+
+            // The round won (fee 1100, winRewards SoftCurrency;80) is the tournament's progress:
+            // the list's tournament is the second round.
+            Assert.Equal(1, Assert.Single(player.TournamentFight));
+            Assert.Equal(130, player.Resource(ResourceType.SOFT_CURRENCY));
+            Continue(host, "FightVictory");
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            string screen = host.Run("click " + ALPHA + "Fights/Tournament", "wait 1", "screen");
+            Assert.Contains(DETAIL + "Tournament/Round  \"Round [55E3FF]2/3\"", screen);
+            Assert.Contains(DETAIL + "Cost/Label  \"1150\"", screen);
+            Assert.Equal("Kesh", OpponentMgr.Instance.selectedOpponent.ownerName);
+
+            // The daily fight: Nyx against the Aniform the server lends (Bramble Hopper), whose HP
+            // left isn't the player's Aniform's; the win pays SoftCurrency;150, and the next daily
+            // fight is a day away.
+            int hp = Assert.Single(player.Characters).hp_value;
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("click " + ALPHA + "Fights/Daily", "wait 1");
+            StartFight(host);
+            Assert.Contains("Fight/HpBars/Player1Icon/AniformPlate/Name  \"Bramble Hopper\"", host.Run("screen"));
+            Strike(host, player);
+            Assert.Equal(280, player.Resource(ResourceType.SOFT_CURRENCY));
+            Assert.Equal(hp, player.Characters[0].hp_value);
+            Continue(host, "FightVictory");
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            screen = host.Run("click " + ALPHA + "Fights/Daily", "wait 1", "screen");
+            Assert.Contains(DETAIL + "Daily/Time  \"23:5", screen);
+            Assert.Contains(DETAIL + "ButtonStartFight  [button, disabled]", screen);
+        });
+    }
+
     /// <summary>
     /// Swipes until the fight is won and its result committed.
     /// </summary>

@@ -22,7 +22,8 @@ namespace SmashGameServer
 
         /// <summary>
         /// GP_COMMIT_FIGHT_REQ: the fight of the Aniform defender_character_id against the opponent
-        /// last handed out. It keeps the HP the Aniform has left. A win pays the opponent's baseXp
+        /// last handed out. It keeps the HP the Aniform has left (not in a daily fight, fought with a
+        /// lent Aniform). A win pays the opponent's baseXp
         /// and fame and its winRewards, a loss or surrender its loseRewards (Rewards' form); the
         /// Aniform goes up a level for each full level of experience (chaos/levels), with the new
         /// levels' skill points. A win counts on the player's progress: pit fights won, the
@@ -48,7 +49,11 @@ namespace SmashGameServer
             {
                 return MessageHandler.Reply(request, MessageId.GP_COMMIT_FIGHT_RSP, ErrorCode.CHARACTER_NOT_EXIST, null);
             }
-            character.hp_value = Math.Max(0, req.hp_value);
+            FightType type = OpponentRequests.TypeOf(row);
+            if (type != FightType.DailyFight)
+            {
+                character.hp_value = Math.Max(0, req.hp_value);
+            }
 
             bool won = req.result == FightResultType.WIN;
             Reward reward = new Reward();
@@ -70,7 +75,6 @@ namespace SmashGameServer
                 reward.entries.Add(Rewards.Entry(RewardType.REWARD_SKILLPOINT, skillPoints));
             }
 
-            FightType type = OpponentRequests.TypeOf(row);
             int division = GameData.Int(row["classDivision"]);
             if (won)
             {
