@@ -171,8 +171,8 @@ public class FightTests : EngineTest
             Assert.Equal(2, character.level);
             Assert.Equal(15, character.exp);
             Assert.Equal(3, character.skillTreeData.skillPoint);
-            Assert.Equal(150, PlayerDataMgr.Instance.CharacterMaxXp);
             Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("FightVictory/Continue/ButtonContinue") != null, MAX_SECONDS));
+            Assert.Equal(150, PlayerDataMgr.Instance.CharacterMaxXp);
             Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click FightVictory/Continue/ButtonContinue", "wait 1");
             Assert.Equal(UIObjects.UIScreen.MonsterLevelUp, TUIScreenMgr.Instance.GetCurrentScreen());
