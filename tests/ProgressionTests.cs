@@ -18,6 +18,8 @@ public class ProgressionTests : EngineTest
     {
         // A social network's account signed in by an earlier test lives on in a static.
         SocialNetworkFactory.SocialInstance(SocialNetworkType.FACEBOOK).SetExpired();
+        // So does the leaderboard tutorial's step, which a new start of the game begins at 0.
+        TutorialLeaderBoard.s_step = 0;
     }
 
     public override void Dispose()
@@ -290,6 +292,70 @@ public class ProgressionTests : EngineTest
             BitFlags events = new BitFlags();
             events.Set(m_player.EventFlags);
             Assert.True(events.GetFlag((int)TutorialEventFlag.MissionTutorialStart));
+        });
+    }
+
+    [Fact]
+    public void TheDivisionsLastBossBeatenTakesThePlayerUpADivisionWhereTheMissionsOpen()
+    {
+        const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
+        // A tap once UIButtonImprove's global cooldown (0.5 s of the wall clock) is over and a frame
+        // has let the wall-clock tweens end; answers the screen.
+        Func<string, string> Tap = path =>
+        {
+            Thread.Sleep(600);
+            return m_host.Run("wait 0.1", "click " + path, "wait 1", "screen");
+        };
+        Play(() =>
+        {
+            // Division 0's pit fights and tournament rounds won, three of its four bosses beaten; the
+            // practice fight's commit brings them.
+            m_player.PitFightWinCount = 3;
+            m_player.TournamentFight.Add(3);
+            m_player.BossFight.Add(3);
+            BootTests.PlayPracticeFight(m_host, m_player);
+            Tap("Main/Menu/Items/ButtonSmash");
+
+            // The Boss tab holds the last boss, whose Start brings the sponsor's lines, then the boss's
+            // introduction, then the fight.
+            Tap("OpponentSelection/Scenes/Grid/Alpha/Fights/Boss");
+            Assert.Equal("Matron Ashka", OpponentMgr.Instance.selectedOpponent.ownerName);
+            string screen = Tap("OpponentSelection/Scenes/Grid/Alpha/Unlocked/Detail/ButtonStartFight");
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_AlphaFirstFinalBossFight0") + "\"", screen);
+            for (int i = 0; i < 3 && FightTests.IsShown(UIObjects.UIScreen.TutorialIntroduceDialog); i++)
+            {
+                screen = Tap("TutorialIntroduceDialog/Content/ButtonOK");
+            }
+            Assert.Contains("ScreenBossFight/Boss/Name  \"Matron Ashka\"", screen);
+            Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, 60f));
+            FightTests.Strike(m_host, m_player);
+            Assert.Equal(1, m_player.ClassDivision);
+
+            // The result, then the level up its XP brings, lead to the boss-win dialog, whose Skip
+            // ends it on the opponent list, now with division 1's arena open and the leaderboard
+            // tutorial that the division's fourth boss brings.
+            Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("FightVictory/Continue/ButtonContinue") != null, 60f));
+            Tap("FightVictory/Continue/ButtonContinue");
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.TutorialIntroduceDialog) && LevelUpScreenMgr.Instance.isFinished, 60f));
+            Tap("TutorialIntroduceDialog/Content/ButtonOK");
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.MonsterLevelUp), 60f));
+            screen = Tap("MonsterLevelUp/Continue/ButtonContinue");
+            Assert.Contains("DialogBossFightWin/Main/Talk/FinalLabel  \"" + Localization.Localize("FightBossWinDesc_124") + "\"", screen);
+            Tap("DialogBossFightWin/ButtonSkip");
+            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.TutorialIntroduceDialog), 60f));
+            screen = m_host.Run("wait 1", "screen");
+            Assert.Equal(1, PlayerDataMgr.Instance.ClassDivision);
+            Assert.Contains("OpponentSelection/Scenes/Grid/Beta/Fights/Boss  [button]", screen);
+            Assert.Contains(MESSAGE + Localization.Localize("LeaderBoardTutorial_01") + "\"", screen);
+            Assert.DoesNotContain("== MonsterLevelUp", screen);
+
+            // The main menu shows the Missions item; the next start lists the missions.
+            Tap("TutorialIntroduceDialog/Content/ButtonOK");
+            BootTests.LeaveOpponentList(m_host);
+            Assert.Contains("Main/Menu/Items/ButtonMission  [button]", m_host.Run("screen"));
+            Restart(UIObjects.UIScreen.Main);
+            screen = Tap("Main/Menu/Items/ButtonMission");
+            Assert.Contains("DialogMission/Panel/Missions/MissionItem_000/Title  \"Winner\"", screen);
         });
     }
 

@@ -238,7 +238,10 @@ public static class MessageBox
 
     public static void ShowDialogBossFightWin(OpponentInfo opponent, OpponentInfo finalBoss, Texture sceneBackground, string sceneName, string sceneTag)
     {
-        FightBossWin dialog = OpenDialog<FightBossWin>(UIObjects.UIScreen.DialogBossFightWin);
+        // The result (or level-up) screen gives way to the dialog, as FightMgr's screen-change handler expects.
+        TUIScreenMgr.Instance.SwitchScreen(UIObjects.UIScreen.DialogBossFightWin, false);
+        GameObject go = ScreenFactory.Instance.LoadElement(UIObjects.UIScreen.DialogBossFightWin, true);
+        FightBossWin dialog = go == null ? null : go.GetComponent<FightBossWin>();
         if (dialog == null)
         {
             return;
