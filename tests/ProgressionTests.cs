@@ -20,6 +20,8 @@ public class ProgressionTests : EngineTest
         SocialNetworkFactory.SocialInstance(SocialNetworkType.FACEBOOK).SetExpired();
         // So does the leaderboard tutorial's step, which a new start of the game begins at 0.
         TutorialLeaderBoard.s_step = 0;
+        // And the leaderboards the game keeps for a while, which a new start hasn't fetched yet.
+        LeaderboardCondition.jockeyData = null;
     }
 
     public override void Dispose()
