@@ -150,8 +150,10 @@ public class BootTests : EngineTest
     /// A new player's practice fight, where the main menu leads after the first run: Smash starts
     /// it; the player reads the trainer's lines, blocks and dodges as the lessons show, strikes
     /// otherwise, and wins (a fall only brings the trainer's comfort and a revive); the
-    /// result's Continue opens the opponent list on the map of its arenas, which Back closes before
-    /// it returns to the main menu, whose items are free from then on.
+    /// result's Continue opens the opponent list on the map of its arenas, this once: the sponsor's
+    /// two lines while Back is hidden, then the grey-out over the player's arena, which a first tap
+    /// chooses and a second opens; the list's Back returns to the main menu, whose items are free
+    /// from then on.
     /// </summary>
     internal static void PlayPracticeFight(HostPlayer player, PlayerState state)
     {
@@ -192,20 +194,28 @@ public class BootTests : EngineTest
         Assert.True(EngineLoop.RunUntil(() => state.FightOpponentId == 0 && ScreenView.Find(CONTINUE) != null, MAX_SECONDS));
         Thread.Sleep(BUTTON_COOLDOWN_MS);
         player.Run("click " + CONTINUE, "wait 3");
+        foreach (string line in new[] { "Big_Overview_Introduction_01", "Big_Overview_Introduction_02" })
+        {
+            Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("TutorialIntroduceDialog/Content/ButtonOK") != null, MAX_SECONDS));
+            Assert.Contains("LabelMessage  \"" + Localization.Localize(line) + "\"", player.Run("screen"));
+            Assert.Null(ScreenView.Find("OpponentSelection/Top/ButtonBack"));
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            player.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
+        }
+        GameObject arena = ScreenView.Find("OpponentSelection/Map/Alpha");
+        Assert.Same(arena, UIGreyOut.s_instance.hole.GetComponent<UIAnchor>().widgetContainer.gameObject);
+        player.Run("click OpponentSelection/Map/Alpha", "wait 1", "click OpponentSelection/Map/Alpha", "wait 2");
+        Assert.False(arena.activeInHierarchy);
         LeaveOpponentList(player);
     }
 
     /// <summary>
-    /// The opponent list's Back until the main menu is open: a first Back closes the arenas' map
-    /// where the list shows it.
+    /// The opponent list's Back, which returns to the main menu.
     /// </summary>
     internal static void LeaveOpponentList(HostPlayer player)
     {
-        for (int i = 0; i < 2 && !IsMainMenuOpen(); i++)
-        {
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
-            player.Run("click OpponentSelection/Top/ButtonBack", "wait 2");
-        }
+        Thread.Sleep(BUTTON_COOLDOWN_MS);
+        player.Run("click OpponentSelection/Top/ButtonBack", "wait 2");
         Assert.True(IsMainMenuOpen());
     }
 

@@ -313,6 +313,8 @@ public class FightActionTests : EngineTest
         BootTests.BootToMainMenu(data);
         BootTests.SetFlag(player.EventFlags, (int)TutorialEventFlag.Practice_Fight_Over);
         BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.PracticeFightOver);
+        BootTests.SetFlag(player.EventFlags, (int)TutorialEventFlag.Big_Overview_Introduction);
+        BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.ScreenMapTutorial);
         if (crystals >= 0)
         {
             player.Spend(ResourceType.SOFT_CURRENCY, player.Resource(ResourceType.SOFT_CURRENCY) - crystals);

@@ -39,14 +39,18 @@ public class FightTests : EngineTest
             BitFlags kept = new BitFlags();
             kept.Set(player.TutorialFlags);
             Assert.True(kept.GetFlag((int)ScriptMark.PracticeFightOver));
+            Assert.True(kept.GetFlag((int)ScriptMark.ScreenMapTutorial));
+            kept.Set(player.EventFlags);
+            Assert.True(kept.GetFlag((int)TutorialEventFlag.Big_Overview_Introduction));
             Assert.Equal(15, Assert.Single(player.Characters).exp);
             Assert.Equal(1050, player.Resource(ResourceType.SOFT_CURRENCY));
             Assert.True(PlayerDataMgr.Instance.GetEventFlag(TutorialEventFlag.Practice_Fight_Over));
 
-            // Smash then opens the opponent list.
+            // Smash then opens the opponent list, the map's tutorial over.
             Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
             Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
+            Assert.Null(ScreenView.Find("OpponentSelection/Map/Alpha"));
         });
     }
 
