@@ -226,7 +226,7 @@ public class FightTests : EngineTest
             Thread.Sleep(BUTTON_COOLDOWN_MS);
             string screen = host.Run("click " + ALPHA + "Fights/Tournament", "wait 1", "screen");
             Assert.Contains(DETAIL + "Tournament/Round  \"Round [55E3FF]2/3\"", screen);
-            Assert.Contains(DETAIL + "Cost/Label  \"100\"", screen);
+            Assert.Contains(DETAIL + "Cost/Label  \"80\"", screen);
             Assert.Equal("Kesh", OpponentMgr.Instance.selectedOpponent.ownerName);
 
             // The daily fight: Nyx against the Aniform the server lends (Bramble Hopper), whose HP
