@@ -169,6 +169,7 @@ public class EconomyTests : EngineTest
             string screen = m_host.Run("click Main/Menu/Items/ButtonBag", "wait 1", "screen");
             Assert.Contains("Bag/Inventories/Grid/Slot109", screen);
             Assert.DoesNotContain("Bag/Inventories/Grid/Slot110", screen);
+            Assert.Contains("Bag/Inventories/Grid/Locked000/Info/Price  \"50\"", screen);
 
             screen = m_host.Run("click Bag/Inventories/Grid/Locked000", "wait 2", "screen");
             Assert.Contains("Bag/Money/Label  \"950\"", screen);

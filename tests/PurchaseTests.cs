@@ -44,6 +44,7 @@ public class PurchaseTests : EngineTest
             string screen = host.Run("click ShopCurrency/Goods/Grid/Goods000", "wait 1", "screen");
             Assert.Contains("ShopCurrency/Goods/Grid/Goods000/Name  \"[FFFFFF]" + Localization.Localize("ItemName_CrystalPackage1") + "[-]\"", screen);
             Assert.Contains("ShopCurrency/Goods/Grid/Goods001", screen);
+            Assert.Contains("ShopCurrency/Goods/Grid/Goods000/Buttons/ButtonBuy1/Price  \"6\"", screen);
             int crystals = PlayerDataMgr.Instance.SoftCurrency;
 
             // The store stand-in answers unpaid: the purchase fails and nothing reaches the server.

@@ -185,6 +185,24 @@ public class SettingsTests : EngineTest
     }
 
     [Fact]
+    public void TheBackKeyAsksToQuitOnTheMainMenuAndGoesBackFromALabScreen()
+    {
+        BootTests.WithServer(m_data, m_player, () =>
+        {
+            BootTests.BootToMainMenu(m_data);
+            string screen = m_host.Run("key Escape", "wait 1", "screen");
+            Assert.Contains("DialogPrompt/LabelMessage  \"Do you want to quit the game?\"", screen);
+            Thread.Sleep(200);
+            screen = m_host.Run("click DialogPrompt/ButtonNo", "wait 1", "click Main/Menu/Items/ButtonMyLab", "wait 3", "screen");
+            Assert.Contains("== ViewCharacter (current)", screen);
+            screen = m_host.Run("key Escape", "wait 2", "screen");
+            Assert.Contains("== Main (current)", screen);
+            Assert.DoesNotContain("LabNavigationBar", screen);
+            Assert.False(EngineLoop.QuitRequested);
+        });
+    }
+
+    [Fact]
     public void ARequestFromASessionLoggedInElsewhereShowsTheMessageAndEndsTheGame()
     {
         BootTests.WithServer(m_data, m_player, () =>

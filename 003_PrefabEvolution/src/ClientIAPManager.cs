@@ -1,8 +1,8 @@
 /*
  * What the game's store wrappers share: one instance on its own GameObject, and the sale through
  * the store plug-in (StoreBilling). A paid purchase goes to the game server for checking in the
- * store's own message (SendPurchaseReq); the server's answer credits the crystals. No store prices
- * are known.
+ * store's own message (SendPurchaseReq); the server's answer credits the crystals. Prices are the
+ * store's.
  */
 using UnityEngine;
 
@@ -56,11 +56,11 @@ public abstract class ClientIAPManager<T> : MonoBehaviour, IPaymentService where
     }
 
     /// <summary>
-    /// Prices come from the store's product data, which no store answers here: 0, unknown.
+    /// The store's price of the goods tid's product, in tenths of its currency.
     /// </summary>
     public int GetPrice(int tid)
     {
-        return 0;
+        return StoreBilling.GetPrice(tid.ToString());
     }
 
     public void Fini()

@@ -46,5 +46,6 @@ public class InitMonsterMgr
         jumpFromViewCharacter = false;
         bool practiceFightOver = PlayerDataMgr.Instance.GetEventFlag(TutorialEventFlag.Practice_Fight_Over);
         TUIScreenMgr.Instance.SwitchScreen(practiceFightOver ? UIObjects.UIScreen.OpponentSelection : UIObjects.UIScreen.Main, false);
+        TUIScreenMgr.Instance.CloseScreen(UIObjects.UIScreen.CharacterSelection);
     }
 }

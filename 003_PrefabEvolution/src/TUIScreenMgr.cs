@@ -485,7 +485,7 @@ public class TUIScreenMgr : MonoBehaviour
         {
             return;
         }
-        SwitchScreen(cfg.parent);
+        SwitchScreen(cfg.parent, true);
     }
     public void Clear()
     {

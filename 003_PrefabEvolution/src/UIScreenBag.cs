@@ -55,6 +55,7 @@ public class UIScreenBag : MonoBehaviour
         if (lockedRowCount > 0)
         {
             uiInventoryLocked.Init(1);
+            uiInventoryLocked.Refresh();
         }
         m_uiInventories.SetModel(PlayerDataMgr.Instance.Inventory, ItemCategory.CATEGORY_COUNT , true);
 

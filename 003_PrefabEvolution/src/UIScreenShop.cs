@@ -57,7 +57,7 @@ public class UIScreenShop : MonoBehaviour
 			shopType = ShopIdToShopType(goods.shopId);
 		}
 
-		TUIScreenMgr.Instance.CloseAllScreens();
+		TUIScreenMgr.Instance.CloseAllScreens(true);
 		TUIScreenMgr.Instance.SwitchScreen(shopType, false);
 	}
 
