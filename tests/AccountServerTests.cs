@@ -3,11 +3,12 @@ using SmashGameServer;
 using Xunit;
 
 // The stand-in server's account rules under issue 14's jobs, asked as the game asks: one request in
-// the session of the account in play.
+// the session of the account logged in last.
 public class AccountServerTests
 {
     readonly PlayerState m_player = new PlayerState();
     readonly MessageHandler m_handler;
+    PlayerState m_account;
     readonly int m_now = MessageHandler.UnixNow();
 
     public AccountServerTests()
@@ -17,25 +18,22 @@ public class AccountServerTests
 
     int LogIn(string device)
     {
-        if (!m_player.KeepAccountOf(device, null))
-        {
-            m_player.CreateAccount(LoginType.LOGIN_COMMON, device, null);
-        }
-        m_player.StartSession(m_now);
-        return m_player.UserId;
+        m_account = m_player.AccountOf(device, null) ?? m_player.NewAccount(LoginType.LOGIN_COMMON, device, null);
+        m_account.StartSession(m_now);
+        return m_account.UserId;
     }
 
     Message Ask(MessageId id, MessageBody body)
     {
         Message request = new Message();
-        request.head = new MessageHead { message_id = id, user_id = m_player.UserId, session_id = m_player.SessionId };
+        request.head = new MessageHead { message_id = id, user_id = m_account.UserId, session_id = m_account.SessionId };
         request.body = body;
         return m_handler.Handle(request).message[0];
     }
 
     Message Bind(string snId, bool forced)
     {
-        LoginPlatformBindingReq req = new LoginPlatformBindingReq { loginType = LoginType.LOGIN_GOOGLE, snId = snId, serialNumber = m_player.LoginId };
+        LoginPlatformBindingReq req = new LoginPlatformBindingReq { loginType = LoginType.LOGIN_GOOGLE, snId = snId, serialNumber = m_account.LoginId };
         if (forced)
         {
             req.forced = true;
@@ -47,14 +45,12 @@ public class AccountServerTests
     public void ALinkCodeIsKeptTwoMinutesAndUsedOnce()
     {
         int first = LogIn("device-1");
-        string code = m_player.IssueLinkCode(m_now);
-        int second = LogIn("device-2");
+        string code = m_account.IssueLinkCode(m_now);
+        LogIn("device-2");
 
-        Assert.False(m_player.KeepAccountOfLinkCode(code, m_now + 120));
-        Assert.Equal(second, m_player.UserId);
-        Assert.True(m_player.KeepAccountOfLinkCode(code, m_now + 119));
-        Assert.Equal(first, m_player.UserId);
-        Assert.False(m_player.KeepAccountOfLinkCode(code, m_now + 119));
+        Assert.Null(m_account.AccountOfLinkCode(code, m_now + 120));
+        Assert.Equal(first, m_account.AccountOfLinkCode(code, m_now + 119).UserId);
+        Assert.Null(m_account.AccountOfLinkCode(code, m_now + 119));
     }
 
     [Fact]

@@ -509,19 +509,19 @@ public class ProgressionTests : EngineTest
         {
             // A second player starts on another device; the first one's Aniform has grown to level 7,
             // this one's to 6, above the table's opponents (5 at most).
-            PlayerState first = null;
+            PlayerState first = m_player;
             NewDevice("device-2");
-            first = m_player.OtherAccounts[0];
+            PlayerState second = m_player.Accounts[1];
             first.Characters[0].level = 7;
-            BootTests.PlayPracticeFight(m_host, m_player);
-            m_player.Characters[0].level = 6;
+            BootTests.PlayPracticeFight(m_host, second);
+            second.Characters[0].level = 6;
 
             // Jockeys by fame, the table's opponents among them (the strongest has 60): this player's
             // 70 first, the first player's 65 second.
-            m_player.AddFame(70);
+            second.AddFame(70);
             first.AddFame(65);
             string screen = m_host.Run("click Main/Menu/Items/ButtonLeaderboards", "wait 2", "screen");
-            Assert.Contains("ScreenLeaderboards" + WORLD + "LeaderboardJockeyItem_00/World/Name  \"" + m_player.UserName + "\"", screen);
+            Assert.Contains("ScreenLeaderboards" + WORLD + "LeaderboardJockeyItem_00/World/Name  \"" + second.UserName + "\"", screen);
             Assert.Contains("ScreenLeaderboards" + WORLD + "LeaderboardJockeyItem_00/World/MeIndex", screen);
             Assert.Contains("ScreenLeaderboards" + WORLD + "LeaderboardJockeyItem_01/World/Name  \"" + first.UserName + "\"", screen);
 
@@ -549,8 +549,8 @@ public class ProgressionTests : EngineTest
 
             // The server knew one of the two friends: the leaderboards open on the friends' grid.
             string screen = m_host.Run("click Main/Menu/Items/ButtonLeaderboards", "wait 2", "screen");
-            Assert.Contains(FRIENDS + "LeaderboardJockeyItem_00/Friend/Name  \"" + m_player.UserName + "\"", screen);
-            Assert.Contains(FRIENDS + "LeaderboardJockeyItem_01/Friend/Name  \"" + firstName + "\"", screen);
+            Assert.Contains(FRIENDS + "LeaderboardJockeyItem_00/Friend/Name  \"" + firstName + "\"", screen);
+            Assert.Contains(FRIENDS + "LeaderboardJockeyItem_01/Friend/Name  \"" + m_player.Accounts[1].UserName + "\"", screen);
             Assert.DoesNotContain(FRIENDS + "LeaderboardJockeyItem_02", screen);
             Assert.Equal(1, OpponentMgr.Instance.LoadFriendList().Length);
         });
@@ -568,13 +568,14 @@ public class ProgressionTests : EngineTest
             string firstName = m_player.UserName;
             NewDevice("device-2");
             ConnectFacebook("fb-second", "fb-first");
-            PlayerState first = m_player.OtherAccounts[0];
+            PlayerState first = m_player;
+            PlayerState second = m_player.Accounts[1];
             CharacterAttributesData weak = first.Characters[0].attributes;
             weak.strength_f /= 2;
             weak.defense_f /= 2;
             weak.agility_f /= 2;
             weak.baseHp /= 2;
-            BootTests.PlayPracticeFight(m_host, m_player);
+            BootTests.PlayPracticeFight(m_host, second);
 
             // Smash's opponent list, its Friends tab: the friend and their Aniform.
             Thread.Sleep(600);
@@ -589,10 +590,10 @@ public class ProgressionTests : EngineTest
             m_host.Run("click " + FRIEND, "wait 1", "click " + FRIEND + "/ButtonFight", "wait 1");
             Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, 60f));
             Assert.Equal(firstName, FightMgr.Instance.OpponentInfo.ownerName);
-            FightTests.Strike(m_host, m_player);
+            FightTests.Strike(m_host, second);
 
             // Committed on both Aniforms; the friend list keeps the friend's loss.
-            Assert.Equal(1, m_player.Characters[0].statistic.manual_statistic.victory_count);
+            Assert.Equal(1, second.Characters[0].statistic.manual_statistic.victory_count);
             Assert.Equal(1, first.Characters[0].statistic.ai_statistic.defeated_count);
             Assert.True(EngineLoop.RunUntil(() => OpponentMgr.Instance.LoadFriendList()[0].characterLostCount == 1, 10f));
 

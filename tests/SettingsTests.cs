@@ -137,7 +137,7 @@ public class SettingsTests : EngineTest
             m_host.Run("click Settings/Account/ButtonLink", "wait 1", "click DialogLink/ButtonAnotherDevice", "wait 1");
             screen = m_host.Run("type DialogEnterLinkCode/InputCode 0" + code, "click DialogEnterLinkCode/ButtonOK", "wait 2", "screen");
             Assert.Contains("DialogMessage/LabelMessage  \"This code is wrong or has expired.\"", screen);
-            Assert.NotEqual(account, m_player.UserId);
+            Assert.NotEqual(account, NetworkClient.Instance.UserId);
 
             Thread.Sleep(200);
             m_host.Run("click DialogMessage/ButtonOK", "wait 1");
@@ -166,8 +166,7 @@ public class SettingsTests : EngineTest
             m_host.Run("click DialogPrompt/ButtonYes", "wait 2");
             BootTests.PlayToMainMenu();
             Assert.NotEqual(deleted, NetworkClient.Instance.UserId);
-            Assert.NotEqual(deleted, m_player.UserId);
-            Assert.False(m_player.IsAccountOf(device, null) || m_player.IsOtherAccountOf(device));
+            Assert.Null(m_player.AccountOf(device, null));
 
             // Logout asks first; Back stays, Confirm ends the game.
             Thread.Sleep(200);
@@ -218,7 +217,7 @@ public class SettingsTests : EngineTest
             m_host.Run("click DialogSign/ButtonSign", "wait 2");
             Assert.Null(PlatformGoogle.Instance.snId);
             Assert.Null(m_player.SocialId(SocialNetworkType.FACEBOOK));
-            Assert.False(m_player.IsOtherAccountOf("google-7"));
+            Assert.Null(m_player.AccountOf("google-7", null));
 
             // Signed in by test code: the game binds both accounts to this game account.
             SocialSignIn.Account = network => new[] { "fb-" + network, "token" };

@@ -8,7 +8,7 @@ namespace SmashGameServer
     /// <summary>
     /// A device is the login id it logs in with (LoginMgr.currentLoginSerial, or a signed-in
     /// platform's id); these requests move login ids between the accounts PlayerState keeps. Each
-    /// comes from the session of the account in play.
+    /// comes from the session of the account m_player.
     /// </summary>
     public class AccountRequests
     {
@@ -30,10 +30,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleLinkcode(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             int now = MessageHandler.UnixNow();
             LoginLinkcodeRsp rsp = new LoginLinkcodeRsp();
             rsp.linkcode = m_player.IssueLinkCode(now);
@@ -48,26 +44,22 @@ namespace SmashGameServer
         /// <summary>
         /// LOGIN_LINKCODE_SUBMIT_REQ: a code still kept moves this device (the login id of the
         /// session's account, and the request's platform id) onto the account that made it; the
-        /// device logs in again. FAIL for a wrong or expired code.
+        /// device logs in again, in a new session of that account. FAIL for a wrong or expired code.
         /// </summary>
         private Message HandleLinkcodeSubmit(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             LoginLinkcodeSubmitReq req = request.body == null ? null : request.body.loginLinkcodeSubmitReq;
-            string device = m_player.LoginId;
-            if (req == null || !m_player.KeepAccountOfLinkCode(req.linkcode, MessageHandler.UnixNow()))
+            PlayerState issuer = req == null ? null : m_player.AccountOfLinkCode(req.linkcode, MessageHandler.UnixNow());
+            if (issuer == null)
             {
                 return MessageHandler.Reply(request, MessageId.LOGIN_LINKCODE_SUBMIT_RSP, ErrorCode.FAIL, new MessageBody());
             }
-            m_player.LinkLoginId(device);
+            issuer.LinkLoginId(m_player.LoginId);
             if (!string.IsNullOrEmpty(req.snId))
             {
-                m_player.LinkLoginId(req.snId);
+                issuer.LinkLoginId(req.snId);
             }
-            Console.WriteLine("   device " + device + " moved to user " + m_player.UserId);
+            Console.WriteLine("   device " + m_player.LoginId + " moved to user " + issuer.UserId);
             return MessageHandler.Reply(request, MessageId.LOGIN_LINKCODE_SUBMIT_RSP, new MessageBody());
         }
 
@@ -77,7 +69,7 @@ namespace SmashGameServer
         private Message HandleUserDelete(Message request)
         {
             LoginUserDeleteReq req = request.body == null ? null : request.body.loginUserDeletereq;
-            if (!m_player.IsSession(request.head) || req == null || req.userId != m_player.UserId)
+            if (req == null || req.userId != m_player.UserId)
             {
                 return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
             }
@@ -93,24 +85,20 @@ namespace SmashGameServer
         /// </summary>
         private Message HandlePlatformBinding(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             LoginPlatformBindingReq req = request.body == null ? null : request.body.loginPlatformBindingReq;
             if (req == null || string.IsNullOrEmpty(req.snId))
             {
                 return MessageHandler.Error(request, ErrorCode.FAIL);
             }
-            if (m_player.IsOtherAccountOf(req.snId))
+            PlayerState account = m_player.AccountOf(req.snId, null) ?? m_player;
+            if (account != m_player)
             {
                 if (!req.forced)
                 {
                     return MessageHandler.Reply(request, MessageId.LOGIN_PLATFORM_BINDING_RSP, ErrorCode.SOCIAL_BINDING_SN_EXSIST, new MessageBody());
                 }
-                m_player.KeepAccountOf(req.snId, null);
-                m_player.LinkLoginId(req.serialNumber);
-                m_player.StartSession(MessageHandler.UnixNow());
+                account.LinkLoginId(req.serialNumber);
+                account.StartSession(MessageHandler.UnixNow());
             }
             else
             {
@@ -120,8 +108,8 @@ namespace SmashGameServer
             LoginPlatformBindingRsp rsp = new LoginPlatformBindingRsp();
             rsp.loginType = req.loginType;
             rsp.snId = req.snId;
-            rsp.userId = m_player.UserId;
-            rsp.sessionId = m_player.SessionId;
+            rsp.userId = account.UserId;
+            rsp.sessionId = account.SessionId;
 
             MessageBody body = new MessageBody();
             body.loginPlatformBindingRsp = rsp;
@@ -133,10 +121,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleSocialBinding(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             LoginSocialBindingReq req = request.body == null ? null : request.body.loginSocialBindingReq;
             if (req == null || string.IsNullOrEmpty(req.snId))
             {

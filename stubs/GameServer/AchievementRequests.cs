@@ -35,10 +35,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleTag(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpAchievementTagReq req = request.body == null ? null : request.body.gpAchievementTagReq;
             if (req == null)
             {
@@ -74,10 +70,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleReward(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpAchievementRewardReq req = request.body == null ? null : request.body.gpAchievementRewardReq;
             AchievementData achievements = m_player.Achievements;
             if (req != null && HasTag(achievements.achievementRewardTag, req.achievementId))

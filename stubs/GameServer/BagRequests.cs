@@ -84,11 +84,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleItemUse(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
-
             GpItemUseReq req = request.body == null ? null : request.body.gp_item_use_req;
             if (req == null || req.count <= 0 || m_player.ItemStack(req.tid) < req.count)
             {
@@ -123,11 +118,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleItemSell(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
-
             GpItemSellReq req = request.body == null ? null : request.body.gp_item_sell_req;
             Dictionary<string, string> item = req == null ? null : m_data.Row("chaos/item_cfg", "tid", req.tid.ToString());
             if (item == null || req.count <= 0 || m_player.ItemStack(req.tid) < req.count)
@@ -153,11 +143,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleBagUnlock(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
-
             GpBagUnlockReq req = request.body == null ? null : request.body.gpBagUnlockReq;
             Dictionary<string, string> group = req == null ? null : m_data.Row("chaos/inventory_slot_cfg", "lockedId", req.bagId.ToString());
             if (group == null || (m_player.BagSlotFlag & (1 << req.bagId)) != 0 || !EarlierGroupsOpen(req.bagId))

@@ -34,11 +34,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleSelectIcon(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
-
             GpSelectIconReq req = request.body == null ? null : request.body.gp_select_icon_req;
             GpSelectIconRsp rsp = new GpSelectIconRsp();
             MessageBody body = new MessageBody();
@@ -62,11 +57,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleCharacterCreate(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
-
             GpCharacterCreateReq req = request.body == null ? null : request.body.gp_character_create_req;
             Dictionary<string, string> row = req == null ? null : ShopRow(req.character_index);
             JsonElement cfg;
@@ -109,11 +99,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleSlotBuy(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
-
             GpSlotBuyReq req = request.body == null ? null : request.body.gp_slot_buy_req;
             List<Dictionary<string, string>> rows = m_data.Rows("chaos/jockeys_cfg");
             GpSlotBuyRsp rsp = new GpSlotBuyRsp();
@@ -144,11 +129,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleSlotClear(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
-
             GpSlotClearReq req = request.body == null ? null : request.body.gp_slot_clear_req;
             CharacterData character = req == null || req.slotId < 0 || req.slotId >= m_player.Slots.Count ? null
                 : m_player.Characters.Find(c => c.character_id == m_player.Slots[req.slotId]);
@@ -172,11 +152,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleChangeName(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
-
             GpChangeCharacterNameReq req = request.body == null ? null : request.body.gp_change_character_name_req;
             CharacterData character = req == null ? null : m_player.Characters.Find(c => c.character_id == req.character_id);
             if (character == null)
@@ -207,11 +182,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleSkinBuy(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
-
             GpSkinBuyReq req = request.body == null ? null : request.body.gpSkinBuyReq;
             CharacterData character = req == null ? null : m_player.Characters.Find(c => c.character_id == req.characterId);
             Dictionary<string, string> row = character == null ? null : SkinRow(character.index, req.skinIndex);
@@ -256,11 +226,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleSkinEquip(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
-
             GpSkinEquipReq req = request.body == null ? null : request.body.gpSkinEquipReq;
             CharacterData character = req == null ? null : m_player.Characters.Find(c => c.character_id == req.characterId);
             if (character == null || !m_player.Skins.Contains((character.index << 16) + req.skin))
@@ -284,11 +249,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleSkillTreeAddPoint(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
-
             GpSkillTreeAddPointReq req = request.body == null ? null : request.body.gp_skill_tree_add_point_req;
             CharacterData character = req == null ? null : m_player.Characters.Find(c => c.character_id == req.characterId);
             GpSkillTreeAddPointRsp rsp = new GpSkillTreeAddPointRsp();

@@ -31,10 +31,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleDailyReward(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpDailyRewardReq req = request.body == null ? null : request.body.gpDailyRewardReq;
             List<Dictionary<string, string>> days = m_data.Rows(DAILY_REWARDS);
             int dayIndex = m_player.ContinuousLoginCount - 1;

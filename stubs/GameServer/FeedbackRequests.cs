@@ -22,10 +22,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleFeedback(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpFeedbackReq req = request.body == null ? null : request.body.gpFeedbackReq;
             string content = req == null || req.content == null ? "" : req.content.Trim();
             if (content.Length == 0)

@@ -33,8 +33,7 @@ namespace SmashGameServer
         /// </summary>
         private Message PushFestival(Message request, Message reply)
         {
-            if (request.head.message_id != MessageId.GP_USERDATA_REQ || !m_player.IsSession(request.head)
-                || m_announcedSession == m_player.SessionId)
+            if (request.head.message_id != MessageId.GP_USERDATA_REQ || m_announcedSession == m_player.SessionId)
             {
                 return null;
             }

@@ -23,10 +23,10 @@ namespace SmashGameServer
         /// <summary>
         /// GP_COMMIT_FIGHT_REQ: the fight of the Aniform defender_character_id against the opponent
         /// last handed out. It keeps the HP the Aniform has left (not in a daily fight, fought with a
-        /// lent Aniform). A win pays the opponent's baseXp
-        /// and fame and its winRewards, a loss or surrender its loseRewards (Rewards' form); the
-        /// Aniform goes up a level for each full level of experience (chaos/levels), with the new
-        /// levels' skill points. A win counts on the player's progress: pit fights won, the
+        /// lent Aniform) and counts the win or loss (PlayerState.CountFight). A win pays the
+        /// opponent's baseXp and fame and its winRewards, a loss or surrender its loseRewards
+        /// (Rewards' form); the Aniform goes up a level for each full level of experience
+        /// (chaos/levels), with the new levels' skill points. A win counts on the player's progress: pit fights won, the
         /// tournament round and the boss of the division; beating the division's last boss moves
         /// the player up to the next division that has an arena. A daily or challenge fight may be
         /// fought again a day later. The rank is S, A, B or C by the HP left after a win (C for a
@@ -34,10 +34,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleCommitFight(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpCommitFightReq req = request.body == null ? null : request.body.gp_commit_fight_req;
             CharacterData character = req == null ? null : m_player.Character(req.defender_character_id);
             if (character != null && m_player.FightOpponentUserId != 0)
@@ -56,6 +52,7 @@ namespace SmashGameServer
             }
 
             bool won = req.result == FightResultType.WIN;
+            m_player.CountFight(character, won);
             Reward reward = new Reward();
             reward.reason = RewardReason.NORMAL;
             if (won)
@@ -99,12 +96,12 @@ namespace SmashGameServer
         /// <summary>
         /// The fight against another player's Aniform: the player's Aniform keeps the HP it has
         /// left, and the result counts on both Aniforms (the player's fought by hand, the other by
-        /// the game); nothing is paid. The other Aniform comes back, with its owner's social
+        /// the game) and as the player's win or loss (PlayerState.CountFight); nothing is paid. The other Aniform comes back, with its owner's social
         /// network id, for the game's friend list.
         /// </summary>
         private Message CommitPlayerFight(Message request, GpCommitFightReq req, CharacterData character)
         {
-            PlayerState owner = m_player.OtherAccounts.Find(a => a.UserId == m_player.FightOpponentUserId);
+            PlayerState owner = m_player.Accounts.Find(a => a.UserId == m_player.FightOpponentUserId);
             CharacterData opponent = owner == null ? null : owner.Character(m_player.FightOpponentId);
             if (opponent == null || req.attacker_id != owner.UserId || req.attacker_character_id != opponent.character_id)
             {
@@ -112,6 +109,7 @@ namespace SmashGameServer
             }
             character.hp_value = Math.Max(0, req.hp_value);
             bool won = req.result == FightResultType.WIN;
+            m_player.CountFight(character, won);
             if (won)
             {
                 character.statistic.manual_statistic.victory_count++;

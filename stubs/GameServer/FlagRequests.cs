@@ -36,10 +36,6 @@ namespace SmashGameServer
 
         private Message Keep(Message request, List<int> flags, List<int> kept, MessageId response)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             if (flags != null)
             {
                 kept.Clear();

@@ -29,7 +29,7 @@ namespace SmashGameServer
         /// </summary>
         private Message PushFreeGift(Message request, Message reply)
         {
-            if (request.head.message_id != MessageId.GP_DAILYREWARD_REQ || !m_player.IsSession(request.head))
+            if (request.head.message_id != MessageId.GP_DAILYREWARD_REQ)
             {
                 return null;
             }

@@ -21,16 +21,12 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleFriendJudge(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpFriendJudgeReq req = request.body == null ? null : request.body.gp_friend_judge_req;
             GpFriendJudgeRsp rsp = new GpFriendJudgeRsp();
             if (req != null)
             {
                 rsp.socialType = req.socialType;
-                foreach (PlayerState account in m_player.OtherAccounts)
+                foreach (PlayerState account in m_player.Accounts.FindAll(a => a != m_player))
                 {
                     string snId = account.SocialId(req.socialType);
                     if (snId != null && req.sn_number.Contains(snId) && account.Characters.Count > 0)

@@ -31,10 +31,6 @@ namespace SmashGameServer
         /// </summary>
         private Message PushMessages(Message request, Message reply)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return null;
-            }
             GpGameMessageRsp rsp = new GpGameMessageRsp();
             foreach (Dictionary<string, string> row in m_data.Rows(MESSAGES))
             {
@@ -69,10 +65,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleEmailItem(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpEmailItemReq req = request.body == null ? null : request.body.gp_email_item_req;
             Dictionary<string, string> row = req == null ? null : m_data.Row(MESSAGES, "time", req.time.ToString());
             GpEmailItemRsp rsp = new GpEmailItemRsp();

@@ -7,7 +7,7 @@ using com.belnera.smash.proto;
 namespace SmashGameServer
 {
     /// <summary>
-    /// The server ranks the players it knows: the player, the other accounts it keeps and the
+    /// The server ranks the players it knows: the accounts it keeps (the player among them) and the
     /// opponents of its table server/opponents (userName, icon, index, skin, family, given, fame,
     /// levelOffset, power), highest first. The measure is the request's condition, by the ids the
     /// game's LeaderboardCondition lists: a jockey's fame (0) or number of Aniforms (1), an
@@ -17,7 +17,9 @@ namespace SmashGameServer
     public class LeaderboardRequests
     {
         private const string OPPONENTS = "server/opponents";
-        private const int WORLD_ROWS = 20;
+        private const int WORLD_ROWS = 20;      // a world board of more is cut, as the panels read it
+        private const int TOP_ROWS = 10;        // (JockeyListGlobalPanel): the top ten, a gap row
+        private const int AROUND_ROWS = 10;     // and the rows around the player
 
         private readonly PlayerState m_player;
         private readonly GameData m_data;
@@ -31,22 +33,18 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// GP_LEADERBOARD_JOCKEY_REQ: the world's first WORLD_ROWS jockeys, and the request's
-        /// friends with the player, ranked among themselves.
+        /// GP_LEADERBOARD_JOCKEY_REQ: the world's jockeys (World), and the request's friends with
+        /// the player, ranked among themselves.
         /// </summary>
         private Message HandleJockeys(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpLeaderboardJockeyReq req = request.body == null ? null : request.body.gpLeaderboardJockeyReq;
             if (req == null)
             {
                 return MessageHandler.Error(request, ErrorCode.FAIL);
             }
             List<JockeyLeaderboardDesc> all = new List<JockeyLeaderboardDesc>();
-            foreach (PlayerState player in Players())
+            foreach (PlayerState player in m_player.Accounts)
             {
                 all.Add(Jockey(player.UserId, player.UserName, player.Icon,
                     req.condition == 0 ? player.BuildUserData().famePoint : player.Characters.Count));
@@ -59,7 +57,7 @@ namespace SmashGameServer
 
             GpLeaderboardJockeyRsp rsp = new GpLeaderboardJockeyRsp();
             rsp.condition = req.condition;
-            rsp.worldLeaderboards.AddRange(Ranked(all, j => j.value, (j, rank) => j.rank = rank));
+            rsp.worldLeaderboards.AddRange(World(Ranked(all, j => j.value, (j, rank) => j.rank = rank), j => j.userId == m_player.UserId, Jockey(0, "", 0, 0)));
             rsp.friendsLeaderboards.AddRange(Ranked(friends.ConvertAll(Copy), j => j.value, (j, rank) => j.rank = rank));
             rsp.totalNumberInWorld = all.Count;
             rsp.totalNumberInFriends = friends.Count;
@@ -69,23 +67,18 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// GP_LEADERBOARD_ANIFORM_REQ: the world's first WORLD_ROWS Aniforms (of the request's kind
-        /// when it names one), and those of the request's friends and the player, ranked among
-        /// themselves.
+        /// GP_LEADERBOARD_ANIFORM_REQ: the world's Aniforms (of the request's kind when it names one;
+        /// World), and those of the request's friends and the player, ranked among themselves.
         /// </summary>
         private Message HandleAniforms(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpLeaderboardAniformReq req = request.body == null ? null : request.body.gpLeaderboardAniformReq;
             if (req == null)
             {
                 return MessageHandler.Error(request, ErrorCode.FAIL);
             }
             List<AniformLeaderboardDesc> all = new List<AniformLeaderboardDesc>();
-            foreach (PlayerState player in Players())
+            foreach (PlayerState player in m_player.Accounts)
             {
                 foreach (CharacterData character in player.Characters)
                 {
@@ -118,7 +111,7 @@ namespace SmashGameServer
             {
                 rsp.characterIndex = req.characterIndex;
             }
-            rsp.worldLeaderboards.AddRange(Ranked(all, a => a.value, (a, rank) => a.rank = rank));
+            rsp.worldLeaderboards.AddRange(World(Ranked(all, a => a.value, (a, rank) => a.rank = rank), a => a.characterDesc.user_id == m_player.UserId, new AniformLeaderboardDesc()));
             rsp.friendsLeaderboards.AddRange(Ranked(friends.ConvertAll(a => Aniform(a.characterDesc, a.value)), a => a.value, (a, rank) => a.rank = rank));
             rsp.totalNumberInWorld = all.Count;
             rsp.totalNumberInFriends = friends.Count;
@@ -128,18 +121,7 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// The player and the other accounts this server keeps.
-        /// </summary>
-        private List<PlayerState> Players()
-        {
-            List<PlayerState> players = new List<PlayerState>(m_player.OtherAccounts);
-            players.Insert(0, m_player);
-            return players;
-        }
-
-        /// <summary>
-        /// The rows by value, highest first (ties in the order given), numbered from 1, the first
-        /// WORLD_ROWS of them.
+        /// The rows by value, highest first (ties in the order given), numbered from 1.
         /// </summary>
         private static List<T> Ranked<T>(List<T> rows, Func<T, int> value, Action<T, int> setRank)
         {
@@ -157,7 +139,25 @@ namespace SmashGameServer
             {
                 setRank(ranked[i], i + 1);
             }
-            return ranked.GetRange(0, Math.Min(WORLD_ROWS, ranked.Count));
+            return ranked;
+        }
+
+        /// <summary>
+        /// The ranked world board as the global panels show it: whole up to WORLD_ROWS rows, else the
+        /// TOP_ROWS first, the gap row (a blank the panels skip) and AROUND_ROWS around the player's
+        /// first row (mine).
+        /// </summary>
+        private static List<T> World<T>(List<T> ranked, Predicate<T> mine, T gap)
+        {
+            if (ranked.Count <= WORLD_ROWS)
+            {
+                return ranked;
+            }
+            int around = Math.Max(TOP_ROWS, Math.Min(ranked.FindIndex(mine) - AROUND_ROWS / 2, ranked.Count - AROUND_ROWS));
+            List<T> world = ranked.GetRange(0, TOP_ROWS);
+            world.Add(gap);
+            world.AddRange(ranked.GetRange(around, AROUND_ROWS));
+            return world;
         }
 
         private static JockeyLeaderboardDesc Jockey(int userId, string name, int icon, int value)

@@ -1,6 +1,6 @@
 // Stands in for the game's server: where each request message is answered, from the request, the
-// player's state and the data. Each job's requests are answered by a class of its own, which
-// registers its handlers here with On.
+// state of the account whose session it comes from and the data. Each job's requests are answered
+// by a class of its own, made for each account, which registers its handlers here with On.
 using System;
 using System.Collections.Generic;
 using com.belnera.smash.proto;
@@ -11,12 +11,15 @@ namespace SmashGameServer
     /// Every answer is one Message whose head carries the response's MessageId, error_code set
     /// explicitly (the game reads an absent code as SERVER_ERROR) and the request's sid echoed.
     /// A request this server doesn't know, or can't read, gets an ERROR message instead. Messages
-    /// the server pushes unasked (Push) follow the answer in its package.
+    /// the server pushes unasked (Push) follow the answer in its package. The version check and the
+    /// login are answered for anyone; any other request only in the session of an account the
+    /// server keeps (SESSION_INVALID else), by that account's own MessageHandler.
     /// </summary>
     public class MessageHandler
     {
         private readonly Dictionary<MessageId, Func<Message, Message>> m_handlers = new Dictionary<MessageId, Func<Message, Message>>();
         private readonly List<Func<Message, Message, Message>> m_pushes = new List<Func<Message, Message, Message>>();
+        private readonly Dictionary<PlayerState, MessageHandler> m_accountHandlers = new Dictionary<PlayerState, MessageHandler>();
         private readonly PlayerState m_player;
         private readonly GameData m_data;
 
@@ -25,12 +28,24 @@ namespace SmashGameServer
         /// </summary>
         public GameUpdate Update { get; set; }
 
+        /// <summary>
+        /// The server whose first account is player (PlayerState.NewAccount).
+        /// </summary>
         public MessageHandler(PlayerState player, string dataDir)
         {
             m_player = player;
             m_data = new GameData(dataDir);
             On(MessageId.VERSION_REQ, HandleVersion);
             On(MessageId.LOGIN_SMART_REQ, HandleLoginSmart);
+        }
+
+        /// <summary>
+        /// The handlers of the account player's requests.
+        /// </summary>
+        private MessageHandler(PlayerState player, GameData data)
+        {
+            m_player = player;
+            m_data = data;
             On(MessageId.GP_USERDATA_REQ, HandleUserData);
             new DailyRewardRequests(this, m_player, m_data);
             new CharacterRequests(this, m_player, m_data);
@@ -70,6 +85,26 @@ namespace SmashGameServer
         }
 
         public MessagePackage Handle(Message request)
+        {
+            if (m_handlers.ContainsKey(request.head.message_id))
+            {
+                return Answer(request);
+            }
+            PlayerState account = m_player.Accounts.Find(a => a.IsSession(request.head));
+            if (account == null)
+            {
+                MessagePackage invalid = new MessagePackage();
+                invalid.message.Add(Error(request, ErrorCode.SESSION_INVALID));
+                return invalid;
+            }
+            if (!m_accountHandlers.ContainsKey(account))
+            {
+                m_accountHandlers[account] = new MessageHandler(account, m_data);
+            }
+            return m_accountHandlers[account].Answer(request);
+        }
+
+        private MessagePackage Answer(Message request)
         {
             Message reply;
             try
@@ -128,7 +163,8 @@ namespace SmashGameServer
         /// <summary>
         /// LOGIN_SMART_REQ: the login id (or the login id this server answered last time, which the
         /// client sends back as recentLoginID) finds the account among those this server keeps;
-        /// any other id makes a new account. Each login opens a new session.
+        /// any other id makes a new account. Each login opens a new session of its account, which
+        /// ends the account's session before.
         /// </summary>
         private Message HandleLoginSmart(Message request)
         {
@@ -140,20 +176,21 @@ namespace SmashGameServer
 
             int now = UnixNow();
             string recentLoginId = req.recentLoginIDSpecified ? req.recentLoginID : null;
-            if (!m_player.KeepAccountOf(req.loginID, recentLoginId))
+            PlayerState account = m_player.AccountOf(req.loginID, recentLoginId);
+            if (account == null)
             {
                 string loginName = req.loginNameSpecified ? req.loginName : null;
-                m_player.CreateAccount(req.loginType, req.loginID, loginName);
-                Console.WriteLine("   new account: user " + m_player.UserId + " \"" + m_player.UserName + "\"");
+                account = m_player.NewAccount(req.loginType, req.loginID, loginName);
+                Console.WriteLine("   new account: user " + account.UserId + " \"" + account.UserName + "\"");
             }
-            m_player.StartSession(now);
+            account.StartSession(now);
 
             LoginSmartRsp rsp = new LoginSmartRsp();
             rsp.loginType = req.loginType;
-            rsp.sessionId = m_player.SessionId;
-            rsp.userId = m_player.UserId;
-            rsp.loginID = m_player.LoginId;
-            rsp.userName = m_player.UserName;
+            rsp.sessionId = account.SessionId;
+            rsp.userId = account.UserId;
+            rsp.loginID = account.LoginId;
+            rsp.userName = account.UserName;
 
             MessageBody body = new MessageBody();
             body.loginSmartRsp = rsp;
@@ -162,15 +199,10 @@ namespace SmashGameServer
 
         /// <summary>
         /// GP_USERDATA_REQ: the whole player as UserData, one CharacterExtInfo per character (in
-        /// the same order) and the server time. Only for the session the last login opened.
+        /// the same order) and the server time.
         /// </summary>
         private Message HandleUserData(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return Error(request, ErrorCode.SESSION_INVALID);
-            }
-
             GpUserDataReq req = request.body == null ? null : request.body.gp_user_data_rep;
             if (req != null && req.loginLanguageSpecified)
             {

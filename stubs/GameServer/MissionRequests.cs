@@ -89,10 +89,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleRequest(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             Hand();
             GpMissionRequestRsp rsp = new GpMissionRequestRsp();
             rsp.missionIds.AddRange(m_player.Missions.ConvertAll(m => m.missionId));
@@ -107,10 +103,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleCheck(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpMissionCheckRsp rsp = new GpMissionCheckRsp();
             rsp.newMissionIds.AddRange(Hand());
             rsp.isMissionChanged = rsp.newMissionIds.Count > 0;
@@ -127,10 +119,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleCommitProgress(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpMissionCommitProgressReq req = request.body == null ? null : request.body.gp_mission_commit_progress_req;
             List<MissionData> committed = req == null ? new List<MissionData>() : req.missionDatas;
             bool agreed = committed.Count == m_player.Missions.Count;
@@ -160,10 +148,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleReward(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpMissionRewardReq req = request.body == null ? null : request.body.gp_mission_reward_req;
             MissionData mission = req == null ? null : m_player.Missions.Find(m => m.missionId == req.missionId);
             GpMissionRewardRsp rsp = new GpMissionRewardRsp();

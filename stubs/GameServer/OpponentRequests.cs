@@ -38,10 +38,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleNewListCharacter(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpNewListCharacterReq req = request.body == null ? null : request.body.gp_new_list_character_req;
             CharacterData character = req == null ? null : m_player.Character(req.character_id);
             if (character == null)
@@ -79,10 +75,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleCharacterData(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpCharacterDataReq req = request.body == null ? null : request.body.gp_character_data_req;
             if (req != null && req.user_id != 0)
             {
@@ -112,7 +104,7 @@ namespace SmashGameServer
         /// </summary>
         private Message HandlePlayerCharacterData(Message request, GpCharacterDataReq req)
         {
-            PlayerState owner = m_player.OtherAccounts.Find(a => a.UserId == req.user_id);
+            PlayerState owner = m_player.Accounts.Find(a => a != m_player && a.UserId == req.user_id);
             CharacterData opponent = owner == null ? null : owner.Character(req.character_index);
             CharacterData character = m_player.Character(req.selfCharacterId);
             if (opponent == null || character == null)
@@ -149,10 +141,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleTutorialData(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             Dictionary<string, string> row = m_data.Row(OPPONENTS, "fightType", FightType.Tutorial.ToString());
             if (row == null || m_player.Characters.Count == 0)
             {

@@ -1,8 +1,8 @@
-// Stands in for the game's server: the one player it keeps, in memory (account, session,
-// characters, resources, items, flags), and the UserData the game is sent for it.
+// Stands in for the game's server: one account it keeps, in memory (account, session,
+// characters, resources, items, flags), beside the server's others, and the UserData the game is
+// sent for it.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using com.belnera.smash.proto;
 
 namespace SmashGameServer
@@ -10,7 +10,8 @@ namespace SmashGameServer
     /// <summary>
     /// A new account is a new player without a character: the game's first run (the welcome, then
     /// the Aniform choice, LoginMgr.OnUserDataLoaded) makes the first one, and the rest of the
-    /// start-up reads the fields filled here (PlayerDataMgr.Set).
+    /// start-up reads the fields filled here (PlayerDataMgr.Set). Every account of a server shares
+    /// one list of them (Accounts), each with a session of its own.
     /// </summary>
     public class PlayerState
     {
@@ -29,7 +30,7 @@ namespace SmashGameServer
 
         // Account and session.
         private bool m_hasAccount;
-        private int m_userId = FIRST_USER_ID - 1;
+        private int m_userId;
         private LoginType m_loginType;
         private string m_loginId;
         private string m_sessionId;
@@ -62,17 +63,18 @@ namespace SmashGameServer
         private int m_bagUnlockCount;
         private int m_shopEntryCount;
         private AchievementData m_achievements = new AchievementData();
+        private BaseLeaderboardData m_leaderboard = new BaseLeaderboardData();   // the jockey's wins, losses, longest win streak
+        private int m_winStreak;
         private readonly List<int> m_deliveredMessages = new List<int>();  // times of the server's messages sent
         private readonly List<int> m_claimedMessages = new List<int>();    // times of those whose items were taken
         private readonly List<int> m_freeGifts = new List<int>();          // ids of server/free_gifts given
         private readonly List<MissionData> m_missions = new List<MissionData>();   // the missions handed, with their progress
         private readonly List<int> m_missionsDone = new List<int>();       // ids of the missions rewarded
 
-        // The other accounts this server keeps, each a PlayerState of its own whose fields are
-        // swapped with these when it comes into play (KeepAccount). Per account: the other login
-        // ids that reach it (a device moved over by a link code, a bound platform account), its
-        // social network ids, its link code and the feedback its player sent.
-        private readonly List<PlayerState> m_otherAccounts = new List<PlayerState>();
+        // Every account this server keeps, this one among them. Per account: the other login ids
+        // that reach it (a device moved over by a link code, a bound platform account), its social
+        // network ids, its link code and the feedback its player sent.
+        private readonly List<PlayerState> m_accounts;
         private readonly List<string> m_linkedLoginIds = new List<string>();
         private readonly Dictionary<SocialNetworkType, string> m_socialIds = new Dictionary<SocialNetworkType, string>();
         private string m_linkCode;
@@ -90,6 +92,20 @@ namespace SmashGameServer
         private int m_challangeFightTime;
         private int m_fightOpponentId;
 
+        /// <summary>
+        /// A server's first account, not made yet (CreateAccount, NewAccount).
+        /// </summary>
+        public PlayerState()
+        {
+            m_accounts = new List<PlayerState> { this };
+        }
+
+        private PlayerState(List<PlayerState> accounts)
+        {
+            m_accounts = accounts;
+            m_accounts.Add(this);
+        }
+
         public int UserId { get { return m_userId; } }
         public string LoginId { get { return m_loginId; } }
         public string SessionId { get { return m_sessionId; } }
@@ -103,7 +119,10 @@ namespace SmashGameServer
         public List<int> ClaimedMessages { get { return m_claimedMessages; } }
         public List<int> FreeGifts { get { return m_freeGifts; } }
         public List<MissionData> Missions { get { return m_missions; } }
-        public List<PlayerState> OtherAccounts { get { return m_otherAccounts; } }
+        /// <summary>
+        /// The accounts this server keeps (a deleted or forgotten one no longer), in the order made.
+        /// </summary>
+        public List<PlayerState> Accounts { get { return m_accounts.FindAll(a => a.m_hasAccount); } }
         public List<int> MissionsDone { get { return m_missionsDone; } }
 
         public int ClassDivision { get { return m_classDivision; } }
@@ -217,7 +236,7 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// Whether the kept account is the one this login id, or the login id the client was
+        /// Whether this account is kept and is the one this login id, or the login id the client was
         /// answered last time, belongs to.
         /// </summary>
         public bool IsAccountOf(string loginId, string recentLoginId)
@@ -231,38 +250,21 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// Puts in play the account, of all this server keeps, that this login id (or the client's
-        /// recent one) reaches; false where none does.
+        /// The account, of all this server keeps, that this login id (or the client's recent one)
+        /// reaches; null where none does.
         /// </summary>
-        public bool KeepAccountOf(string loginId, string recentLoginId)
+        public PlayerState AccountOf(string loginId, string recentLoginId)
         {
-            if (IsAccountOf(loginId, recentLoginId))
-            {
-                return true;
-            }
-            PlayerState other = m_otherAccounts.Find(a => a.IsAccountOf(loginId, recentLoginId));
-            if (other != null)
-            {
-                KeepAccount(other);
-            }
-            return other != null;
+            return Accounts.Find(a => a.IsAccountOf(loginId, recentLoginId));
         }
 
         /// <summary>
-        /// Whether this login id reaches an account kept besides the one in play.
-        /// </summary>
-        public bool IsOtherAccountOf(string loginId)
-        {
-            return m_otherAccounts.Exists(a => a.IsAccountOf(loginId, null));
-        }
-
-        /// <summary>
-        /// Makes the login id reach the account in play, and no longer the other account whose
-        /// own login id it was.
+        /// Makes the login id reach this account, and forgets the other account whose own login id
+        /// it was.
         /// </summary>
         public void LinkLoginId(string loginId)
         {
-            m_otherAccounts.RemoveAll(a => a.m_loginId == loginId);
+            m_accounts.FindAll(a => a != this && a.m_loginId == loginId).ForEach(a => a.DeleteAccount());
             if (loginId != m_loginId && !m_linkedLoginIds.Contains(loginId))
             {
                 m_linkedLoginIds.Add(loginId);
@@ -270,7 +272,7 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// A new link code for the account in play, kept for LINK_CODE_SECONDS from now.
+        /// A new link code for this account, kept for LINK_CODE_SECONDS from now.
         /// </summary>
         public string IssueLinkCode(int now)
         {
@@ -279,32 +281,28 @@ namespace SmashGameServer
             {
                 m_linkCode = random.Next(100000, 1000000).ToString();
             }
-            while (m_otherAccounts.Exists(a => a.m_linkCode == m_linkCode));
+            while (m_accounts.Exists(a => a != this && a.m_linkCode == m_linkCode));
             m_linkCodeTime = now;
             return m_linkCode;
         }
 
         /// <summary>
-        /// Puts in play the account that issued this link code no longer than LINK_CODE_SECONDS
-        /// ago, and uses the code up; false, with nothing changed, for any other code.
+        /// The account that issued this link code no longer than LINK_CODE_SECONDS ago, the code
+        /// used up; null, with nothing changed, for any other code.
         /// </summary>
-        public bool KeepAccountOfLinkCode(string code, int now)
+        public PlayerState AccountOfLinkCode(string code, int now)
         {
-            PlayerState issuer = m_linkCode == code ? this : m_otherAccounts.Find(a => a.m_linkCode == code);
-            if (string.IsNullOrEmpty(code) || issuer == null || now - issuer.m_linkCodeTime >= LINK_CODE_SECONDS)
+            PlayerState issuer = string.IsNullOrEmpty(code) ? null : Accounts.Find(a => a.m_linkCode == code);
+            if (issuer == null || now - issuer.m_linkCodeTime >= LINK_CODE_SECONDS)
             {
-                return false;
+                return null;
             }
             issuer.m_linkCode = null;
-            if (issuer != this)
-            {
-                KeepAccount(issuer);
-            }
-            return true;
+            return issuer;
         }
 
         /// <summary>
-        /// Forgets the account in play: its login ids reach nothing, so the next login makes a new
+        /// Forgets this account: its login ids reach nothing, so their next login makes a new
         /// account.
         /// </summary>
         public void DeleteAccount()
@@ -314,7 +312,7 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// The account in play whose social network account this is.
+        /// This account's social network account of that type.
         /// </summary>
         public void BindSocial(SocialNetworkType type, string snId)
         {
@@ -329,32 +327,8 @@ namespace SmashGameServer
 
         public List<string> Feedback { get { return m_feedback; } }
 
-        private void KeepAccount(PlayerState other)
-        {
-            m_otherAccounts.Remove(other);
-            SwapAccounts(this, other);
-            if (other.m_hasAccount)
-            {
-                m_otherAccounts.Add(other);
-            }
-        }
-
-        private static void SwapAccounts(PlayerState a, PlayerState b)
-        {
-            foreach (FieldInfo field in typeof(PlayerState).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-            {
-                if (field.Name == "m_otherAccounts")
-                {
-                    continue;
-                }
-                object value = field.GetValue(a);
-                field.SetValue(a, field.GetValue(b));
-                field.SetValue(b, value);
-            }
-        }
-
         /// <summary>
-        /// Whether a request with this head comes from the session the last login opened.
+        /// Whether a request with this head comes from the session this account's last login opened.
         /// </summary>
         public bool IsSession(MessageHead head)
         {
@@ -363,65 +337,39 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// Makes a new account with a new player in it and puts it in play, in fields of its own;
-        /// the one in play so far is kept among the others, unless it was deleted.
+        /// A new account with a new player, kept beside the server's others: the first in this
+        /// PlayerState, which was made for it, each later one in a PlayerState of its own.
+        /// </summary>
+        public PlayerState NewAccount(LoginType loginType, string loginId, string loginName)
+        {
+            PlayerState account = m_loginId == null ? this : new PlayerState(m_accounts);
+            account.CreateAccount(loginType, loginId, loginName);
+            return account;
+        }
+
+        /// <summary>
+        /// Makes the account of this new PlayerState, with a new player in it; its user id follows
+        /// those of the server's accounts made before.
         /// </summary>
         public void CreateAccount(LoginType loginType, string loginId, string loginName)
         {
-            int lastUserId = m_userId;
-            foreach (PlayerState other in m_otherAccounts)
-            {
-                lastUserId = Math.Max(lastUserId, other.m_userId);
-            }
-            KeepAccount(new PlayerState());
             m_hasAccount = true;
-            m_userId = lastUserId + 1;
+            m_userId = FIRST_USER_ID + m_accounts.IndexOf(this);
             m_loginType = loginType;
             m_loginId = loginId;
-            m_sessionId = null;
             m_userName = "Player" + m_userId;
             m_snName = string.IsNullOrEmpty(loginName) ? null : loginName;
-            m_loginLanguage = null;
-            m_lastLoginTime = 0;
 
             m_icon = STARTER_ICON;
-            m_changeIconCount = 0;
-            m_deletedCharacterCount = 0;
             m_classDivision = STARTER_CLASS_DIVISION;
-            m_famePoint = 0;
             m_stemGel = STARTER_STEM_GEL;
             m_maxStemGel = STARTER_MAX_STEM_GEL;
             m_bagSlotFlag = STARTER_BAG_SLOT_FLAG;
-            m_bagUnlockCount = 0;
-            m_shopEntryCount = 0;
-            m_continuousLoginCount = 0;
-            m_cumulativeLoginCount = 0;
-            m_tournamentFight.Clear();
-            m_bossFight.Clear();
-            m_pitFightWinCount = 0;
-            m_dailyFightTime = 0;
-            m_challangeFightTime = 0;
-            m_fightOpponentId = 0;
-
-            m_resources.Clear();
-            m_resourcesSpent.Clear();
             for (int i = 0; i < (int)ResourceType.COUNT; i++)
             {
                 m_resources.Add(i == (int)ResourceType.SOFT_CURRENCY ? STARTER_SOFT_CURRENCY : 0);
                 m_resourcesSpent.Add(0);
             }
-
-            m_items.Clear();
-            m_eventFlags.Clear();
-            m_tutorialFlags.Clear();
-            m_dailyRewardTags.Clear();
-            m_milestoneBonusTags.Clear();
-            m_achievements = new AchievementData();
-            m_deliveredMessages.Clear();
-            m_claimedMessages.Clear();
-            m_freeGifts.Clear();
-            m_missions.Clear();
-            m_missionsDone.Clear();
             for (int i = 0; i < (int)SharedConst.DAILY_REWARD_COUNT; i++)
             {
                 m_dailyRewardTags.Add((int)SharedConst.REWARD_UNCLAIMED);
@@ -431,9 +379,6 @@ namespace SmashGameServer
                 m_milestoneBonusTags.Add((int)SharedConst.REWARD_UNCLAIMED);
             }
 
-            m_characters.Clear();
-            m_skins.Clear();
-            m_slots.Clear();
             m_nextCharacterId = FIRST_CHARACTER_ID;
             for (int i = 0; i < (int)SharedConst.SLOT_COUNT; i++)
             {
@@ -593,6 +538,28 @@ namespace SmashGameServer
         }
 
         /// <summary>
+        /// Counts a fight the character won or lost: on the player (AchievementData's totals, the
+        /// jockey's leaderboard data) and on the character (its leaderboard data, which My Lab
+        /// shows), each with its win streak and the longest one.
+        /// </summary>
+        public void CountFight(CharacterData character, bool won)
+        {
+            m_winStreak = won ? m_winStreak + 1 : 0;
+            character.current_win_streak = won ? character.current_win_streak + 1 : 0;
+            m_achievements.totalWinCount += won ? 1 : 0;
+            m_achievements.totalLoseCount += won ? 0 : 1;
+            Count(m_leaderboard, won, m_winStreak);
+            Count(character.leaderBoardInfo.baseLeaderBoardData, won, character.current_win_streak);
+        }
+
+        private static void Count(BaseLeaderboardData leaderboard, bool won, int winStreak)
+        {
+            leaderboard.totalWin += won ? 1 : 0;
+            leaderboard.totalLoss += won ? 0 : 1;
+            leaderboard.longestWinStreak = Math.Max(leaderboard.longestWinStreak, winStreak);
+        }
+
+        /// <summary>
         /// The player moves up to the next class division.
         /// </summary>
         public void PromoteClassDivision()
@@ -678,8 +645,9 @@ namespace SmashGameServer
             }
 
             JockeyLeaderboardData leaderboard = new JockeyLeaderboardData();
-            leaderboard.baseLeaderBoardData = new BaseLeaderboardData();
+            leaderboard.baseLeaderBoardData = m_leaderboard;
             data.leaderBoardInfo = leaderboard;
+            data.current_win_streak = m_winStreak;
 
             DailyRewardData dailyReward = new DailyRewardData();
             dailyReward.continuousLoginCount = m_continuousLoginCount;

@@ -24,10 +24,6 @@ namespace SmashGameServer
         /// </summary>
         private Message HandleRevive(Message request)
         {
-            if (!m_player.IsSession(request.head))
-            {
-                return MessageHandler.Error(request, ErrorCode.SESSION_INVALID);
-            }
             GpReviveReq req = request.body == null ? null : request.body.gpReviveReq;
             if (req == null || !m_player.Characters.Exists(c => c.character_id == req.defenderCharacterId))
             {
