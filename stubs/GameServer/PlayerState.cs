@@ -388,7 +388,7 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// A login to the kept account: a new session, and the login counted once a day (the first
+        /// A login to this account: a new session, and the login counted once a day (the first
         /// login of an account is day 1 of its daily rewards). A login the day after the last one
         /// is the next day of the seven daily rewards; after the seventh, or after a day missed,
         /// they begin again at day 1, unclaimed.
