@@ -29,6 +29,8 @@ public class InboxItem : MonoBehaviour
         if (detail != null)
         {
             detail.Show(index);
+            BroadCastMgr.Instance.SetReadMessage(InitInboxMgr.Instance.Msgs[index], true);
+            InitInboxMgr.Instance.MarkReadInbox(index);
         }
     }
 }

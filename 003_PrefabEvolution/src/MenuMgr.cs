@@ -835,6 +835,10 @@ public class MenuMgr : MonoBehaviour
             // Radio button sets
             //
 
+            case "SelectStage":
+                DoSelectStage(menu, path);
+                break;
+
             case "SelectCharacter":
                 DoSelectCharacter(menu, path);
                 break;
@@ -892,10 +896,6 @@ public class MenuMgr : MonoBehaviour
         {
             case "Stages":
                 CreateStageMenu(menu, path);
-                break;
-
-            case "SelectStage":
-                DoSelectStage(menu, path);
                 break;
 
             case "Characters":

@@ -146,6 +146,14 @@ public class OpponentMgr
             }
         }
         SetOpponentType(OpponentType.FriendList);
+        if (m_opponents.Count == 0)
+        {
+            FriendList.Instance.BroadCastMessageInfo();
+        }
+        else
+        {
+            FriendList.Instance.HasFriendsHint();
+        }
     }
 
     private void SetOpponentType(OpponentType type)
