@@ -188,6 +188,7 @@ public class ProgressionTests : EngineTest
             screen = m_host.Run("click " + GIFT, "wait 1", "screen");
             Assert.Contains("InboxDetail/Dialog/Center/System/Items/Item_000/Label  \"Medpack\"", screen);
             Assert.Contains(TAKE + "  [button]", screen);
+            Assert.Contains(GIFT + "/Background  sprite inbox_background_read", screen);
 
             // Taken: two Medpacks and an Alloy Plate, in the bag on both sides.
             m_host.Run("click " + TAKE, "wait 2");
@@ -202,9 +203,10 @@ public class ProgressionTests : EngineTest
             Assert.Contains("ScreenInbox/Notice/Label_Text  \"" + Localization.Localize("Inbox_GetItemFail") + "\"", screen);
             Assert.Equal(2, m_player.BuildUserData().items.Find(i => i.tid == MEDPACK).stack);
 
-            // After a restart the messages are still there, kept by the game; the server sends none again.
+            // After a restart the messages are still there, kept by the game, the gift read; the server sends none again.
             EngineLoop.Reset();
             BootTests.BootToMainMenu(m_data);
+            Assert.Contains("Main/Menu/Top/ButtonMessage/Notifier/Badge/Count  \"2\"", m_host.Run("wait 1", "screen"));
             screen = m_host.Run("click Main/Menu/Top/ButtonMessage", "wait 1", "screen");
             Assert.Contains(GIFT + "/SubjectLabel  \"A gift for new jockeys\"", screen);
             Assert.DoesNotContain("Inbox_003", screen);

@@ -39,6 +39,11 @@ public class ViewerTests : EngineTest
                 "click " + TOUCH + "LightMenu/Drop-down List/LightProbeOn", "wait 1", "screen");
             Assert.Contains(MENU + "menu_1/Items/Buttons/02_radio/Label  \"walk\"", screen);
             Assert.Contains(LEFT_STAGE + "  playing walk  materials frostfang_torso_01_ice, frostfang_head_02_ice, light probes\n", screen);
+
+            // Stages > Right: the Animations menu is Voltusk's, and plays on the right stage.
+            screen = player.Run("click " + MENU + "menu_0/Items/Buttons/00_logic", "wait 1", "click " + MENU + "menu_1/Items/Buttons/02_radio", "wait 1",
+                "click " + MENU + "menu_0/Items/Buttons/03_logic", "wait 1", "click " + MENU + "menu_1/Items/Buttons/03_radio", "wait 1", "screen");
+            Assert.Contains("Viewer/Stages/Stage1/Right/voltusk  playing charge", screen);
         });
     }
 
