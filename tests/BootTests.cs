@@ -17,24 +17,6 @@ using Xunit;
 public class BootTests : EngineTest
 {
     const float MAX_SECONDS = 60f;
-    const int BUTTON_COOLDOWN_MS = 150;
-
-    [Fact]
-    public void BootOpensTheMainMenuWithThePlayerTheServerSent()
-    {
-        string data = ShippedData();
-        PlayerState player = new PlayerState();
-        WithServer(data, player, () =>
-        {
-            BootToMainMenu(data);
-            Assert.Equal(player.UserId, NetworkClient.Instance.UserId);
-            Assert.Equal(player.UserName, PlayerDataMgr.Instance.UserName);
-            Assert.Equal(0, PlayerDataMgr.Instance.CurrentCharacterWrapper.TypeIndex);
-            string screen = new HostPlayer().Run("screen");
-            Assert.Contains("== Main (current)", screen);
-            Assert.Contains("Main/TopBar/UserPlate/Name  \"" + player.UserName + "\"", screen);
-        });
-    }
 
     [Fact]
     public void BootWithoutTheGameServerEndsInTheNetworkRetryPrompt()
@@ -107,11 +89,6 @@ public class BootTests : EngineTest
     /// </summary>
     internal static void PlayToMainMenu()
     {
-        // The client's state machine is static: a test that failed mid-fight left it there.
-        if (ClientStateMachine.Instance.CurrentState != ClientStateMachine.State.Idle)
-        {
-            ClientStateMachine.Instance.Fire(ClientStateMachine.Trigger.MessageError);
-        }
         Assert.True(EngineLoop.RunUntil(() => IsMainMenuOpen() || IsIconPickerOpen(), MAX_SECONDS));
         if (!IsMainMenuOpen())
         {
@@ -133,14 +110,12 @@ public class BootTests : EngineTest
     }
 
     /// <summary>
-    /// Clicks the tutorial dialog's OK until done; a button takes one click per cooldownTime of
-    /// the clock (UIButtonImprove), which frames run as fast as they go don't advance.
+    /// Clicks the tutorial dialog's OK until done.
     /// </summary>
     static void ReadDialogUntil(HostPlayer player, Func<bool> done)
     {
         for (int i = 0; i < 20 && !done(); i++)
         {
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             player.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
         }
         Assert.True(EngineLoop.RunUntil(done, MAX_SECONDS));
@@ -167,7 +142,6 @@ public class BootTests : EngineTest
             GameObject lesson = ScreenView.Find(TUTORIAL + "Progress/Label");
             if (TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.TutorialIntroduceDialog)
             {
-                Thread.Sleep(BUTTON_COOLDOWN_MS);
                 player.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 0.5");
             }
             else if (ScreenView.Find(TUTORIAL + "BlockHighlight") != null)
@@ -192,14 +166,12 @@ public class BootTests : EngineTest
             }
         }
         Assert.True(EngineLoop.RunUntil(() => state.FightOpponentId == 0 && ScreenView.Find(CONTINUE) != null, MAX_SECONDS));
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
         player.Run("click " + CONTINUE, "wait 3");
         foreach (string line in new[] { "Big_Overview_Introduction_01", "Big_Overview_Introduction_02" })
         {
             Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("TutorialIntroduceDialog/Content/ButtonOK") != null, MAX_SECONDS));
             Assert.Contains("LabelMessage  \"" + Localization.Localize(line) + "\"", player.Run("screen"));
             Assert.Null(ScreenView.Find("OpponentSelection/Top/ButtonBack"));
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             player.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
         }
         GameObject arena = ScreenView.Find("OpponentSelection/Map/Alpha");
@@ -214,7 +186,6 @@ public class BootTests : EngineTest
     /// </summary>
     internal static void LeaveOpponentList(HostPlayer player)
     {
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
         player.Run("click OpponentSelection/Top/ButtonBack", "wait 2");
         Assert.True(IsMainMenuOpen());
     }

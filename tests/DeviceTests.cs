@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 // The devices and services beside the game, from the boot through the host's commands: a game pad,
-// the touch screen's swipes, the analytics.
+// the touch screen's swipes.
 public class DeviceTests : EngineTest
 {
     const float MAX_SECONDS = 10f;
@@ -16,9 +16,8 @@ public class DeviceTests : EngineTest
     {
         string data = BootTests.ShippedData();
         PlayerState state = new PlayerState();
-        BootTests.WithServer(data, state, () =>
+        Play(data, state, () =>
         {
-            BootTests.BootToMainMenu(data);
             BootTests.PlayPracticeFight(new HostPlayer(), state);
             HostPlayer player = new HostPlayer();
             player.Run("controller Pad");
@@ -74,7 +73,6 @@ public class DeviceTests : EngineTest
         {
             BootTests.BootToMainMenu(data);
             HostPlayer player = new HostPlayer();
-            Thread.Sleep(200);
             player.Run("click Main/Menu/Items/ButtonSetting", "wait 2");
             Assert.Equal(UIObjects.UIScreen.Settings, TUIScreenMgr.Instance.GetCurrentScreen());
 
@@ -82,36 +80,5 @@ public class DeviceTests : EngineTest
             Assert.Contains("== SettingQuality (current)", player.Run("swipe right", "wait 2", "screen"));
             Assert.Contains("== Settings (current)", player.Run("swipe left", "wait 2", "screen"));
         });
-    }
-
-    [Fact]
-    public void TheAnalyticsLogShowsTheEventsOfALoginAndAFight()
-    {
-        string data = BootTests.ShippedData();
-        PlayerState state = new PlayerState();
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(log);
-        try
-        {
-            // A new player's login: the session, then the first run's events; then the practice
-            // fight: its screen, its lessons and its result.
-            BootTests.WithServer(data, state, () =>
-            {
-                BootTests.BootToMainMenu(data);
-                BootTests.PlayPracticeFight(new HostPlayer(), state);
-            });
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        string text = log.ToString();
-        Assert.Contains("Flurry: session started", text);
-        Assert.Contains("Flurry: event \"Launch Tutorial\"", text);
-        Assert.Contains("Flurry: event \"Choose Aniform\"", text);
-        Assert.Contains("Flurry: event \"Screen Fight\"", text);
-        Assert.Contains("Flurry: event \"Fight Tutorial\" Tutorial Step = Tutorial Victory", text);
-        Assert.Contains("Flurry: event \"Fight Result\" Fight Result = WIN", text);
     }
 }

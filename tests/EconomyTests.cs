@@ -18,33 +18,6 @@ public class EconomyTests : EngineTest
     readonly PlayerState m_player = new PlayerState();
     readonly HostPlayer m_host = new HostPlayer();
 
-    public override void Dispose()
-    {
-        CloseScreens();
-        base.Dispose();
-    }
-
-    /// <summary>
-    /// Closes the screens left open, so that the shop and the bag let go of the game's managers,
-    /// which outlive a boot (EngineLoop.Reset destroys objects without messages).
-    /// </summary>
-    internal static void CloseScreens()
-    {
-        if (TUIScreenMgr.Instance != null)
-        {
-            TUIScreenMgr.Instance.CloseAllScreens(true);
-        }
-    }
-
-    void Play(Action play)
-    {
-        BootTests.WithServer(m_data, m_player, () =>
-        {
-            BootTests.BootToMainMenu(m_data);
-            play();
-        });
-    }
-
     /// <summary>
     /// From the main menu: buys the first goods of the shop's section (a tab of its navigation bar)
     /// count times with its first button, then opens the bag at its first slot.
@@ -54,7 +27,6 @@ public class EconomyTests : EngineTest
         m_host.Run("click Main/Menu/Items/ButtonShop", "wait 2", "click ShopNavigationBar/Menu/" + tab, "wait 2", "click " + section + "/Goods/Grid/Goods000", "wait 1");
         for (int i = 0; i < count; i++)
         {
-            Thread.Sleep(200);
             m_host.Run("click " + section + "/Goods/Grid/Goods000/Buttons/ButtonBuy1", "wait 2", "click DialogRemindMessage/ButtonOK", "wait 1");
         }
         return m_host.Run("click ShopNavigationBar/ButtonBack", "wait 1", "click Main/Menu/Items/ButtonBag", "wait 1",
@@ -64,7 +36,7 @@ public class EconomyTests : EngineTest
     [Fact]
     public void ShopBuysForCrystalsAndRefusesWhatTheMoneyDoesNotCover()
     {
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             string screen = m_host.Run("click Main/Menu/Items/ButtonShop", "wait 2", "screen");
             Assert.Contains("ShopStemGel/Goods/Grid/Goods000/Name  \"[FFFFFF]Medpack[-]\"", screen);
@@ -95,7 +67,7 @@ public class EconomyTests : EngineTest
     [Fact]
     public void ABuyTheServerRefusesLeavesMoneyAndBagAlone()
     {
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             m_host.Run("click Main/Menu/Items/ButtonShop", "wait 2", "click ShopStemGel/Goods/Grid/Goods000", "wait 1");
             m_player.Spend(ResourceType.SOFT_CURRENCY, 980);
@@ -112,7 +84,7 @@ public class EconomyTests : EngineTest
     [Fact]
     public void UsingAMedpackFromTheBagStoresItsStemGel()
     {
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             int stemGel = PlayerDataMgr.Instance.StemGel;
             string screen = BuyThenOpenBag("ItemStemGel", "ShopStemGel", 2);
@@ -131,7 +103,7 @@ public class EconomyTests : EngineTest
     [Fact]
     public void HoldingSellSellsOneItemEachHalfSecondAfterTheFirstTwo()
     {
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             string screen = BuyThenOpenBag("ItemOthers", "ShopOthers", 3);
             Assert.Contains("Bag/Info/Count  \"x3\"", screen);
@@ -148,23 +120,28 @@ public class EconomyTests : EngineTest
     }
 
     [Fact]
-    public void ASellTheServerRefusesEndsInIdle()
+    public void ASellTheServerRefusesPaysNothingAndEndsInIdle()
     {
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             BuyThenOpenBag("ItemOthers", "ShopOthers", 1);
             m_player.AddItem(SCRAP_METAL, -1);
 
-            m_host.Run("hold Bag/Info/ButtonSell 2.2", "wait 2");
+            // The server has none left to sell: nothing is paid, and the bag shows the slot empty, as the server keeps it.
+            string screen = m_host.Run("hold Bag/Info/ButtonSell 2.2", "wait 2", "screen");
             Assert.Equal(ClientStateMachine.State.Idle, ClientStateMachine.Instance.CurrentState);
+            Assert.Contains("Bag/Money/Label  \"980\"", screen);
+            Assert.Contains("Bag/Info/Empty  \"Empty slot\"", screen);
             Assert.Equal(980, m_player.Resource(ResourceType.SOFT_CURRENCY));
+            Assert.Equal(0, m_player.ItemStack(SCRAP_METAL));
+            Assert.Null(PlayerDataMgr.Instance.Inventory.Find(SCRAP_METAL));
         });
     }
 
     [Fact]
     public void UnlockingTheLockedRowChargesItsCrystalsAndOpensFiveSlots()
     {
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             string screen = m_host.Run("click Main/Menu/Items/ButtonBag", "wait 1", "screen");
             Assert.Contains("Bag/Inventories/Grid/Slot109", screen);

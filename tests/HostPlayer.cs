@@ -1,7 +1,9 @@
 using System.IO;
+using System.Threading;
 using UnityEngine;
 
-// A player at the host: the host's own commands (HostInput), with frames run as fast as they go.
+// A player at the host: the host's own commands (HostInput), with frames run as fast as they go
+// and a click at most once per button cooldown of the wall clock.
 internal class HostPlayer
 {
     const float FRAME_TIME = 1f / 30f;
@@ -22,6 +24,10 @@ internal class HostPlayer
         int start = m_output.GetStringBuilder().Length;
         foreach (string line in lines)
         {
+            if (line.StartsWith("click "))
+            {
+                Thread.Sleep(EngineTest.BUTTON_COOLDOWN_MS);
+            }
             m_input.Run(line);
         }
         return m_output.ToString().Substring(start);

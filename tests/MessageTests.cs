@@ -16,33 +16,12 @@ public class MessageTests
     }
 
     [Fact]
-    public void RequestKeepsEveryHeadAndBodyField()
-    {
-        Message request = new Message {
-            head = new MessageHead { message_id = MessageId.VERSION_REQ, session_id = "s-1", user_id = 42,
-                error_code = ErrorCode.SUCCESS, encryption = 2, sid = 7 },
-            body = new MessageBody { version_req = new VersionReq { gameVersion = "1.0", protocolVersion = 25, buildName = "x" } },
-        };
-
-        Message back = RoundTrip<Message>(request);
-
-        Assert.Equal(MessageId.VERSION_REQ, back.head.message_id);
-        Assert.Equal("s-1", back.head.session_id);
-        Assert.Equal(42, back.head.user_id);
-        Assert.Equal(ErrorCode.SUCCESS, back.head.error_code);
-        Assert.Equal(2, back.head.encryption);
-        Assert.Equal(7, back.head.sid);
-        Assert.Equal("1.0", back.body.version_req.gameVersion);
-        Assert.Equal(25, back.body.version_req.protocolVersion);
-        Assert.Equal("x", back.body.version_req.buildName);
-    }
-
-    [Fact]
-    public void PackageKeepsResponsesInOrder()
+    public void PackageKeepsResponsesInOrderWithEveryHeadField()
     {
         MessagePackage package = new MessagePackage();
         package.message.Add(new Message {
-            head = new MessageHead { message_id = MessageId.VERSION_RSP, error_code = ErrorCode.SUCCESS, sid = 8 },
+            head = new MessageHead { message_id = MessageId.VERSION_RSP, session_id = "s-1", user_id = 42,
+                error_code = ErrorCode.SUCCESS, encryption = 2, sid = 8 },
             body = new MessageBody { version_rsp = new VersionRsp { gameVersion = "1.0", protocolVersion = 25 } },
         });
         package.message.Add(new Message {
@@ -54,6 +33,10 @@ public class MessageTests
 
         Assert.Equal(2, back.message.Count);
         Assert.Equal(MessageId.VERSION_RSP, back.message[0].head.message_id);
+        Assert.Equal("s-1", back.message[0].head.session_id);
+        Assert.Equal(42, back.message[0].head.user_id);
+        Assert.Equal(ErrorCode.SUCCESS, back.message[0].head.error_code);
+        Assert.Equal(2, back.message[0].head.encryption);
         Assert.Equal("1.0", back.message[0].body.version_rsp.gameVersion);
         Assert.Equal(MessageId.LOGIN_SMART_RSP, back.message[1].head.message_id);
         Assert.Equal(9, back.message[1].head.sid);

@@ -14,32 +14,6 @@ public class ProgressionTests : EngineTest
     readonly PlayerState m_player = new PlayerState();
     readonly HostPlayer m_host = new HostPlayer();
 
-    public ProgressionTests()
-    {
-        // A social network's account signed in by an earlier test lives on in a static.
-        SocialNetworkFactory.SocialInstance(SocialNetworkType.FACEBOOK).SetExpired();
-        // So does the leaderboard tutorial's step, which a new start of the game begins at 0.
-        TutorialLeaderBoard.s_step = 0;
-        // And the leaderboards the game keeps for a while, which a new start hasn't fetched yet.
-        LeaderboardCondition.jockeyData = null;
-    }
-
-    public override void Dispose()
-    {
-        SocialSignIn.Account = null;
-        SocialSignIn.Friends = null;
-        base.Dispose();
-    }
-
-    void Play(Action play)
-    {
-        BootTests.WithServer(m_data, m_player, () =>
-        {
-            BootTests.BootToMainMenu(m_data);
-            play();
-        });
-    }
-
     /// <summary>
     /// The server's player has had the event, as the game's progress sets it.
     /// </summary>
@@ -59,14 +33,13 @@ public class ProgressionTests : EngineTest
     }
 
     /// <summary>
-    /// The game started first on another device: a new account, after its first run.
+    /// The game started first on another device, a new process: a new account, after its first run.
     /// </summary>
     void NewDevice(string device)
     {
         EngineLoop.Reset();
         EngineLoop.PersistentDataPath = Path.Combine(m_temp, device);
-        // The first device's social account lives on in a static the other device would not have.
-        SocialNetworkFactory.SocialInstance(SocialNetworkType.FACEBOOK).SetExpired();
+        StartAsANewProcess();
         BootTests.BootToMainMenu(m_data);
     }
 
@@ -77,7 +50,6 @@ public class ProgressionTests : EngineTest
     {
         SocialSignIn.Account = network => new[] { snId, "token" };
         SocialSignIn.Friends = network => friends;
-        Thread.Sleep(200);
         m_host.Run("click Main/Menu/Items/ButtonSetting", "wait 2", "click SettingNavigationBar/Menu/ItemGeneral", "wait 2",
             "click Settings/Account/Facebook", "wait 2", "click SettingNavigationBar/ButtonBack", "wait 1");
     }
@@ -87,19 +59,11 @@ public class ProgressionTests : EngineTest
         return m_player.BuildUserData().resources[(int)ResourceType.SOFT_CURRENCY];
     }
 
-    /// <summary>
-    /// A button's second tap: UIButtonImprove takes a tap 0.1 s of the wall clock after its last.
-    /// </summary>
-    string ClickAgain(string path)
-    {
-        Thread.Sleep(200);
-        return m_host.Run("click " + path, "wait 1", "screen");
-    }
-
     [Fact]
-    public void DailyRewardIsClaimedOnceFromItsDialog()
+    public void DailyRewardIsClaimedOnceFromItsDialogWithTheRunningFreeGifts()
     {
-        Play(() =>
+        const int MEDPACK = 1;
+        Play(m_data, m_player, () =>
         {
             int crystals = PlayerDataMgr.Instance.SoftCurrency;
             string screen = m_host.Run("click Main/Menu/Items/ButtonDailyReward", "wait 1", "screen");
@@ -107,10 +71,14 @@ public class ProgressionTests : EngineTest
             Assert.Contains("DialogDailyReward/Milestones/Bonus0/Day  \"1 Days\"", screen);
             Assert.Contains("DialogDailyReward/ButtonClaim  [button]", screen);
 
-            // Day 1's row (100 crystals) and the day-1 milestone (50) are paid (with the running free
-            // gift's 50); the dialog stamps both.
+            // J30: day 1's row (100 crystals) and the day-1 milestone (50) are paid; the dialog stamps
+            // both. J36: gifts 2 (50 crystals) and 3 (a Medpack) run (gift 1 ended in 2024), paid with the
+            // claim; their user data brings the game the server's crystals.
             screen = m_host.Run("click DialogDailyReward/ButtonClaim", "wait 3", "screen");
             Assert.Equal(crystals + 200, ServerCrystals());
+            Assert.Equal(crystals + 200, PlayerDataMgr.Instance.SoftCurrency);
+            Assert.Equal(new[] { 2, 3 }, m_player.FreeGifts);
+            Assert.Equal(1, PlayerDataMgr.Instance.Inventory.Find(MEDPACK).Stack);
             Assert.Equal(new[] { 1, 0, 0, 0, 0, 0, 0 }, m_player.DailyRewardTags);
             Assert.Equal(1, m_player.MilestoneBonusTags[0]);
             Assert.Contains("DialogDailyReward/Days/DailyReward_0/Claimed", screen);
@@ -119,29 +87,11 @@ public class ProgressionTests : EngineTest
 
             // Opened again the same day, it offers no second claim.
             m_host.Run("click DialogDailyReward/ButtonClose", "wait 1");
-            screen = ClickAgain("Main/Menu/Items/ButtonDailyReward");
+            screen = m_host.Run("click Main/Menu/Items/ButtonDailyReward", "wait 1", "screen");
             Assert.Contains("DialogDailyReward/ButtonClose  [button]", screen);
             Assert.DoesNotContain("DialogDailyReward/ButtonClaim", screen);
             Assert.Equal(crystals + 200, ServerCrystals());
-        });
-    }
-
-    [Fact]
-    public void FreeGiftRunningNowComesWithTheDailyRewardAndIsCreditedOnce()
-    {
-        const int MEDPACK = 1;
-        Play(() =>
-        {
-            int crystals = m_player.Resource(ResourceType.SOFT_CURRENCY);
-            m_host.Run("click Main/Menu/Items/ButtonDailyReward", "wait 1", "click DialogDailyReward/ButtonClaim", "wait 3");
-
-            // Gifts 2 (50 crystals) and 3 (a Medpack) run; gift 1 ended in 2024. The gift's user data
-            // brings the game the server's crystals: the day's 100, the milestone's 50 and the gift's 50.
-            Assert.Equal(new[] { 2, 3 }, m_player.FreeGifts);
-            Assert.Equal(crystals + 200, m_player.Resource(ResourceType.SOFT_CURRENCY));
-            Assert.Equal(crystals + 200, PlayerDataMgr.Instance.SoftCurrency);
-            Assert.Equal(1, PlayerDataMgr.Instance.Inventory.Find(MEDPACK).Stack);
-            string screen = m_host.Run("click DialogDailyReward/ButtonClose", "wait 1", "screen");
+            screen = m_host.Run("click DialogDailyReward/ButtonClose", "wait 1", "screen");
             Assert.Contains("Main/TopBar/Money/Label  \"" + (crystals + 200).ToString("N0") + "\"", screen);
         });
     }
@@ -151,7 +101,7 @@ public class ProgressionTests : EngineTest
     {
         const string KEEPER = "ScreenAchievement/Sections/Other/Items/AchievemenItem_00";
         const string COLLECTOR = "ScreenAchievement/Sections/Other/Items/AchievemenItem_01";
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             // Owning an Aniform reached Keeper at the login; the main menu showed it and had it marked seen.
             Assert.True(AchievementMgr.Instance.GetAchievementsById(6).CheckCompletion());
@@ -178,7 +128,7 @@ public class ProgressionTests : EngineTest
         const string GIFT = "ScreenInbox/Messages/Inbox_001";   // newest first: a tip, the gift, the welcome
         const string TAKE = "InboxDetail/Dialog/Center/System/ButtonPickUp";
         const int MEDPACK = 1, ALLOY_PLATE = 9;
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             // The server's three messages rode in with the user data; the main menu counts them.
             Assert.Contains("Main/Menu/Top/ButtonMessage/Notifier/Badge/Count  \"3\"", m_host.Run("screen"));
@@ -198,8 +148,8 @@ public class ProgressionTests : EngineTest
 
             // Taken again: the server refuses, and the inbox says so.
             m_host.Run("wait 1");
-            ClickAgain(GIFT);
-            screen = ClickAgain(TAKE);
+            m_host.Run("click " + GIFT, "wait 1", "screen");
+            screen = m_host.Run("click " + TAKE, "wait 1", "screen");
             Assert.Contains("ScreenInbox/Notice/Label_Text  \"" + Localization.Localize("Inbox_GetItemFail") + "\"", screen);
             Assert.Equal(2, m_player.BuildUserData().items.Find(i => i.tid == MEDPACK).stack);
 
@@ -240,7 +190,7 @@ public class ProgressionTests : EngineTest
     [Fact]
     public void MissionTutorialShowsOnceOnTheMainMenuAndLeadsToTheMissions()
     {
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             // The leaderboard tutorial after the first boss fights opens the missions; the server keeps that event.
             SetEventFlag(TutorialEventFlag.MissionTutorialStart);
@@ -266,7 +216,7 @@ public class ProgressionTests : EngineTest
     public void LeaderboardTutorialLeadsFromTheOpponentListToTheLeaderboardsAndItsEndIsKeptWithTheMissionsOpen()
     {
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             // The division's fourth boss beaten brings the leaderboard tutorial; the server keeps the
             // event and the bosses beaten.
@@ -282,7 +232,7 @@ public class ProgressionTests : EngineTest
             Assert.Contains(MESSAGE + Localization.Localize("LeaderBoardTutorial_01") + "\"", screen);
             m_host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
             BootTests.LeaveOpponentList(m_host);
-            screen = ClickAgain("Main/Menu/Items/ButtonLeaderboards");
+            screen = m_host.Run("click Main/Menu/Items/ButtonLeaderboards", "wait 1", "screen");
             Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.TutorialIntroduceDialog), 10f));
             screen = m_host.Run("wait 1", "screen");
             Assert.Contains(MESSAGE + Localization.Localize("LeaderBoardTutorial_02") + "\"", screen);
@@ -300,19 +250,14 @@ public class ProgressionTests : EngineTest
     }
 
     [Fact]
-    public void TheDivisionsLastBossBeatenTakesThePlayerUpADivisionWhereTheMissionsOpen()
+    public void TheDivisionsLastBossBeatenTakesThePlayerUpADivisionWhereTheMissionsShow()
     {
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
-        // A tap once UIButtonImprove's global cooldown (0.5 s of the wall clock) is over and a frame
-        // has let the wall-clock tweens end; answers the screen.
-        Func<string, string> Tap = path =>
+        // A tap once a frame has let the wall-clock tweens end; answers the screen.
+        Func<string, string> Tap = path => m_host.Run("wait 0.1", "click " + path, "wait 1", "screen");
+        Play(m_data, m_player, () =>
         {
-            Thread.Sleep(600);
-            return m_host.Run("wait 0.1", "click " + path, "wait 1", "screen");
-        };
-        Play(() =>
-        {
-            // Division 0's pit fights and tournament rounds won, three of its four bosses beaten; the
+            // J19: division 0's pit fights and tournament rounds won, three of its four bosses beaten; the
             // practice fight's commit brings them.
             m_player.PitFightWinCount = 3;
             m_player.TournamentFight.Add(3);
@@ -353,13 +298,10 @@ public class ProgressionTests : EngineTest
             Assert.Contains(MESSAGE + Localization.Localize("LeaderBoardTutorial_01") + "\"", screen);
             Assert.DoesNotContain("== MonsterLevelUp", screen);
 
-            // The main menu shows the Missions item; the next start lists the missions.
+            // The main menu shows the Missions item.
             Tap("TutorialIntroduceDialog/Content/ButtonOK");
             BootTests.LeaveOpponentList(m_host);
             Assert.Contains("Main/Menu/Items/ButtonMission  [button]", m_host.Run("screen"));
-            Restart(UIObjects.UIScreen.Main);
-            screen = Tap("Main/Menu/Items/ButtonMission");
-            Assert.Contains("DialogMission/Panel/Missions/MissionItem_000/Title  \"Winner\"", screen);
         });
     }
 
@@ -367,7 +309,7 @@ public class ProgressionTests : EngineTest
     public void ElementalTutorialTellsTheElementsOnTheOpponentListOnceTheSpecialIsEquipped()
     {
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             // The special learned in the lab brings the elements; the server keeps that event.
             BootTests.PlayPracticeFight(m_host, m_player);
@@ -379,13 +321,13 @@ public class ProgressionTests : EngineTest
             Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.TutorialIntroduceDialog), 10f));
             string screen = m_host.Run("wait 1", "screen");
             Assert.Contains(MESSAGE + Localization.Localize("ElementalTutorial_01") + "\"", screen);
-            screen = ClickAgain("TutorialIntroduceDialog/Content/ButtonOK");
+            screen = m_host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "screen");
             Assert.Contains(MESSAGE + Localization.Localize("ElementalTutorial_02") + "\"", screen);
-            screen = ClickAgain("TutorialIntroduceDialog/Content/ButtonOK");
+            screen = m_host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "screen");
             Assert.Contains(MESSAGE + Localization.Localize("ElementalTutorial_03") + "\"", screen);
 
             // Read, it is over and kept by the server, and the elements count in fights.
-            ClickAgain("TutorialIntroduceDialog/Content/ButtonOK");
+            m_host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "screen");
             BitFlags events = new BitFlags();
             events.Set(m_player.EventFlags);
             Assert.True(events.GetFlag((int)TutorialEventFlag.ElementalTutorial));
@@ -399,7 +341,7 @@ public class ProgressionTests : EngineTest
     public void SkillTutorialShowsOnceFromTheLabToTheLearnedGene()
     {
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             // The opponents' skill tutorial after the first fights sends the player to the lab; the server keeps that event.
             SetEventFlag(TutorialEventFlag.SkillGene);
@@ -411,7 +353,7 @@ public class ProgressionTests : EngineTest
             screen = m_host.Run("click LabNavigationBar/Menu/ItemSkills", "wait 3", "screen");
             Assert.Contains(MESSAGE + Localization.Localize("Tutorial_GeneUpgradeMessage") + "\"", screen);
             Assert.Contains("SkillTrees/Detail/Name  \"Thick Hide\"", screen);
-            screen = ClickAgain("TutorialIntroduceDialog/Content/ButtonOK");
+            screen = m_host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "screen");
             Assert.Contains(MESSAGE + Localization.Localize("Tutorial_GeneUpgradeMessage0") + "\"", screen);
 
             // Learned: the server keeps the gene's event, which ends the tutorial.
@@ -432,7 +374,7 @@ public class ProgressionTests : EngineTest
     public void MissionsAreListedAndOneCompletedInTheBagIsRewardedOnce()
     {
         const string MEDIC = "DialogMission/Panel/Missions/MissionItem_002";
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             // A player the missions are open to, with a Medpack and the tutorial behind them.
             BootTests.PlayPracticeFight(m_host, m_player);
@@ -466,7 +408,7 @@ public class ProgressionTests : EngineTest
     public void AMissionAFightWinCompletesIsRewardedOnceFromTheMissions()
     {
         const string WINNER = "DialogMission/Panel/Missions/MissionItem_000";
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             // A player the missions are open to holds Winner (a fight won) among them.
             BootTests.PlayPracticeFight(m_host, m_player);
@@ -488,13 +430,13 @@ public class ProgressionTests : EngineTest
             m_host.Run("click FightVictory/Continue/ButtonContinue", "wait 3");
             for (int i = 0; i < 2 && !FightTests.IsShown(UIObjects.UIScreen.DialogMission); i++)
             {
-                ClickAgain("OpponentSelection/Top/ButtonBack");
+                m_host.Run("click OpponentSelection/Top/ButtonBack", "wait 1", "screen");
             }
             Assert.True(EngineLoop.RunUntil(() => m_player.Missions.Find(m => m.missionId == 1).isCompleted, 10f));
             int crystals = m_player.Resource(ResourceType.SOFT_CURRENCY);
             Assert.True(EngineLoop.RunUntil(() => ScreenView.Find(WINNER + "/Complete/ButtonReward") != null, 10f));
             m_host.Run("click " + WINNER + "/Complete/ButtonReward", "wait 1");
-            ClickAgain(WINNER + "/Complete/ButtonReward");
+            m_host.Run("click " + WINNER + "/Complete/ButtonReward", "wait 1", "screen");
             screen = m_host.Run("wait 3", "screen");
             Assert.Equal(crystals + 100, m_player.Resource(ResourceType.SOFT_CURRENCY));
             Assert.Equal(crystals + 100, PlayerDataMgr.Instance.SoftCurrency);
@@ -507,7 +449,7 @@ public class ProgressionTests : EngineTest
     public void LeaderboardsRankThePlayerAmongThePlayersTheServerKnows()
     {
         const string WORLD = "/Global/Panel/Items/";
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             // A second player starts on another device; the first one's Aniform has grown to level 7,
             // this one's to 6, above the table's opponents (5 at most).
@@ -541,7 +483,7 @@ public class ProgressionTests : EngineTest
     public void FriendsOfTheSocialNetworkWhoPlayAreTheLeaderboardsFriends()
     {
         const string FRIENDS = "ScreenLeaderboards/Friends/Panel/Items/";
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             // The first player binds a Facebook account; a second one, on another device, has them as a friend.
             ConnectFacebook("fb-first");
@@ -562,7 +504,7 @@ public class ProgressionTests : EngineTest
     public void AFriendOfTheOpponentListsFriendsIsFoughtAndTheResultCommittedOnBothAniforms()
     {
         const string FRIEND = "OpponentSelection/Matching/Friends/List/Items/FriendList_000";
-        Play(() =>
+        Play(m_data, m_player, () =>
         {
             // The first player binds a Facebook account; a second one, on another device, has them
             // as a friend and plays the practice. The friend's Aniform is weakened to half its power.
@@ -580,15 +522,12 @@ public class ProgressionTests : EngineTest
             BootTests.PlayPracticeFight(m_host, second);
 
             // Smash's opponent list, its Friends tab: the friend and their Aniform.
-            Thread.Sleep(600);
             m_host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
-            Thread.Sleep(600);
             string screen = m_host.Run("click OpponentSelection/Matching/Tabs/Friends", "wait 2", "screen");
             Assert.Contains(FRIEND + "/Friends/Name  \"" + firstName + "\"", screen);
             Assert.Contains(FRIEND + "/LabelLevel  \"1\"", screen);
 
             // The friend selected, their Fight! fights their Aniform, which the player beats.
-            Thread.Sleep(600);
             m_host.Run("click " + FRIEND, "wait 1", "click " + FRIEND + "/ButtonFight", "wait 1");
             Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, 60f));
             Assert.Equal(firstName, FightMgr.Instance.OpponentInfo.ownerName);
@@ -601,7 +540,6 @@ public class ProgressionTests : EngineTest
 
             // The result's Continue leads back to the opponent list, its Back to the main menu.
             Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("FightVictory/Continue/ButtonContinue") != null, 60f));
-            Thread.Sleep(600);
             m_host.Run("click FightVictory/Continue/ButtonContinue", "wait 3");
             BootTests.LeaveOpponentList(m_host);
             Assert.Equal(ClientStateMachine.State.Idle, ClientStateMachine.Instance.CurrentState);

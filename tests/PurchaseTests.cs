@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using com.belnera.smash.proto;
 using SmashGameServer;
@@ -13,19 +12,6 @@ public class PurchaseTests : EngineTest
 {
     const int CRYSTALS_SOLD = 100;      // the crystal package's REAL_CURRENCY row in chaos/shop_cfg
 
-    public PurchaseTests()
-    {
-        ForgetShop();
-    }
-
-    public override void Dispose()
-    {
-        StoreBilling.Cashier = null;
-        EconomyTests.CloseScreens();
-        ForgetShop();
-        base.Dispose();
-    }
-
     [Fact]
     public void OnlyAPaidStoreAnswerBuysCrystals()
     {
@@ -34,10 +20,8 @@ public class PurchaseTests : EngineTest
         Replace(Path.Combine(data, "Resources", "config.txt"), "build_name = Android", "build_name = Amazon");
         Replace(Path.Combine(data, "android", "chaos", "game_cfg.asset"), "\"IAPEnable\", \"val\": \"false\"", "\"IAPEnable\", \"val\": \"true\"");
         PlayerState player = new PlayerState();
-        BootTests.WithServer(data, player, () =>
+        Play(data, player, () =>
         {
-            BootTests.BootToMainMenu(data);
-
             const string BUY = "ShopCurrency/Goods/Grid/Goods000/Buttons/ButtonBuy1";
             HostPlayer host = new HostPlayer();
             host.Run("click Main/Menu/Items/ButtonShop", "wait 2", "click ShopNavigationBar/Menu/ItemCurrency", "wait 2");
@@ -55,26 +39,10 @@ public class PurchaseTests : EngineTest
 
             // Paid: the receipt goes to the server, which credits the package's crystals.
             StoreBilling.Cashier = sku => "receipt-" + sku;
-            Thread.Sleep(200);
             screen = host.Run("click DialogMessage/ButtonOK", "wait 1", "click " + BUY, "wait 2", "screen");
             Assert.Contains("ShopNavigationBar/Money/Label  \"1,100\"", screen);
             Assert.Equal(crystals + CRYSTALS_SOLD, PlayerDataMgr.Instance.SoftCurrency);
             Assert.Equal(crystals + CRYSTALS_SOLD, player.Resource(ResourceType.SOFT_CURRENCY));
         });
-    }
-
-    /// <summary>
-    /// ShopMgr reads the goods of the build once a process; the Amazon build's are its own.
-    /// </summary>
-    static void ForgetShop()
-    {
-        typeof(ShopMgr).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-    }
-
-    static void Replace(string path, string from, string to)
-    {
-        string text = File.ReadAllText(path);
-        Assert.Contains(from, text);
-        File.WriteAllText(path, text.Replace(from, to));
     }
 }

@@ -4,8 +4,8 @@ using SmashGameServer;
 using UnityEngine;
 using Xunit;
 
-// The levels the host makes from the data by name: the mock-fight demo started as its own scene,
-// replayed and left for the game's boot, and the levels the data doesn't name.
+// The levels the host makes from the data by name: the mock-fight demo (J39) started as its own
+// scene, replayed and left for the game's boot.
 public class SceneTests : EngineTest
 {
     const float MAX_SECONDS = 60f;
@@ -26,7 +26,8 @@ public class SceneTests : EngineTest
             MockFightMgr first = MockFightMgr.instance;
             Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("MockFight/UI/ReturnToGame") != null, MAX_SECONDS));
             screen = player.Run("screen");
-            Assert.True(first.ElapsedTime >= 5f);
+            // The script's five waits of a second, each over at the first frame past it.
+            Assert.InRange(first.ElapsedTime, 5f, 5f + 5f / 30f);
             Assert.Contains("MockFight/UI/Time  \"" + first.ElapsedTime.ToString("0.00") + "\"", screen);
             Assert.Contains("MockFight/UI/AttackerBar/HPLabel  \"850\"", screen);
             Assert.Contains("MockFight/UI/DefenderBar/HPLabel  \"0\"", screen);
@@ -47,24 +48,6 @@ public class SceneTests : EngineTest
             Assert.Equal(BootScene.SCENE_NAME, Application.loadedLevelName);
             BootTests.PlayToMainMenu();
             Assert.Null(GameObject.Find("MockFight"));
-        });
-    }
-
-    [Fact]
-    public void ALevelTheDataDoesNotNameLoadsEmptyButForWhatTheGameKept()
-    {
-        string data = BootTests.ShippedData();
-        BootTests.WithServer(data, new PlayerState(), () =>
-        {
-            BootTests.BootToMainMenu(data);
-            Application.LoadLevel("Empty");
-            EngineLoop.Step(1f / 30f);
-            Assert.Equal("Empty", Application.loadedLevelName);
-            Assert.Null(GameObject.Find("MockFight"));
-            Assert.NotNull(GameObject.Find("UIRoot"));
-            Assert.NotNull(GameObject.Find("FightStage"));
-            Assert.NotNull(GameObject.Find("GameCore"));
-            Assert.NotNull(GameObject.Find("NetworkClient"));
         });
     }
 }

@@ -19,29 +19,18 @@ public class SettingsTests : EngineTest
 
     public SettingsTests()
     {
-        // A static event outlives the engine's reset; the buttons of earlier boots are gone.
-        BaseSocial.onSocialConnected = null;
         EngineLoop.PersistentDataPath = Path.Combine(m_temp, "device-1");
     }
 
-    public override void Dispose()
-    {
-        Prime31.PlayGameServices.LocalPlayer = null;
-        SocialSignIn.Account = null;
-        PlatformGoogle.Instance.snId = null;
-        // The main menu keeps its focus in statics that its OnDestroy resets; the reset sends none.
-        MainMenuMgr.SetElementFocuse(1, 0);
-        base.Dispose();
-    }
-
     /// <summary>
-    /// The game started again on this device, or first on another one: the engine's state gone,
-    /// the device's own PlayerPrefs kept.
+    /// The game started again on this device, or first on another one: a new process, the
+    /// device's own PlayerPrefs kept.
     /// </summary>
     void Restart(string device)
     {
         EngineLoop.Reset();
         EngineLoop.PersistentDataPath = Path.Combine(m_temp, device);
+        StartAsANewProcess();
         BootTests.BootToMainMenu(m_data);
     }
 
@@ -50,7 +39,6 @@ public class SettingsTests : EngineTest
     /// </summary>
     string OpenSettings(string item)
     {
-        Thread.Sleep(200);
         m_host.Run("click Main/Menu/Items/ButtonSetting", "wait 2");
         return m_host.Run("click SettingNavigationBar/Menu/" + item, "wait 2", "screen");
     }
@@ -58,9 +46,8 @@ public class SettingsTests : EngineTest
     [Fact]
     public void SettingsAreChangedFromTheirSectionsAndHoldAfterARestart()
     {
-        BootTests.WithServer(m_data, m_player, () =>
+        Play(m_data, m_player, () =>
         {
-            BootTests.BootToMainMenu(m_data);
             string screen = OpenSettings("ItemGeneral");
             Assert.Contains("Settings/Sound/Music  [x]  [button]", screen);
             screen = m_host.Run("click Settings/Sound/Music", "click Settings/Sound/SoundEffects", "wait 1", "screen");
@@ -96,9 +83,8 @@ public class SettingsTests : EngineTest
     [Fact]
     public void FeedbackWithATextIsKeptByTheServer()
     {
-        BootTests.WithServer(m_data, m_player, () =>
+        Play(m_data, m_player, () =>
         {
-            BootTests.BootToMainMenu(m_data);
             OpenSettings("ItemFeedback");
 
             // Nothing typed: the game only reminds the player to type.
@@ -106,7 +92,6 @@ public class SettingsTests : EngineTest
             Assert.Empty(m_player.Feedback);
             Assert.True(ScreenView.Find("ScreenFeedBack/Remind").GetComponent<TweenAlpha>().enabled);
 
-            Thread.Sleep(200);
             string screen = m_host.Run("type ScreenFeedBack/Subject Camera", "type ScreenFeedBack/Content The fight camera is great",
                                        "click ScreenFeedBack/ButtonSend", "wait 3", "screen");
             Assert.Equal(new[] { "Camera: The fight camera is great" }, m_player.Feedback);
@@ -118,13 +103,11 @@ public class SettingsTests : EngineTest
     [Fact]
     public void ALinkCodeMovesAnotherDeviceOntoTheAccountThatMadeIt()
     {
-        BootTests.WithServer(m_data, m_player, () =>
+        Play(m_data, m_player, () =>
         {
-            BootTests.BootToMainMenu(m_data);
             int account = m_player.UserId;
             OpenSettings("ItemGeneral");
             m_host.Run("click Settings/Account/ButtonLink", "wait 1", "click DialogLink/ButtonNewDevice", "wait 1");
-            Thread.Sleep(200);
             string screen = m_host.Run("click DialogLink/ButtonIOS", "wait 2", "screen");
             string code = Regex.Match(screen, "DialogGetEnterCode/LabelCode  \"(\\d+)\"").Groups[1].Value;
             Assert.NotEqual("", code);
@@ -139,9 +122,7 @@ public class SettingsTests : EngineTest
             Assert.Contains("DialogMessage/LabelMessage  \"This code is wrong or has expired.\"", screen);
             Assert.NotEqual(account, NetworkClient.Instance.UserId);
 
-            Thread.Sleep(200);
             m_host.Run("click DialogMessage/ButtonOK", "wait 1");
-            Thread.Sleep(200);
             m_host.Run("type DialogEnterLinkCode/InputCode " + code, "click DialogEnterLinkCode/ButtonOK");
             Assert.True(EngineLoop.RunUntil(() => NetworkClient.Instance.UserId == account && BootTests.IsMainMenuOpen(), MAX_SECONDS));
             Assert.Equal(account, m_player.UserId);
@@ -155,9 +136,8 @@ public class SettingsTests : EngineTest
     [Fact]
     public void ADeletedAccountIsForgottenAndTheGameStartsAsANewPlayer()
     {
-        BootTests.WithServer(m_data, m_player, () =>
+        Play(m_data, m_player, () =>
         {
-            BootTests.BootToMainMenu(m_data);
             int deleted = m_player.UserId;
             string device = LoginMgr.Instance.currentLoginSerial;
             OpenSettings("ItemGeneral");
@@ -167,17 +147,20 @@ public class SettingsTests : EngineTest
             BootTests.PlayToMainMenu();
             Assert.NotEqual(deleted, NetworkClient.Instance.UserId);
             Assert.Null(m_player.AccountOf(device, null));
+        });
+    }
 
-            // Logout asks first; Back stays, Confirm ends the game.
-            Thread.Sleep(200);
-            screen = m_host.Run("click Main/Menu/Items/ButtonLogout", "wait 1", "screen");
+    [Fact]
+    public void LogoutAsksFirstAndItsConfirmEndsTheGame()
+    {
+        // J8: Back stays, Confirm ends the game.
+        Play(m_data, m_player, () =>
+        {
+            string screen = m_host.Run("click Main/Menu/Items/ButtonLogout", "wait 1", "screen");
             Assert.Contains("DialogMessage/LabelMessage  \"Do you want to quit the game?\"", screen);
-            Thread.Sleep(200);
             m_host.Run("click DialogMessage/ButtonBack", "wait 1");
             Assert.False(EngineLoop.QuitRequested);
-            Thread.Sleep(200);
             m_host.Run("click Main/Menu/Items/ButtonLogout", "wait 1");
-            Thread.Sleep(200);
             m_host.Run("click DialogMessage/ButtonOK", "wait 1");
             Assert.True(EngineLoop.QuitRequested);
         });
@@ -186,12 +169,10 @@ public class SettingsTests : EngineTest
     [Fact]
     public void TheBackKeyAsksToQuitOnTheMainMenuAndGoesBackFromALabScreen()
     {
-        BootTests.WithServer(m_data, m_player, () =>
+        Play(m_data, m_player, () =>
         {
-            BootTests.BootToMainMenu(m_data);
             string screen = m_host.Run("key Escape", "wait 1", "screen");
             Assert.Contains("DialogPrompt/LabelMessage  \"Do you want to quit the game?\"", screen);
-            Thread.Sleep(200);
             screen = m_host.Run("click DialogPrompt/ButtonNo", "wait 1", "click Main/Menu/Items/ButtonMyLab", "wait 3", "screen");
             Assert.Contains("== ViewCharacter (current)", screen);
             screen = m_host.Run("key Escape", "wait 2", "screen");
@@ -204,70 +185,79 @@ public class SettingsTests : EngineTest
     [Fact]
     public void ARequestFromASessionLoggedInElsewhereShowsTheMessageAndEndsTheGame()
     {
-        BootTests.WithServer(m_data, m_player, () =>
+        Play(m_data, m_player, () =>
         {
-            BootTests.BootToMainMenu(m_data);
             OpenSettings("ItemGeneral");
             m_player.StartSession(MessageHandler.UnixNow());
 
             string screen = m_host.Run("click Settings/Account/ButtonLink", "wait 1", "click DialogLink/ButtonNewDevice", "wait 1");
-            Thread.Sleep(200);
             screen = m_host.Run("click DialogLink/ButtonIOS", "wait 2", "screen");
             Assert.Contains("DialogMessage/LabelMessage  \"Your session has ended. Please start the game again.\"", screen);
             Assert.False(EngineLoop.QuitRequested);
-            Thread.Sleep(200);
             m_host.Run("click DialogMessage/ButtonOK", "wait 1");
             Assert.True(EngineLoop.QuitRequested);
         });
     }
 
     [Fact]
-    public void SignInsWithoutAnAccountLeaveAGuestAndASignedInOneIsBound()
+    public void SignInsWithoutAnAccountLeaveAGuest()
     {
-        BootTests.WithServer(m_data, m_player, () =>
+        // J5: no account is signed in to Facebook or Play Games: the player stays a guest.
+        Play(m_data, m_player, () =>
         {
-            BootTests.BootToMainMenu(m_data);
-            int account = m_player.UserId;
             OpenSettings("ItemGeneral");
-            string screen = m_host.Run("click Settings/Account/Facebook", "wait 1", "click Settings/Account/ButtonSignIn", "wait 1", "screen");
+            string screen = m_host.Run("click Settings/Account/Facebook", "wait 1", "click Settings/Account/ButtonSignIn", "wait 1",
+                "click DialogSign/ButtonSign", "wait 2", "screen");
             Assert.Contains("Settings/Account/Facebook/Label  \"Connect to Facebook\"", screen);
-            Thread.Sleep(200);
-            m_host.Run("click DialogSign/ButtonSign", "wait 2");
             Assert.Null(PlatformGoogle.Instance.snId);
             Assert.Null(m_player.SocialId(SocialNetworkType.FACEBOOK));
-            Assert.Null(m_player.AccountOf("google-7", null));
+            Assert.Equal(1, m_player.Accounts.Count);
+        });
+    }
 
-            // Signed in by test code: the game binds both accounts to this game account.
+    [Fact]
+    public void AFacebookAccountSignedInIsBoundUntilDisconnected()
+    {
+        // J45: signed in by test code, the game binds the account to this game account.
+        Play(m_data, m_player, () =>
+        {
             SocialSignIn.Account = network => new[] { "fb-" + network, "token" };
-            Prime31.PlayGameServices.LocalPlayer = new Prime31.GPGPlayerInfo { playerId = "google-7", name = "Seven" };
-            Thread.Sleep(200);
-            screen = m_host.Run("click Settings/Account/Facebook", "wait 2", "screen");
-            Assert.True(screen.Contains("Settings/Account/Facebook/Connected/Label  \"Facebook connected\""), screen);
+            OpenSettings("ItemGeneral");
+            string screen = m_host.Run("click Settings/Account/Facebook", "wait 2", "screen");
+            Assert.Contains("Settings/Account/Facebook/Connected/Label  \"Facebook connected\"", screen);
             Assert.Equal("fb-FACEBOOK", m_player.SocialId(SocialNetworkType.FACEBOOK));
-            Thread.Sleep(200);
-            m_host.Run("click Settings/Account/ButtonSignIn", "wait 1");
-            Thread.Sleep(200);
-            StringWriter log = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(log);
-            try
-            {
-                m_host.Run("click DialogSign/ButtonSign", "wait 2");
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            Assert.Equal("google-7", PlatformGoogle.Instance.snId);
-            Assert.True(m_player.IsAccountOf("google-7", null));
-            Assert.Equal(account, NetworkClient.Instance.UserId);
-            // Bound, Play Games gets the achievement the first run reached and the fame score.
-            Assert.Contains("Play Games: achievement \"FirstAniform\" unlocked", log.ToString());
-            Assert.Contains("Play Games: score 0 on leaderboard \"Fame\"", log.ToString());
 
-            Thread.Sleep(200);
             screen = m_host.Run("click Settings/Account/Facebook/Connected/ButtonDisconnect", "wait 1", "screen");
             Assert.Contains("Settings/Account/Facebook/Label  \"Connect to Facebook\"", screen);
+        });
+    }
+
+    [Fact]
+    public void APlayGamesAccountIsBoundAndAnotherDeviceSignedInToItMovesOntoItsGameOnlyWhenAsked()
+    {
+        // J5, J43: signed in by test code, the game binds the account to this game account, and Play
+        // Games gets the achievement the first run reached and the fame score.
+        Play(m_data, m_player, () =>
+        {
+            int account = m_player.UserId;
+            Prime31.PlayGameServices.LocalPlayer = new Prime31.GPGPlayerInfo { playerId = "google-7", name = "Seven" };
+            OpenSettings("ItemGeneral");
+            string log = Logged(() => m_host.Run("click Settings/Account/ButtonSignIn", "wait 1", "click DialogSign/ButtonSign", "wait 2"));
+            Assert.Equal("google-7", PlatformGoogle.Instance.snId);
+            Assert.True(m_player.IsAccountOf("google-7", null));
+            Assert.Contains("Play Games: achievement \"FirstAniform\" unlocked", log);
+            Assert.Contains("Play Games: score 0 on leaderboard \"Fame\"", log);
+
+            // A new device's game signed in to the same account asks first; Yes moves the device onto it.
+            Restart("device-2");
+            Assert.NotEqual(account, NetworkClient.Instance.UserId);
+            Prime31.PlayGameServices.LocalPlayer = new Prime31.GPGPlayerInfo { playerId = "google-7", name = "Seven" };
+            OpenSettings("ItemGeneral");
+            string screen = m_host.Run("click Settings/Account/ButtonSignIn", "wait 1", "click DialogSign/ButtonSign", "wait 2", "screen");
+            Assert.Contains("DialogPrompt/LabelMessage  \"" + string.Format(Localization.Localize("SignIn_PlatformAccountExisted"), "Google Play") + "\"", screen);
+            Assert.NotEqual(account, NetworkClient.Instance.UserId);
+            m_host.Run("click DialogPrompt/ButtonYes");
+            Assert.True(EngineLoop.RunUntil(() => NetworkClient.Instance.UserId == account && BootTests.IsMainMenuOpen(), MAX_SECONDS));
         });
     }
 }

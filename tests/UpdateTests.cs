@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using SmashGameServer;
 using UnityEngine;
 using Xunit;
@@ -19,13 +18,6 @@ public class UpdateTests : EngineTest
     {
         m_data = Path.Combine(m_temp, "data");
         BootTests.CopyFolder(BootTests.ShippedData(), m_data);
-    }
-
-    static void Replace(string path, string from, string to)
-    {
-        string text = File.ReadAllText(path);
-        Assert.Contains(from, text);
-        File.WriteAllText(path, text.Replace(from, to));
     }
 
     [Fact]
@@ -84,11 +76,10 @@ public class UpdateTests : EngineTest
             HostPlayer player = new HostPlayer();
             player.Run("click DialogPrompt/ButtonYes");
             Assert.True(EngineLoop.RunUntil(() => PromptText() == Localization.Localize("Download_CrcFail"), MAX_SECONDS));
-            Assert.NotEqual(DownloadManager.state.installing, DownloadManager.updateApkState);
+            Assert.Equal(DownloadManager.state.ready, DownloadManager.updateApkState);
+            Assert.False(File.Exists(Path.Combine(EngineLoop.PersistentDataPath, "Download", Path.GetFileName(PACKAGE))));
 
-            // Downloaded again, it matches: it is kept and handed to the install. (A button takes a
-            // tap 0.1 s of the wall clock after its last.)
-            Thread.Sleep(200);
+            // Downloaded again, it matches: it is kept and handed to the install.
             player.Run("click DialogPrompt/ButtonYes");
             Assert.True(EngineLoop.RunUntil(() => DownloadManager.updateApkState == DownloadManager.state.installing, MAX_SECONDS));
             Assert.Equal("True", PlayerPrefs.GetString("download_apk_finished"));

@@ -71,7 +71,7 @@ public class DialogSign : MonoBehaviour
 
     void DisappearCallBack()
     {
-        TUIScreenMgr.Instance.CloseCurrentScreen(false);
+        TUIScreenMgr.Instance.CloseScreen(UIObjects.UIScreen.DialogSign);
     }
 
     public void PlayShow()
