@@ -258,6 +258,7 @@ public class FightActionTests : EngineTest
     {
         Thread.Sleep(BUTTON_COOLDOWN_MS);
         string screen = host.Run("click " + ALPHA + "Unlocked/Detail/ButtonStartFight", "wait 2", "screen");
+        Assert.Equal(BoostBeforeFightAnimMgr.BoostAnimState.BoostView, BoostBeforeFightAnimMgr.Instance.AnimState);
         Assert.Contains(BOOST + "ButtonUse  [button]", screen);
         Thread.Sleep(BUTTON_COOLDOWN_MS);
         screen = host.Run("click " + BOOST + "ButtonUse", "wait 2", "screen");

@@ -78,12 +78,14 @@ public class FightTests : EngineTest
             Assert.Contains("OpponentSelection/Scenes/Grid/Beta/Locked/Label  \"Locked\"", screen);
             Assert.DoesNotContain("OpponentSelection/Scenes/Grid/Beta/Fights", screen);
 
-            // The pit fight of another difficulty is another opponent.
+            // The pit fight of another difficulty is another opponent, the one the detail panel shows.
             Thread.Sleep(BUTTON_COOLDOWN_MS);
             screen = host.Run("click " + ALPHA + "Fights/PitFight/Difficulty/Hard", "wait 1", "screen");
             Assert.Contains(ALPHA + "Fights/PitFight/Difficulty/Info/Message  \"Hard\"", screen);
             Assert.Contains(ALPHA + "Fights/PitFight/Difficulty/Info/BaseXp  \"XP 45\"", screen);
             Assert.Equal("Tarn", OpponentMgr.Instance.selectedOpponent.ownerName);
+            Assert.Contains(DETAIL + "Common/Name  \"" + OpponentMgr.Instance.selectedOpponent.monster.name + "\"", screen);
+            Assert.Contains(DETAIL + "Common/BaseXp  \"XP 45\"", screen);
 
             // The tournament costs more crystals than a new player has: the game says so and asks nothing.
             Thread.Sleep(BUTTON_COOLDOWN_MS);
@@ -188,14 +190,18 @@ public class FightTests : EngineTest
             string screen = host.Run("screen");
             Assert.Contains("MonsterLevelUp/LevelLabel/Level  \"Level 2\"", screen);
             Assert.Contains("MonsterLevelUp/Attributes/SkillPoints/Value  \"1\"", screen);
+            // Level 2's HP: 1.1 times the defense of 100 (aniform_level_attributes), on the server and shown.
+            Assert.Equal(110f, character.attributes.baseHp);
+            Assert.Contains("MonsterLevelUp/Attributes/HP/Add  \"+ 10\"", screen);
             Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
             BitFlags kept = new BitFlags();
             kept.Set(player.TutorialFlags);
             Assert.True(kept.GetFlag((int)ScriptMark.Screen_LevelUp));
             Thread.Sleep(BUTTON_COOLDOWN_MS);
-            host.Run("click MonsterLevelUp/Continue/ButtonContinue", "wait 3");
+            screen = host.Run("click MonsterLevelUp/Continue/ButtonContinue", "wait 3", "screen");
             Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
+            Assert.Contains("OpponentSelection/Bottom/Tank/HpLabel  \"110/110\"", screen);
         });
     }
 

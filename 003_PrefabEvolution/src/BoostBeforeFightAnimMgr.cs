@@ -147,9 +147,12 @@ public class BoostBeforeFightAnimMgr : MonoBehaviour
         "oncomplete", "bottomTargetMoveComplete",
         "oncompletetarget", gameObject));
 		
-        //selection scene group switch
+        //selection scene group switch: a game pad's; on a touch screen the focus it moves would select the fight the list last focused
+		if (Devices.ControllerType != Devices.ControllerTypes.TouchScreen)
+		{
 		gameObject.GetComponent<UINavigableScreen>().ExitGroup();
         gameObject.GetComponent<UINavigableScreen>().EnterGroup(1);
+		}
 		this.state = BoostAnimState.BoostView;
 
 

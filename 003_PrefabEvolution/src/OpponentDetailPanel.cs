@@ -331,6 +331,7 @@ public class OpponentDetailPanel : MonoBehaviour
             }
         }
         buttonStartFight.GetComponent<BoxCollider>().enabled = enable;
+        buttonStartFight.GetComponent<ButtonStartFight>().SetEnableFight(enable);
         isShowDailyFightButtonFight = enable;
     }
 

@@ -25,16 +25,17 @@ public class PitFightDifficultyController : MonoBehaviour {
     		return m_selecteddDifficulty;
     	}
     	set{
-    		includedScene.SelectePitFight();
-    		if(m_selecteddDifficulty==value)
-    			return;
-    		
+    		if(m_selecteddDifficulty!=value){
 			if(OnSelectedDifficultyChangedHandler!=null){
 			
 				OnSelectedDifficultyChangedHandler(m_selecteddDifficulty,value);
 			}  
 			m_selecteddDifficulty = value;
 			SetPitFightMesage(m_selecteddDifficulty);
+			// OpponentMgr holds the new difficulty now: the pit fight is selected anew, so the detail panel shows its opponent
+			includedScene.SelectedFightType = null;
+    		}
+    		includedScene.SelectePitFight();
     	}
     }
     

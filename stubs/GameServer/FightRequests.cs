@@ -2,6 +2,7 @@
 // player, from the opponent the server handed out (server/opponents) and the game's data.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using com.belnera.smash.proto;
 
 namespace SmashGameServer
@@ -26,7 +27,8 @@ namespace SmashGameServer
         /// lent Aniform). A win pays the opponent's baseXp
         /// and fame and its winRewards, a loss or surrender its loseRewards (Rewards' form); the
         /// Aniform goes up a level for each full level of experience (chaos/levels), with the new
-        /// levels' skill points. A win counts on the player's progress: pit fights won, the
+        /// levels' skill points and the HP of its level (chaos/aniform_level_attributes). A win
+        /// counts on the player's progress: pit fights won, the
         /// tournament round and the boss of the division; beating the division's last boss moves
         /// the player up to the next division that has an arena. A daily or challenge fight may be
         /// fought again a day later. The rank is S, A, B or C by the HP left after a win (C for a
@@ -69,7 +71,14 @@ namespace SmashGameServer
             }
             string rewards = won ? row["winRewards"] : row["loseRewards"];
             Rewards.Pay(m_player, rewards, character.character_id, reward);
+            int level = character.level;
             int skillPoints = m_player.LevelUp(character, m_data.Rows("chaos/levels"));
+            Dictionary<string, string> levelAttributes = m_data.Row("chaos/aniform_level_attributes", "level", character.level.ToString());
+            if (character.level > level && levelAttributes != null)
+            {
+                // The new level's HP: the defense times its hpMultiplier, as the game's Formular.CaculateTotalHP has it.
+                character.attributes.baseHp = (float)Math.Round(character.attributes.defense_f * float.Parse(levelAttributes["hpMultiplier"], CultureInfo.InvariantCulture));
+            }
             if (skillPoints > 0)
             {
                 reward.entries.Add(Rewards.Entry(RewardType.REWARD_SKILLPOINT, skillPoints));
