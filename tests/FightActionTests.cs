@@ -149,21 +149,29 @@ public class FightActionTests : EngineTest
             FightRuntimeInfo me = FightMgr.Instance.Context.player;
             FightRuntimeInfo opponent = FightMgr.Instance.Context.opponent;
 
-            // Blocks fill the fury; the full bar burns.
-            for (int i = 0; i < 60 && !me.IsFuryFull && me.IsAlive; i++)
-            {
-                host.Run("hold Fight/Controls/Block 1.5", "wait 0.3");
-            }
-            Assert.True(me.IsFuryFull);
-            Assert.Contains(FURY + "Fire  sprite fury_fire", host.Run("wait 0.6", "screen"));
+            // The first fight with a special teaches it: the trainer's line brings the fury bars, once.
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.TutorialIntroduceDialog), MAX_SECONDS));
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            host.Run("wait 1", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
+            BitFlags kept = new BitFlags();
+            kept.Set(player.TutorialFlags);
+            Assert.True(kept.GetFlag((int)ScriptMark.Fight_Special_Teach));
+            Assert.Equal(1f, ScreenView.Find("Fight/FuryBars/Defender").GetComponent<UIPanel>().alpha);
 
-            // The bar opens them only while the player can strike (FightMgr.CanSelectSpecial); the
-            // learned one is cast, and its ability's effect does the damage. A blow that lands first
-            // stops it before its hit, for nothing: the player casts again.
+            // Blocks fill the fury; the full bar burns. The bar opens them only while the player can
+            // strike (FightMgr.CanSelectSpecial); the learned one is cast for the whole bar, and its
+            // ability's effect does the damage. A blow that lands first stops it before its hit, the
+            // bar spent: the player fills it and casts again.
             int opponentHp = opponent.hp;
             for (int cast = 0; cast < 5 && opponent.hp == opponentHp; cast++)
             {
-                string screen = null;
+                for (int i = 0; i < 60 && !me.IsFuryFull && me.IsAlive; i++)
+                {
+                    host.Run("hold Fight/Controls/Block 1.5", "wait 0.3");
+                }
+                Assert.True(me.IsFuryFull);
+                string screen = host.Run("wait 0.6", "screen");
+                Assert.Contains(FURY + "Fire  sprite fury_fire", screen);
                 for (int i = 0; i < 10 && !SpecialSelection.Instance.IsVisible; i++)
                 {
                     Thread.Sleep(BUTTON_COOLDOWN_MS);
@@ -177,7 +185,7 @@ public class FightActionTests : EngineTest
                 EngineLoop.RunUntil(() => opponent.hp < opponentHp, 3f);
             }
             Assert.True(opponent.hp < opponentHp);
-            Assert.True(me.fury < me.properties.maxFury);
+            Assert.True(me.fury < me.properties.maxFury / 10);
 
             Surrender(host);
             LeaveTheLoss(host, player);
@@ -305,7 +313,7 @@ public class FightActionTests : EngineTest
 
     /// <summary>
     /// The returning player at the opponent list, the pit fight of that difficulty selected; with
-    /// the special, Frostfang has learned its tree's gene and special, and seen the special's lesson;
+    /// the special, Frostfang has learned its tree's gene and special;
     /// what atMainMenu does runs at the main menu first.
     /// </summary>
     static HostPlayer SelectPitFight(string data, PlayerState player, string difficulty, int crystals, bool special, int boost = 0, Action<HostPlayer> atMainMenu = null)
@@ -329,7 +337,6 @@ public class FightActionTests : EngineTest
             player.Characters[0].skillTreeData.nodeDatas.Add(new SkillNodeData { nodeId = 3, data = 1 });
             BootTests.SetFlag(player.EventFlags, (int)TutorialEventFlag.SkillTree_Special_Equipped);
             BootTests.SetFlag(player.EventFlags, (int)TutorialEventFlag.ElementalTutorial);
-            BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.Fight_Special_Teach);
         }
         EngineLoop.Reset();
         BootTests.BootToMainMenu(data);

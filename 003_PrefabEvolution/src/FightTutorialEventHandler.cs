@@ -274,6 +274,10 @@ public class FightTutorialEventHandler : MonoBehaviour
     void HandleonFightExit()
     {
         ScriptMgr.Instance.Clear();
+        if (TutroialTest.Instance != null)
+        {
+            TutroialTest.Instance.ClearLessons();
+        }
 
         m_isFirstTimeFromOnFightReady = false;
         m_isFirstTimeFromOnEffectOver = false;

@@ -206,6 +206,21 @@ public class TutroialTest : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// As the fight exits: the lessons' hints, highlights and progress go, and the controls they hid show.
+	/// </summary>
+	public void ClearLessons()
+	{
+		HidDialog();
+		HideDeflectArrow();
+		HideProgress();
+		HighlightBlockButton(false);
+		NGUITools.SetActive(leftDodgeHighlight, false);
+		NGUITools.SetActive(rightDodgeHighlight, false);
+		ShowBlockButton(true);
+		ShowDodgeButton(true);
+	}
+
 	#endregion
 
 	static string Localize(string key)
