@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using com.belnera.smash.proto;
 using SmashGameServer;
 using UnityEngine;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
+using System.Linq;
 using com.belnera.smash.proto;
 using SmashGameServer;
 using UnityEngine;
@@ -12,7 +12,6 @@ using Xunit;
 public class FightActionTests : EngineTest
 {
     const float MAX_SECONDS = 120f;
-    const int BUTTON_COOLDOWN_MS = 600;
     const string ALPHA = "OpponentSelection/Scenes/Grid/Alpha/";
     const string BOOST = "OpponentSelection/Boosts/Root/Boost_000/";
     const int BOOST_STRENGTH = 4;
@@ -35,25 +34,24 @@ public class FightActionTests : EngineTest
             Assert.Contains("Fight/Controls/Block/LabelCount  \"3\"", screen);
             Assert.Contains("Fight/Controls/DodgeLeft/LabelCount  \"3\"", screen);
 
+            // A strike that lands (the opponent's two BeInterrupted events) gives chaos/fight_config's
+            // playerNormalAttack fury, 2, and takes its damage (which varies) off the opponent's HP.
+            List<BaseEventArgs> events = new List<BaseEventArgs>();
+            Action<BaseEventArgs> record = events.Add;
+            FightMgr.Instance.onFightEvent += record;
             int opponentHp = opponent.hp;
             host.Run("swipe left", "wait 0.5", "swipe right", "wait 0.5");
-            Assert.True(opponent.hp < opponentHp);
-            Assert.True(me.fury > 0);
+            int strikes = events.Count(e => !e.isPlayer) / 2;
+            Assert.InRange(strikes, 1, 2);
+            Assert.Equal(2 * strikes, me.fury);
+            Assert.InRange(opponent.hp, 0, opponentHp - strikes);
 
             // The opponent's attacks land on the held block: the gauge pays for them. A block lets a tenth
             // of a blow through (blockDamageFactorBase), so a hit on the player comes only just before its block.
-            List<AttackResult> taken = new List<AttackResult>();
-            Action<BaseEventArgs> record = e =>
-            {
-                FightEventArgs fightEvent = e as FightEventArgs;
-                if (fightEvent != null && fightEvent.isPlayer)
-                {
-                    taken.Add(fightEvent.result);
-                }
-            };
-            FightMgr.Instance.onFightEvent += record;
+            events.Clear();
             screen = host.Run("hold Fight/Controls/Block 4", "screen");
             FightMgr.Instance.onFightEvent -= record;
+            List<AttackResult> taken = events.OfType<FightEventArgs>().Where(e => e.isPlayer).Select(e => e.result).ToList();
             Assert.Contains(taken, IsBlock);
             for (int i = 0; i < taken.Count; i++)
             {
@@ -82,23 +80,19 @@ public class FightActionTests : EngineTest
             HostPlayer host = StartPitFight(data, player, "Easy");
             FightRuntimeInfo me = FightMgr.Instance.Context.player;
 
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             string screen = host.Run("click Fight/ButtonPause", "wait 1", "screen");
             Assert.Contains("== ScreenPause (current)", screen);
             int hp = me.hp;
             host.Run("wait 5");
             Assert.Equal(hp, me.hp);
 
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click ScreenPause/ButtonContinue", "wait 1");
             Assert.Equal(UIObjects.UIScreen.Fight, TUIScreenMgr.Instance.GetCurrentScreen());
             Assert.False(PauseManager.Instance.Paused);
             Assert.True(FightMgr.Instance.IsFighting);
 
             // Surrender: no revive is offered, the loss is committed and pays the loseRewards (XP;5).
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click Fight/ButtonPause", "wait 1");
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click ScreenPause/ButtonSurrender", "wait 1");
             LeaveTheLoss(host, player);
             Assert.Equal(0, me.hp);
@@ -119,7 +113,6 @@ public class FightActionTests : EngineTest
             Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.DialogRevive), MAX_SECONDS));
             Assert.Contains("DialogRevive/ButtonRevive/Crystals  \"2\"", host.Run("wait 1", "screen"));
             int crystals = player.Resource(ResourceType.SOFT_CURRENCY);
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click DialogRevive/ButtonRevive", "wait 3");
             Assert.Equal(crystals - 2, player.Resource(ResourceType.SOFT_CURRENCY));
             Assert.Equal(me.properties.totalHP, me.hp);
@@ -127,11 +120,9 @@ public class FightActionTests : EngineTest
 
             // Down again, the next revive costs four: refused before anything is asked, and the loss is committed.
             Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.DialogRevive), MAX_SECONDS));
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             string screen = host.Run("wait 1", "click DialogRevive/ButtonRevive", "wait 1", "screen");
             Assert.Contains("DialogMessage/LabelMessage  \"You haven't got the crystals for it.\"", screen);
             Assert.Equal(1, player.ReviveCount);
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click DialogMessage/ButtonOK", "wait 1");
             LeaveTheLoss(host, player);
         });
@@ -151,7 +142,6 @@ public class FightActionTests : EngineTest
 
             // The first fight with a special teaches it: the trainer's line brings the fury bars, once.
             Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.TutorialIntroduceDialog), MAX_SECONDS));
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("wait 1", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
             BitFlags kept = new BitFlags();
             kept.Set(player.TutorialFlags);
@@ -174,12 +164,10 @@ public class FightActionTests : EngineTest
                 Assert.Contains(FURY + "Fire  sprite fury_fire", screen);
                 for (int i = 0; i < 10 && !SpecialSelection.Instance.IsVisible; i++)
                 {
-                    Thread.Sleep(BUTTON_COOLDOWN_MS);
                     Assert.True(EngineLoop.RunUntil(() => me.controller.CanSpell && me.controller.CanAttack, MAX_SECONDS));
                     screen = host.Run("click " + FURY.TrimEnd('/'), "wait 0.5", "screen");
                 }
                 Assert.Contains(SPECIAL + "Label  \"Frost Nova\"", screen);
-                Thread.Sleep(BUTTON_COOLDOWN_MS);
                 host.Run("click " + SPECIAL.TrimEnd('/'), "wait 1");
                 Assert.False(SpecialSelection.Instance.IsVisible);
                 EngineLoop.RunUntil(() => opponent.hp < opponentHp, 3f);
@@ -189,18 +177,6 @@ public class FightActionTests : EngineTest
 
             Surrender(host);
             LeaveTheLoss(host, player);
-        });
-    }
-
-    [Fact]
-    public void AnOwnedBoostIsOfferedBeforeTheFightAndItsBuffIsOnTheAniformInIt()
-    {
-        string data = BootTests.ShippedData();
-        PlayerState player = new PlayerState();
-        BootTests.WithServer(data, player, () =>
-        {
-            HostPlayer host = SelectPitFight(data, player, "Easy", -1, false, BOOST_STRENGTH);
-            UseTheBoostAndFight(host, player);
         });
     }
 
@@ -216,17 +192,13 @@ public class FightActionTests : EngineTest
 
             // The defeat shows its slide entry with Continue, to an Aniform of level 5 or less.
             Assert.True(EngineLoop.RunUntil(() => player.FightOpponentId == 0 && ScreenView.Find("FightDefeated/Slid") != null, MAX_SECONDS));
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             string screen = host.Run("click FightDefeated/Slid", "wait 1", "screen");
             Assert.Contains("== ScreenSlidShow (current)", screen);
             Assert.DoesNotContain("FightDefeated", screen);
             Assert.Contains("ScreenSlidShow/Title  \"Tip 1 of 3\"", screen);
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             Assert.Contains("ScreenSlidShow/Title  \"Tip 2 of 3\"", host.Run("click ScreenSlidShow/RightArrow", "wait 1", "screen"));
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             Assert.Contains("ScreenSlidShow/Title  \"Tip 1 of 3\"", host.Run("click ScreenSlidShow/LeftArrow", "wait 1", "screen"));
 
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click ScreenSlidShow/ButtonBack", "wait 2");
             Assert.Equal(UIObjects.UIScreen.Main, TUIScreenMgr.Instance.GetCurrentScreen());
             Assert.Equal(ClientStateMachine.State.Idle, ClientStateMachine.Instance.CurrentState);
@@ -240,52 +212,41 @@ public class FightActionTests : EngineTest
         PlayerState player = new PlayerState();
         BootTests.WithServer(data, player, () =>
         {
-            // The list before a fight holds the bag's boosts alone: a missing one is bought in the
+            // J27: the list before a fight holds the bag's boosts alone: a missing one is bought in the
             // shop's Boosts for its item_cfg crystals (80), then Start offers it.
             int crystals = 0;
-            HostPlayer host = SelectPitFight(data, player, "Easy", -1, false, 0, shop =>
+            HostPlayer host = SelectPitFight(data, player, "Easy", -1, false, shop =>
             {
                 crystals = player.Resource(ResourceType.SOFT_CURRENCY);
                 foreach (string button in new[] { "Main/Menu/Items/ButtonShop", "ShopNavigationBar/Menu/ItemBoosts", "ShopBoosts/Goods/Grid/Goods000",
                     "ShopBoosts/Goods/Grid/Goods000/Buttons/ButtonBuy1", "DialogRemindMessage/ButtonOK", "ShopNavigationBar/ButtonBack" })
                 {
-                    Thread.Sleep(BUTTON_COOLDOWN_MS);
                     shop.Run("click " + button, "wait 2");
                 }
                 Assert.Equal(crystals - 80, player.Resource(ResourceType.SOFT_CURRENCY));
                 Assert.Equal(1, player.ItemStack(BOOST_STRENGTH));
             });
-            UseTheBoostAndFight(host, player);
+
+            // Start shows the unused boost first; it is used, then Start fights with its buff on the Aniform.
+            string screen = host.Run("click " + ALPHA + "Unlocked/Detail/ButtonStartFight", "wait 2", "screen");
+            Assert.Equal(BoostBeforeFightAnimMgr.BoostAnimState.BoostView, BoostBeforeFightAnimMgr.Instance.AnimState);
+            Assert.Contains(BOOST + "ButtonUse  [button]", screen);
+            screen = host.Run("click " + BOOST + "ButtonUse", "wait 2", "screen");
+            Assert.Contains(BOOST + "Used  \"In use\"", screen);
+            Assert.Equal(0, player.ItemStack(BOOST_STRENGTH));
+
+            FightTests.StartFight(host);
+            FightRuntimeInfo me = FightMgr.Instance.Context.player;
+            Assert.Contains(BuffMgr.Instance.Buffs, buff => buff.Target == me && buff.Prototype.buffName == "BoostStrength");
+
+            Surrender(host);
+            LeaveTheLoss(host, player);
         });
-    }
-
-    /// <summary>
-    /// Start shows the unused boost first; it is used, then Start fights with its buff on the Aniform.
-    /// </summary>
-    static void UseTheBoostAndFight(HostPlayer host, PlayerState player)
-    {
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
-        string screen = host.Run("click " + ALPHA + "Unlocked/Detail/ButtonStartFight", "wait 2", "screen");
-        Assert.Equal(BoostBeforeFightAnimMgr.BoostAnimState.BoostView, BoostBeforeFightAnimMgr.Instance.AnimState);
-        Assert.Contains(BOOST + "ButtonUse  [button]", screen);
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
-        screen = host.Run("click " + BOOST + "ButtonUse", "wait 2", "screen");
-        Assert.Contains(BOOST + "Used  \"In use\"", screen);
-        Assert.Equal(0, player.ItemStack(BOOST_STRENGTH));
-
-        FightTests.StartFight(host);
-        FightRuntimeInfo me = FightMgr.Instance.Context.player;
-        Assert.Contains(BuffMgr.Instance.Buffs, buff => buff.Target == me && buff.Prototype.buffName == "BoostStrength");
-
-        Surrender(host);
-        LeaveTheLoss(host, player);
     }
 
     static void Surrender(HostPlayer host)
     {
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click Fight/ButtonPause", "wait 1");
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click ScreenPause/ButtonSurrender", "wait 1");
     }
 
@@ -317,7 +278,7 @@ public class FightActionTests : EngineTest
     /// the special, Frostfang has learned its tree's gene and special;
     /// what atMainMenu does runs at the main menu first.
     /// </summary>
-    static HostPlayer SelectPitFight(string data, PlayerState player, string difficulty, int crystals, bool special, int boost = 0, Action<HostPlayer> atMainMenu = null)
+    static HostPlayer SelectPitFight(string data, PlayerState player, string difficulty, int crystals, bool special, Action<HostPlayer> atMainMenu = null)
     {
         BootTests.BootToMainMenu(data);
         BootTests.SetFlag(player.EventFlags, (int)TutorialEventFlag.Practice_Fight_Over);
@@ -327,10 +288,6 @@ public class FightActionTests : EngineTest
         if (crystals >= 0)
         {
             player.Spend(ResourceType.SOFT_CURRENCY, player.Resource(ResourceType.SOFT_CURRENCY) - crystals);
-        }
-        if (boost > 0)
-        {
-            player.AddItem(boost, 1);
         }
         if (special)
         {
@@ -347,9 +304,7 @@ public class FightActionTests : EngineTest
         {
             atMainMenu(host);
         }
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click " + ALPHA + "Fights/PitFight/Difficulty/" + difficulty, "wait 1");
         return host;
     }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using com.belnera.smash.proto;
 using SmashGameServer;
 using UnityEngine;
@@ -13,7 +12,6 @@ using Xunit;
 public class FightTests : EngineTest
 {
     const float MAX_SECONDS = 120f;
-    const int BUTTON_COOLDOWN_MS = 600;     // UIButtonImprove's global cooldown is wall-clock time
     const string ALPHA = "OpponentSelection/Scenes/Grid/Alpha/";
     const string DETAIL = ALPHA + "Unlocked/Detail/";
 
@@ -22,10 +20,8 @@ public class FightTests : EngineTest
     {
         string data = BootTests.ShippedData();
         PlayerState player = new PlayerState();
-        BootTests.WithServer(data, player, () =>
+        string log = Logged(() => Play(data, player, () =>
         {
-            BootTests.BootToMainMenu(data);
-
             // After the first run the main menu is greyed out but for Smash, which starts the
             // practice fight against the server's Tutorial opponent: the trainer's block and dodge
             // lessons, a revive after a fall, and the win's commit (fight type Tutorial) ends the
@@ -47,11 +43,19 @@ public class FightTests : EngineTest
             Assert.True(PlayerDataMgr.Instance.GetEventFlag(TutorialEventFlag.Practice_Fight_Over));
 
             // Smash then opens the opponent list, the map's tutorial over.
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
             Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
             Assert.Null(ScreenView.Find("OpponentSelection/Map/Alpha"));
-        });
+        }));
+
+        // J42: the analytics log has the login's session, the first run's events, then the practice
+        // fight's screen, its lessons and its result.
+        Assert.Contains("Flurry: session started", log);
+        Assert.Contains("Flurry: event \"Launch Tutorial\"", log);
+        Assert.Contains("Flurry: event \"Choose Aniform\"", log);
+        Assert.Contains("Flurry: event \"Screen Fight\"", log);
+        Assert.Contains("Flurry: event \"Fight Tutorial\" Tutorial Step = Tutorial Victory", log);
+        Assert.Contains("Flurry: event \"Fight Result\" Fight Result = WIN", log);
     }
 
     [Fact]
@@ -59,9 +63,8 @@ public class FightTests : EngineTest
     {
         string data = BootTests.ShippedData();
         PlayerState player = new PlayerState();
-        BootTests.WithServer(data, player, () =>
+        Play(data, player, () =>
         {
-            BootTests.BootToMainMenu(data);
             HostPlayer host = OpenOpponentList(player);
             string screen = host.Run("screen");
 
@@ -79,7 +82,6 @@ public class FightTests : EngineTest
             Assert.DoesNotContain("OpponentSelection/Scenes/Grid/Beta/Fights", screen);
 
             // The pit fight of another difficulty is another opponent, the one the detail panel shows.
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             screen = host.Run("click " + ALPHA + "Fights/PitFight/Difficulty/Hard", "wait 1", "screen");
             Assert.Contains(ALPHA + "Fights/PitFight/Difficulty/Info/Message  \"Hard\"", screen);
             Assert.Contains(ALPHA + "Fights/PitFight/Difficulty/Info/BaseXp  \"XP 45\"", screen);
@@ -88,9 +90,7 @@ public class FightTests : EngineTest
             Assert.Contains(DETAIL + "Common/BaseXp  \"XP 45\"", screen);
 
             // The tournament costs more crystals than a new player has: the game says so and asks nothing.
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click " + ALPHA + "Fights/Tournament", "wait 1");
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             screen = host.Run("click " + DETAIL + "ButtonStartFight", "wait 1", "screen");
             Assert.Contains("You haven't got the crystals this fight costs.", screen);
             Assert.Equal(0, player.FightOpponentId);
@@ -103,9 +103,8 @@ public class FightTests : EngineTest
     {
         string data = BootTests.ShippedData();
         PlayerState player = new PlayerState();
-        BootTests.WithServer(data, player, () =>
+        Play(data, player, () =>
         {
-            BootTests.BootToMainMenu(data);
             HostPlayer host = OpenOpponentList(player);
             StartPitFight(host, "Medium");
 
@@ -132,9 +131,8 @@ public class FightTests : EngineTest
     {
         string data = BootTests.ShippedData();
         PlayerState player = new PlayerState();
-        BootTests.WithServer(data, player, () =>
+        Play(data, player, () =>
         {
-            BootTests.BootToMainMenu(data);
             HostPlayer host = OpenOpponentList(player);
             StartPitFight(host, "Easy");
             Strike(host, player);
@@ -179,7 +177,6 @@ public class FightTests : EngineTest
             Assert.Equal(3, character.skillTreeData.skillPoint);
             Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("FightVictory/Continue/ButtonContinue") != null, MAX_SECONDS));
             Assert.Equal(150, PlayerDataMgr.Instance.CharacterMaxXp);
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click FightVictory/Continue/ButtonContinue", "wait 1");
             Assert.Equal(UIObjects.UIScreen.MonsterLevelUp, TUIScreenMgr.Instance.GetCurrentScreen());
 
@@ -193,12 +190,10 @@ public class FightTests : EngineTest
             // Level 2's HP: 1.1 times the defense of 100 (aniform_level_attributes), on the server and shown.
             Assert.Equal(110f, character.attributes.baseHp);
             Assert.Contains("MonsterLevelUp/Attributes/HP/Add  \"+ 10\"", screen);
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
             BitFlags kept = new BitFlags();
             kept.Set(player.TutorialFlags);
             Assert.True(kept.GetFlag((int)ScriptMark.Screen_LevelUp));
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             screen = host.Run("click MonsterLevelUp/Continue/ButtonContinue", "wait 3", "screen");
             Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
             Assert.Contains("OpponentSelection/Bottom/Tank/HpLabel  \"110/110\"", screen);
@@ -206,19 +201,15 @@ public class FightTests : EngineTest
     }
 
     [Fact]
-    public void ATournamentRoundWonLeadsToTheNextRoundAndTheDailyFightIsFoughtWithTheLentAniform()
+    public void ATournamentRoundWonLeadsToTheNextRound()
     {
         string data = BootTests.ShippedData();
         PlayerState player = new PlayerState();
-        BootTests.WithServer(data, player, () =>
+        Play(data, player, () =>
         {
-            // Crystals for the first round's fee (1100); the daily fight opens once a boss of
-            // division 1 is beaten (chaos/unlockFight's ChallangeFight).
-            BootTests.BootToMainMenu(data);
+            // J19: crystals for the first round's fee (1100).
             player.AddResource(ResourceType.SOFT_CURRENCY, 100);
-            player.BossFight.AddRange(new[] { 0, 1 });
             HostPlayer host = OpenOpponentList(player);
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             host.Run("click " + ALPHA + "Fights/Tournament", "wait 1");
             StartFight(host);
             Assert.Equal("Odo", FightMgr.Instance.OpponentInfo.ownerName);
@@ -229,26 +220,36 @@ public class FightTests : EngineTest
             Assert.Equal(1, Assert.Single(player.TournamentFight));
             Assert.Equal(130, player.Resource(ResourceType.SOFT_CURRENCY));
             Continue(host, "FightVictory");
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
             string screen = host.Run("click " + ALPHA + "Fights/Tournament", "wait 1", "screen");
             Assert.Contains(DETAIL + "Tournament/Round  \"Round [55E3FF]2/3\"", screen);
             Assert.Contains(DETAIL + "Cost/Label  \"80\"", screen);
             Assert.Equal("Kesh", OpponentMgr.Instance.selectedOpponent.ownerName);
+        });
+    }
 
-            // The daily fight: Nyx against the Aniform the server lends (Bramble Hopper), whose HP
+    [Fact]
+    public void TheDailyFightIsFoughtWithTheLentAniformAndComesBackADayLater()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        Play(data, player, () =>
+        {
+            // J19: the daily fight opens once a boss of division 1 is beaten (chaos/unlockFight's
+            // ChallangeFight). Nyx against the Aniform the server lends (Bramble Hopper), whose HP
             // left isn't the player's Aniform's; the win pays SoftCurrency;150, and the next daily
             // fight is a day away.
+            player.BossFight.AddRange(new[] { 0, 1 });
+            HostPlayer host = OpenOpponentList(player);
             int hp = Assert.Single(player.Characters).hp_value;
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            int crystals = player.Resource(ResourceType.SOFT_CURRENCY);
             host.Run("click " + ALPHA + "Fights/Daily", "wait 1");
             StartFight(host);
             Assert.Contains("Fight/HpBars/Player1Icon/AniformPlate/Name  \"Bramble Hopper\"", host.Run("screen"));
             Strike(host, player);
-            Assert.Equal(280, player.Resource(ResourceType.SOFT_CURRENCY));
+            Assert.Equal(crystals + 150, player.Resource(ResourceType.SOFT_CURRENCY));
             Assert.Equal(hp, player.Characters[0].hp_value);
             Continue(host, "FightVictory");
-            Thread.Sleep(BUTTON_COOLDOWN_MS);
-            screen = host.Run("click " + ALPHA + "Fights/Daily", "wait 1", "screen");
+            string screen = host.Run("click " + ALPHA + "Fights/Daily", "wait 1", "screen");
             Assert.Contains(DETAIL + "Daily/Time  \"23:5", screen);
             Assert.Contains(DETAIL + "ButtonStartFight  [button, disabled]", screen);
         });
@@ -274,7 +275,6 @@ public class FightTests : EngineTest
     {
         HostPlayer host = new HostPlayer();
         BootTests.PlayPracticeFight(host, player);
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
         return host;
     }
@@ -284,7 +284,6 @@ public class FightTests : EngineTest
     /// </summary>
     internal static void StartPitFight(HostPlayer host, string difficulty)
     {
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click " + ALPHA + "Fights/PitFight/Difficulty/" + difficulty, "wait 1");
         StartFight(host);
     }
@@ -294,7 +293,6 @@ public class FightTests : EngineTest
     /// </summary>
     internal static void StartFight(HostPlayer host)
     {
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click " + DETAIL + "ButtonStartFight", "wait 1");
         Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, MAX_SECONDS));
         Assert.Equal(UIObjects.UIScreen.Fight, TUIScreenMgr.Instance.GetCurrentScreen());
@@ -320,7 +318,6 @@ public class FightTests : EngineTest
     {
         string button = resultScreen + "/Continue/ButtonContinue";
         Assert.True(EngineLoop.RunUntil(() => ScreenView.Find(button) != null, MAX_SECONDS));
-        Thread.Sleep(BUTTON_COOLDOWN_MS);
         host.Run("click " + button, "wait 3");
         Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
     }

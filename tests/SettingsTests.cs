@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Threading;
 using com.belnera.smash.proto;
 using SmashGameServer;
 using UnityEngine;
