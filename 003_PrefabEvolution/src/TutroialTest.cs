@@ -215,8 +215,8 @@ public class TutroialTest : MonoBehaviour
 		HideDeflectArrow();
 		HideProgress();
 		HighlightBlockButton(false);
-		NGUITools.SetActive(leftDodgeHighlight, false);
-		NGUITools.SetActive(rightDodgeHighlight, false);
+		HighlightDodgeButton(AnimationController.DefendDirection.Left, false);
+		HighlightDodgeButton(AnimationController.DefendDirection.Right, false);
 		ShowBlockButton(true);
 		ShowDodgeButton(true);
 	}
