@@ -10,17 +10,32 @@ using Xunit;
 public class DeviceTests : EngineTest
 {
     const float MAX_SECONDS = 10f;
+    const int VOLTUSK = 1;                  // chaos/monster_config
 
     [Fact]
-    public void AConnectedPadMovesTheMainMenuFocusAndOpensTheFocusedItem()
+    public void APadPluggedInFromTheStartPlaysTheFirstRunMovesTheMainMenuFocusAndOpensTheFocusedItem()
     {
         string data = BootTests.ShippedData();
         PlayerState state = new PlayerState();
-        Play(data, state, () =>
+        BootTests.WithServer(data, state, () =>
         {
-            BootTests.PlayPracticeFight(new HostPlayer(), state);
+            BootScene.Load(data);
             HostPlayer player = new HostPlayer();
             player.Run("controller Pad");
+            Assert.True(EngineLoop.RunUntil(BootTests.IsIconPickerOpen, MAX_SECONDS));
+
+            // The pad alone plays the first run: A takes the focused icon, Continue and the sponsor's
+            // lines; right on the D-pad focuses the second Aniform's card, down the Choose button, A
+            // chooses it, and A reads the trainer's lines.
+            PressUntil(player, "HIDButtonA", () => TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.CharacterSelection);
+            PressUntil(player, "HIDDpadX+", () => InitMonsterObject.Instance.selectedMonsterIndex == VOLTUSK);
+            PressUntil(player, "HIDDpadY+", () => ((UINavigableSectionGroup)ControllerMgr.Instance.currentTarget).currentSection.currentElement.name == "ButtonConfirm");
+            PressUntil(player, "HIDButtonA", () => state.Characters.Count == 1);
+            Assert.Equal(VOLTUSK, state.Characters[0].index);
+            PressUntil(player, "HIDButtonA", () => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.Main));
+            Assert.True(EngineLoop.RunUntil(BootTests.IsMainMenuOpen, MAX_SECONDS));
+
+            BootTests.PlayPracticeFight(player, state);
             UINavigableSection items = ScreenView.Find("Main/Menu/Items").GetComponent<UINavigableSection>();
             // The pad moves the menu once its items are the controller's target and no key filter
             // holds the pad (a pop-up over the menu takes the target until it is gone).
@@ -49,6 +64,18 @@ public class DeviceTests : EngineTest
         UINavigableSectionGroup group = ControllerMgr.Instance.currentTarget as UINavigableSectionGroup;
         return BootTests.IsMainMenuOpen() && group != null && group.currentSection == items
             && AbstractController.filterMode != AbstractController.FilterMode.Allow;
+    }
+
+    // A pad button pressed each second until its effect shows (a key filter may hold the pad a
+    // while); A clicks a button, which takes one click per cooldown of the wall clock.
+    static void PressUntil(HostPlayer player, string button, Func<bool> done)
+    {
+        for (int i = 0; i < 20 && !done(); i++)
+        {
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            player.Run("key " + button, "wait 1");
+        }
+        Assert.True(done(), button + ": " + Describe(player));
     }
 
     // A pad button pressed, then frames until its effect shows.
