@@ -110,13 +110,18 @@ public class BootTests : EngineTest
     }
 
     /// <summary>
-    /// Clicks the tutorial dialog's OK until done.
+    /// Clicks the tutorial dialog's OK, while it shows, until done.
     /// </summary>
-    static void ReadDialogUntil(HostPlayer player, Func<bool> done)
+    internal static void ReadDialogUntil(HostPlayer player, Func<bool> done)
     {
+        const string OK = "TutorialIntroduceDialog/Content/ButtonOK";
         for (int i = 0; i < 20 && !done(); i++)
         {
-            player.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
+            if (ScreenView.Find(OK) != null)
+            {
+                player.Run("click " + OK);
+            }
+            player.Run("wait 1");
         }
         Assert.True(EngineLoop.RunUntil(done, MAX_SECONDS));
     }

@@ -70,7 +70,7 @@ public class CharacterTests : EngineTest
             Assert.Contains("ViewCharacter/ChamberId  \"Chamber 02\"", empty);
             Assert.Contains("ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", empty);
             host.Run("click ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", "wait 2", "click CharacterSelection/Monster/ButtonConfirm", "wait 2");
-            ReadTrainerDialog(host);
+            BootTests.ReadDialogUntil(host, BootTests.IsMainMenuOpen);
             Assert.Equal(player.Characters[1].character_id, player.Slots[1]);
 
             // Back in the lab, the second chamber's Aniform is chosen; the main menu shows it.
@@ -100,7 +100,7 @@ public class CharacterTests : EngineTest
             Assert.Equal((int)SharedConst.SLOT_OPENED, player.Slots[3]);
             Assert.Equal(STARTER_CRYSTALS - CHAMBER_4_PRICE, player.Resource(ResourceType.SOFT_CURRENCY));
             host.Run("click CharacterSelection/Monster/ButtonConfirm", "wait 2");
-            ReadTrainerDialog(host);
+            BootTests.ReadDialogUntil(host, BootTests.IsMainMenuOpen);
             Assert.Equal(player.Characters[1].character_id, player.Slots[3]);
 
             // The fifth chamber costs more than the crystals left: the game sends the player to the shop.
@@ -280,14 +280,5 @@ public class CharacterTests : EngineTest
         HostPlayer host = new HostPlayer();
         BootTests.PlayFirstRun(host, icon, card);
         return host;
-    }
-
-    static void ReadTrainerDialog(HostPlayer host)
-    {
-        for (int i = 0; i < 10 && !BootTests.IsMainMenuOpen(); i++)
-        {
-            host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
-        }
-        Assert.True(BootTests.IsMainMenuOpen());
     }
 }

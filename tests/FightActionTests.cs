@@ -93,7 +93,9 @@ public class FightActionTests : EngineTest
 
             // Surrender: no revive is offered, the loss is committed and pays the loseRewards (XP;5).
             host.Run("click Fight/ButtonPause", "wait 1");
-            host.Run("click ScreenPause/ButtonSurrender", "wait 1");
+            host.Run("click ScreenPause/ButtonSurrender");
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.DialogRevive) || player.FightOpponentId == 0, MAX_SECONDS));
+            Assert.False(FightTests.IsShown(UIObjects.UIScreen.DialogRevive));
             LeaveTheLoss(host, player);
             Assert.Equal(0, me.hp);
             Assert.Equal(5, Assert.Single(player.Characters).exp);

@@ -426,11 +426,7 @@ public class ProgressionTests : EngineTest
             // missions pop up; Winner's reward (100 crystals) is paid once, a second tap while it
             // is paid asks nothing.
             Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("FightVictory/Continue/ButtonContinue") != null, 60f));
-            m_host.Run("click FightVictory/Continue/ButtonContinue", "wait 3");
-            for (int i = 0; i < 2 && !FightTests.IsShown(UIObjects.UIScreen.DialogMission); i++)
-            {
-                m_host.Run("click OpponentSelection/Top/ButtonBack", "wait 1", "screen");
-            }
+            m_host.Run("click FightVictory/Continue/ButtonContinue", "wait 3", "click OpponentSelection/Top/ButtonBack", "wait 1");
             Assert.True(EngineLoop.RunUntil(() => m_player.Missions.Find(m => m.missionId == 1).isCompleted, 10f));
             int crystals = m_player.Resource(ResourceType.SOFT_CURRENCY);
             Assert.True(EngineLoop.RunUntil(() => ScreenView.Find(WINNER + "/Complete/ButtonReward") != null, 10f));

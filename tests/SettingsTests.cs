@@ -201,12 +201,18 @@ public class SettingsTests : EngineTest
     [Fact]
     public void SignInsWithoutAnAccountLeaveAGuest()
     {
-        // J5: no account is signed in to Facebook or Play Games: the player stays a guest.
+        // J5: no account is signed in to Facebook or Play Games: the sign-in's dialog closes and the
+        // player stays a guest.
         Play(m_data, m_player, () =>
         {
             OpenSettings("ItemGeneral");
-            string screen = m_host.Run("click Settings/Account/Facebook", "wait 1", "click Settings/Account/ButtonSignIn", "wait 1",
-                "click DialogSign/ButtonSign", "wait 2", "screen");
+            string screen = m_host.Run("click Settings/Account/Facebook", "wait 1", "click Settings/Account/ButtonSignIn", "wait 1", "screen");
+            Assert.Contains("== DialogSign (current)", screen);
+            Assert.Contains("DialogSign/LabelMessage  \"Sign in to keep your progress on every device.\"", screen);
+            Assert.Contains("DialogSign/ButtonSign/Label  \"Google+\"", screen);
+            screen = m_host.Run("click DialogSign/ButtonSign", "wait 2", "screen");
+            Assert.Contains("== Settings (current)", screen);
+            Assert.DoesNotContain("DialogSign", screen);
             Assert.Contains("Settings/Account/Facebook/Label  \"Connect to Facebook\"", screen);
             Assert.Null(PlatformGoogle.Instance.snId);
             Assert.Null(m_player.SocialId(SocialNetworkType.FACEBOOK));
