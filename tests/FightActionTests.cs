@@ -125,6 +125,8 @@ public class FightActionTests : EngineTest
             Assert.Equal(1, player.ReviveCount);
             host.Run("click DialogMessage/ButtonOK", "wait 1");
             LeaveTheLoss(host, player);
+            // The commit ends the fight's revives: the next fight's first costs two again.
+            Assert.Equal(0, player.ReviveCount);
         });
     }
 
@@ -239,8 +241,11 @@ public class FightActionTests : EngineTest
             FightRuntimeInfo me = FightMgr.Instance.Context.player;
             Assert.Contains(BuffMgr.Instance.Buffs, buff => buff.Target == me && buff.Prototype.buffName == "BoostStrength");
 
+            // The boost ends with its fight's commit, on the server's Aniform and in the game.
             Surrender(host);
             LeaveTheLoss(host, player);
+            Assert.Empty(player.Characters[0].buff.buffs);
+            Assert.DoesNotContain(BuffMgr.Instance.Buffs, buff => buff.Prototype.buffName == "BoostStrength");
         });
     }
 

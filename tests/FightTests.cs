@@ -80,6 +80,10 @@ public class FightTests : EngineTest
             Assert.Contains(DETAIL + "Cost/Label  \"1100\"", screen);
             Assert.Contains("OpponentSelection/Scenes/Grid/Beta/Locked/Label  \"Locked\"", screen);
             Assert.DoesNotContain("OpponentSelection/Scenes/Grid/Beta/Fights", screen);
+            // The locked division's card counts its own tournament rounds: none is won, so no
+            // tournament is complete (SceneItem's Complete Tournament event and flag).
+            Assert.Equal(3, OpponentMgr.Instance.GetOpponentCount(1, ScreenOpponentMgr.FightType.TOURNAMENT));
+            Assert.False(PlayerDataMgr.Instance.GetEventFlag(TutorialEventFlag.Tournament_Division2));
 
             // The pit fight of another difficulty is another opponent, the one the detail panel shows.
             screen = host.Run("click " + ALPHA + "Fights/PitFight/Difficulty/Hard", "wait 1", "screen");

@@ -263,6 +263,8 @@ public class ProgressionTests : EngineTest
             m_player.BossFight.Add(3);
             BootTests.PlayPracticeFight(m_host, m_player);
             Tap("Main/Menu/Items/ButtonSmash");
+            // The tournament won is complete (SceneItem's Complete Tournament event and flag).
+            Assert.True(PlayerDataMgr.Instance.GetEventFlag(TutorialEventFlag.Tournament_Division1));
 
             // The Boss tab holds the last boss, whose Start brings the sponsor's lines, then the boss's
             // introduction, then the fight.

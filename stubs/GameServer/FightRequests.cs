@@ -38,6 +38,12 @@ namespace SmashGameServer
         {
             GpCommitFightReq req = request.body == null ? null : request.body.gp_commit_fight_req;
             CharacterData character = req == null ? null : m_player.Character(req.defender_character_id);
+            // The commit ends the fight, as the game's FightMgr counts it: its revives, and the boosts used in it.
+            m_player.ReviveCount = 0;
+            if (character != null && character.buff != null)
+            {
+                character.buff.buffs.Clear();
+            }
             if (character != null && m_player.FightOpponentUserId != 0)
             {
                 return CommitPlayerFight(request, req, character);

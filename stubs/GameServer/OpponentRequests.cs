@@ -32,9 +32,9 @@ namespace SmashGameServer
         }
 
         /// <summary>
-        /// GP_NEW_LIST_CHARACTER_REQ: the opponents of every class division up to the asked one,
-        /// each in the list of its fight type, in the table's order, scaled to the Aniform
-        /// character_id.
+        /// GP_NEW_LIST_CHARACTER_REQ: the opponents of every class division, a locked arena's too
+        /// (each arena counts its division's, SceneItem), each in the list of its fight type, in the
+        /// table's order, scaled to the Aniform character_id.
         /// </summary>
         private Message HandleNewListCharacter(Message request)
         {
@@ -48,10 +48,6 @@ namespace SmashGameServer
             GpNewListCharacterRsp rsp = new GpNewListCharacterRsp();
             foreach (Dictionary<string, string> row in m_data.Rows(OPPONENTS))
             {
-                if (GameData.Int(row["classDivision"]) > req.class_division)
-                {
-                    continue;
-                }
                 CharacterDesc desc = Desc(row, character);
                 switch (TypeOf(row))
                 {
