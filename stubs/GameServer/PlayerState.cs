@@ -468,9 +468,9 @@ namespace SmashGameServer
 
         /// <summary>
         /// Puts the buffs named (';' between names) on the character characterId, each a stack of
-        /// count until the commit of the fight it is used in (FightRequests); false, with nothing put on, where the character is missing, no buff is
-        /// named or one of them is on it already. The server's buff ids are even (BuffsData.buff_sid
-        /// the last), the game's own odd.
+        /// count until the commit of the fight it is used in (FightRequests); false, with nothing put
+        /// on, where the character is missing, no buff is named or one of them is on it already. The
+        /// server's buff ids are even (BuffsData.buff_sid the last), the game's own odd.
         /// </summary>
         public bool AddBuffs(int characterId, string names, int count, int now)
         {
