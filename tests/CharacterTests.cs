@@ -134,7 +134,14 @@ public class CharacterTests : EngineTest
             Assert.True(EngineLoop.RunUntil(() => PlayerDataMgr.Instance.GetCharacterByCharacterId(second.character_id) == null, MAX_SECONDS));
             Assert.Equal((int)SharedConst.SLOT_OPENED, player.Slots[1]);
             Assert.DoesNotContain(second, player.Characters);
-            Assert.Contains("ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", host.Run("wait 2", "screen"));
+            // The prompt is gone and Farewell's completion shows over the emptied chamber, which takes a new Aniform.
+            string emptied = host.Run("wait 1", "screen");
+            Assert.DoesNotContain("== DialogPrompt", emptied);
+            Assert.Contains("DialogAchievementCompletion/Main/Clip/Items/AchievemenItem_00/Title  \"Farewell\"", emptied);
+            Assert.Contains("ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", emptied);
+            host.Run("wait 2", "click ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", "wait 2", "click CharacterSelection/Monster/ButtonConfirm", "wait 2");
+            ReadTrainerDialog(host);
+            Assert.Equal(player.Characters[1].character_id, player.Slots[1]);
         });
     }
 

@@ -70,6 +70,10 @@ public abstract class EngineTest : IDisposable
         LeaderboardCondition.jockeyData = null;
         // The main menu's focus, which its OnDestroy resets; the engine's reset sends none.
         MainMenuMgr.SetElementFocuse(1, 0);
+        // DownloadManager's folder for the game's package, taken from the persistent path, and no package checked yet.
+        typeof(DownloadManager).GetField("destinationPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Application.persistentDataPath + "/Download/");
+        typeof(DownloadManager).GetField("s_crcSuccess", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        typeof(DownloadManager).GetField("s_crcReDownLoad", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         // PlayerDataMgr's current chamber, read back from here: a new install's is the first.
         PlayerPrefs.SetString("PlayerCurrentCharacterSlotIndex", "0");
         // No account is signed in to the outside services and the store takes no money.

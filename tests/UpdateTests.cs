@@ -90,4 +90,28 @@ public class UpdateTests : EngineTest
             BootTests.PlayToMainMenu();
         }, server => server.Update = new GameUpdate(NEW_VERSION, package, "http://" + TxtCfgLoader.Get("game_server") + "/" + PACKAGE));
     }
+
+    [Fact]
+    public void ADownloadCutShortIsContinuedFromTheBytesHeldAndInstalled()
+    {
+        // The device holds the package's first bytes from a download cut short.
+        string package = Path.Combine(m_data, PACKAGE);
+        string held = Path.Combine(EngineLoop.PersistentDataPath, "Download", Path.GetFileName(PACKAGE));
+        Directory.CreateDirectory(Path.GetDirectoryName(held));
+        File.WriteAllBytes(held, new ArraySegment<byte>(File.ReadAllBytes(package), 0, 40).ToArray());
+        PlayerPrefs.SetString("download_apk_finished", "False");
+        BootTests.WithServer(m_data, new PlayerState(), () =>
+        {
+            BootScene.Load(m_data);
+            Assert.True(EngineLoop.RunUntil(() => PromptText() != null, MAX_SECONDS));
+            HostPlayer player = new HostPlayer();
+            string screen = player.Run("screen");
+            Assert.Contains("DialogPrompt/LabelMessage  \"Part of version " + NEW_VERSION + " is downloaded. Download the rest now?\"", screen);
+            Assert.Contains("DialogPrompt/ButtonYes/Label  \"Continue\"", screen);
+
+            player.Run("click DialogPrompt/ButtonYes");
+            Assert.True(EngineLoop.RunUntil(() => DownloadManager.updateApkState == DownloadManager.state.installing, MAX_SECONDS));
+            Assert.Equal(File.ReadAllBytes(package), File.ReadAllBytes(held));
+        }, server => server.Update = new GameUpdate(NEW_VERSION, package, "http://" + TxtCfgLoader.Get("game_server") + "/" + PACKAGE));
+    }
 }

@@ -44,6 +44,12 @@ public class ViewerTests : EngineTest
             screen = player.Run("click " + MENU + "menu_0/Items/Buttons/00_logic", "wait 1", "click " + MENU + "menu_1/Items/Buttons/02_radio", "wait 1",
                 "click " + MENU + "menu_0/Items/Buttons/03_logic", "wait 1", "click " + MENU + "menu_1/Items/Buttons/03_radio", "wait 1", "screen");
             Assert.Contains("Viewer/Stages/Stage1/Right/voltusk  playing charge", screen);
+
+            // The touch Animations list of the left stage: its label shows the animation chosen.
+            screen = player.Run("click Viewer/UI/Touch/Back", "wait 1", "click " + TOUCH + "Main/Animations", "wait 1",
+                "click " + TOUCH + "AnimationMenu/LeftStage", "wait 1", "click " + TOUCH + "AnimationMenu/Drop-down List/roar", "wait 1", "screen");
+            Assert.Contains(TOUCH + "AnimationMenu/LeftStage/Label  \"roar\"", screen);
+            Assert.Contains(LEFT_STAGE + "  playing roar", screen);
         });
     }
 

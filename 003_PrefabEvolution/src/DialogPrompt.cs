@@ -74,7 +74,7 @@ public class DialogPrompt : DialogMessage
 
     void DisappearCallBack()
     {
-        TUIScreenMgr.Instance.CloseCurrentScreen(false);
+        TUIScreenMgr.Instance.CloseScreen(UIObjects.UIScreen.DialogPrompt);
     }
 
     public void SetTUIKeys(ControllerButtonType[] controlKeys)

@@ -4,7 +4,9 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Net;
+using System.Net.Http.Headers;
 using System.Text;
 using com.belnera.smash.proto;
 
@@ -162,7 +164,8 @@ namespace SmashGameServer
         /// <summary>
         /// A file under the data folder by its URL path. An asset bundle (name.ext) that is a folder
         /// of plain files in the data is sent as a zip of that folder; "update?v=N" beside a
-        /// manifest.csv answers the update check (AssetUpdates). Anything else,
+        /// manifest.csv answers the update check (AssetUpdates). A Range of one span within the file
+        /// is answered as HTTP does: 206, that span and its Content-Range. Anything else,
         /// or a path that leads out of the folder, is 404.
         /// </summary>
         private void ServeFile(HttpListenerContext context, string urlPath)
@@ -194,6 +197,17 @@ namespace SmashGameServer
             {
                 Console.WriteLine("GET " + urlPath + " -> 404");
                 Respond(context, 404, Encoding.UTF8.GetBytes("not found\n"), "text/plain");
+                return;
+            }
+            RangeHeaderValue range;
+            if (RangeHeaderValue.TryParse(context.Request.Headers["Range"], out range) && range.Unit == "bytes" && range.Ranges.Count == 1
+                && range.Ranges.First().From < bytes.Length)
+            {
+                int from = (int)range.Ranges.First().From.Value;
+                int to = (int)Math.Min(range.Ranges.First().To ?? bytes.Length - 1, bytes.Length - 1);
+                Console.WriteLine("GET " + urlPath + " bytes " + from + "-" + to + " -> " + (to - from + 1) + " of " + bytes.Length + " bytes");
+                context.Response.AddHeader("Content-Range", "bytes " + from + "-" + to + "/" + bytes.Length);
+                Respond(context, 206, new ArraySegment<byte>(bytes, from, to - from + 1).ToArray(), BINARY_TYPE);
                 return;
             }
             Console.WriteLine("GET " + urlPath + " -> " + bytes.Length + " bytes");

@@ -3,6 +3,7 @@
 // none is set). A click opens the drop-down beside the list (under its parent, "Drop-down List"):
 // one "Label" per item, showing it and carrying it as its UIEventListener parameter; a click on a
 // label selects its item and closes the drop-down, as does a second click on the list.
+// textLabel, when set, shows the selection.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -16,6 +17,7 @@ public class UIPopupList : MonoBehaviour
     public GameObject eventReceiver;
     public string functionName = "OnSelectionChange";
     public OnSelectionChange onSelectionChange;
+    public UILabel textLabel;
 
     [SerializeField] string m_selection;
 
@@ -29,6 +31,10 @@ public class UIPopupList : MonoBehaviour
                 return;
             }
             m_selection = value;
+            if (textLabel != null)
+            {
+                textLabel.text = value;
+            }
             if (onSelectionChange != null)
             {
                 onSelectionChange(value);
