@@ -140,7 +140,7 @@ public class CharacterTests : EngineTest
             Assert.Contains("DialogAchievementCompletion/Main/Clip/Items/AchievemenItem_00/Title  \"Farewell\"", emptied);
             Assert.Contains("ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", emptied);
             host.Run("wait 2", "click ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", "wait 2", "click CharacterSelection/Monster/ButtonConfirm", "wait 2");
-            ReadTrainerDialog(host);
+            BootTests.ReadDialogUntil(host, BootTests.IsMainMenuOpen);
             Assert.Equal(player.Characters[1].character_id, player.Slots[1]);
         });
     }
