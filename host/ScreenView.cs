@@ -5,7 +5,7 @@ using UnityEngine;
 /// Unity's part in place of the renderer: what the player would see, as text. The screens shown
 /// now (TUIScreenMgr; the current one marked), or in a scene without screens its root objects,
 /// and under each its active widgets by path (the screen's name, then the objects under it): a
-/// label's text, a sprite's or texture's name, an input's value, a checkbox's and a slider's state, a popup
+/// label's text, a sprite's or texture's name (and how much of a filled sprite shows), an input's value, a checkbox's and a slider's state, a popup
 /// list's selection, the animations a model plays and the materials it is drawn with, and whether a
 /// button (an object with a collider) takes taps. An object scaled to nothing is not seen, nor what lies under it.
 /// </summary>
@@ -117,6 +117,10 @@ public static class ScreenView
         if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
         {
             shown += "  sprite " + sprite.spriteName;
+            if (sprite.fillAmount < 1f)
+            {
+                shown += " fill " + sprite.fillAmount.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture);
+            }
         }
         UITexture texture = go.GetComponent<UITexture>();
         if (texture != null && texture.enabled && texture.mainTexture != null)

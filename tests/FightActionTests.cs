@@ -150,28 +150,24 @@ public class FightActionTests : EngineTest
 
             // Blocks fill the fury; the full bar burns. The bar opens them only while the player can
             // strike (FightMgr.CanSelectSpecial); the learned one is cast for the whole bar, and its
-            // ability's effect does the damage. A blow that lands first stops it before its hit, the
-            // bar spent: the player fills it and casts again.
-            int opponentHp = opponent.hp;
-            for (int cast = 0; cast < 5 && opponent.hp == opponentHp; cast++)
+            // ability's effect does the damage: the first cast, chosen while a blow of the opponent's
+            // is under way (a special under way is out of its reach).
+            for (int i = 0; i < 60 && !me.IsFuryFull && me.IsAlive; i++)
             {
-                for (int i = 0; i < 60 && !me.IsFuryFull && me.IsAlive; i++)
-                {
-                    host.Run("hold Fight/Controls/Block 1.5", "wait 0.3");
-                }
-                Assert.True(me.IsFuryFull);
-                string screen = host.Run("wait 0.6", "screen");
-                Assert.Contains(FURY + "Fire  sprite fury_fire", screen);
-                for (int i = 0; i < 10 && !SpecialSelection.Instance.IsVisible; i++)
-                {
-                    Assert.True(EngineLoop.RunUntil(() => me.controller.CanSpell && me.controller.CanAttack, MAX_SECONDS));
-                    screen = host.Run("click " + FURY.TrimEnd('/'), "wait 0.5", "screen");
-                }
-                Assert.Contains(SPECIAL + "Label  \"Frost Nova\"", screen);
-                host.Run("click " + SPECIAL.TrimEnd('/'), "wait 1");
-                Assert.False(SpecialSelection.Instance.IsVisible);
-                EngineLoop.RunUntil(() => opponent.hp < opponentHp, 3f);
+                host.Run("hold Fight/Controls/Block 1.5", "wait 0.3");
             }
+            Assert.True(me.IsFuryFull);
+            string screen = host.Run("wait 0.6", "screen");
+            Assert.Contains(FURY + "Fire  sprite fury_fire", screen);
+            for (int i = 0; i < 10 && !SpecialSelection.Instance.IsVisible; i++)
+            {
+                Assert.True(EngineLoop.RunUntil(() => me.controller.CanSpell && me.controller.CanAttack && opponent.controller.IsAttacking, MAX_SECONDS));
+                screen = host.Run("click " + FURY.TrimEnd('/'), "wait 0.5", "screen");
+            }
+            Assert.Contains(SPECIAL + "Label  \"Frost Nova\"", screen);
+            int opponentHp = opponent.hp;
+            host.Run("click " + SPECIAL.TrimEnd('/'), "wait 1");
+            Assert.False(SpecialSelection.Instance.IsVisible);
             Assert.True(opponent.hp < opponentHp);
             Assert.True(me.fury < me.properties.maxFury / 10);
 

@@ -148,6 +148,8 @@ public class FightTests : EngineTest
             string screen = host.Run("wait 10", "screen");
             Assert.Contains("FightVictory/Panel/XP  \"XP +20\"", screen);
             Assert.Contains("FightVictory/Panel/Credit/Value  \"30\"", screen);
+            // Each count shows its own number: the HP the win left.
+            Assert.Contains("FightVictory/Panel/FightCount/HP/LabelCount  \"" + FightMgr.Instance.Context.player.hp + "\"", screen);
 
             screen = ReturnToMainMenu(host, "FightVictory");
             Assert.Contains("Main/TopBar/Money/Label  \"1,080\"", screen);

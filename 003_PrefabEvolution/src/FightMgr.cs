@@ -2571,6 +2571,8 @@ public class FightMgr : MonoBehaviour {
                     result.result = perfectDodged ? AnimationController.Result.PerfectDodged : (wasExhausted ? AnimationController.Result.ExhaustedDodged : AnimationController.Result.Dodged);
                 }
             }
+		} else if ((playerACState == AnimationController.State.Telling || playerACState == AnimationController.State.Attacking) && (playerAC.CurrentAttackPassby as AttackMove).isSpecial) {
+            result.result = AnimationController.Result.NotReachable;
 		}
 		
 		m_recentOpponentHitResult = result.result;
