@@ -17,6 +17,7 @@ public class FightActionTests : EngineTest
     const int BOOST_STRENGTH = 4;
     const string FURY = "Fight/FuryBars/Defender/FuryBar/";
     const string SPECIAL = "Fight/Specials/Items/SpecialItem_001/Trigger/";
+    const string OK = "TutorialIntroduceDialog/Content/ButtonOK";
 
     [Fact]
     public void SwipesStrikeTheOpponentAndTheHeldBlockTakesItsAttacksOnTheBlockGauge()
@@ -140,9 +141,12 @@ public class FightActionTests : EngineTest
         BootTests.WithServer(data, player, () =>
         {
             HostPlayer host = SelectPitFight(data, player, "Easy", -1, true);
-            FightTests.StartFight(host);
+            Assert.DoesNotContain("should be Passive ability!", Logged(() => FightTests.StartFight(host)));
             FightRuntimeInfo me = FightMgr.Instance.Context.player;
             FightRuntimeInfo opponent = FightMgr.Instance.Context.opponent;
+
+            // The gene, Thick Hide, takes 2 off every blow the player takes.
+            Assert.Equal(8f, BuffMgr.Instance.FilterDamage(opponent, me, 10f, DamageType.Bashing));
 
             // The first fight with a special teaches it: the trainer's line brings the fury bars, once.
             Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.TutorialIntroduceDialog), MAX_SECONDS));
@@ -177,6 +181,42 @@ public class FightActionTests : EngineTest
 
             Surrender(host);
             LeaveTheLoss(host, player);
+        });
+    }
+
+    [Fact]
+    public void TheComboLearnedInTheSkillTreeIsTaughtInTheNextFightAndFiresOnTheStunnedOpponent()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            // Past the practice's lessons (stuns come after its deflect lesson), Frostfang's two skill
+            // points learn node 1, the gene, then node 2, Ice Flurry.
+            BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.Fight_Deflect);
+            HostPlayer host = SelectPitFight(data, player, "Hard", -1, false, lab => lab.Run("click Main/Menu/Items/ButtonMyLab", "wait 3",
+                "click LabNavigationBar/Menu/ItemSkills", "wait 3", "click SkillTrees/Tree/Node1", "wait 1", "click SkillTrees/Detail/ButtonEquip", "wait 2",
+                "click " + OK, "wait 1", "click SkillTrees/Tree/Node2", "wait 1", "click SkillTrees/Detail/ButtonEquip", "wait 2", "click " + OK, "wait 1",
+                "click LabNavigationBar/ButtonBack", "wait 2"));
+            FightTests.StartFight(host);
+
+            // The lesson's line as the fight starts; blocks build the opponent's stun, and a strike that
+            // lands then stuns it: the second line. Right, right, left swipe Ice Flurry into it, counted,
+            // and the trainer's third line follows.
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.TutorialIntroduceDialog), MAX_SECONDS));
+            Assert.Contains("LabelMessage  \"Your Aniform knows a combo now.", host.Run("wait 1", "screen"));
+            host.Run("click " + OK, "wait 1");
+            FightRuntimeInfo opponent = FightMgr.Instance.Context.opponent;
+            for (int i = 0; i < 30 && !FightTests.IsShown(UIObjects.UIScreen.TutorialIntroduceDialog); i++)
+            {
+                host.Run(opponent.stun < opponent.properties.stunThreshold ? "hold Fight/Controls/Block 1.5" : "swipe right", "wait 0.3");
+            }
+            Assert.Contains("LabelMessage  \"Your opponent is stunned: swipe your combo now!\"", host.Run("screen"));
+            // Each swipe twice: the second is taken when the first comes before the last strike is done.
+            host.Run("click " + OK, "wait 0.6", "swipe right", "wait 0.1", "swipe right", "wait 1.25", "swipe right", "wait 0.1", "swipe right",
+                "wait 1.25", "swipe left", "wait 0.1", "swipe left");
+            Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.FightStatisticsMonitor.ComboCount == 1, 3f));
+            Assert.Contains("LabelMessage  \"Well done! A combo lands", host.Run("wait 1", "screen"));
         });
     }
 
