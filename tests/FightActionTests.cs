@@ -217,6 +217,8 @@ public class FightActionTests : EngineTest
                 "wait 1.25", "swipe left", "wait 0.1", "swipe left");
             Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.FightStatisticsMonitor.ComboCount == 1, 3f));
             Assert.Contains("LabelMessage  \"Well done! A combo lands", host.Run("wait 1", "screen"));
+            host.Run("click " + OK, "wait 1");
+            Surrender(host);
         });
     }
 
