@@ -219,6 +219,7 @@ public class FightActionTests : EngineTest
             Assert.Contains("LabelMessage  \"Well done! A combo lands", host.Run("wait 1", "screen"));
             host.Run("click " + OK, "wait 1");
             Surrender(host);
+            LeaveTheLoss(host, player);
         });
     }
 
