@@ -295,11 +295,13 @@ public class FightTests : EngineTest
     }
 
     /// <summary>
-    /// The selected opponent's Start; returns once the fight is on.
+    /// The selected opponent's Start; the loading shows a tip; returns once the fight is on.
     /// </summary>
     internal static void StartFight(HostPlayer host)
     {
         host.Run("click " + DETAIL + "ButtonStartFight", "wait 1");
+        Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("FightLoading/Tips") != null, MAX_SECONDS));
+        Assert.StartsWith("Tip: ", ScreenView.Find("FightLoading/Tips").GetComponent<UILabel>().text);
         Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, MAX_SECONDS));
         Assert.Equal(UIObjects.UIScreen.Fight, TUIScreenMgr.Instance.GetCurrentScreen());
     }

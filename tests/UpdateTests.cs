@@ -92,6 +92,25 @@ public class UpdateTests : EngineTest
     }
 
     [Fact]
+    public void AForcedVersionIsDownloadedWithOneButtonAndTheGameQuitsAfterItsInstall()
+    {
+        string package = Path.Combine(m_data, PACKAGE);
+        BootTests.WithServer(m_data, new PlayerState(), () =>
+        {
+            BootScene.Load(m_data);
+            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.DialogMessage), MAX_SECONDS));
+            HostPlayer player = new HostPlayer();
+            Assert.Contains("DialogMessage/LabelMessage  \"Version " + NEW_VERSION + " of the game is out and is needed to play.", player.Run("screen"));
+            Assert.Null(PromptText());
+
+            player.Run("click DialogMessage/ButtonOK");
+            Assert.True(EngineLoop.RunUntil(() => DownloadManager.updateApkState == DownloadManager.state.installing, MAX_SECONDS));
+            player.Run("pause 1");
+            Assert.True(EngineLoop.QuitRequested);
+        }, server => server.Update = new GameUpdate(NEW_VERSION, package, "http://" + TxtCfgLoader.Get("game_server") + "/" + PACKAGE) { Forced = true });
+    }
+
+    [Fact]
     public void ADownloadCutShortIsContinuedFromTheBytesHeldAndInstalled()
     {
         // The device holds the package's first bytes from a download cut short.

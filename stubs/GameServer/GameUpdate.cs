@@ -1,5 +1,5 @@
 // Stands in for the game's server: the newer game version it offers in the version check's answer
-// when it was started with one (--update VERSION FILE).
+// when it was started with one (--update VERSION FILE), forced with --forced.
 using System;
 using System.IO;
 using com.belnera.smash.proto;
@@ -24,6 +24,11 @@ namespace SmashGameServer
         }
 
         /// <summary>
+        /// The version is offered as a forced update (VersionRsp.forced = 1).
+        /// </summary>
+        public bool Forced { get; set; }
+
+        /// <summary>
         /// Offers the version in rsp when it is newer than the client's.
         /// </summary>
         public void Offer(string clientVersion, VersionRsp rsp)
@@ -41,6 +46,10 @@ namespace SmashGameServer
             rsp.gameVersion = m_version;
             rsp.downloadUrl = m_url;
             rsp.checksum = crc.GetCurrentHashAsUInt32().ToString();
+            if (Forced)
+            {
+                rsp.forced = 1;
+            }
         }
     }
 }

@@ -133,7 +133,7 @@ namespace SmashGameServer
 
         /// <summary>
         /// VERSION_REQ: the client's game version and protocol are accepted as they are, with no
-        /// forced update and no redirect; a newer version is offered with its download URL when the
+        /// redirect; a newer version is offered with its download URL (forced if Update is) when the
         /// server has one (Update), else GameCore goes on with its start.
         /// </summary>
         private Message HandleVersion(Message request)

@@ -6,9 +6,10 @@ using System.Net;
 namespace SmashGameServer
 {
     /// <summary>
-    /// GameServer [--port N] [--data DIR] [--update VERSION FILE]: answers the game's messages on
-    /// http://127.0.0.1:N/smashMsg (default port 8090) and serves the files under DIR by GET; with
-    /// --update, the version check offers game version VERSION, whose package is DIR/FILE.
+    /// GameServer [--port N] [--data DIR] [--update VERSION FILE [--forced]]: answers the game's
+    /// messages on http://127.0.0.1:N/smashMsg (default port 8090) and serves the files under DIR by
+    /// GET; with --update, the version check offers game version VERSION, whose package is DIR/FILE
+    /// (with --forced, as a forced update).
     /// Runs until Ctrl+C or until the process is stopped.
     /// </summary>
     public static class Program
@@ -21,6 +22,7 @@ namespace SmashGameServer
             string dataDir = null;
             string updateVersion = null;
             string updateFile = null;
+            bool forced = false;
 
             for (int i = 0; i < args.Length; i++)
             {
@@ -37,6 +39,10 @@ namespace SmashGameServer
                 {
                     updateVersion = args[++i];
                     updateFile = args[++i];
+                }
+                else if (arg == "--forced")
+                {
+                    forced = true;
                 }
                 else if (arg == "--data" && hasValue)
                 {
@@ -61,7 +67,7 @@ namespace SmashGameServer
                 {
                     return Usage("no such package in the data folder: " + updateFile);
                 }
-                handler.Update = new GameUpdate(updateVersion, Path.Combine(dataDir, updateFile), "http://127.0.0.1:" + port + "/" + updateFile);
+                handler.Update = new GameUpdate(updateVersion, Path.Combine(dataDir, updateFile), "http://127.0.0.1:" + port + "/" + updateFile) { Forced = forced };
             }
             GameHttpServer server = new GameHttpServer(port, dataDir, handler);
 
@@ -86,7 +92,7 @@ namespace SmashGameServer
         private static int Usage(string problem)
         {
             Console.Error.WriteLine("GameServer: " + problem);
-            Console.Error.WriteLine("usage: GameServer [--port N] [--data DIR] [--update VERSION FILE]");
+            Console.Error.WriteLine("usage: GameServer [--port N] [--data DIR] [--update VERSION FILE [--forced]]");
             return 2;
         }
     }
