@@ -139,7 +139,12 @@ public class CharacterTests : EngineTest
             Assert.DoesNotContain("== DialogPrompt", emptied);
             Assert.Contains("DialogAchievementCompletion/Main/Clip/Items/AchievemenItem_00/Title  \"Farewell\"", emptied);
             Assert.Contains("ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", emptied);
-            host.Run("wait 2", "click ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", "wait 2", "click CharacterSelection/Monster/ButtonConfirm", "wait 2");
+            // The lab's Back under the completion leaves the lab.
+            string left = host.Run("click LabNavigationBar/ButtonBack", "wait 1", "screen");
+            Assert.Contains("== Main (current)", left);
+            Assert.DoesNotContain("== ViewCharacter", left);
+            host.Run("click Main/Menu/Items/ButtonMyLab", "wait 3", "click ViewCharacter/ButtonNext", "wait 2",
+                "click ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform", "wait 2", "click CharacterSelection/Monster/ButtonConfirm", "wait 2");
             BootTests.ReadDialogUntil(host, BootTests.IsMainMenuOpen);
             Assert.Equal(player.Characters[1].character_id, player.Slots[1]);
         });

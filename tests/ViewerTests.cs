@@ -50,6 +50,13 @@ public class ViewerTests : EngineTest
                 "click " + TOUCH + "AnimationMenu/LeftStage", "wait 1", "click " + TOUCH + "AnimationMenu/Drop-down List/roar", "wait 1", "screen");
             Assert.Contains(TOUCH + "AnimationMenu/LeftStage/Label  \"roar\"", screen);
             Assert.Contains(LEFT_STAGE + "  playing roar", screen);
+
+            // The touch Parts lists of the left stage: their labels show the part and the selection chosen.
+            screen = player.Run("click Viewer/UI/Touch/Back", "wait 1", "click " + TOUCH + "Main/Stage0", "wait 1", "click " + TOUCH + "Main/Parts", "wait 1",
+                "click " + TOUCH + "PartsMenu/Parts", "wait 1", "click " + TOUCH + "PartsMenu/Drop-down List/Part_head", "wait 1",
+                "click " + TOUCH + "PartsMenu/Selections", "wait 1", "click " + TOUCH + "PartsMenu/Drop-down List/01_ice", "wait 1", "screen");
+            Assert.Contains(TOUCH + "PartsMenu/Parts/Label  \"Part_head\"", screen);
+            Assert.Contains(TOUCH + "PartsMenu/Selections/Label  \"01_ice\"", screen);
         });
     }
 

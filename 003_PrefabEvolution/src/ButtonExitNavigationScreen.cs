@@ -25,6 +25,8 @@ public class ButtonExitNavigationScreen : MonoBehaviour
             return;
         }
         
+        // The bar's screen is the one left, even under a pop-up that came over it (an achievement).
+        TUIScreenMgr.Instance.MoveScreenToTop(TUIScreenMgr.Instance.GetNavigationBarCurItemScreen(TUIScreenMgr.Instance.CurrentNavigationBarScreen));
         TUIScreenMgr.Instance.SwitchScreen(toScreen, true);
     }
 }
