@@ -282,8 +282,8 @@ public class ProgressionTests : EngineTest
             Assert.Equal(1, m_player.ClassDivision);
 
             // The result, then the level up its XP brings, lead to the boss-win dialog, whose Skip
-            // ends it on the opponent list, now with division 1's arena open and the leaderboard
-            // tutorial that the division's fourth boss brings.
+            // ends it on the opponent list, now with division 1's arena open and the sponsor's lines on
+            // the boss beaten, the last pointing at the map.
             Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("FightVictory/Continue/ButtonContinue") != null, 60f));
             Tap("FightVictory/Continue/ButtonContinue");
             Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.TutorialIntroduceDialog) && LevelUpScreenMgr.Instance.isFinished, 60f));
@@ -296,13 +296,41 @@ public class ProgressionTests : EngineTest
             screen = m_host.Run("wait 1", "screen");
             Assert.Equal(1, PlayerDataMgr.Instance.ClassDivision);
             Assert.Contains("OpponentSelection/Scenes/Grid/Beta/Fights/Boss  [button]", screen);
-            Assert.Contains(MESSAGE + Localization.Localize("LeaderBoardTutorial_01") + "\"", screen);
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_AlphaDefeatFinalBossFight0") + "\"", screen);
             Assert.DoesNotContain("== MonsterLevelUp", screen);
+            screen = Tap("TutorialIntroduceDialog/Content/ButtonOK");
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_AlphaDefeatFinalBossFight1") + "\"", screen);
 
-            // The main menu shows the Missions item.
+            // The map opens on the new division's arena, whose second tap brings its lines, then the
+            // lab button's.
+            Tap("OpponentSelection/Top/ButtonMap");
+            Tap("OpponentSelection/Map/Beta");
+            screen = Tap("OpponentSelection/Map/Beta");
+            Assert.Contains("OpponentSelection/Top/Name  \"Storm Hall\"", screen);
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_BetaDivisionFirstView0") + "\"", screen);
+            Tap("TutorialIntroduceDialog/Content/ButtonOK");
+            screen = Tap("TutorialIntroduceDialog/Content/ButtonOK");
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_LabButtonMessageBeta0") + "\"", screen);
+            Tap("TutorialIntroduceDialog/Content/ButtonOK");
+
+            // The lab opens on the empty chamber, pointing at its Aniform choice: a second Aniform is
+            // bought. Back on the list the leaderboard tutorial, which the fourth boss brings, follows.
+            screen = Tap("OpponentSelection/Top/ButtonLab");
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_AniformPurchase0") + "\"", screen);
+            Assert.Contains("ViewCharacter/ChamberId  \"Chamber 02\"", screen);
+            Tap("TutorialIntroduceDialog/Content/ButtonOK");
+            Tap("TutorialIntroduceDialog/Content/ButtonOK");
+            Tap("ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform");
+            screen = Tap("CharacterSelection/Monster/ButtonConfirm");
+            Assert.Equal(2, m_player.Characters.Count);
+            Assert.Contains(MESSAGE + Localization.Localize("LeaderBoardTutorial_01") + "\"", screen);
+
+            // The main menu shows the Missions item; the lab's next opening points at the skins.
             Tap("TutorialIntroduceDialog/Content/ButtonOK");
             BootTests.LeaveOpponentList(m_host);
             Assert.Contains("Main/Menu/Items/ButtonMission  [button]", m_host.Run("screen"));
+            screen = m_host.Run("click Main/Menu/Items/ButtonMyLab", "wait 3", "screen");
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_AniformSkin0") + "\"", screen);
         });
     }
 

@@ -3511,6 +3511,11 @@ public class FightMgr : MonoBehaviour {
 
         PlayerDataMgr pdm = PlayerDataMgr.Instance;
 
+        if (RewardMgr.Instance.IsClassDivisionUp)
+        {
+            TutorialOpponentDivision.SetOpponentTutorialFlag(pdm.ClassDivision);
+        }
+
         if (rsp.fightType == FightType.BossFight)
         {
             int winCount = pdm.GetBossFightProgress(0);

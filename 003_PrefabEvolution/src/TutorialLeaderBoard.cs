@@ -54,7 +54,10 @@ public class TutorialLeaderBoard : MonoBehaviour {
 	}
 
     private void TutorialOpponentScreen() {
-		if ( !ScriptMarkMgr.IsOver( ScriptMark.TutorialLeaderBoardOpponentScreen ) && PlayerDataMgr.Instance.GetBossFightProgress(0) >= 4)
+		PlayerDataMgr playerData = PlayerDataMgr.Instance;
+		// The new division's lessons, which the same boss brings, come first.
+		bool divisionLessons = playerData.GetEventFlag(TutorialEventFlag.FirstBeatAlphaBoss) && !ScriptMarkMgr.IsOver(ScriptMark.BetaFirstOverView);
+		if ( !ScriptMarkMgr.IsOver( ScriptMark.TutorialLeaderBoardOpponentScreen ) && playerData.GetBossFightProgress(0) >= 4 && !divisionLessons)
 		{
 			ControllerMgr.SetKeyFilter(new List<int>{(int)KeyName.A});
 			ShowTutorialDialogMgr.CreateNoPicturesDialog(new List<string>{Localization.Localize("LeaderBoardTutorial_01")}, true, 90, 0.05f, 0.3f, LeaderBoardDialogCallBack);
