@@ -132,8 +132,9 @@ public class BootTests : EngineTest
     /// otherwise, and wins (a fall only brings the trainer's comfort and a revive); the
     /// result's Continue opens the opponent list on the map of its arenas, this once: the sponsor's
     /// two lines while Back is hidden, then the grey-out over the player's arena, which a first tap
-    /// chooses and a second opens; the list's Back returns to the main menu, whose items are free
-    /// from then on.
+    /// chooses and a second opens; as the map closes, the sponsor's two lines on the pit fights, the
+    /// second pointing at them; the list's Back returns to the main menu, whose items are free from
+    /// then on.
     /// </summary>
     internal static void PlayPracticeFight(HostPlayer player, PlayerState state)
     {
@@ -183,7 +184,25 @@ public class BootTests : EngineTest
         Assert.Same(arena, UIGreyOut.s_instance.hole.GetComponent<UIAnchor>().widgetContainer.gameObject);
         player.Run("click OpponentSelection/Map/Alpha", "wait 1", "click OpponentSelection/Map/Alpha", "wait 2");
         Assert.False(arena.activeInHierarchy);
+        ReadLesson(player, "PitFight_Beginner_01", null);
+        ReadLesson(player, "PitFight_Beginner_02", "OpponentSelection/Scenes/Grid/Alpha/Fights/PitFight/Label");
         LeaveOpponentList(player);
+    }
+
+    /// <summary>
+    /// The tutorial dialog's line of that key, its arrow at the object of that path when given,
+    /// read with its OK.
+    /// </summary>
+    internal static void ReadLesson(HostPlayer player, string key, string arrowAt)
+    {
+        const string DIALOG = "TutorialIntroduceDialog/";
+        Assert.True(EngineLoop.RunUntil(() => ScreenView.Find(DIALOG + "Content/ButtonOK") != null, MAX_SECONDS));
+        Assert.Contains(DIALOG + "Content/LabelMessage  \"" + Localization.Localize(key) + "\"", player.Run("wait 0.5", "screen"));
+        if (arrowAt != null)
+        {
+            Assert.Same(ScreenView.Find(arrowAt), ScreenView.Find(DIALOG + "Arrow").GetComponent<UIAnchor>().widgetContainer.gameObject);
+        }
+        player.Run("click " + DIALOG + "Content/ButtonOK", "wait 1");
     }
 
     /// <summary>

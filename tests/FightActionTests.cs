@@ -308,8 +308,8 @@ public class FightActionTests : EngineTest
     }
 
     /// <summary>
-    /// A player past the practice fight (the flags the server keeps say so, as a returning
-    /// player's do), with that many crystals when given, booted to the main menu, in the pit fight
+    /// A player past the practice fight and the tournament's lesson its first pit fight brings (the
+    /// flags the server keeps say so, as a returning player's do), with that many crystals when given, booted to the main menu, in the pit fight
     /// of that difficulty.
     /// </summary>
     static HostPlayer StartPitFight(string data, PlayerState player, string difficulty, int crystals = -1)
@@ -331,6 +331,7 @@ public class FightActionTests : EngineTest
         BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.PracticeFightOver);
         BootTests.SetFlag(player.EventFlags, (int)TutorialEventFlag.Big_Overview_Introduction);
         BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.ScreenMapTutorial);
+        BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.TournamentFight);
         if (crystals >= 0)
         {
             player.Spend(ResourceType.SOFT_CURRENCY, player.Resource(ResourceType.SOFT_CURRENCY) - crystals);

@@ -36,6 +36,7 @@ public class FightTests : EngineTest
             kept.Set(player.TutorialFlags);
             Assert.True(kept.GetFlag((int)ScriptMark.PracticeFightOver));
             Assert.True(kept.GetFlag((int)ScriptMark.ScreenMapTutorial));
+            Assert.True(kept.GetFlag((int)ScriptMark.PitFightBeginner));
             kept.Set(player.EventFlags);
             Assert.True(kept.GetFlag((int)TutorialEventFlag.Big_Overview_Introduction));
             Assert.Equal(15, Assert.Single(player.Characters).exp);
@@ -107,6 +108,8 @@ public class FightTests : EngineTest
     {
         string data = BootTests.ShippedData();
         PlayerState player = new PlayerState();
+        // The tournament's lesson, which the first pit fight brings, is behind this player.
+        BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.TournamentFight);
         Play(data, player, () =>
         {
             HostPlayer host = OpenOpponentList(player);
@@ -135,7 +138,7 @@ public class FightTests : EngineTest
     {
         string data = BootTests.ShippedData();
         PlayerState player = new PlayerState();
-        Play(data, player, () =>
+        string log = Logged(() => Play(data, player, () =>
         {
             HostPlayer host = OpenOpponentList(player);
             StartPitFight(host, "Easy");
@@ -155,10 +158,21 @@ public class FightTests : EngineTest
             // Each count shows its own number: the HP the win left.
             Assert.Contains("FightVictory/Panel/FightCount/HP/LabelCount  \"" + FightMgr.Instance.Context.player.hp + "\"", screen);
 
-            screen = ReturnToMainMenu(host, "FightVictory");
+            // The first pit fight opens the tournament: back on the list, the sponsor's two lines
+            // on it, the first pointing at it; read, the lesson is kept.
+            host.Run("click FightVictory/Continue/ButtonContinue", "wait 3");
+            BootTests.ReadLesson(host, "TournamentFight_01", ALPHA + "Fights/Tournament/Label");
+            BootTests.ReadLesson(host, "TournamentFight_02", null);
+            BitFlags kept = new BitFlags();
+            kept.Set(player.TutorialFlags);
+            Assert.True(kept.GetFlag((int)ScriptMark.TournamentFight));
+
+            BootTests.LeaveOpponentList(host);
+            screen = host.Run("screen");
             Assert.Contains("Main/TopBar/Money/Label  \"1,080\"", screen);
             Assert.Contains("Main/TopBar/UserPlate/Fame  \"5\"", screen);
-        });
+        }));
+        Assert.Contains("Flurry: event \"Complete First PitFight\"", log);
     }
 
     [Fact]
@@ -166,6 +180,8 @@ public class FightTests : EngineTest
     {
         string data = BootTests.ShippedData();
         PlayerState player = new PlayerState();
+        // The tournament's lesson, which the first pit fight brings, is behind this player.
+        BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.TournamentFight);
         BootTests.WithServer(data, player, () =>
         {
             // 80 XP, the practice's 15, then the easy pit fight's 20 fill level 1's 100 (chaos/levels).

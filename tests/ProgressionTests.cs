@@ -411,9 +411,11 @@ public class ProgressionTests : EngineTest
         const string WINNER = "DialogMission/Panel/Missions/MissionItem_000";
         Play(m_data, m_player, () =>
         {
-            // A player the missions are open to holds Winner (a fight won) among them.
+            // A player the missions are open to holds Winner (a fight won) among them, the
+            // tournament's lesson behind them.
             BootTests.PlayPracticeFight(m_host, m_player);
             SetEventFlag(TutorialEventFlag.MissionTutorialStart);
+            BootTests.SetFlag(m_player.TutorialFlags, (int)ScriptMark.TournamentFight);
             Restart(UIObjects.UIScreen.TutorialIntroduceDialog);
             string screen = m_host.Run("wait 2", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "click Main/Menu/Items/ButtonMission", "wait 2", "screen");
             Assert.Contains(WINNER + "/ProgressLabel  \"0/1\"", screen);
