@@ -191,18 +191,20 @@ public class BootTests : EngineTest
 
     /// <summary>
     /// The tutorial dialog's line of that key, its arrow at the object of that path when given,
-    /// read with its OK.
+    /// read with its OK; answers the screen it was read on.
     /// </summary>
-    internal static void ReadLesson(HostPlayer player, string key, string arrowAt)
+    internal static string ReadLesson(HostPlayer player, string key, string arrowAt)
     {
         const string DIALOG = "TutorialIntroduceDialog/";
         Assert.True(EngineLoop.RunUntil(() => ScreenView.Find(DIALOG + "Content/ButtonOK") != null, MAX_SECONDS));
-        Assert.Contains(DIALOG + "Content/LabelMessage  \"" + Localization.Localize(key) + "\"", player.Run("wait 0.5", "screen"));
+        string screen = player.Run("wait 0.5", "screen");
+        Assert.Contains(DIALOG + "Content/LabelMessage  \"" + Localization.Localize(key) + "\"", screen);
         if (arrowAt != null)
         {
             Assert.Same(ScreenView.Find(arrowAt), ScreenView.Find(DIALOG + "Arrow").GetComponent<UIAnchor>().widgetContainer.gameObject);
         }
         player.Run("click " + DIALOG + "Content/ButtonOK", "wait 1");
+        return screen;
     }
 
     /// <summary>

@@ -160,7 +160,7 @@ public class FightTests : EngineTest
 
             // The first pit fight opens the tournament: back on the list, the sponsor's two lines
             // on it, the first pointing at it; read, the lesson is kept.
-            host.Run("click FightVictory/Continue/ButtonContinue", "wait 3");
+            Continue(host, "FightVictory", false);
             BootTests.ReadLesson(host, "TournamentFight_01", ALPHA + "Fights/Tournament/Label");
             BootTests.ReadLesson(host, "TournamentFight_02", null);
             BitFlags kept = new BitFlags();
@@ -334,14 +334,17 @@ public class FightTests : EngineTest
 
     /// <summary>
     /// The result screen's Continue, once its tallies are done and it shows the button; it leads to
-    /// the opponent list.
+    /// the opponent list, unless toList is false (a lesson or another screen comes first).
     /// </summary>
-    internal static void Continue(HostPlayer host, string resultScreen)
+    internal static void Continue(HostPlayer host, string resultScreen, bool toList = true)
     {
         string button = resultScreen + "/Continue/ButtonContinue";
         Assert.True(EngineLoop.RunUntil(() => ScreenView.Find(button) != null, MAX_SECONDS));
         host.Run("click " + button, "wait 3");
-        Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
+        if (toList)
+        {
+            Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
+        }
     }
 
     internal static bool IsShown(UIObjects.UIScreen screen)

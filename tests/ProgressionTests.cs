@@ -307,6 +307,84 @@ public class ProgressionTests : EngineTest
     }
 
     [Fact]
+    public void TheSponsorTellsOfTheBossesOnceTheTournamentIsWonThenOfTheFirstBossLostAndWonAndOfTheSecond()
+    {
+        const string ALPHA = "OpponentSelection/Scenes/Grid/Alpha/";
+        const string DIFFICULTY = ALPHA + "Fights/PitFight/Difficulty/Info/Message  \"";
+        Func<string, string> Tap = path => m_host.Run("wait 0.1", "click " + path, "wait 1", "screen");
+        Action<UIObjects.UIScreen> WaitFor = screen => Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(screen), 60f));
+        Action<string> FightBoss = result =>
+        {
+            Tap(ALPHA + "Fights/Boss");
+            Tap(ALPHA + "Unlocked/Detail/ButtonStartFight");
+            Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, 60f));
+            if (result == "FightVictory")
+            {
+                FightTests.Strike(m_host, m_player);
+            }
+            else
+            {
+                m_host.Run("click Fight/ButtonPause", "wait 1", "click ScreenPause/ButtonSurrender", "wait 1");
+            }
+        };
+        Play(m_data, m_player, () =>
+        {
+            // J19: two of division 0's three tournament rounds won; the practice fight's commit brings them.
+            m_player.TournamentFight.Add(2);
+            BootTests.PlayPracticeFight(m_host, m_player);
+            Tap("Main/Menu/Items/ButtonSmash");
+            Tap(ALPHA + "Fights/Tournament");
+            Assert.Equal("Brann", OpponentMgr.Instance.selectedOpponent.ownerName);
+            FightTests.StartFight(m_host);
+            FightTests.Strike(m_host, m_player);
+
+            // The last round won opens the bosses: back on the list, the sponsor's line points at them,
+            // the boss fight selected.
+            FightTests.Continue(m_host, "FightVictory", false);
+            BootTests.ReadLesson(m_host, "BossFight_01", ALPHA + "Fights/Boss/Label");
+            Assert.Equal(ScreenOpponentMgr.FightType.BOSS_FIGHT, ScreenOpponentMgr.Instance.CurrentScene.SelectedFightType.fightType);
+
+            // The first boss lost (surrendered): after the boss's words and the result, the sponsor's comfort.
+            FightBoss("FightDefeated");
+            WaitFor(UIObjects.UIScreen.DialogBossFightLose);
+            Tap("DialogBossFightLose/ButtonSkip");
+            WaitFor(UIObjects.UIScreen.FightDefeated);
+            FightTests.Continue(m_host, "FightDefeated", false);
+            BootTests.ReadLesson(m_host, "LoseFirstBossFight_01", null);
+
+            // Then won: after the result, the level up and the boss's words, the sponsor's praise, shown
+            // over the medium pit fight, and two lines on it.
+            FightBoss("FightVictory");
+            FightTests.Continue(m_host, "FightVictory", false);
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.TutorialIntroduceDialog) && LevelUpScreenMgr.Instance.isFinished, 60f));
+            Tap("TutorialIntroduceDialog/Content/ButtonOK");
+            WaitFor(UIObjects.UIScreen.MonsterLevelUp);
+            Tap("MonsterLevelUp/Continue/ButtonContinue");
+            WaitFor(UIObjects.UIScreen.DialogBossFightWin);
+            Tap("DialogBossFightWin/ButtonSkip");
+            Assert.Contains(DIFFICULTY + "Regular\"", BootTests.ReadLesson(m_host, "WinFirstBossFight_01", null));
+            BootTests.ReadLesson(m_host, "PitFight_Professional_01", null);
+            BootTests.ReadLesson(m_host, "PitFight_Professional_02", null);
+
+            // The second boss won: the veteran's two lines, shown over the hard pit fight, end the lessons.
+            FightBoss("FightVictory");
+            FightTests.Continue(m_host, "FightVictory", false);
+            WaitFor(UIObjects.UIScreen.DialogBossFightWin);
+            Tap("DialogBossFightWin/ButtonSkip");
+            Assert.Contains(DIFFICULTY + "Hard\"", BootTests.ReadLesson(m_host, "PitFight_Veteran_01", null));
+            BootTests.ReadLesson(m_host, "PitFight_Veteran_02", null);
+            BitFlags marks = new BitFlags();
+            marks.Set(m_player.TutorialFlags);
+            foreach (ScriptMark mark in new[] { ScriptMark.UnlockBossFight, ScriptMark.FirstBossFightLose, ScriptMark.FirstBossFightWin,
+                ScriptMark.PitFightProfessional, ScriptMark.PitFightVeteran, ScriptMark.ClassDivsionOneTutorial })
+            {
+                Assert.True(marks.GetFlag((int)mark), mark.ToString());
+            }
+            Assert.False(ClassDivsionOneTutorial.CheckUnfinishedTutorial());
+        });
+    }
+
+    [Fact]
     public void ElementalTutorialTellsTheElementsOnTheOpponentListOnceTheSpecialIsEquipped()
     {
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
