@@ -385,6 +385,32 @@ public class ProgressionTests : EngineTest
     }
 
     [Fact]
+    public void ABossOfDivisionOneBeatenOpensTheDailyFightWhichTheSponsorPointsAt()
+    {
+        const string BETA = "OpponentSelection/Scenes/Grid/Beta/";
+        Play(m_data, m_player, () =>
+        {
+            // J19: division 0's four bosses and division 1's first beaten, the player in division 1; the
+            // server keeps the event the boss's commit set.
+            BootTests.PlayPracticeFight(m_host, m_player);
+            m_player.BossFight.AddRange(new[] { 4, 1 });
+            m_player.PromoteClassDivision();
+            SetEventFlag(TutorialEventFlag.ChallengeFightTutorial);
+            Restart(UIObjects.UIScreen.Main);
+
+            // On the opponent list the sponsor's two lines point at division 1's daily fight.
+            m_host.Run("wait 1", "click Main/Menu/Items/ButtonSmash", "wait 2");
+            BootTests.ReadLesson(m_host, "ChallengeFight_01", BETA + "Fights/Daily/Label");
+            BootTests.ReadLesson(m_host, "ChallengeFight_02", BETA + "Fights/Daily/Label");
+
+            // Read, it is over and kept by the server.
+            BitFlags marks = new BitFlags();
+            marks.Set(m_player.TutorialFlags);
+            Assert.True(marks.GetFlag((int)ScriptMark.ClassDivsionTwoTutorial));
+        });
+    }
+
+    [Fact]
     public void ElementalTutorialTellsTheElementsOnTheOpponentListOnceTheSpecialIsEquipped()
     {
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
