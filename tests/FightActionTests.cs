@@ -309,8 +309,8 @@ public class FightActionTests : EngineTest
 
     /// <summary>
     /// A player past the practice fight and the tournament's lesson its first pit fight brings (the
-    /// flags the server keeps say so, as a returning player's do), with that many crystals when given, booted to the main menu, in the pit fight
-    /// of that difficulty.
+    /// flags the server keeps say so, as a returning player's do), with that many crystals when
+    /// given, booted to the main menu, in the pit fight of that difficulty.
     /// </summary>
     static HostPlayer StartPitFight(string data, PlayerState player, string difficulty, int crystals = -1)
     {

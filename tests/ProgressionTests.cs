@@ -313,12 +313,12 @@ public class ProgressionTests : EngineTest
         const string DIFFICULTY = ALPHA + "Fights/PitFight/Difficulty/Info/Message  \"";
         Func<string, string> Tap = path => m_host.Run("wait 0.1", "click " + path, "wait 1", "screen");
         Action<UIObjects.UIScreen> WaitFor = screen => Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(screen), 60f));
-        Action<string> FightBoss = result =>
+        Action<bool> FightBoss = win =>
         {
             Tap(ALPHA + "Fights/Boss");
             Tap(ALPHA + "Unlocked/Detail/ButtonStartFight");
             Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, 60f));
-            if (result == "FightVictory")
+            if (win)
             {
                 FightTests.Strike(m_host, m_player);
             }
@@ -345,7 +345,7 @@ public class ProgressionTests : EngineTest
             Assert.Equal(ScreenOpponentMgr.FightType.BOSS_FIGHT, ScreenOpponentMgr.Instance.CurrentScene.SelectedFightType.fightType);
 
             // The first boss lost (surrendered): after the boss's words and the result, the sponsor's comfort.
-            FightBoss("FightDefeated");
+            FightBoss(false);
             WaitFor(UIObjects.UIScreen.DialogBossFightLose);
             Tap("DialogBossFightLose/ButtonSkip");
             WaitFor(UIObjects.UIScreen.FightDefeated);
@@ -354,7 +354,7 @@ public class ProgressionTests : EngineTest
 
             // Then won: after the result, the level up and the boss's words, the sponsor's praise, shown
             // over the medium pit fight, and two lines on it.
-            FightBoss("FightVictory");
+            FightBoss(true);
             FightTests.Continue(m_host, "FightVictory", false);
             Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.TutorialIntroduceDialog) && LevelUpScreenMgr.Instance.isFinished, 60f));
             Tap("TutorialIntroduceDialog/Content/ButtonOK");
@@ -367,7 +367,7 @@ public class ProgressionTests : EngineTest
             BootTests.ReadLesson(m_host, "PitFight_Professional_02", null);
 
             // The second boss won: the veteran's two lines, shown over the hard pit fight, end the lessons.
-            FightBoss("FightVictory");
+            FightBoss(true);
             FightTests.Continue(m_host, "FightVictory", false);
             WaitFor(UIObjects.UIScreen.DialogBossFightWin);
             Tap("DialogBossFightWin/ButtonSkip");
