@@ -344,10 +344,23 @@ public class ProgressionTests : EngineTest
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
         Play(m_data, m_player, () =>
         {
-            // The opponents' skill tutorial after the first fights sends the player to the lab; the server keeps that event.
-            SetEventFlag(TutorialEventFlag.SkillGene);
+            // A fight after the practice committed at level 1, chaos/levels' first level of skill
+            // points, brings the gene's lesson on the opponent list once division one's lesson of
+            // the tournament (its event set by the pit fight) is over: the sponsor points at My Lab.
+            BootTests.PlayPracticeFight(m_host, m_player);
+            BootTests.SetFlag(m_player.TutorialFlags, (int)ScriptMark.TournamentFight);
             Restart(UIObjects.UIScreen.Main);
-            string screen = m_host.Run("wait 1", "click Main/Menu/Items/ButtonMyLab", "wait 3", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "screen");
+            m_host.Run("wait 1", "click Main/Menu/Items/ButtonSmash", "wait 3");
+            FightTests.StartPitFight(m_host, "Easy");
+            FightTests.Strike(m_host, m_player);
+            Assert.True(EngineLoop.RunUntil(() => ScreenView.Find("FightVictory/Continue/ButtonContinue") != null, 60f));
+            string screen = m_host.Run("click FightVictory/Continue/ButtonContinue", "wait 3", "screen");
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_GeneOpponentMessage") + "\"", screen);
+            screen = m_host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "screen");
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_GeneOpponentMessage0") + "\"", screen);
+
+            // My Lab opens the lab, where the researcher points at the Skill Tree item.
+            screen = m_host.Run("click OpponentSelection/Top/ButtonLab", "wait 3", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "screen");
             Assert.Contains(MESSAGE + Localization.Localize("Tutorial_AniformSkillGene0") + "\"", screen);
 
             // The Skill Tree item it points at opens the tree on the gene, whose Learn the researcher points at.

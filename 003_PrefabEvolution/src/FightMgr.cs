@@ -3570,6 +3570,10 @@ public class FightMgr : MonoBehaviour {
         {
             ScriptMarkMgr.SetOver(ScriptMark.PracticeFightOver, true, true);
         }
+        else
+        {
+            SkillOpponentTutorial.SetSkillTutorialEvent(pdm.CurrentCharacterWrapper.Level);
+        }
 
         if (onCommitFightResponse != null)
         {
