@@ -169,9 +169,13 @@ public class FightTests : EngineTest
         BootTests.WithServer(data, player, () =>
         {
             // 80 XP, the practice's 15, then the easy pit fight's 20 fill level 1's 100 (chaos/levels).
+            // Frostfang has learned its gene (node 1), and division one's lesson of the tournament
+            // is over.
+            BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.TournamentFight);
             BootTests.BootToMainMenu(data);
             CharacterData character = Assert.Single(player.Characters);
             character.exp = 80;
+            character.skillTreeData.nodeDatas.Add(new SkillNodeData { nodeId = 1, data = 1 });
             HostPlayer host = OpenOpponentList(player);
             StartPitFight(host, "Easy");
             Strike(host, player);
@@ -201,8 +205,11 @@ public class FightTests : EngineTest
             kept.Set(player.TutorialFlags);
             Assert.True(kept.GetFlag((int)ScriptMark.Screen_LevelUp));
             screen = host.Run("click MonsterLevelUp/Continue/ButtonContinue", "wait 3", "screen");
-            Assert.Equal(UIObjects.UIScreen.OpponentSelection, TUIScreenMgr.Instance.GetCurrentScreen());
             Assert.Contains("OpponentSelection/Bottom/Tank/HpLabel  \"110/110\"", screen);
+
+            // Level 2, chaos/levels' second level of skill points, brings the combo's lesson on the
+            // list: the sponsor points at My Lab.
+            Assert.Contains("LabelMessage  \"" + Localization.Localize("Tutorial_ComboOpponentMessage") + "\"", screen);
         });
     }
 
@@ -281,6 +288,8 @@ public class FightTests : EngineTest
     {
         HostPlayer host = new HostPlayer();
         BootTests.PlayPracticeFight(host, player);
+        // The gene's lesson that a fight at level 1 brings is over (ProgressionTests plays it).
+        BootTests.SetFlag(player.EventFlags, (int)TutorialEventFlag.SkillTree_Gene_Equipped);
         host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
         return host;
     }
