@@ -530,6 +530,8 @@ public class ProgressionTests : EngineTest
             weak.agility_f /= 2;
             weak.baseHp /= 2;
             BootTests.PlayPracticeFight(m_host, second);
+            // The gene's lesson that the fight at level 1 brings is over (the skill tutorial's test plays it).
+            BootTests.SetFlag(second.EventFlags, (int)TutorialEventFlag.SkillTree_Gene_Equipped);
 
             // Smash's opponent list, its Friends tab: the friend and their Aniform.
             m_host.Run("click Main/Menu/Items/ButtonSmash", "wait 3");
