@@ -335,6 +335,8 @@ public class FightActionTests : EngineTest
         {
             player.Spend(ResourceType.SOFT_CURRENCY, player.Resource(ResourceType.SOFT_CURRENCY) - crystals);
         }
+        // The gene's lesson, which a fight at level 1 brings to the list, is behind this player too.
+        BootTests.SetFlag(player.EventFlags, (int)TutorialEventFlag.SkillTree_Gene_Equipped);
         if (special)
         {
             player.Characters[0].skillTreeData.nodeDatas.Add(new SkillNodeData { nodeId = 1, data = 1 });
