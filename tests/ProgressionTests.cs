@@ -426,6 +426,8 @@ public class ProgressionTests : EngineTest
         {
             // A player the missions are open to holds Winner (a fight won) among them.
             BootTests.PlayPracticeFight(m_host, m_player);
+            // The gene's lesson that the fight at level 1 brings is behind them too.
+            SetEventFlag(TutorialEventFlag.SkillTree_Gene_Equipped);
             SetEventFlag(TutorialEventFlag.MissionTutorialStart);
             Restart(UIObjects.UIScreen.TutorialIntroduceDialog);
             string screen = m_host.Run("wait 2", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "click Main/Menu/Items/ButtonMission", "wait 2", "screen");
