@@ -339,7 +339,7 @@ public class ProgressionTests : EngineTest
     }
 
     [Fact]
-    public void SkillTutorialShowsOnceFromTheLabToTheLearnedGene()
+    public void SkillTutorialShowsOnceFromTheOpponentListThroughTheLabToTheLearnedGene()
     {
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
         Play(m_data, m_player, () =>
