@@ -360,6 +360,7 @@ public class ProgressionTests : EngineTest
             // J19: two of division 0's three tournament rounds won; the practice fight's commit brings them.
             m_player.TournamentFight.Add(2);
             BootTests.PlayPracticeFight(m_host, m_player);
+            SetEventFlag(TutorialEventFlag.SkillTree_Gene_Equipped);
             Tap("Main/Menu/Items/ButtonSmash");
             Tap(ALPHA + "Fights/Tournament");
             Assert.Equal("Brann", OpponentMgr.Instance.selectedOpponent.ownerName);
