@@ -185,9 +185,7 @@ public class FightTests : EngineTest
         BootTests.WithServer(data, player, () =>
         {
             // 80 XP, the practice's 15, then the easy pit fight's 20 fill level 1's 100 (chaos/levels).
-            // Frostfang has learned its gene (node 1), and division one's lesson of the tournament
-            // is over.
-            BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.TournamentFight);
+            // Frostfang has learned its gene (node 1).
             BootTests.BootToMainMenu(data);
             CharacterData character = Assert.Single(player.Characters);
             character.exp = 80;

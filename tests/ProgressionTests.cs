@@ -22,6 +22,14 @@ public class ProgressionTests : EngineTest
     }
 
     /// <summary>
+    /// A click on the object at that path; answers the screen a second later.
+    /// </summary>
+    string Tap(string path)
+    {
+        return m_host.Run("wait 0.1", "click " + path, "wait 1", "screen");
+    }
+
+    /// <summary>
     /// The game started again on this device, until the screen shows.
     /// </summary>
     void Restart(UIObjects.UIScreen screen)
@@ -253,7 +261,6 @@ public class ProgressionTests : EngineTest
     {
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
         // A tap once a frame has let the wall-clock tweens end; answers the screen.
-        Func<string, string> Tap = path => m_host.Run("wait 0.1", "click " + path, "wait 1", "screen");
         Play(m_data, m_player, () =>
         {
             // J19: division 0's pit fights and tournament rounds won, three of its four bosses beaten; the
@@ -339,7 +346,6 @@ public class ProgressionTests : EngineTest
     {
         const string ALPHA = "OpponentSelection/Scenes/Grid/Alpha/";
         const string DIFFICULTY = ALPHA + "Fights/PitFight/Difficulty/Info/Message  \"";
-        Func<string, string> Tap = path => m_host.Run("wait 0.1", "click " + path, "wait 1", "screen");
         Action<UIObjects.UIScreen> WaitFor = screen => Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(screen), 60f));
         Action<bool> FightBoss = win =>
         {
