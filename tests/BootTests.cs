@@ -181,6 +181,8 @@ public class BootTests : EngineTest
             player.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
         }
         GameObject arena = ScreenView.Find("OpponentSelection/Map/Alpha");
+        Assert.Null(ScreenView.Find("OpponentSelection/Map/Alpha/Locked"));
+        Assert.NotNull(ScreenView.Find("OpponentSelection/Map/Beta/Locked"));
         Assert.Same(arena, UIGreyOut.s_instance.hole.GetComponent<UIAnchor>().widgetContainer.gameObject);
         player.Run("click OpponentSelection/Map/Alpha", "wait 1", "click OpponentSelection/Map/Alpha", "wait 2");
         Assert.False(arena.activeInHierarchy);
