@@ -8,6 +8,7 @@ using UnityEngine;
 /// label's text, a sprite's or texture's name (and how much of a filled sprite shows), an input's value, a checkbox's and a slider's state, a popup
 /// list's selection, the animations a model plays and the materials it is drawn with, and whether a
 /// button (an object with a collider) takes taps. An object scaled to nothing is not seen, nor what lies under it.
+/// Then a lesson's grey-out (UIGreyOut), with the object its hole leaves free.
 /// </summary>
 public static class ScreenView
 {
@@ -40,6 +41,12 @@ public static class ScreenView
             }
             output.WriteLine("== " + cfg.screen + (cfg.screen == current ? " (current)" : ""));
             PrintObject(output, cfg.mainElement.transform, cfg.screen.ToString());
+        }
+        UIGreyOut greyOut = UIGreyOut.s_instance;
+        if (greyOut != null && greyOut.gameObject.activeInHierarchy && greyOut.hole.GetComponent<UIAnchor>().widgetContainer != null)
+        {
+            Transform free = greyOut.hole.GetComponent<UIAnchor>().widgetContainer.transform;
+            output.WriteLine("== DialogGreyOut\n  DialogGreyOut/Hole  over " + free.parent.name + "/" + free.name);
         }
     }
 

@@ -70,10 +70,10 @@ public class FightTests : EngineTest
             string screen = host.Run("screen");
 
             // server/opponents, division 0: four pit fights by difficulty, three tournament rounds,
-            // four bosses; the tournament's first round is selected, the locked division hides its fights.
+            // five bosses; the tournament's first round is selected, the locked division hides its fights.
             Assert.Equal(4, OpponentMgr.Instance.GetOpponentCount(0, ScreenOpponentMgr.FightType.PIT_FIGHT));
             Assert.Equal(3, OpponentMgr.Instance.GetOpponentCount(0, ScreenOpponentMgr.FightType.TOURNAMENT));
-            Assert.Equal(4, OpponentMgr.Instance.GetOpponentCount(0, ScreenOpponentMgr.FightType.BOSS_FIGHT));
+            Assert.Equal(5, OpponentMgr.Instance.GetOpponentCount(0, ScreenOpponentMgr.FightType.BOSS_FIGHT));
             Assert.Contains(ALPHA + "Fights/Tournament/Label  \"Tournament\"", screen);
             Assert.Contains(ALPHA + "Fights/PitFight/Difficulty/Extreme  [button]", screen);
             Assert.Contains(DETAIL + "Common/Name  \"Zephyr Flux\"", screen);

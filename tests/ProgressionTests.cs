@@ -195,47 +195,34 @@ public class ProgressionTests : EngineTest
     }
 
     [Fact]
-    public void MissionTutorialShowsOnceOnTheMainMenuAndLeadsToTheMissions()
-    {
-        Play(m_data, m_player, () =>
-        {
-            // The leaderboard tutorial after the first boss fights opens the missions; the server keeps that event.
-            SetEventFlag(TutorialEventFlag.MissionTutorialStart);
-            Restart(UIObjects.UIScreen.TutorialIntroduceDialog);
-            string screen = m_host.Run("wait 2", "screen");
-            Assert.Contains("TutorialIntroduceDialog/Content/LabelMessage  \"" + Localization.Localize("Tutorial_MissionText1") + "\"", screen);
-
-            // Read, it points at the Missions item, which opens the missions and ends the tutorial.
-            screen = m_host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1", "click Main/Menu/Items/ButtonMission", "wait 2", "screen");
-            Assert.Contains("DialogMission/Panel/Missions/MissionItem_000/Title  \"Winner\"", screen);
-            BitFlags marks = new BitFlags();
-            marks.Set(m_player.TutorialFlags);
-            Assert.True(marks.GetFlag((int)ScriptMark.TutorialMission));
-
-            // Shown once: the next start opens the main menu with the missions at hand.
-            Restart(UIObjects.UIScreen.Main);
-            Assert.Contains("Main/Menu/Items/ButtonMission  [button]", m_host.Run("wait 2", "screen"));
-            Assert.Equal(UIObjects.UIScreen.Main, TUIScreenMgr.Instance.GetCurrentScreen());
-        });
-    }
-
-    [Fact]
-    public void LeaderboardTutorialLeadsFromTheOpponentListToTheLeaderboardsAndItsEndIsKeptWithTheMissionsOpen()
+    public void TheFourthBossBringsTheLeaderboardTutorialThenTheMissionLessonOnceAndTheirEndsAreKept()
     {
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
         Play(m_data, m_player, () =>
         {
-            // The division's fourth boss beaten brings the leaderboard tutorial; the server keeps the
-            // event and the bosses beaten.
+            // J19: division 0's pit fights and tournament rounds won, three of its five bosses beaten;
+            // the practice fight's commit brings them. The fourth boss is won.
+            m_player.PitFightWinCount = 3;
+            m_player.TournamentFight.Add(3);
+            m_player.BossFight.Add(3);
             BootTests.PlayPracticeFight(m_host, m_player);
-            SetEventFlag(TutorialEventFlag.LeaderBoardToturial);
-            m_player.BossFight.Add(4);
-            Restart(UIObjects.UIScreen.Main);
+            Tap("Main/Menu/Items/ButtonSmash");
+            Tap("OpponentSelection/Scenes/Grid/Alpha/Fights/Boss");
+            Assert.Equal("Matron Ashka", OpponentMgr.Instance.selectedOpponent.ownerName);
+            Tap("OpponentSelection/Scenes/Grid/Alpha/Unlocked/Detail/ButtonStartFight");
+            Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, 60f));
+            FightTests.Strike(m_host, m_player);
+            FightTests.Continue(m_host, "FightVictory", false);
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.TutorialIntroduceDialog) && LevelUpScreenMgr.Instance.isFinished, 60f));
+            Tap("TutorialIntroduceDialog/Content/ButtonOK");
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.MonsterLevelUp), 60f));
+            Tap("MonsterLevelUp/Continue/ButtonContinue");
+            Tap("DialogBossFightWin/ButtonSkip");
 
-            // On the opponent list the trainer points at Back, the main menu at Leaderboards.
-            m_host.Run("wait 1", "click Main/Menu/Items/ButtonSmash");
+            // Back on the list, still in division 0, the trainer points at Back, the main menu at Leaderboards.
             Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.TutorialIntroduceDialog), 10f));
             string screen = m_host.Run("wait 1", "screen");
+            Assert.Equal(0, PlayerDataMgr.Instance.ClassDivision);
             Assert.Contains(MESSAGE + Localization.Localize("LeaderBoardTutorial_01") + "\"", screen);
             m_host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
             BootTests.LeaveOpponentList(m_host);
@@ -253,6 +240,22 @@ public class ProgressionTests : EngineTest
             BitFlags events = new BitFlags();
             events.Set(m_player.EventFlags);
             Assert.True(events.GetFlag((int)TutorialEventFlag.MissionTutorialStart));
+
+            // Back on the main menu, the mission lesson: its line, then the grey-out over the Missions
+            // item, which opens the missions and ends it.
+            screen = m_host.Run("click LeaderBoardNavigationBar/ButtonBack", "wait 3", "screen");
+            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_MissionText1") + "\"", screen);
+            m_host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
+            Assert.Same(ScreenView.Find("Main/Menu/Items/ButtonMission/Background"), UIGreyOut.s_instance.hole.GetComponent<UIAnchor>().widgetContainer.gameObject);
+            screen = m_host.Run("click Main/Menu/Items/ButtonMission", "wait 2", "screen");
+            Assert.Contains("DialogMission/Panel/Missions/MissionItem_000/Title  \"Winner\"", screen);
+            marks.Set(m_player.TutorialFlags);
+            Assert.True(marks.GetFlag((int)ScriptMark.TutorialMission));
+
+            // Shown once: the next start opens the main menu with the missions at hand.
+            Restart(UIObjects.UIScreen.Main);
+            Assert.Contains("Main/Menu/Items/ButtonMission  [button]", m_host.Run("wait 2", "screen"));
+            Assert.Equal(UIObjects.UIScreen.Main, TUIScreenMgr.Instance.GetCurrentScreen());
         });
     }
 
@@ -263,11 +266,11 @@ public class ProgressionTests : EngineTest
         // A tap once a frame has let the wall-clock tweens end; answers the screen.
         Play(m_data, m_player, () =>
         {
-            // J19: division 0's pit fights and tournament rounds won, three of its four bosses beaten; the
+            // J19: division 0's pit fights and tournament rounds won, four of its five bosses beaten; the
             // practice fight's commit brings them.
             m_player.PitFightWinCount = 3;
             m_player.TournamentFight.Add(3);
-            m_player.BossFight.Add(3);
+            m_player.BossFight.Add(4);
             BootTests.PlayPracticeFight(m_host, m_player);
             Tap("Main/Menu/Items/ButtonSmash");
             // The tournament won is complete (SceneItem's Complete Tournament event and flag).
@@ -276,14 +279,14 @@ public class ProgressionTests : EngineTest
             // The Boss tab holds the last boss, whose Start brings the sponsor's lines, then the boss's
             // introduction, then the fight.
             Tap("OpponentSelection/Scenes/Grid/Alpha/Fights/Boss");
-            Assert.Equal("Matron Ashka", OpponentMgr.Instance.selectedOpponent.ownerName);
+            Assert.Equal("Rask", OpponentMgr.Instance.selectedOpponent.ownerName);
             string screen = Tap("OpponentSelection/Scenes/Grid/Alpha/Unlocked/Detail/ButtonStartFight");
             Assert.Contains(MESSAGE + Localization.Localize("Tutorial_AlphaFirstFinalBossFight0") + "\"", screen);
             for (int i = 0; i < 3 && FightTests.IsShown(UIObjects.UIScreen.TutorialIntroduceDialog); i++)
             {
                 screen = Tap("TutorialIntroduceDialog/Content/ButtonOK");
             }
-            Assert.Contains("ScreenBossFight/Boss/Name  \"Matron Ashka\"", screen);
+            Assert.Contains("ScreenBossFight/Boss/Name  \"Rask\"", screen);
             Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.IsFighting, 60f));
             FightTests.Strike(m_host, m_player);
             Assert.Equal(1, m_player.ClassDivision);
@@ -297,7 +300,7 @@ public class ProgressionTests : EngineTest
             Tap("TutorialIntroduceDialog/Content/ButtonOK");
             Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.MonsterLevelUp), 60f));
             screen = Tap("MonsterLevelUp/Continue/ButtonContinue");
-            Assert.Contains("DialogBossFightWin/Main/Talk/FinalLabel  \"" + Localization.Localize("FightBossWinDesc_124") + "\"", screen);
+            Assert.Contains("DialogBossFightWin/Main/Talk/FinalLabel  \"" + Localization.Localize("FightBossWinDesc_125") + "\"", screen);
             Tap("DialogBossFightWin/ButtonSkip");
             Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.TutorialIntroduceDialog), 60f));
             screen = m_host.Run("wait 1", "screen");
@@ -320,20 +323,21 @@ public class ProgressionTests : EngineTest
             Assert.Contains(MESSAGE + Localization.Localize("Tutorial_LabButtonMessageBeta0") + "\"", screen);
             Tap("TutorialIntroduceDialog/Content/ButtonOK");
 
-            // The lab opens on the empty chamber, pointing at its Aniform choice: a second Aniform is
-            // bought. Back on the list the leaderboard tutorial, which the fourth boss brings, follows.
-            screen = Tap("OpponentSelection/Top/ButtonLab");
-            Assert.Contains(MESSAGE + Localization.Localize("Tutorial_AniformPurchase0") + "\"", screen);
-            Assert.Contains("ViewCharacter/ChamberId  \"Chamber 02\"", screen);
-            Tap("TutorialIntroduceDialog/Content/ButtonOK");
-            Tap("TutorialIntroduceDialog/Content/ButtonOK");
-            Tap("ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform");
-            screen = Tap("CharacterSelection/Monster/ButtonConfirm");
+            // The lab opens on the empty chamber, pointing at its Aniform choice; the choice left with
+            // Back, the lesson comes again; then a second Aniform is bought.
+            for (int i = 0; i < 2; i++)
+            {
+                screen = Tap(i == 0 ? "OpponentSelection/Top/ButtonLab" : "CharacterSelection/Monster/ButtonBack");
+                Assert.Contains(MESSAGE + Localization.Localize("Tutorial_AniformPurchase0") + "\"", screen);
+                Assert.Contains("ViewCharacter/ChamberId  \"Chamber 02\"", screen);
+                Tap("TutorialIntroduceDialog/Content/ButtonOK");
+                Tap("TutorialIntroduceDialog/Content/ButtonOK");
+                Tap("ViewCharacter/ChamberInfo/Empty/ButtonSelectAniform");
+            }
+            Tap("CharacterSelection/Monster/ButtonConfirm");
             Assert.Equal(2, m_player.Characters.Count);
-            Assert.Contains(MESSAGE + Localization.Localize("LeaderBoardTutorial_01") + "\"", screen);
 
             // The main menu shows the Missions item; the lab's next opening points at the skins.
-            Tap("TutorialIntroduceDialog/Content/ButtonOK");
             BootTests.LeaveOpponentList(m_host);
             Assert.Contains("Main/Menu/Items/ButtonMission  [button]", m_host.Run("screen"));
             screen = m_host.Run("click Main/Menu/Items/ButtonMyLab", "wait 3", "screen");
@@ -425,10 +429,10 @@ public class ProgressionTests : EngineTest
         const string BETA = "OpponentSelection/Scenes/Grid/Beta/";
         Play(m_data, m_player, () =>
         {
-            // J19: division 0's four bosses and division 1's first beaten, the player in division 1; the
+            // J19: division 0's five bosses and division 1's first beaten, the player in division 1; the
             // server keeps the event the boss's commit set.
             BootTests.PlayPracticeFight(m_host, m_player);
-            m_player.BossFight.AddRange(new[] { 4, 1 });
+            m_player.BossFight.AddRange(new[] { 5, 1 });
             m_player.PromoteClassDivision();
             SetEventFlag(TutorialEventFlag.ChallengeFightTutorial);
             Restart(UIObjects.UIScreen.Main);

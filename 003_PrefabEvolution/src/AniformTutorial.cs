@@ -6,7 +6,8 @@ using System.Collections.Generic;
 /// The lab lesson on buying an Aniform for a new class division: it turns the chamber panel to an
 /// empty chamber and points at the button that opens the Aniform selection. The forced lesson (the
 /// first division) then greys out everything but that button and lets only A through until the
-/// lab is left. Its end moves the skin lesson on to step 3, where AniformSkinTutorial takes over.
+/// lab is left. It ends when an Aniform is made for the chamber, which moves the skin lesson on to
+/// step 3, where AniformSkinTutorial takes over; an Aniform choice left with Back brings it again.
 /// </summary>
 public class AniformTutorial : MonoBehaviour
 {
@@ -17,6 +18,7 @@ public class AniformTutorial : MonoBehaviour
 	bool m_force;
 	Action m_callBack;
 	bool m_finished;
+	bool m_started;
 
 	public void Init(CharacterInfoPanel panel, GameObject target, bool force, Action callBack)
 	{
@@ -28,13 +30,43 @@ public class AniformTutorial : MonoBehaviour
 
 	void Start()
 	{
-		SelectEmptyChamber();
-		ShowMessageDialog(ANIFORM_PURCHASE_TUTORIAL);
+		m_started = true;
+		InitMonsterObject.onCharacterCreatSuccess += Finish;
+		TUIScreenMgr.onBeforeScreenChanged += OnBeforeScreenChanged;
+		OnEnable();
+	}
+
+	void OnEnable()
+	{
+		if(m_started && !m_finished)
+		{
+			SelectEmptyChamber();
+			ShowMessageDialog(ANIFORM_PURCHASE_TUTORIAL);
+		}
 	}
 
 	void OnDisable()
 	{
-		Finish();
+		if(m_force)
+		{
+			UIGreyOut.Hide();
+			ControllerMgr.CloseKeyFilter();
+		}
+	}
+
+	void OnDestroy()
+	{
+		InitMonsterObject.onCharacterCreatSuccess -= Finish;
+		TUIScreenMgr.onBeforeScreenChanged -= OnBeforeScreenChanged;
+	}
+
+	// The Aniform choice's opening moved the skin lesson on; left with Back, the lab shows this lesson again.
+	void OnBeforeScreenChanged(UIObjects.UIScreen from, UIObjects.UIScreen to)
+	{
+		if(from == UIObjects.UIScreen.CharacterSelection && to == UIObjects.UIScreen.ViewCharacter)
+		{
+			SkinTutorial.SkinTutorialProgress = 2;
+		}
 	}
 
 	void SelectEmptyChamber()
@@ -100,12 +132,7 @@ public class AniformTutorial : MonoBehaviour
 			return;
 		}
 		m_finished = true;
-
-		if(m_force)
-		{
-			UIGreyOut.Hide();
-			ControllerMgr.CloseKeyFilter();
-		}
+		OnDestroy();
 
 		SkinTutorial.SkinTutorialProgress = 3;
 

@@ -54,10 +54,7 @@ public class TutorialLeaderBoard : MonoBehaviour {
 	}
 
     private void TutorialOpponentScreen() {
-		PlayerDataMgr playerData = PlayerDataMgr.Instance;
-		// The new division's lessons, which the same boss brings, come first.
-		bool divisionLessons = playerData.GetEventFlag(TutorialEventFlag.FirstBeatAlphaBoss) && !ScriptMarkMgr.IsOver(ScriptMark.BetaFirstOverView);
-		if ( !ScriptMarkMgr.IsOver( ScriptMark.TutorialLeaderBoardOpponentScreen ) && playerData.GetBossFightProgress(0) >= 4 && !divisionLessons)
+		if ( !ScriptMarkMgr.IsOver( ScriptMark.TutorialLeaderBoardOpponentScreen ) && PlayerDataMgr.Instance.GetBossFightProgress(0) >= 4)
 		{
 			ControllerMgr.SetKeyFilter(new List<int>{(int)KeyName.A});
 			ShowTutorialDialogMgr.CreateNoPicturesDialog(new List<string>{Localization.Localize("LeaderBoardTutorial_01")}, true, 90, 0.05f, 0.3f, LeaderBoardDialogCallBack);
