@@ -17,6 +17,8 @@ using UnityEngine;
 ///   controller NAME [off]   a game pad named NAME plugged in, or pulled out
 ///   pause SECONDS           the app in the background that long, then back (OnApplicationPause)
 ///   wait SECONDS            frames for that long
+///   if PATH                 the next command only while the object at PATH is shown (a pad's
+///                           button does what the screen shown makes of it)
 ///   quit                    Application.Quit()
 /// A PATH is a shown screen's name and the path under it (as screen prints it), or a path from a
 /// root object. An unknown command or a path that names nothing prints one line; the game goes on.
@@ -26,6 +28,7 @@ public class HostInput
     readonly TextWriter m_output;
     readonly Action m_frame;
     readonly float m_frameTime;
+    bool m_skipNext;
 
     /// <param name="frame">runs one frame of frameTime seconds</param>
     public HostInput(TextWriter output, Action frame, float frameTime)
@@ -43,6 +46,11 @@ public class HostInput
         string[] words = line.Trim().Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0 || words[0].StartsWith("#"))
         {
+            return;
+        }
+        if (m_skipNext)
+        {
+            m_skipNext = false;
             return;
         }
         string command = words[0];
@@ -104,6 +112,10 @@ public class HostInput
         else if (command == "wait" && rest == null && TrySeconds(argument, out seconds))
         {
             RunFor(seconds);
+        }
+        else if (command == "if" && argument != null)
+        {
+            m_skipNext = ScreenView.Find(rest == null ? argument : argument + " " + rest) == null;
         }
         else if (command == "quit" && argument == null)
         {

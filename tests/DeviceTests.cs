@@ -13,7 +13,7 @@ public class DeviceTests : EngineTest
     const int VOLTUSK = 1;                  // chaos/monster_config
 
     [Fact]
-    public void APadPluggedInFromTheStartPlaysTheFirstRunMovesTheMainMenuFocusAndOpensTheFocusedItem()
+    public void APadPluggedInFromTheStartPlaysTheFirstRunThePracticeTheMapAndAPitFightThenMovesTheMainMenuFocus()
     {
         string data = BootTests.ShippedData();
         PlayerState state = new PlayerState();
@@ -35,7 +35,34 @@ public class DeviceTests : EngineTest
             PressUntil(player, "HIDButtonA", () => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.Main));
             Assert.True(EngineLoop.RunUntil(BootTests.IsMainMenuOpen, MAX_SECONDS));
 
-            BootTests.PlayPracticeFight(player, state);
+            // The practice fight by the pad: A reads the trainer's lines and blocks, the D-pad strikes;
+            // A continues from the win, and reads the map's lesson though the first win's pop-up closes
+            // under it. The lesson lets A alone through: down leaves the focus on the player's arena.
+            PressUntil(player, "HIDButtonA", () => FightMgr.Instance.IsFighting);
+            for (int i = 0; i < 600 && !FightTests.IsShown(UIObjects.UIScreen.FightVictory); i++)
+            {
+                player.Run("key HIDButtonA", "key HIDDpadY" + (i % 2 == 0 ? "+" : "-"), "wait 0.2");
+            }
+            PressUntil(player, "HIDButtonA", () => !FightTests.IsShown(UIObjects.UIScreen.FightVictory));
+            UINavigableSectionGroup map = ScreenView.Find("OpponentSelection/Map").GetComponent<UINavigableSectionGroup>();
+            PressUntil(player, "HIDButtonA", () => ControllerMgr.Instance.currentTarget == map);
+            player.Run("key HIDDpadY+", "wait 1");
+            Assert.Equal("Alpha", ScreenMap.Instacne.CurrentMap.name);
+            PressUntil(player, "HIDButtonA", () => !map.gameObject.activeInHierarchy);
+
+            // The pit fights' lesson by A, then the tournament's A says why it doesn't start, as its Start
+            // does; A closes that. Right focuses the easy pit fight, A starts it; idle, the player loses,
+            // and A continues from the defeat (the lessons a first pit fight brings are over).
+            PressUntil(player, "HIDButtonA", () => TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.DialogMessage);
+            Assert.Contains("You haven't got the crystals this fight costs.", player.Run("screen"));
+            BootTests.SetFlag(state.TutorialFlags, (int)ScriptMark.TournamentFight);
+            BootTests.SetFlag(state.EventFlags, (int)TutorialEventFlag.SkillTree_Gene_Equipped);
+            PressUntil(player, "HIDButtonA", () => FightTests.IsShown(UIObjects.UIScreen.OpponentSelection));
+            PressUntil(player, "HIDDpadX+", () => ((UINavigableSectionGroup)ControllerMgr.Instance.currentTarget).currentSection.currentElement.name == "Easy");
+            PressUntil(player, "HIDButtonA", () => FightMgr.Instance.IsFighting);
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.FightDefeated) && state.FightOpponentId == 0, 120f));
+            PressUntil(player, "HIDButtonA", () => FightTests.IsShown(UIObjects.UIScreen.OpponentSelection));
+            BootTests.LeaveOpponentList(player);
             UINavigableSection items = ScreenView.Find("Main/Menu/Items").GetComponent<UINavigableSection>();
             // The pad moves the menu once its items are the controller's target and no key filter
             // holds the pad (a pop-up over the menu takes the target until it is gone).

@@ -60,7 +60,7 @@ public class FightOpponent : MonoBehaviour
 	
 	public void OnConfirm()
 	{
-		ScreenOpponentMgr.Instance.StartFight();
+		ButtonStartFight.instance.StartFight();
 	}
 	
 	public void ReFresh()

@@ -387,14 +387,14 @@ public class ScreenOpponentMgr : MonoBehaviour
 
         GetDefaultNavigable(out selectSectionIndex, out selectElementIndex);
 
-        if (uinavigableScreen != null)
+        // While the map (the last group) holds the pad, the list's group waits for it to close.
+        if (uinavigableScreen != null && uinavigableScreen.CurrentGroupIndex != uinavigableScreen.sectionGroups.Length - 1)
         {
             // The fourth argument is false only when returning to the scene saved in
             // m_sceneItemTag.
             uinavigableScreen.EnterGroup(groupIndex, selectSectionIndex, selectElementIndex, currentScene != m_sceneItemTag, true);
+            uinavigableScreen.initialGroup = groupIndex;
         }
-
-        uinavigableScreen.initialGroup = groupIndex;
 
         for (int i = 0; i < sceneMarks.Length; i++)
         {
