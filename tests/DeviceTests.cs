@@ -37,7 +37,8 @@ public class DeviceTests : EngineTest
 
             // The practice fight by the pad: A reads the trainer's lines and blocks, the D-pad strikes;
             // A continues from the win, and reads the map's lesson though the first win's pop-up closes
-            // under it. The lesson lets A alone through: down leaves the focus on the player's arena.
+            // under it. The lesson lets A alone through: down leaves the focus on the player's arena,
+            // which A chooses, then opens.
             PressUntil(player, "HIDButtonA", () => FightMgr.Instance.IsFighting);
             for (int i = 0; i < 600 && !FightTests.IsShown(UIObjects.UIScreen.FightVictory); i++)
             {
@@ -47,6 +48,8 @@ public class DeviceTests : EngineTest
             UINavigableSectionGroup map = ScreenView.Find("OpponentSelection/Map").GetComponent<UINavigableSectionGroup>();
             PressUntil(player, "HIDButtonA", () => ControllerMgr.Instance.currentTarget == map);
             player.Run("key HIDDpadY+", "wait 1");
+            Assert.Equal("Alpha", map.currentSection.currentElement.name);
+            PressUntil(player, "HIDButtonA", () => ScreenMap.Instacne.CurrentMap != null);
             Assert.Equal("Alpha", ScreenMap.Instacne.CurrentMap.name);
             PressUntil(player, "HIDButtonA", () => !map.gameObject.activeInHierarchy);
 
