@@ -43,10 +43,10 @@ public static class ScreenView
             PrintObject(output, cfg.mainElement.transform, cfg.screen.ToString());
         }
         UIGreyOut greyOut = UIGreyOut.s_instance;
-        if (greyOut != null && greyOut.gameObject.activeInHierarchy && greyOut.hole.GetComponent<UIAnchor>().widgetContainer != null)
+        UIWidget free = greyOut != null && greyOut.gameObject.activeInHierarchy ? greyOut.hole.GetComponent<UIAnchor>().widgetContainer : null;
+        if (free != null)
         {
-            Transform free = greyOut.hole.GetComponent<UIAnchor>().widgetContainer.transform;
-            output.WriteLine("== DialogGreyOut\n  DialogGreyOut/Hole  over " + free.parent.name + "/" + free.name);
+            output.WriteLine("== DialogGreyOut\n  DialogGreyOut/Hole  over " + free.transform.parent.name + "/" + free.name);
         }
     }
 
