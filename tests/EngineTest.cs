@@ -49,11 +49,9 @@ public abstract class EngineTest : IDisposable
     /// </summary>
     protected static void StartAsANewProcess()
     {
-        // The client's state machine: a test that failed mid-fight left it out of Idle.
-        if (ClientStateMachine.Instance.CurrentState != ClientStateMachine.State.Idle)
-        {
-            ClientStateMachine.Instance.Fire(ClientStateMachine.Trigger.MessageError);
-        }
+        // The client's state machine, new in Idle: a test that failed mid-fight left it out of Idle
+        // (and the fight's managers its MessageError would unload are gone with the engine's reset).
+        typeof(ClientStateMachine).GetMethod("Init", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ClientStateMachine.Instance, null);
         // ShopMgr reads the build's goods once a process; an Amazon build's are its own.
         typeof(ShopMgr).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         // The social network's account an earlier sign-in kept.

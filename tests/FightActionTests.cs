@@ -218,8 +218,13 @@ public class FightActionTests : EngineTest
             Assert.True(EngineLoop.RunUntil(() => FightMgr.Instance.FightStatisticsMonitor.ComboCount == 1, 3f));
             Assert.Contains("LabelMessage  \"Well done! A combo lands", host.Run("wait 1", "screen"));
             host.Run("click " + OK, "wait 1");
-            Surrender(host);
-            LeaveTheLoss(host, player);
+            // The blocks' strikes and the combo may have knocked the opponent out: the fight is won then.
+            if (opponent.IsAlive)
+            {
+                Surrender(host);
+            }
+            Assert.True(EngineLoop.RunUntil(() => player.FightOpponentId == 0, MAX_SECONDS));
+            FightTests.Continue(host, opponent.IsAlive ? "FightDefeated" : "FightVictory");
         });
     }
 
