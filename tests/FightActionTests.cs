@@ -134,6 +134,33 @@ public class FightActionTests : EngineTest
     }
 
     [Fact]
+    public void APadPausesWithStartContinuesWithARevivesWithAAndSurrendersWithB()
+    {
+        string data = BootTests.ShippedData();
+        PlayerState player = new PlayerState();
+        BootTests.WithServer(data, player, () =>
+        {
+            HostPlayer host = StartPitFight(data, player, "Medium");
+            host.Run("controller Pad", "wait 1");
+
+            // Start pauses the fight; the pause's Continue takes A (its label), its Surrender B.
+            host.Run("key HIDStart", "wait 1");
+            Assert.Equal(UIObjects.UIScreen.ScreenPause, TUIScreenMgr.Instance.GetCurrentScreen());
+            host.Run("key HIDButtonA", "wait 1");
+            Assert.False(PauseManager.Instance.Paused);
+
+            // Down, A is the revive's Revive (B its Give up).
+            Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.DialogRevive), MAX_SECONDS));
+            host.Run("wait 1", "key HIDButtonA", "wait 3");
+            Assert.Equal(1, player.ReviveCount);
+            Assert.True(FightMgr.Instance.IsFighting);
+
+            host.Run("key HIDStart", "wait 1", "key HIDButtonB", "wait 1");
+            LeaveTheLoss(host, player);
+        });
+    }
+
+    [Fact]
     public void TheFullFuryBarOpensTheSpecialsAndTheLearnedOneIsCast()
     {
         string data = BootTests.ShippedData();
