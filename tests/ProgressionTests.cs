@@ -337,6 +337,11 @@ public class ProgressionTests : EngineTest
             Tap("CharacterSelection/Monster/ButtonConfirm");
             Assert.Equal(2, m_player.Characters.Count);
 
+            // Back on the list, its map opens, and its arena's second tap brings the list back.
+            Assert.Contains("OpponentSelection/Map/Beta  sprite map_beta  [button]", Tap("OpponentSelection/Top/ButtonMap"));
+            Tap("OpponentSelection/Map/Beta");
+            Assert.Contains("OpponentSelection/Top/Name  \"Storm Hall\"", Tap("OpponentSelection/Map/Beta"));
+
             // The main menu shows the Missions item; the lab's next opening points at the skins.
             BootTests.LeaveOpponentList(m_host);
             Assert.Contains("Main/Menu/Items/ButtonMission  [button]", m_host.Run("screen"));

@@ -303,7 +303,7 @@ public class ScreenOpponentMgr : MonoBehaviour
             // player's division, and recentered at once.
             int targetScreenClassDivison = m_sceneItemTag == null ? PlayerDataMgr.Instance.ClassDivision : m_sceneItemTag.relatedClassDivision;
 
-            int targetIndex = SkipToTargetScreen(targetScreenClassDivison, true);
+            int targetIndex = GetIndexOfScene(targetScreenClassDivison);
 
             if (targetIndex == -1)
             {
@@ -315,6 +315,8 @@ public class ScreenOpponentMgr : MonoBehaviour
             {
                 targetScene = scenes[targetIndex];
             }
+            // After targetScene, which the recenter's scroll bar change at once accepts alone.
+            SkipToTargetScreen(targetScreenClassDivison, true);
         }
     }
 
