@@ -69,6 +69,7 @@ public class TutorialLeaderBoard : MonoBehaviour {
             destoryCallback();
 
         ControllerMgr.SetKeyFilter(new List<int>{(int)KeyName.LEFT_SHOULDER});
+        MainMenuMgr.SetElementFocuse(1, 5);
 
         UIGreyOut.Show(transform.FindChild("Background").gameObject, 0, 0, new Vector3(3000, 1800, 1), true, UIObjects.UIScreen.Main);
 

@@ -381,14 +381,13 @@ public class TutorialOpponentDivision
 		List<DialogTutorialIntroduce.TutorialDialogElementPosition> elements = new List<DialogTutorialIntroduce.TutorialDialogElementPosition>();
 		elements.Add(dialogMain);
 		elements.Add(arrow);
-		BeatBossMessageCallBack();
 		if(messages.Count != 0)
 		{
 			DialogTutorialIntroduce.TutorialDialogMessage	message = DialogTutorialIntroduce.GetMessage(type, messages, true, true, true, null);
 			message.positions = elements;
 			tutorialDialogMessages.Add(message);
 		}
-		DialogTutorialIntroduce.TutorialDialogMessage message2 = DialogTutorialIntroduce.GetMessage(type, lastMessage, false, false, true, null);
+		DialogTutorialIntroduce.TutorialDialogMessage message2 = DialogTutorialIntroduce.GetMessage(type, lastMessage, false, false, true, BeatBossMessageCallBack);
 		message2.positions = elements;
 		tutorialDialogMessages.Add(message2);
 		MessageBox.TutorialIntroduce(tutorialDialogMessages, OnBeatBossMessageFinished, true);
