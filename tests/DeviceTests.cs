@@ -13,7 +13,7 @@ public class DeviceTests : EngineTest
     const int VOLTUSK = 1;                  // chaos/monster_config
 
     [Fact]
-    public void APadPluggedInFromTheStartPlaysTheFirstRunThePracticeTheMapAndAPitFightThenMovesTheMainMenuFocus()
+    public void APadPluggedInFromTheStartPlaysTheFirstRunThePracticeTheMapAPitFightAndTheGeneLessonThenMovesTheMainMenuFocus()
     {
         string data = BootTests.ShippedData();
         PlayerState state = new PlayerState();
@@ -55,17 +55,27 @@ public class DeviceTests : EngineTest
 
             // The pit fights' lesson by A, then the tournament's A says why it doesn't start, as its Start
             // does; A closes that. Right focuses the easy pit fight, A starts it; idle, the player loses,
-            // and A continues from the defeat (the lessons a first pit fight brings are over).
+            // and A continues from the defeat.
             PressUntil(player, "HIDButtonA", () => TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.DialogMessage);
             Assert.Contains("You haven't got the crystals this fight costs.", player.Run("screen"));
-            BootTests.SetFlag(state.TutorialFlags, (int)ScriptMark.TournamentFight);
-            BootTests.SetFlag(state.EventFlags, (int)TutorialEventFlag.SkillTree_Gene_Equipped);
             PressUntil(player, "HIDButtonA", () => FightTests.IsShown(UIObjects.UIScreen.OpponentSelection));
             PressUntil(player, "HIDDpadX+", () => ((UINavigableSectionGroup)ControllerMgr.Instance.currentTarget).currentSection.currentElement.name == "Easy");
             PressUntil(player, "HIDButtonA", () => FightMgr.Instance.IsFighting);
             Assert.True(EngineLoop.RunUntil(() => FightTests.IsShown(UIObjects.UIScreen.FightDefeated) && state.FightOpponentId == 0, 120f));
             PressUntil(player, "HIDButtonA", () => FightTests.IsShown(UIObjects.UIScreen.OpponentSelection));
-            BootTests.LeaveOpponentList(player);
+
+            // A reads the tournament's and the gene's lines up to the one over My Lab, whose filter lets B
+            // alone through: B opens the lab (My Lab's TUIKey). A reads the researcher's line, X opens the
+            // bar's Skill Tree (its TUIKey), A reads its line and A learns the gene (Learn's TUIKey); A reads
+            // the last line, and B (the bar's Back) leaves for the main menu.
+            PressUntil(player, "HIDButtonA", () => player.Run("screen").Contains("over ButtonLab/Background"));
+            PressUntil(player, "HIDButtonB", () => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.ViewCharacter));
+            PressUntil(player, "HIDButtonA", () => player.Run("screen").Contains("Open the Skill Tree"));
+            PressUntil(player, "HIDButtonX", () => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.SkillTrees));
+            PressUntil(player, "HIDButtonA", () => state.Characters[0].skillTreeData.nodeDatas.Count == 1);
+            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.TutorialIntroduceDialog, MAX_SECONDS));
+            PressUntil(player, "HIDButtonA", () => TUIScreenMgr.Instance.GetCurrentScreen() == UIObjects.UIScreen.SkillTrees);
+            PressUntil(player, "HIDButtonB", BootTests.IsMainMenuOpen);
             UINavigableSection items = ScreenView.Find("Main/Menu/Items").GetComponent<UINavigableSection>();
             // The pad moves the menu once its items are the controller's target and no key filter
             // holds the pad (a pop-up over the menu takes the target until it is gone).

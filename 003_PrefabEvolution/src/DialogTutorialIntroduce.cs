@@ -132,7 +132,7 @@ public class DialogTutorialIntroduce : MonoBehaviour {
 
 		UINavigableSection section = transform.GetComponent<UINavigableSection>();
 		if (section != null) {
-			UINavigableElement[] elements = content_1.transform.GetComponentsInChildren<UINavigableElement> ();
+			UINavigableElement[] elements = content_1.transform.GetComponentsInChildren<UINavigableElement> (true);
 			section.elements = elements;
 		}
 	}
