@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using SmashGameServer;
 using UnityEngine;
 using Xunit;
@@ -60,6 +61,19 @@ public class UpdateTests : EngineTest
         return label == null || !TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.DialogPrompt) ? null : label.GetComponent<UILabel>().text;
     }
 
+    /// <summary>
+    /// Runs frames until done: the package downloads on DownloadManager's own thread, in wall-clock
+    /// time, which frames run as fast as they go don't give it, so each frame takes a frame's time.
+    /// </summary>
+    static bool RunInRealTimeUntil(Func<bool> done)
+    {
+        return EngineLoop.RunUntil(() =>
+        {
+            Thread.Sleep(33);
+            return done();
+        }, MAX_SECONDS);
+    }
+
     [Fact]
     public void TheOfferedVersionIsDownloadedCheckedAndHandedToTheInstall()
     {
@@ -75,13 +89,14 @@ public class UpdateTests : EngineTest
             File.AppendAllText(package, "changed");
             HostPlayer player = new HostPlayer();
             player.Run("click DialogPrompt/ButtonYes");
-            Assert.True(EngineLoop.RunUntil(() => PromptText() == Localization.Localize("Download_CrcFail"), MAX_SECONDS));
+            Assert.True(RunInRealTimeUntil(() => PromptText() == Localization.Localize("Download_CrcFail")));
             Assert.Equal(DownloadManager.state.ready, DownloadManager.updateApkState);
             Assert.False(File.Exists(Path.Combine(EngineLoop.PersistentDataPath, "Download", Path.GetFileName(PACKAGE))));
 
-            // Downloaded again, it matches: it is kept and handed to the install.
-            player.Run("click DialogPrompt/ButtonYes");
-            Assert.True(EngineLoop.RunUntil(() => DownloadManager.updateApkState == DownloadManager.state.installing, MAX_SECONDS));
+            // Downloaded again, it matches: it is kept and handed to the install. (UIButtonImprove
+            // takes no click within 0.5 s of frames after the last one.)
+            player.Run("wait 1", "click DialogPrompt/ButtonYes");
+            Assert.True(RunInRealTimeUntil(() => DownloadManager.updateApkState == DownloadManager.state.installing));
             Assert.Equal("True", PlayerPrefs.GetString("download_apk_finished"));
             Assert.Contains("Initializing/LabelMessage  \"" + Localization.Localize("READ_INSTALL") + "\"", player.Run("screen"));
 
@@ -104,7 +119,7 @@ public class UpdateTests : EngineTest
             Assert.Null(PromptText());
 
             player.Run("click DialogMessage/ButtonOK");
-            Assert.True(EngineLoop.RunUntil(() => DownloadManager.updateApkState == DownloadManager.state.installing, MAX_SECONDS));
+            Assert.True(RunInRealTimeUntil(() => DownloadManager.updateApkState == DownloadManager.state.installing));
             player.Run("pause 1");
             Assert.True(EngineLoop.QuitRequested);
         }, server => server.Update = new GameUpdate(NEW_VERSION, package, "http://" + TxtCfgLoader.Get("game_server") + "/" + PACKAGE) { Forced = true });
@@ -129,7 +144,7 @@ public class UpdateTests : EngineTest
             Assert.Contains("DialogPrompt/ButtonYes/Label  \"Continue\"", screen);
 
             player.Run("click DialogPrompt/ButtonYes");
-            Assert.True(EngineLoop.RunUntil(() => DownloadManager.updateApkState == DownloadManager.state.installing, MAX_SECONDS));
+            Assert.True(RunInRealTimeUntil(() => DownloadManager.updateApkState == DownloadManager.state.installing));
             Assert.Equal(File.ReadAllBytes(package), File.ReadAllBytes(held));
         }, server => server.Update = new GameUpdate(NEW_VERSION, package, "http://" + TxtCfgLoader.Get("game_server") + "/" + PACKAGE));
     }
