@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using com.belnera.smash.proto;
 using SmashGameServer;
 using UnityEngine;
@@ -180,8 +181,10 @@ public class FightTests : EngineTest
     {
         string data = BootTests.ShippedData();
         PlayerState player = new PlayerState();
-        // The tournament's lesson, which the first pit fight brings, is behind this player.
+        // The tournament's lesson, which the first pit fight brings, is behind this player, and eight
+        // wins: the practice's is the ninth, the pit fight's the tenth (TenWins, chaos/achievement_cfg).
         BootTests.SetFlag(player.TutorialFlags, (int)ScriptMark.TournamentFight);
+        player.Achievements.totalWinCount = 8;
         BootTests.WithServer(data, player, () =>
         {
             // 80 XP, the practice's 15, then the easy pit fight's 20 fill level 1's 100 (chaos/levels).
@@ -218,12 +221,29 @@ public class FightTests : EngineTest
             BitFlags kept = new BitFlags();
             kept.Set(player.TutorialFlags);
             Assert.True(kept.GetFlag((int)ScriptMark.Screen_LevelUp));
-            screen = host.Run("click MonsterLevelUp/Continue/ButtonContinue", "wait 3", "screen");
+            host.Run("controller Pad", "wait 1");
+            screen = host.Run("click MonsterLevelUp/Continue/ButtonContinue", "wait 0.9", "screen");
             Assert.Contains("OpponentSelection/Bottom/Tank/HpLabel  \"110/110\"", screen);
 
             // Level 2, chaos/levels' second level of skill points, brings the combo's lesson on the
             // list: the sponsor points at My Lab.
             Assert.Contains("LabelMessage  \"" + Localization.Localize("Tutorial_ComboOpponentMessage") + "\"", screen);
+
+            // The tenth win's pop-up is up between the list and the lesson. A pad's A reads the first
+            // line before the pop-up closes; the last line lets B alone through, and B, once the pop-up
+            // is gone, reaches the list's My Lab (its TUIKey). The lab's lesson goes on to the skill
+            // tree, whose Learn shows the A its TUIKey answers.
+            Assert.Contains("DialogAchievementCompletion/Main/Clip/Items/AchievemenItem_00/Title  \"Ten Wins\"", screen);
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            screen = host.Run("key HIDButtonA", "wait 0.3", "screen");
+            Assert.Contains("LabelMessage  \"" + Localization.Localize("Tutorial_ComboOpponentMessage0") + "\"", screen);
+            Assert.Contains("== DialogAchievementCompletion", screen);
+            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.FindScreenIndex(UIObjects.UIScreen.DialogAchievementCompletion) < 0, MAX_SECONDS));
+            host.Run("wait 0.5");
+            Thread.Sleep(BUTTON_COOLDOWN_MS);
+            screen = host.Run("key HIDButtonB", "wait 1", "screen");
+            Assert.Contains("== LabNavigationBar", screen);
+            Assert.Contains("SkillTrees/Detail/ButtonEquip/IconControlLabel  sprite button_a", screen);
         });
     }
 

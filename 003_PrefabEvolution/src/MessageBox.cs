@@ -216,7 +216,8 @@ public static class MessageBox
 
     /// <summary>
     /// Queues the achievements on the completion pop-up; callback runs, and the screen closes, when
-    /// the last one has been shown.
+    /// the last one has been shown. Closing on top, it gives the top back to the screen it came up
+    /// over: a lesson's line may have handed the top on (SwapTopScreen) while it was up.
     /// </summary>
     public static void ShowCompletionAchievement(List<AchievementInfo> achievements, Action callback)
     {
@@ -226,9 +227,15 @@ public static class MessageBox
             return;
         }
 
+        UIObjects.UIScreen under = TUIScreenMgr.Instance.GetPrevScreen();
         dialog.Set(achievements, delegate
         {
+            bool onTop = TUIScreenMgr.Instance.IsScreenAtTop(UIObjects.UIScreen.DialogAchievementCompletion);
             TUIScreenMgr.Instance.CloseScreen(UIObjects.UIScreen.DialogAchievementCompletion);
+            if (onTop && !TUIScreenMgr.Instance.IsScreenAtTop(under))
+            {
+                TUIScreenMgr.Instance.MoveScreenToTop(under);
+            }
             if (callback != null)
             {
                 callback();
