@@ -641,11 +641,11 @@ public class AbilityHelper
         FightMgr.Instance.ModifyFury(actualTarget, -realValue);
         FightMgr.Instance.ModifyFury(caster, realValue);
 
-		// Two events: the caster's gain and the matching negative amount under target.isPlayer.
+		// Two events: the caster's gain and the matching negative amount under actualTarget.isPlayer.
 		return new EffectEventArgs[]
         {
 			new EffectEventArgs(caster.isPlayer, realValue, ability, effect),
-            new EffectEventArgs(target.isPlayer, -realValue, ability, effect)
+            new EffectEventArgs(actualTarget.isPlayer, -realValue, ability, effect)
         };
     }
 
