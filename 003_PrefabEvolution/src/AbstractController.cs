@@ -202,9 +202,9 @@ public abstract class AbstractController : MonoBehaviour
 			return;
 		}
 		
-		m_buttonState[BUTTON_STATE_UP, button] = !down;
+		m_buttonState[BUTTON_STATE_UP, button] |= !down;
 		m_buttonState[BUTTON_STATE_HELD, button] = down;
-		m_buttonState[BUTTON_STATE_DOWN, button] = down;
+		m_buttonState[BUTTON_STATE_DOWN, button] |= down;
 	}
 	
 	public abstract bool GetButton(string buttonName);
