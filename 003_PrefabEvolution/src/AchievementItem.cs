@@ -71,7 +71,7 @@ public class AchievementItem : MonoBehaviour
     {
         if (info.GetId != achievementInfo.GetId)
             return;
-        FreshInfo(info);
+        FreshInfo(achievementInfo);
     }
 
     public void OnSelectedAchievementChanged(int selectedId)
