@@ -28,7 +28,7 @@ public class AchievementPrototype
         int length = vStrParArray.Length;
 
         List<int> list = new List<int>();
-        string pattern = @"^[0-9]*$";
+        string pattern = @"^[0-9]+$";
         Regex regex = new Regex(pattern);
         for (int i = 0; i < length; i++)
         {
