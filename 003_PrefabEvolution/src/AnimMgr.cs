@@ -552,7 +552,7 @@ public class AnimMgr : MonoBehaviour
 	{
 		m_attackIndex ++;
 
-		if ( m_attackIndex > (m_abilities.Count - 1) ) 
+		if ( m_attackIndex > (GetAbilityCount() - 1) ) 
 		{
 			m_attackIndex = 0;
 		}
@@ -566,7 +566,7 @@ public class AnimMgr : MonoBehaviour
 
 		if ( m_attackIndex < 0 ) 
 		{
-			m_attackIndex = m_abilities.Count - 1;
+			m_attackIndex = GetAbilityCount() - 1;
 		}
 
 		RefreshLabelAnimation();
@@ -581,12 +581,17 @@ public class AnimMgr : MonoBehaviour
 	
 	AbilityPrototype GetCurAbility()
 	{
+		if ( m_abilities == null || m_attackIndex < 0 || m_attackIndex >= m_abilities.Count )
+		{
+			return null;
+		}
+
 		return m_abilities[m_attackIndex];
 	}
 	
 	int GetAbilityCount()
 	{
-		return m_abilities.Count;
+		return m_abilities != null ? m_abilities.Count : 0;
 	}
 	
 	void RefreshLabelAnimation()
