@@ -1683,7 +1683,7 @@ public class AnimationController : MonoBehaviour, EntityController
 			AnimationController.LogicResult logicResult = spellAboutToCastLogicHandler(this, m_currentSpell, m_currentAttackPassby);
 			if (logicResult != null) {
 				result = logicResult.result;
-				trigger = AttackResultToTriggerSelf(result);
+				trigger = result == AnimationController.Result.Casted ? AnimationController.Trigger.SpellCast : AnimationController.Trigger.Reset;
 			}
 		}
 		m_sm.Fire(trigger);
@@ -1761,7 +1761,11 @@ public class AnimationController : MonoBehaviour, EntityController
 			if (m_currentBeDefended != null) {
 				m_currentPose = m_currentBeDefended.endPose;
 			}
-			m_sm.Fire(GetNextSequenceTrigger(Trigger.Completed));
+			Trigger next = GetNextSequenceTrigger(Trigger.Completed);
+			if (!m_sm.CanFire(next)) {
+				next = Trigger.Completed;
+			}
+			m_sm.Fire(next);
 			return;
 		}
 
@@ -1929,7 +1933,9 @@ public class AnimationController : MonoBehaviour, EntityController
 		}
 		ClearAttackQueue();
 		m_intention = IntentionType.None;
-		m_sm.Fire(Trigger.Reset);
+		if (m_sm.CanFire(Trigger.Reset)) {
+			m_sm.Fire(Trigger.Reset);
+		}
 	}
 
 	private AnimationState PlayAnimation(AnimationClip clip)
@@ -2895,6 +2901,9 @@ public class AnimationController : MonoBehaviour, EntityController
 		if (animationCfg.beDefended != null) {
 			foreach (BeDefendedCfg beDefended in animationCfg.beDefended) {
 				AddAnimationClip(beDefended.anim);
+				AddAnimationClip(beDefended.animCsHit);
+				AddAnimationClip(beDefended.recover);
+				AddAnimationClip(beDefended.recoverCsHit);
 			}
 		}
 
