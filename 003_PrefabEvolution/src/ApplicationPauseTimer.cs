@@ -25,7 +25,8 @@ public class ApplicationPauseTimer : MonoBehaviour
 
     void OnApplicationPause(bool val)
     {
-        m_lastPauseTime = Time.realtimeSinceStartup;
+        if (val)
+            m_lastPauseTime = Time.realtimeSinceStartup;
     }
 
     /// <summary>
