@@ -235,6 +235,12 @@ public class AssetBundleLoader : MonoBehaviour
     {
         if (s_cacheSize == 0)
         {
+            CachedAssetBundle cached = null;
+            var cachedKey = GetAssetBundleKey(path, version);
+            if (s_assetBundles.TryGetValue(cachedKey, out cached) && cached.bundle == ab)
+            {
+                s_assetBundles.Remove(cachedKey);
+            }
             return false;
         }
         
@@ -242,6 +248,10 @@ public class AssetBundleLoader : MonoBehaviour
         CachedAssetBundle entry = null;
         if (s_assetBundles.TryGetValue(key, out entry))
         {
+            if (entry.bundle != ab)
+            {
+                return false;
+            }
             entry.bundle = ab;
             entry.time = Time.time;
         }
