@@ -16,7 +16,7 @@ public class AttackerLevelMgr
       AttackerLevel al = attackerLevel[i];
       if (al.level > level)
       {
-        return attackerLevel[i - 1];
+        return attackerLevel[Mathf.Max(i - 1, 0)];
       }
     }
 
