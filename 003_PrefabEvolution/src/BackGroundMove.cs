@@ -84,9 +84,9 @@ public class BackGroundMove : MonoBehaviour
         nextBG.transform.parent = this.transform;
 
         UIAnchor backAnchor = nextBG.GetComponent<UIAnchor>();
-        // The new copy is anchored to the last image still queued, with a -1 pixel offset in y, so
-        // the chain stays joined.
-        backAnchor.widgetContainer = this.m_backgroundObjs[m_backgroundObjs.Count - 1].GetComponent<UITexture>();
+        // The new copy is anchored to the last image still queued (or to the moving one if none is
+        // queued), with a -1 pixel offset in y, so the chain stays joined.
+        backAnchor.widgetContainer = (m_backgroundObjs.Count > 0 ? this.m_backgroundObjs[m_backgroundObjs.Count - 1] : currentMoveObj).GetComponent<UITexture>();
         backAnchor.pixelOffset.y = -1.0f;
 
         nextBG.SetActive(true);
