@@ -172,6 +172,11 @@ public class BoostBeforeFightAnimMgr : MonoBehaviour
 			rightMoveTarget.transform.localPosition = m_rightStartPosition;
 			topMoveInTarget.transform.localPosition = m_topStartPosition;
 			bottomMoveInTarget.transform.localPosition = m_bottomStartPosition;
+			if (this.state == BoostAnimState.BoostView || this.isPlaying)
+			{
+				topTargetMoveOutComplete();
+			}
+			this.isPlaying = false;
 			gameObject.GetComponent<UINavigableScreen>().ExitGroup();
         	gameObject.GetComponent<UINavigableScreen>().EnterGroup(0,0,0);
 			this.state = BoostAnimState.OpponentView;
