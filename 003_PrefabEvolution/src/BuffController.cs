@@ -63,11 +63,11 @@ public class BuffController : MonoBehaviour
 	
 	void OnBuffCleard (FightRuntimeInfo target)
 	{
-		if (buffIconlist != null)
-			buffIconlist.Clear ();
-		
 		if (m_target != target)
 			return;
+		
+		if (buffIconlist != null)
+			buffIconlist.Clear ();
 		
 		Clear (this.transform);
 		m_target = null;
@@ -80,7 +80,8 @@ public class BuffController : MonoBehaviour
 			m_target = PlayerDataMgr.Instance.Runtime;	
 		}
 		if (displayAniformBuffs) {
-			m_target = PlayerDataMgr.Instance.CurrentCharacterWrapper.runtime;	
+			CharacterDataWrapper wrapper = PlayerDataMgr.Instance.CurrentCharacterWrapper;
+			m_target = wrapper != null ? wrapper.runtime : null;	
 		}
 	}
 
