@@ -107,7 +107,7 @@ public class BusyIndicator : MonoBehaviour
         if (visible)
         {
             bool showing = indicator.activeSelf;
-            if (!showing)
+            if (!showing && !IsInvoking("ShowIndicator"))
             { // Show the indicator if our timer hasn't already called it.
                 Invoke("ShowIndicator", displayDelay);
             }
