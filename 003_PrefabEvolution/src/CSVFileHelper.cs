@@ -54,7 +54,7 @@ public class CSVFileHelper
                     }
                     else
                     {
-                        info.SetValue(obj, string.Empty);
+                        info.SetValue(obj, info.FieldType == typeof(string) ? (object)string.Empty : (info.FieldType.IsValueType ? Activator.CreateInstance(info.FieldType) : null));
                     }
                 }
 			}
@@ -110,7 +110,7 @@ public class CSVFileHelper
 					}
 					else
 					{
-						properties[j].SetValue(obj, string.Empty);
+						properties[j].SetValue(obj, properties[j].FieldType == typeof(string) ? (object)string.Empty : (properties[j].FieldType.IsValueType ? Activator.CreateInstance(properties[j].FieldType) : null));
 					}
 				}
 				
