@@ -25,7 +25,6 @@ public class CamerAlwaysShake : MonoBehaviour {
 	
 	void Update()
 	{
-		initialPosition=transform.localPosition;
 		if(!isShake)
 			Complete ();
 	}
@@ -53,9 +52,12 @@ public class CamerAlwaysShake : MonoBehaviour {
     public static void StopAlwaysShake(GameObject obj, float time)
     {
 
-        CamerAlwaysShake sp = obj.AddComponent<CamerAlwaysShake>();
+        CamerAlwaysShake sp = obj.GetComponent<CamerAlwaysShake>();
+        if (sp == null)
+            return;
         sp.isShake = false;
         sp.time = time;
+        sp.startTime = Time.time;
     }
 	void Complete(){
 		
