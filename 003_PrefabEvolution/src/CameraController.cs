@@ -269,6 +269,11 @@ public class CameraController : MonoBehaviour {
 		if (hitInfos.Length > 0)
 		{
 			RaycastHit hitInfo = hitInfos[0];
+			foreach (RaycastHit candidate in hitInfos)
+			{
+				if (candidate.distance < hitInfo.distance)
+					hitInfo = candidate;
+			}
 			hitInfo.transform.SendMessage("OnFingerGesturesTap");
 		}
 	}

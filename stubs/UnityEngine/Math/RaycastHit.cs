@@ -6,6 +6,7 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
+        public float distance;
 
         public Transform transform
         {
