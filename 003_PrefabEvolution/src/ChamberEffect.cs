@@ -91,7 +91,7 @@ public class ChamberEffect : MonoBehaviour {
 
 		foreach (MeshRenderer meshRender in meshRenders) {
 			if(meshRender == null){
-				return;					
+				continue;					
 			}
 			meshRender.enabled = meshEnable;
 		}
