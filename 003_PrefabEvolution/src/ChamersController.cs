@@ -194,7 +194,7 @@ public class ChamersController : MonoBehaviour {
 		Transform tran = chamberTransform [transformIndex];
 		tran.localPosition = targetPosition;
 
-		float targetRotation = 30 * currentChamberIdx;
+		float targetRotation = 360f * currentChamberIdx / 10;
 		tran.localRotation = Quaternion.Euler (0, targetRotation, 0);
 	}
 
