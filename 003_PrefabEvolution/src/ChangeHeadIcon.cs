@@ -36,7 +36,7 @@ public class ChangeHeadIcon : MonoBehaviour {
         controlObj.SetActive(focus);
     }
 
-    private void OnEable()
+    private void OnEnable()
     {
         OnFocus(false);
     }
