@@ -131,6 +131,10 @@ public class ChangeSprite : MonoBehaviour {
 
     public void StopRotate(bool isRate)
     {
+        if(markSprites == null || markSprites.Length == 0)
+        {
+            return;
+        }
        Rotate tRotate  = markSprites[0].transform.GetComponent<Rotate>();
        if (tRotate != null)
            tRotate.enabled = isRate;
