@@ -217,6 +217,9 @@ public class CharacterAssembler : MonoBehaviour {
 		
 		List<int> seam1 = GetSeamVertices(mesh1, color1);
 		List<int> seam2 = GetSeamVertices(mesh2, color2);
+		if (seam1 == null || seam2 == null) {
+			return null;
+		}
 		
 		foreach (int index1 in seam1) {
 			foreach (int index2 in seam2) {
