@@ -45,6 +45,7 @@ public class CharacterController : MonoBehaviour {
 			{
 				speed = Mathf.Lerp(speed,maxWalkSpeed,Time.deltaTime);
 				_animator.SetFloat("Speed",speed);
+				_animator.SetBool("Jump",false);
 			}
 		}
 		else
@@ -52,6 +53,7 @@ public class CharacterController : MonoBehaviour {
 			// Releasing A drops speed to 0 at once, with no easing.
 			speed = 0f;
 			_animator.SetFloat("Speed",speed);
+			_animator.SetBool("Jump",false);
 		}
 
 	}
