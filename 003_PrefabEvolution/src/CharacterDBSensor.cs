@@ -112,6 +112,12 @@ public class CharacterDBSensor : MonoBehaviour, ITask
 		if (!AssetMgr.Instance.IsAssetUpdated("characterdb", _characterDBVersion)) return;
 
 		Debug.Log("Character database change detected");
+		if (_characterDBRequest != null)
+		{
+			_characterDBRequest.Dispose();
+			_characterDBRequest = null;
+			Global.Instance.loadingIndicator.Unregister(this);
+		}
 		RequestLoadCharacterDB();
 	}
 
