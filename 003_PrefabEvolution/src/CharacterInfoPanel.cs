@@ -171,7 +171,7 @@ public class CharacterInfoPanel : MonoBehaviour
     void Awake()
     {
         _instance = this;
-        if (sectionGroup != null)
+        if (sectionGroup == null)
         {
             this.sectionGroup = this.GetComponent<UINavigableSectionGroup>();
         }
