@@ -191,6 +191,7 @@ public class CharacterMgr : MonoBehaviour
 	{
 		GameObject stage = GetStage(stageIndex);
 		if (stage == null) return false;
+		if (stage.transform.childCount == 0) return false;
 		Transform character = stage.transform.GetChild(0);
 		if (character == null) return false;
 
@@ -467,6 +468,7 @@ public class CharacterMgr : MonoBehaviour
 		}
 		
 		InitialConfig initConfig = request.asset as InitialConfig;
+		if (initConfig == null) yield break;
 		GameObject.Instantiate(initConfig);
 		for (int stage = 0; stage < initConfig.characters.Length; stage++)
 		{
