@@ -58,7 +58,8 @@ public class CharacterPartRequest : System.IDisposable
 				return null;
 			}
 
-			smr.materials = GetRefreshedMeterials(materialRequest);
+			Material[] refreshedMaterials = GetRefreshedMeterials(materialRequest);
+			if (refreshedMaterials != null) smr.materials = refreshedMaterials;
 			
 			return smr;
 		}
