@@ -87,6 +87,7 @@ public class ClientStateMachine
 		  .Permit(Trigger.BuyItemRsp, State.Idle);
 
 		sm.Configure(State.SellingItem)
+		  .Permit(Trigger.MessageError, State.Idle)
 		  .Permit(Trigger.SellItemErr, State.Idle)
 		  .Permit(Trigger.SellItemReq, State.Idle)
 		  .Permit(Trigger.SellItemRsp, State.Idle);
@@ -117,6 +118,7 @@ public class ClientStateMachine
 		  .Permit(Trigger.CreateCharacterRsp, State.Idle);
 		
 		sm.Configure(State.RequestMissionReward)
+		  .Permit(Trigger.MessageError, State.Idle)
 		  .Permit(Trigger.RequestMissionRewardEnd, State.Idle);
 
 		m_sm = sm;
