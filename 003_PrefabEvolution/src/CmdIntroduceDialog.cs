@@ -63,13 +63,14 @@ public class CmdIntroduceDialog : Cmd
 	
 	void ShowDialog(DialogTutorialIntroduce.TutorialDialogType type)
 	{		
-		if(multipleMessages == null)
+		string[] messages = multipleMessages;
+		if(messages == null)
 		{	
-			return;
+			messages = new string[] { message };
 		}
 		
 		List<string> texts = new List<string>();
-		foreach(string text in multipleMessages)
+		foreach(string text in messages)
 		{
 			texts.Add(Localization.Localize(text));
 		}
