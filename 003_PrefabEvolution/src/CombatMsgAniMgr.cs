@@ -97,7 +97,6 @@ public class CombatMsgAniMgr : MonoBehaviour {
                                                  "oncomplete", "OnMsgScaleComplete", "oncompletetarget", gameObject));
 
         TweenAlpha(label.gameObject, 0.1f, 0.3f, 1.0f, 0);
-        TweenAlpha(label.gameObject, 0.2f, 1.0f, 0, 0.5f);
     }
 
     private void PlayScrapeAni()
@@ -142,6 +141,9 @@ public class CombatMsgAniMgr : MonoBehaviour {
         NGUITools.SetActive(blockEffectRing, true);
         iTween.ScaleTo(blockEffectRing, iTween.Hash("scale", Vector3.one * 3.5f, "time", 0.2f, "easetype", iTween.EaseType.easeOutQuad, "delay", 0.2f));
         TweenAlpha(blockEffectRing, 0.2f, 1, 0, 0.3f);
+
+        UILabel label = combatMsgObj.transform.Find("Label").GetComponent<UILabel>();
+        TweenAlpha(label.gameObject, 0.2f, 1.0f, 0, 0.3f);
     }
 
     void OnScrapeScaleComplete()
