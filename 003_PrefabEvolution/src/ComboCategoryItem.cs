@@ -14,7 +14,7 @@ public class ComboCategoryItem : MonoBehaviour {
     {
         ComboSetMgr.Instance.SelectedComboCategoryKeyChanged += new ComboSetMgr.SelectedComboCategoryKeyChangedHandler(OnSelectedComboCategoryKeyChanged);
     }
-    void OnDestory()
+    void OnDestroy()
     {
         ComboSetMgr.Instance.SelectedComboCategoryKeyChanged -= new ComboSetMgr.SelectedComboCategoryKeyChangedHandler(OnSelectedComboCategoryKeyChanged);
     }
