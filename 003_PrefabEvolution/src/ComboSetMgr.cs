@@ -95,7 +95,7 @@ public class ComboSetMgr : MonoBehaviour
 				return;
 			}
 			_selectedComboStageIndex = value;
-			if(attackComboStageDic.ContainsKey(_selectedComboStageIndex))
+			if(attackComboStageDic.ContainsKey(_selectedComboStageIndex) && ComboSetChanged != null)
 				ComboSetChanged();
 		}
 	}
@@ -115,7 +115,7 @@ public class ComboSetMgr : MonoBehaviour
 			if(_selectedComboIndex >= 0){
 				combo = attackComboStageDic[_selectedComboStageIndex][_selectedComboIndex];
 			}
-			if(combo != null)
+			if(combo != null && ComboSelectedChanged != null)
 				ComboSelectedChanged(combo);
 		}
 	}
@@ -173,7 +173,7 @@ public class ComboSetMgr : MonoBehaviour
     {
         if (attackComboCfg == null)
             return;
-        if (comboIndex >= attackComboStageDic.Count || comboIndex < 0)
+        if (!attackComboStageDic.ContainsKey(_selectedComboStageIndex) || comboIndex >= attackComboStageDic[_selectedComboStageIndex].Count || comboIndex < 0)
             return;
         attackComboStageDic[_selectedComboStageIndex][comboIndex] = attackComboCfg;
         NotifyComboChanged(comboIndex);
@@ -293,7 +293,8 @@ public class ComboSetMgr : MonoBehaviour
 				return;
 			}
 			_selectedCategoryKey = value;
-			SelectedComboCategoryKeyChanged(_selectedCategoryKey);
+			if(SelectedComboCategoryKeyChanged != null)
+				SelectedComboCategoryKeyChanged(_selectedCategoryKey);
 		}
 	}
 
