@@ -15,7 +15,7 @@ public class ControllerMark : MonoBehaviour {
 		NibiruObject.Instance.onControllerTypeChange += new System.Action<Devices.ControllerTypes>(OnControllerTypeChange);
 	}
 	
-	void OnDiable()
+	void OnDisable()
 	{
 		NibiruObject.Instance.onControllerTypeChange -= new System.Action<Devices.ControllerTypes>(OnControllerTypeChange);
 	}
