@@ -31,7 +31,6 @@ public class CombatMsgOuter : MonoBehaviour {
 		if( FightMgr.Instance != null )
 		{
 	        FightMgr.Instance.onFightEvent -= HandleFightEvent;
-			FightMgr.Instance.AbortFight();
 		}
     }
 

@@ -104,8 +104,6 @@ public class DamageNumAniMgr : MonoBehaviour
 		{
 			// unreg event.
 			FightMgr.Instance.onFightEvent -= HandleFightEvent;
-			// Disabling this component also aborts the running fight.
-			FightMgr.Instance.AbortFight();
 		}
 		StageContext.OnFightStageChanged -= HandleOnFightStageChanged;
 	}

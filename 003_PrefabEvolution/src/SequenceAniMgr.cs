@@ -3,7 +3,7 @@
  * positionFrom and grows from tempScale to 1.2 while its sprite and label fade in. A ring effect
  * then scales up and fades out, and finally the banner shrinks back and fades after comboDelay.
  * Each stage starts the next through iTween's oncomplete callback by method name. The subscription
- * follows OnEnable and OnDisable, and disabling also aborts the current fight.
+ * follows OnEnable and OnDisable.
  */
 using UnityEngine;
 
@@ -49,8 +49,6 @@ public class SequenceAniMgr : MonoBehaviour
         if (FightMgr.Instance != null)
         {
             FightMgr.Instance.onFightEvent -= HandleFightEvent;
-
-            FightMgr.Instance.AbortFight();
         }
 
     }
