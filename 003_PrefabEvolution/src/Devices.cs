@@ -181,7 +181,7 @@ public class Devices
 		}
 
 		try{	
-			AndroidJavaClass jClass = new AndroidJavaClass("com.belnera.NibiruToolActivity");
+			using(AndroidJavaClass jClass = new AndroidJavaClass("com.belnera.NibiruToolActivity"))
 			if(null!=jClass){
 				// Only "NIBIRU" and "HID" are recognised; any other reply, or a failed call, ends
 				// as TouchScreen.

@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-    public class AndroidJavaClass
+    public class AndroidJavaClass : IDisposable
     {
         private readonly string m_className;
 
@@ -21,6 +21,11 @@ namespace UnityEngine
         public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
         {
             return default(ReturnType);
+        }
+
+        // No Java class handle is held, so there is nothing to release.
+        public void Dispose()
+        {
         }
     }
 }
