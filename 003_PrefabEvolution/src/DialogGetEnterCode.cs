@@ -38,7 +38,7 @@ public class DialogGetEnterCode : MonoBehaviour {
 		m_second = time > 0 ? time : CODE_TIME;
 		
 		TimeSpan ts = new TimeSpan(0, 0, m_second);
-		expiredLabel.text = m_second > 60 ? Localization.Localize("LinkDialog_ExpiredTime") + ts.Minutes + "m" + ts.Seconds + "s" : Localization.Localize("LinkDialog_ExpiredTime") + ts.Seconds + "s";
+		expiredLabel.text = m_second >= 60 ? Localization.Localize("LinkDialog_ExpiredTime") + ts.Minutes + "m" + ts.Seconds + "s" : Localization.Localize("LinkDialog_ExpiredTime") + ts.Seconds + "s";
 		Invoke("UpdateExpiredTime", 1f);	
 	}
 
@@ -56,7 +56,7 @@ public class DialogGetEnterCode : MonoBehaviour {
 		Invoke("UpdateExpiredTime", 1f);
 		
 		TimeSpan ts = new TimeSpan(0, 0, m_second);
-		expiredLabel.text = m_second > 60 ? Localization.Localize("LinkDialog_ExpiredTime") + ts.Minutes + "m" + ts.Seconds + "s" : Localization.Localize("LinkDialog_ExpiredTime") + ts.Seconds + "s";
+		expiredLabel.text = m_second >= 60 ? Localization.Localize("LinkDialog_ExpiredTime") + ts.Minutes + "m" + ts.Seconds + "s" : Localization.Localize("LinkDialog_ExpiredTime") + ts.Seconds + "s";
 	}
 
 	void DisappearCallBack(){
