@@ -120,7 +120,16 @@ public class ProgressionTests : EngineTest
             Assert.DoesNotContain(COLLECTOR + "/ButtonReward", screen);
 
             // Its reward: 200 crystals, a Medpack and a bronze cup, paid once.
-            screen = m_host.Run("click " + KEEPER + "/ButtonReward", "wait 3", "screen");
+            // The reward dialog shows the crystals and the Medpack, each at full size.
+            m_host.Run("click " + KEEPER + "/ButtonReward");
+            Assert.True(EngineLoop.RunUntil(() => TUIScreenMgr.Instance.IsScreenShown(UIObjects.UIScreen.DialogGetReward), 60f));
+            Transform rewards = DialogGetReward.Instance.rewardRoot.transform;
+            Assert.Equal(2, rewards.childCount);
+            for (int i = 0; i < rewards.childCount; i++)
+            {
+                Assert.Equal(new Vector3(93, 93, 1), rewards.GetChild(i).FindChild("Background").localScale);
+            }
+            screen = m_host.Run("wait 3", "screen");
             Assert.Contains(KEEPER + "/Completed/Label", screen);
             Assert.DoesNotContain(KEEPER + "/ButtonReward", screen);
             Assert.Equal(crystals + 200, PlayerDataMgr.Instance.SoftCurrency);

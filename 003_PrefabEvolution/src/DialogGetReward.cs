@@ -58,8 +58,8 @@ public class DialogGetReward : TUIDialogUnnavigable
 
 		UISprite background = rew.transform.FindChild("Background").GetComponent<UISprite>();
 		UILabel lable = rew.transform.FindChild("Label").GetComponent<UILabel>();
-		rewardRoot.transform.GetChild(0).FindChild("Background").localScale = new Vector3(93, 93, 1);
-		rewardRoot.transform.GetChild(0).FindChild("Label").GetComponent<UIAnchor>().relativeOffset = new Vector2(0.3f, 0.3f);
+		rew.transform.FindChild("Background").localScale = new Vector3(93, 93, 1);
+		rew.transform.FindChild("Label").GetComponent<UIAnchor>().relativeOffset = new Vector2(0.3f, 0.3f);
 		if(rewards[index].rewardType == RewardType.REWARD_HARD_CURRENCY)
 		{
 			background.spriteName = "currency_icon_galaxycredit";
@@ -85,8 +85,8 @@ public class DialogGetReward : TUIDialogUnnavigable
 			background.spriteName = ITEM_FAME_SPRITE_NAME;
 			lable.text = rewards[index].value1;
 			
-			rewardRoot.transform.GetChild(0).FindChild("Background").localScale = new Vector3(110, 50, 1);
-			rewardRoot.transform.GetChild(0).FindChild("Label").GetComponent<UIAnchor>().relativeOffset = new Vector2(0.45f, 0.2f);
+			rew.transform.FindChild("Background").localScale = new Vector3(110, 50, 1);
+			rew.transform.FindChild("Label").GetComponent<UIAnchor>().relativeOffset = new Vector2(0.45f, 0.2f);
 		}
 	}
 
@@ -95,7 +95,7 @@ public class DialogGetReward : TUIDialogUnnavigable
 		for(int i = 0; i < rewards.Count; i++)
 		{
 			GameObject reward = rewardRoot.transform.GetChild(i).gameObject;
-			m_index = i;
+			m_index = 0;
 			GameObject background = reward.transform.FindChild("GeneralRingEffect").gameObject;
 			background.transform.localScale = Vector3.one;
 			NGUITools.SetActive(background, true);
@@ -122,7 +122,8 @@ public class DialogGetReward : TUIDialogUnnavigable
 	
 	void OnScaleComplete()
 	{
-		if(m_index == rewardRoot.transform.childCount - 1)
+		m_index++;
+		if(m_index == rewardRoot.transform.childCount)
 		{
 			Invoke("WaitEffect", 0.3f);
 		}
@@ -154,6 +155,10 @@ public class DialogGetReward : TUIDialogUnnavigable
 
 	void OnMoveComplete()
 	{
+		if(rewardRoot.transform.childCount == 0)
+		{
+			return;
+		}
 		Utility.ClearChildren(rewardRoot.transform);
 		OnClose();
 	}
