@@ -105,6 +105,15 @@ public class DialogIconPool : MonoBehaviour {
 	{
 		List<UINavigableSection> sections = new List<UINavigableSection>();
 
+		for (int i = 0; i < sectionsParent.childCount && i < m_columnsNumber; i ++)
+		{
+			UINavigableSection existing = sectionsParent.GetChild(i).GetComponent<UINavigableSection>();
+			if (existing != null)
+			{
+				sections.Add(existing);
+			}
+		}
+
 		for (int i = sectionsParent.childCount; i < m_columnsNumber; i ++)
 		{
 			GameObject go = new GameObject();
