@@ -18,7 +18,7 @@ public class DialogRevive : TUIDialogUnnavigable
     void OnEnable()
     {
 		gameObject.transform.localPosition = new Vector3(0, 1000f, 0);
-        iTween.MoveTo(gameObject, iTween.Hash("position", Vector3.zero, "islocal", true, "time", 0.5f, "easytype", iTween.EaseType.easeInQuad, "oncomplete", "OnMoveInComplete", "delay", 0.1f));
+        iTween.MoveTo(gameObject, iTween.Hash("position", Vector3.zero, "islocal", true, "time", 0.5f, "easetype", iTween.EaseType.easeInQuad, "oncomplete", "OnMoveInComplete", "delay", 0.1f));
 
         m_revivePrice = (int)Mathf.Pow(REVIVE_PRICE, FightMgr.Instance.ReviveCount + 1);
         m_second = REVIVE_SECOND;
@@ -43,7 +43,7 @@ public class DialogRevive : TUIDialogUnnavigable
         if (m_second < 0)
         {
             CancelInvoke("CountDown");
-            iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(0, 1000f, 0), "islocal", true, "time", 0.5f, "easytype", iTween.EaseType.easeOutQuad));
+            iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(0, 1000f, 0), "islocal", true, "time", 0.5f, "easetype", iTween.EaseType.easeOutQuad));
             FightMgr.Instance.CompleteFight();
             OnClose();
         }
