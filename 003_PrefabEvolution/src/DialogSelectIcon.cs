@@ -37,7 +37,8 @@ public class DialogSelectIcon : MonoBehaviour
     public void CloseDialog()
     {
         NGUITools.SetActive(gameObject, false);
-        SoundMgr.PlayWindowCloseSound();
+        if (ControllerMgr.Instance == null)
+            SoundMgr.PlayWindowCloseSound();
     }
 
     void OnEnable()
@@ -50,6 +51,7 @@ public class DialogSelectIcon : MonoBehaviour
     void OnDisable()
     {
         m_groupStack.Clear();
+        m_currentGroupIndex = -1;
         if (ControllerMgr.Instance != null)
         {
             SoundMgr.PlayWindowCloseSound();
@@ -160,7 +162,8 @@ public class DialogSelectIcon : MonoBehaviour
 
     void DisappearCallBack()
     {
-        SoundMgr.PlayWindowCloseSound();
+        if (ControllerMgr.Instance == null)
+            SoundMgr.PlayWindowCloseSound();
         TUIScreenMgr.Instance.CloseCurrentScreen(false);
     }
     public void handleIconSelectRsp(com.belnera.smash.proto.Message msg)
