@@ -58,6 +58,10 @@ public class DialogTutorial : MonoBehaviour, INavigable
                     SetArrowRotate(arrowAgle);
                     SetArrowPosition(relativeObj, side, arrow_x, arrow_y, arrow_relative);
                 }
+                else
+                {
+                    arrowObj.gameObject.SetActive(false);
+                }
                 break;
 
             case TutorialDialogType.AttackDialog:
