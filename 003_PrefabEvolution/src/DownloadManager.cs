@@ -285,11 +285,15 @@ public class DownloadManager : MonoBehaviour
 		
 	    HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(sourceURL);
 		webRequest.AddRange((int)startPosition);
-		HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse();
+		HttpWebResponse response = null;
+		Stream theStream = null;
+		FileStream theFileStream = null;
+		try
+		{
+		response = (HttpWebResponse)webRequest.GetResponse();
 		totalSizeOfStream = response.ContentLength;
-		Stream theStream = response.GetResponseStream();
+		theStream = response.GetResponseStream();
 		CRC32.Crc32 crc = new CRC32.Crc32();
-		FileStream theFileStream;
 		if (startPosition > 0)
 		{
 			InitCrcByStream(crc, getFullPath, totalSizeOfStream + startPosition);
@@ -320,6 +324,13 @@ public class DownloadManager : MonoBehaviour
 
 		theStream.Close();
 		theFileStream.Close();
+		}
+		finally
+		{
+			if (theStream != null) theStream.Close();
+			if (theFileStream != null) theFileStream.Close();
+			if (response != null) response.Close();
+		}
 		m_updateApkState = state.loadingFinished;
 		downloadComplete = true;
 		return true;
@@ -405,7 +416,8 @@ public class DownloadManager : MonoBehaviour
 	
 	private static void InitCrcByStream(CRC32.Crc32 crc, string path, long totalSize)
 	{
-	    var fs = new System.IO.FileStream(getFullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
+	    using (var fs = new System.IO.FileStream(getFullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
+	    {
         if (fs == null)
         {
 			throw new ArgumentNullException("stream");
@@ -428,6 +440,7 @@ public class DownloadManager : MonoBehaviour
 		}
 		fs.Position = 0;
 		fs.Close();
+	    }
 	}
 	
 	private static void verifyCrc(long clientCrc)
