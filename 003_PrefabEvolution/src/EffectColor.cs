@@ -6,6 +6,7 @@ public class EffectColor : MonoBehaviour
 	public GameObject			target;
 	public Color				color = Color.red;
 	List<Color>					m_originalColors;
+	List<int>					m_materialCounts;
 	SkinnedMeshRenderer[]		m_renderers;
 	EffectColor					m_parent;
 	EffectColor					m_child;
@@ -51,9 +52,11 @@ public class EffectColor : MonoBehaviour
 		}
 		
 		List<Color> colors = new List<Color>();
+		List<int> counts = new List<int>();
 		SkinnedMeshRenderer[] renderers = target.GetComponentsInChildren<SkinnedMeshRenderer>( true );
 		foreach( Renderer r in renderers )
 		{
+			counts.Add( r.materials.Length );
 			foreach( Material m in r.materials )
 			{
 				colors.Add( m.color );
@@ -61,6 +64,7 @@ public class EffectColor : MonoBehaviour
 		}
 		
 		m_originalColors = colors;
+		m_materialCounts = counts;
 		m_renderers = renderers;
 	}
 	
@@ -88,10 +92,13 @@ public class EffectColor : MonoBehaviour
 		}
 
 		int index = 0;
+		int rendererIndex = -1;
 		foreach( Renderer r in m_renderers )
 		{
+			++rendererIndex;
 			if( null == r )
 			{
+				index += m_materialCounts[rendererIndex];
 				continue;
 			}
 			
