@@ -46,8 +46,9 @@ public class EffectDataConfigManager
 		config.Prepare();
 		m_configs.Add( prefabPath, config );
 		
-		// we only need config component, so destroy cloned game object
-		Object.Destroy( obj );
+		// we only need config component, so keep cloned game object hidden until released
+		obj.SetActive( false );
+		Object.DontDestroyOnLoad( obj );
 		
 		return true;
 	}
@@ -59,11 +60,23 @@ public class EffectDataConfigManager
 			return;
 		}
 		
+		EffectDataConfig config = Get( prefabPath );
+		if( null != config )
+		{
+			Object.Destroy( config.gameObject );
+		}
 		m_configs.Remove( prefabPath );
 	}
 	
 	public void ReleaseAll()
 	{
+		foreach( EffectDataConfig config in m_configs.Values )
+		{
+			if( null != config )
+			{
+				Object.Destroy( config.gameObject );
+			}
+		}
 		m_configs.Clear();
 	}
 	
