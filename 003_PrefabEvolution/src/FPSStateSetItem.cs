@@ -28,6 +28,11 @@ public class FPSStateSetItem : MonoBehaviour
         SettingMgr.Instance.onElementSelectedChanged -= OnElementSelectedChanged;    
     }
 
+    void OnDestroy()
+    {
+        OnDestory();
+    }
+
     void OnElementSelectedChanged(SettingMgr.QualityCategory category, int element, bool immediately)
     {
         if (qualityCategory == category && element == elementIndex)
