@@ -37,9 +37,9 @@ public class FXEffect : Effect
 			rootTrans.localRotation = targetTrans.localRotation;
 			break;
 		case EffectRotation.TargetPointYAxis:
-			Quaternion rot = rootTrans.localRotation;
-			rot.y = targetTrans.localRotation.y;
-			rootTrans.localRotation = rot;
+			Vector3 rot = rootTrans.localEulerAngles;
+			rot.y = targetTrans.localEulerAngles.y;
+			rootTrans.localEulerAngles = rot;
 			break;
 		}
 		
