@@ -110,7 +110,7 @@ public class FeedbackMgr : MonoBehaviour
         feddbackTitle.text = Localization.Localize("Feedback_Tip");
      
         TweenPosition pt = girlObj.GetComponent<TweenPosition>();
-        if (pt != null && !pt.enabled)
+        if (pt != null && pt.enabled)
         {
             pt.enabled = false;
         }
