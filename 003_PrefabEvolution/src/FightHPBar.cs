@@ -136,7 +136,7 @@ public class FightHPBar : MonoBehaviour
 			}
 			else
 			{
-				hpBarReduceEffect.enabled = (newSize.x > 0);
+				hpBarReduceEffect.enabled = (newSize.x > MINIMUM_WIDTH);
 				
 				hpBarReduceEffect.transform.localScale = newSize;
 			}
