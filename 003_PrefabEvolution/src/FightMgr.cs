@@ -1841,6 +1841,7 @@ public class FightMgr : MonoBehaviour {
         }
         defendParams.addStun += defender.properties.BlockAddStun;
         DoDefendLogic(defender, attacker, attack, defendParams);
+        defendParams.addStun -= defender.properties.BlockAddStun;
 
         int damage = 0;
         float damageFactor = (attack.isSpecial || exhausted || perfect) ? defendParams.playerDamageFactor : Formular.CaculateBlockDamageFactor(defender.properties.defense);
@@ -1866,6 +1867,7 @@ public class FightMgr : MonoBehaviour {
         }
         defendParams.addStun += defender.properties.DodgeAddStun;
         DoDefendLogic(defender, attacker, attack, defendParams);
+        defendParams.addStun -= defender.properties.DodgeAddStun;
 
         int damage = 0;
         if (defendParams.playerDamageFactor > 0) {
@@ -1906,6 +1908,7 @@ public class FightMgr : MonoBehaviour {
 
         defendParams.addStun += defender.properties.DeflectAddStun;
         int attackerDamage = DoDefendLogic(defender, attacker, attack, defendParams);
+        defendParams.addStun -= defender.properties.DeflectAddStun;
 
         int damage = 0;
         if (defendParams.playerDamageFactor > 0 && m_opponentBeDeflectedAttack != null) {
