@@ -138,6 +138,7 @@ public class FightOpponent : MonoBehaviour
 	
 	public void OnDisable()
 	{
+		OpponentMgr.Instance.onOpponentLoaded -= OnOpponentLoaded;
 		SetForegroundActive(false);
 	}
 }
