@@ -107,6 +107,7 @@ public class FightResultScreenLose : MonoBehaviour
     int m_targetXP = 1000;
     int m_targetXPMax = 2000;
     int m_itemIndex = 0;
+    int m_itemFinishedCount = 0;
     UINavigableScreen m_navScreen;
     
     void Awake()
@@ -461,16 +462,28 @@ public class FightResultScreenLose : MonoBehaviour
 
     void OnItemAppearFinished(UITweener tween)
     {
-        if (m_itemIndex - 1 >= 0)
+        int index = -1;
+        for (int i = 0; i < FightCount.Length; i++)
         {
-            UILabel fightCountString = FightCount[m_itemIndex - 1].transform.FindChild("LabelCount").GetComponent<UILabel>();
-            LabelNumberChangeTo(fightCountString, 0, FightResultScreenWin.GetFightCount(m_itemIndex - 1), labelCaculatingChangeTime, 0f, null);
+            if (tween.transform.IsChildOf(FightCount[i].transform))
+            {
+                index = i;
+                break;
+            }
         }
 
-        if(m_itemIndex >= FightCount.Length)
+        if (index >= 0)
+        {
+            UILabel fightCountString = FightCount[index].transform.FindChild("LabelCount").GetComponent<UILabel>();
+            LabelNumberChangeTo(fightCountString, 0, FightResultScreenWin.GetFightCount(index), labelCaculatingChangeTime, 0f, null);
+        }
+
+        m_itemFinishedCount++;
+        if(m_itemFinishedCount >= FightCount.Length)
         {
             m_sm.Fire(Trigger.AddingXPDone);
             m_itemIndex = 0;
+            m_itemFinishedCount = 0;
             return;
         }        
     }
