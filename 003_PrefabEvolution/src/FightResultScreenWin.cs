@@ -193,6 +193,7 @@ public class FightResultScreenWin : MonoBehaviour
 	UIEffectUtil effectUtil;
 	
 	int m_itemIndex = 0;
+	int m_itemFinishedCount = 0;
 	int m_totalItemCount = 0;
 	int m_activatedItemCount = 0;
 	
@@ -613,6 +614,17 @@ public class FightResultScreenWin : MonoBehaviour
 	void OnCimmitFightFinished(GpCommitFightRsp rsp)
 	{
 		ResetValue();
+		
+		UIAnchor anchor = (m_rewardedItemCount <= 0) ?
+						noneItemComponentAppearAnchor.GetComponent<UIAnchor>() : 
+						componentAppearAnchor.GetComponent<UIAnchor>();
+		SetTransformAnchor(componentsRoot, anchor);
+		
+		anchor = (m_rewardedItemCount <= 0) ?
+						labelComponentNoneItemAppearAnchor.GetComponent<UIAnchor>() : 
+						labelComponentAppearAnchor.GetComponent<UIAnchor>();
+		SetTransformAnchor(labelComponent, anchor);
+		
 		m_sm.Fire(Trigger.CommitFightResult);
 	}
 
@@ -892,6 +904,7 @@ public class FightResultScreenWin : MonoBehaviour
 		Utility.ClearChildren(itemsRoot);
 		
 		m_itemIndex = 0;
+		m_itemFinishedCount = 0;
 		m_totalItemCount = 0;
 		m_activatedItemCount = 0;
 		
@@ -1064,17 +1077,20 @@ public class FightResultScreenWin : MonoBehaviour
 	
 	void OnItemAppearFinished(UITweener tween)
 	{
-		CLog.Log("FightCount:" + m_itemIndex);
-		if(m_itemIndex - 1 >= 0)
+		int index = Array.IndexOf(FightCount, tween.gameObject);
+		CLog.Log("FightCount:" + index);
+		if(index >= 0)
 		{
-			UILabel label = FightCount[m_itemIndex - 1].transform.FindChild("LabelCount").GetComponent<UILabel>();
-			LabelNumberChangeTo(label, 0, GetFightCount(m_itemIndex - 1), labelCaculatingChangeTime, 0, null);
+			UILabel label = FightCount[index].transform.FindChild("LabelCount").GetComponent<UILabel>();
+			LabelNumberChangeTo(label, 0, GetFightCount(index), labelCaculatingChangeTime, 0, null);
 		}
 		
-		if (m_itemIndex >= FightCount.Length)
+		++m_itemFinishedCount;
+		if (m_itemFinishedCount >= FightCount.Length)
 		{
 			Invoke("DisplayingItemsDone", 0.5f);
 			m_itemIndex = 0;
+			m_itemFinishedCount = 0;
 			return;
 		}
 	}
@@ -1160,6 +1176,7 @@ public class FightResultScreenWin : MonoBehaviour
 		}
 		
 		components = list.ToArray();
+		m_validComponentCount = components.Length;
 		componentsRoot.GetComponent<UIGridForBuff>().Reposition();
 	}
 	
