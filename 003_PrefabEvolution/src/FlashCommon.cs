@@ -33,18 +33,24 @@ public class FlashCommon : MonoBehaviour {
 	}
 	
 	public void Flash(Color color, float showSpeed, float hideSpeed) {
+		if (m_isPlaying)
+			return ;
 		m_showSpeed = showSpeed;
 		m_hideSpeed = hideSpeed;
 		Flash(color);
 	}
 	
 	public void Flash(Color color, float showSpeed, float hideSpeed, float showAlpha, float delayTime) {
+		if (m_isPlaying)
+			return ;
 		m_showAlpha = showAlpha;
 		m_delayTime = delayTime;
 		Flash(color, showSpeed, hideSpeed);
 	}
 	
 	public void Flash(Color color, float showSpeed, float hideSpeed, float showAlpha, float delayTime, float stayTime) {
+		if (m_isPlaying)
+			return ;
 		m_stayTime = stayTime;
 		Flash(color, showSpeed, hideSpeed, showAlpha, delayTime);
 	}
