@@ -72,7 +72,7 @@ public class Formular
 	public static int CaculateDamage(FightRuntimeInfo caster, FightRuntimeInfo target, float damage, DamageType damageType, float power)
 	{
 		var damageValue = (int)damage;
-		damageValue = CalculateDamageValue(damageValue, power);
+		damageValue = CalculateDamageValue(damage, power);
 		damageValue = damageValue >= 0 ? damageValue : 0;
 
 		return damageValue;
