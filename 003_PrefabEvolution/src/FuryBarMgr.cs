@@ -25,7 +25,7 @@ public class FuryBarMgr : MonoBehaviour
     public UITweener.Method outMethod = UITweener.Method.EaseIn;
 
     private TweenScale scaleAnim;
-    private static AudioSource m_furyFullSound;
+    private AudioSource m_furyFullSound;
     private bool isRing = false;
     private Vector3 m_ringOriginalScale;
     private Vector3 m_ringOriginalPosition;
@@ -94,6 +94,7 @@ public class FuryBarMgr : MonoBehaviour
         }
         else
         {
+            FightMgr.Instance.onFuryChanged -= FuryChangeHandler;
             HideAll();
         }
     }
@@ -328,12 +329,12 @@ public class FuryBarMgr : MonoBehaviour
 
     void DoRing()
     {
-        ringSprite.gameObject.SetActive(true);
-
         if (ringSprite == null)
         {
             return;
         }
+
+        ringSprite.gameObject.SetActive(true);
 
         ringSprite.enabled = true;
         ringSprite.transform.localScale = m_ringOriginalScale;
@@ -421,7 +422,7 @@ public class FuryBarMgr : MonoBehaviour
         if ( tag == 2 && fillValue >= 0.9f)
         {
             this.furyBar04.gameObject.SetActive(true);
-            this.controlLabel.SetActive(true);
+            if (this.controlLabel != null) this.controlLabel.SetActive(true);
             this.furyBar01.gameObject.SetActive(false);
          
             this.furyBarFire.gameObject.SetActive(true);
