@@ -1779,11 +1779,11 @@ public class FightMgr : MonoBehaviour {
             string key = cfg.configs[i].key;
             string val = cfg.configs[i].val;
             if (key == KEY_ElementStrongParam) {
-                s_elementStrongParam = float.Parse(val);
+                s_elementStrongParam = float.Parse(val, System.Globalization.CultureInfo.InvariantCulture);
             } else if (key == KEY_ElementWeakParam) {
-                s_elementWeakParam = float.Parse(val);
+                s_elementWeakParam = float.Parse(val, System.Globalization.CultureInfo.InvariantCulture);
             } else if (key == KEY_ElementCommonParam) {
-                s_elementCommonParam = float.Parse(val);
+                s_elementCommonParam = float.Parse(val, System.Globalization.CultureInfo.InvariantCulture);
             } else if (key == KEY_ElementActiveLevel) {
                 s_elementActiveLevel = int.Parse(val);
             }

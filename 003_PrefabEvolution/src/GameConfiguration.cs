@@ -53,7 +53,7 @@ public class ConfigCache
 			return defaultVal;
 		
 		float val = 0;
-		if (!float.TryParse(valStr, out val))
+		if (!float.TryParse(valStr, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out val))
 			return defaultVal;
 		
 		return val;
