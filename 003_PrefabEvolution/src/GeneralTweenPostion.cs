@@ -55,7 +55,15 @@ public class GeneralTweenPostion : MonoBehaviour
 
     void OnFirstShiftFinished(UITweener tween)
     {
-        this.TweenPositionOut(shifts[index].shiftEffectObj, shifts[index].duration, shifts[index].offset2);
+        ShiftEffectCfg shift = shifts[index];
+        foreach (ShiftEffectCfg effect in shifts)
+        {
+            if (effect.shiftEffectObj == tween.gameObject)
+            {
+                shift = effect;
+            }
+        }
+        this.TweenPositionOut(shift.shiftEffectObj, shift.duration, shift.offset2);
         index++;
 
         if (index >= shifts.Length)
