@@ -284,7 +284,7 @@ public class ShopMgr
         TextAsset textAsset = ResourceMgr.Load("chaos", "shop_cfg", typeof(TextAsset)) as TextAsset;
         if (textAsset == null)
         {
-            return null;
+            return new List<GoodsPrototype>();
         }
         FileHelperEngine engine = new FileHelperEngine(typeof(GoodsPrototypeEntry));
         GoodsPrototypeEntry[] entrys = engine.ReadString(textAsset.text) as GoodsPrototypeEntry[];
