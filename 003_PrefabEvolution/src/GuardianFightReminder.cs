@@ -82,7 +82,7 @@ public class GuardianFightReminder : MonoBehaviour
         MessageBox.TutorialIntroduce(list, CallBack, true);
     }
 
-    void OnDestory()
+    void OnDestroy()
     {
         if (fightWin != null)   
         {
