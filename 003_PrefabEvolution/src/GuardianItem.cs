@@ -29,7 +29,7 @@ public class GuardianItem : MonoBehaviour
         GuardianUiController.Instance.onGuardianSelectedChange += OnGuardianSelectedChanged;
     }
 
-    void OnDestory()
+    void OnDestroy()
     {
         GuardianUiController.Instance.onGuardianSelectedChange -= OnGuardianSelectedChanged;
     }
