@@ -111,16 +111,18 @@ public class GuardianListPanel : MonoBehaviour
         IList<com.belnera.smash.proto.CharacterDesc> charList = RSP.characters;
         IList<int> prices = RSP.prices;
         priceList = new List<int>();
+        List<int> sourceIndex = new List<int>();
         for (int i = 0; i < charList.Count; i++)
         {
             OpponentInfo newOpponent = OpponentMgr.Instance.CharacterDescToOpponentInfo(charList[i]);
             if (newOpponent == null)
             {
-                return;
+                continue;
             }
             newOpponent.isGuardian = true;
             newOpponent.index = m_opponents.Count;
             m_opponents.Add(newOpponent);
+            sourceIndex.Add(i);
         }
         for (int j = 0; j < prices.Count; j++)
         {
@@ -130,6 +132,14 @@ public class GuardianListPanel : MonoBehaviour
         #region sort guardianList
 
         m_opponents.Sort(new Comparison<OpponentInfo>(GuardianSortByLevel));
+        List<int> sortedPrices = new List<int>();
+        foreach (OpponentInfo opponent in m_opponents)
+        {
+            int src = sourceIndex[opponent.index];
+            if (src < priceList.Count)
+                sortedPrices.Add(priceList[src]);
+        }
+        priceList = sortedPrices;
 
         #endregion
 
