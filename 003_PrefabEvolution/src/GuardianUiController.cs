@@ -67,7 +67,7 @@ public class GuardianUiController : MonoBehaviour
     {
         get
         {
-            if (m_currentSelectedIndex < 0 || m_currentSelectedIndex > m_opponents.Count)
+            if (m_currentSelectedIndex < 0 || m_currentSelectedIndex >= m_opponents.Count)
             {
                 return null;
             }
@@ -116,6 +116,9 @@ public class GuardianUiController : MonoBehaviour
         {
             return;
         }
+
+        GuardianListPanel.Instance.onGuardianOpponentLoadFinished -= onGuardianOpponentLoadFinished;
+        GuardianListPanel.Instance.onGuardianOpponentLoadFinished += onGuardianOpponentLoadFinished;
 
         if (section.elements != null && section.elements.Length > 0)
             section.SetFocus(0);
@@ -234,6 +237,10 @@ public class GuardianUiController : MonoBehaviour
     {
         CharacterDataWrapper currentWrapper = PlayerDataMgr.Instance.CurrentCharacterWrapper;
 
+        if (GetCurrentGuardian == null)
+        {
+            return false;
+        }
         if (GetCurrentGuardian.monster.level > (currentWrapper.Level + 1))
         {
             string fightGuardianLevelRequireMsg = Localization.Localize("Opponents_FightGuardianLevelRequireMsg");
