@@ -315,10 +315,18 @@ public class FightActionTests : EngineTest
             Assert.Contains(BuffMgr.Instance.Buffs, buff => buff.Target == me && buff.Prototype.buffName == "BoostStrength");
 
             // The boost ends with its fight's commit, on the server's Aniform and in the game.
+            // Meanwhile the player's stem gel has run out; the commit tells the game.
+            player.AddStemGel(-player.StemGel);
             Surrender(host);
             LeaveTheLoss(host, player);
             Assert.Empty(player.Characters[0].buff.buffs);
             Assert.DoesNotContain(BuffMgr.Instance.Buffs, buff => buff.Prototype.buffName == "BoostStrength");
+
+            // Back on the list the Aniform is whole: pressing the empty tank offers no stem gel to buy.
+            screen = host.Run("hold OpponentSelection/Bottom/Tank 0.5", "wait 1", "screen");
+            Assert.DoesNotContain("== DialogPrompt", screen);
+            Assert.Contains("OpponentSelection/Bottom/Tank/HpLabel  \"100/100\"", screen);
+            Assert.Contains("OpponentSelection/Bottom/Tank/StemGel  \"0\"", screen);
         });
     }
 

@@ -152,6 +152,8 @@ public class HealingMgr : MonoBehaviour
         SoundEffectConfiguration see = UIObjects.Instance.soundsEffectCfg;
         if (isRecovering)
         {
+            m_oldHp = -1;
+
             if (character == null)
             {
                 return;
@@ -162,7 +164,7 @@ public class HealingMgr : MonoBehaviour
                 return;
             }
 
-            if (m_medpackCapacity <= 0 && character.HPRate < character.runtime.properties.totalHP)
+            if (m_medpackCapacity <= 0 && character.runtime.hp < character.runtime.properties.totalHP)
             {
                 CheckMedPack();
                 return;
@@ -202,6 +204,10 @@ public class HealingMgr : MonoBehaviour
         {
             if (m_oldHp < 0)
             {
+                if (m_isfull)
+                {
+                    NGUITools.SetActive(recoverHpAni.gameObject, false);
+                }
                 return;
             }
 
