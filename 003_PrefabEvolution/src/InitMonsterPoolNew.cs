@@ -88,7 +88,7 @@ public class InitMonsterPoolNew : MonoBehaviour
         CharacterCfgEntry cfg = MonsterMgr.Instance.GetCfg(characterId);
         if (gameObject == null) return;
         Texture cardTexture = ResourceMgr.Load("previews", cfg.GetCard(skin),typeof(Texture)) as Texture;
-        if (cardTexture == null) return;
+        if (cardTexture == null) Debug.LogWarning(string.Format("Card texture missing for monster {0}", characterId));
         gameObject.name = string.Format("Monster_{0}", index.ToString("000"));
         Transform transform = gameObject.transform;
         Vector3 scale = transform.localScale;
@@ -97,7 +97,7 @@ public class InitMonsterPoolNew : MonoBehaviour
         transform.localPosition = Vector3.zero;
         Transform card = transform.FindChild("Icon").FindChild("Card");
         UITexture texture = card.GetComponent<UITexture>();
-        texture.mainTexture = cardTexture;
+        if (cardTexture != null) texture.mainTexture = cardTexture;
         UINavigableSection section = transform.GetComponent<UINavigableSection>();
         sections[index] = section;
         MonsterItem item = gameObject.GetComponent<MonsterItem>();
