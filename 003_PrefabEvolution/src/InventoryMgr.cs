@@ -477,7 +477,11 @@ public class InventoryMgr {
             // 更改名字
             PlayerDataMgr.Instance.CurrentCharacter.name = nameRsp.nick_name;
             InventoryItem item = Find(166);
-            item.Cost(1);
+            if (item != null) {
+                item.Cost(1);
+                if (item.Stack == 0)
+                    Remove(item);
+            }
             PlayerDataMgr.Instance.ChangeNameCount = nameRsp.changeNameCount;
             if (null != onItemUsed)
                 onItemUsed(item, 1);
