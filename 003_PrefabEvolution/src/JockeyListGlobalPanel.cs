@@ -28,7 +28,7 @@ public class JockeyListGlobalPanel : MonoBehaviour
     public static event Action<int,int> onJockeyGlobaSocreChanged;
 
     public List<OpponentInfo> m_opponents;
-    private int myOldWorldIndex;
+    private int myOldWorldIndex = -1;
 
     private int m_currentSelectedIndex = -1;
 
@@ -227,7 +227,7 @@ public class JockeyListGlobalPanel : MonoBehaviour
             }
             if (i == worldMyIndex)
             {
-                if (myOldWorldIndex != worldMyIndex && myOldWorldIndex != 0 && LeaderboardCondition.Instance.jockeyIndex == 0 && onJockeyGlobaSocreChanged != null)
+                if (myOldWorldIndex != worldMyIndex && myOldWorldIndex >= 0 && LeaderboardCondition.Instance.jockeyIndex == 0 && onJockeyGlobaSocreChanged != null)
                 {
                     onJockeyGlobaSocreChanged(myOldWorldIndex, worldMyIndex);
                 }
