@@ -217,7 +217,7 @@ public class FightTests : EngineTest
             // Level 2's HP: 1.1 times the defense of 100 (aniform_level_attributes), on the server and shown.
             Assert.Equal(110f, character.attributes.baseHp);
             Assert.Contains("MonsterLevelUp/Attributes/HP/Add  \"+ 10\"", screen);
-            host.Run("click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
+            host.Run("wait 0.5", "click TutorialIntroduceDialog/Content/ButtonOK", "wait 1");
             BitFlags kept = new BitFlags();
             kept.Set(player.TutorialFlags);
             Assert.True(kept.GetFlag((int)ScriptMark.Screen_LevelUp));

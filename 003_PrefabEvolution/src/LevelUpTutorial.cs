@@ -27,7 +27,6 @@ public class LevelUpTutorial : MonoBehaviour
 	{
 	    //获取当前段位的文本数
 	    List<string> messagesList = TutorialOpponentDivision.GetMessageList(ANIFORM_LEVEL_UP_TUTORIAL);
-        LevelUpCallBack();
 		
 	    if (messagesList.Count == 0)
 	    {
