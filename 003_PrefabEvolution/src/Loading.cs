@@ -59,6 +59,10 @@ public class Loading : MonoBehaviour
                 iconHover.gameObject.SetActive(false);
             }
         }
+        else
+        {
+            iconHover.gameObject.SetActive(false);
+        }
 
         attackAniformPlate.GetComponent<AniformInfo>().Refresh(player.character);
 
