@@ -18,7 +18,7 @@ public class MarckShine : MonoBehaviour
         if (sprite == null || sprite.alpha == 0f)
             return;
 
-        parameter += changeInterval;
+        parameter += changeInterval * Time.deltaTime;
 
         sprite.alpha = 0.7f + 0.3f * Mathf.Sin(parameter);
     }
