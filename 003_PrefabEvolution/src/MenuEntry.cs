@@ -19,6 +19,10 @@ public class MenuEntry
 
     public MenuEntry FindChild(string name)
     {
+        if (children == null)
+        {
+            return null;
+        }
         for (int i = 0; i < children.Count; ++i)
         {
             if (children[i].name == name)
