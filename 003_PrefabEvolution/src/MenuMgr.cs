@@ -992,12 +992,12 @@ public class MenuMgr : MonoBehaviour
     Transform CreateStageMenu(MenuEntry menu, List<string> path)
     {
         GameObject[] stages = CharacterMgr.Instance.characterStages;
-        string[] items = new string[]
+        string[] items = new string[stages.Length + 1];
+        items[0] = NONE_STAGE;
+        for (int i = 0; i < stages.Length; i++)
         {
-            NONE_STAGE,
-            stages[0].name,
-            stages[1].name,
-        };
+            items[i + 1] = stages[i].name;
+        }
 
         string currentStage = NONE_STAGE;
         int currentStageIndex = CharacterMgr.Instance.CurrentStageIndex;
