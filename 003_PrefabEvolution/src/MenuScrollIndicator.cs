@@ -32,7 +32,9 @@ public class MenuScrollIndicator : MonoBehaviour {
 	}
 	
 	void Start() {
-		this.UpdateScrollBar(this.scrollBar);
+		if (this.scrollBar != null) {
+			this.UpdateScrollBar(this.scrollBar);
+		}
 	}
 	
 	private void OnScrollBarChange(UIScrollBar sb) {
