@@ -810,7 +810,7 @@ public class MockFightMgr : MonoBehaviour
         {
             role.currentHP = 0;
         }
-        role.hpBar.SetHP(role.currentHP, role.totalHP, 0.75f); // Change HP
+        if (role.hpBar != null) role.hpBar.SetHP(role.currentHP, role.totalHP, 0.75f); // Change HP
         if (role.hudText != null) // If has HUD
         {
             string damageText = damage >= 0 ? // If damage
@@ -879,7 +879,7 @@ public class MockFightMgr : MonoBehaviour
         {
             role.currentFury = role.maxFury;
         }
-        role.hpBar.SetTargetFury(role.currentFury, 0.5f);
+        if (role.hpBar != null) role.hpBar.SetTargetFury(role.currentFury, 0.5f);
         int damage = action.fury;
         CLog.Log(action.role + " receive " + damage + " fury(" + action.cause + ")");
     }
@@ -914,7 +914,7 @@ public class MockFightMgr : MonoBehaviour
     /// </summary>
     private void CheckForSkip()
     {
-        if (_skipped || skipTime == 0)
+        if (_skipped || skipTime == 0 || _sectionIndex < 0)
         {
             return;
         }
@@ -1069,6 +1069,7 @@ public class MockFightMgr : MonoBehaviour
         if (anim == null)
         {
             CLog.LogWarning("No camera path animator!");
+            Destroy(cameraPath);
             return null;
         }
         anim.animationTarget = mainCamera.transform; // Set target
@@ -1485,11 +1486,12 @@ public class MockFightMgr : MonoBehaviour
             return null;
         }
         List<string> path = new List<string>();
-        for (Transform temp = point; temp != root && temp != null; temp = temp.parent)
+        Transform temp = point;
+        for (; temp != root && temp != null; temp = temp.parent)
         {
             path.Add(temp.name);
         }
-        return path.ToArray();
+        return temp == null ? null : path.ToArray();
     }
 
     /// <summary>
