@@ -43,6 +43,7 @@ public class MonsterLevelUpScreen : MonoBehaviour
 		private float _crystalChangeStartTime;
 		private float _crystalChangeTime = 1;
 		private float _galaxyCreditChangeStartTime;
+		private float _galaxyCreditChangeTime = 1;
 		private float _expChangeStartTime;
 		private float _expChangeTime = 1;
 		private float _strengthChangeStartTime;
@@ -132,7 +133,7 @@ public class MonsterLevelUpScreen : MonoBehaviour
 				_galaxyCreditChangeStartTime = Time.time;
 				if (changeTime == 0) 
 					changeTime = 0.01f;
-				_attrChangeTime = changeTime;
+				_galaxyCreditChangeTime = changeTime;
 		}
 		
 		public void SetTargetNextLevelExp(int target, float changeTime)
@@ -218,7 +219,7 @@ public class MonsterLevelUpScreen : MonoBehaviour
 				if (_galaxyCreditChangeStartTime == 0) 
 					return;
 				
-				int val = (int)Mathf.Lerp(_currentGalaxyCredit, _targetGalaxyCredit, (Time.time - _galaxyCreditChangeStartTime)/(_attrChangeTime));
+				int val = (int)Mathf.Lerp(_currentGalaxyCredit, _targetGalaxyCredit, (Time.time - _galaxyCreditChangeStartTime)/(_galaxyCreditChangeTime));
 				SetGalaxyCredit(val);
 				if (val == _targetGalaxyCredit) 
 					_galaxyCreditChangeStartTime = 0;
