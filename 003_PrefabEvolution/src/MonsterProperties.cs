@@ -522,6 +522,10 @@ public class MonsterProperties
     {
         get 
         {
+			if (m_primaryResistanceKey == null)
+			{
+				return PrimaryResistanceType.ResistBashing;
+			}
 			if (m_primaryResistanceKey.Equals(KEY_R_BUR))
 			{
 				return PrimaryResistanceType.ResistBurning;
@@ -552,7 +556,7 @@ public class MonsterProperties
 	{
 		get
 		{
-			switch (key.ToLower())
+			switch ((key ?? KEY_UNKNOWN).ToLower())
 			{
 				case KEY_STR:
 					return m_strength;
@@ -674,7 +678,7 @@ public class MonsterProperties
 		}
 		set
 		{
-			switch (key.ToLower())
+			switch ((key ?? KEY_UNKNOWN).ToLower())
 			{
 				case KEY_STR:
 					m_strength = value;
