@@ -82,8 +82,8 @@ public class MyOuyaController : AbstractController
 		OnButtonChanged((int)ControllerBtnId.HEAVY_ATTACK,OuyaExampleCommon.GetButton(OuyaSDK.KeyEnum.BUTTON_X));
 		OnButtonChanged((int)ControllerBtnId.SPECIALATTACK_LAUNCH,OuyaExampleCommon.GetButton(OuyaSDK.KeyEnum.BUTTON_Y));
 		OnButtonChanged((int)ControllerBtnId.PAUSE,OuyaExampleCommon.GetButton(7,OuyaExampleCommon.Player));
-		OnButtonChanged((int)ControllerBtnId.DIRECTION_UP,OuyaExampleCommon.GetButton(OuyaSDK.KeyEnum.DPAD_DOWN));
-		OnButtonChanged((int)ControllerBtnId.DIRECTION_DOWN,OuyaExampleCommon.GetButton(OuyaSDK.KeyEnum.DPAD_UP));
+		OnButtonChanged((int)ControllerBtnId.DIRECTION_UP,OuyaExampleCommon.GetButton(OuyaSDK.KeyEnum.DPAD_UP));
+		OnButtonChanged((int)ControllerBtnId.DIRECTION_DOWN,OuyaExampleCommon.GetButton(OuyaSDK.KeyEnum.DPAD_DOWN));
 		OnButtonChanged((int)ControllerBtnId.DIRECTION_LEFT,OuyaExampleCommon.GetButton(OuyaSDK.KeyEnum.DPAD_LEFT));
 		OnButtonChanged((int)ControllerBtnId.DIRECTION_RIGHT,OuyaExampleCommon.GetButton(OuyaSDK.KeyEnum.DPAD_RIGHT));
 
