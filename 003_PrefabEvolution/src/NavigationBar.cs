@@ -99,15 +99,15 @@ public class NavigationBar : MonoBehaviour
 
         if (DateTime.Now >= coolTime)
 		{
-			coolTime = DateTime.Now.AddSeconds (depth);
-			
 			if (ControllerMgr.GetButton(12))
 			{
+				coolTime = DateTime.Now.AddSeconds (depth);
 				OnNext ();
 			}
 			
 			if (ControllerMgr.GetButton(9))
 			{
+				coolTime = DateTime.Now.AddSeconds (depth);
 			    OnPrev ();
 			}
 		}
