@@ -82,7 +82,10 @@ public class NetworkClient : MonoBehaviour {
 
     public void UnregisterErrorHandler(MessageId msgId, Action<RequestInfo> handler)
     {
-        m_errorHandlers.Remove(msgId);
+        Action<RequestInfo> current;
+        if (m_errorHandlers.TryGetValue(msgId, out current) && current == handler) {
+            m_errorHandlers.Remove(msgId);
+        }
     }
 
     public static string s_userName;
@@ -250,8 +253,8 @@ public class NetworkClient : MonoBehaviour {
     // 改进的网络请求循环，检查常见的网络错误
     IEnumerator SmartRequest(string url, MessageId messageId, byte[] messageData, int tryCount, float timeout)
     {
-        float beginTime = Time.realtimeSinceStartup;
         for (int i = 0; i < tryCount; i++) {
+            float beginTime = Time.realtimeSinceStartup;
             WWW www = new WWW (url, messageData);
             m_requestingWWW = www;
             bool interrupted = false;
