@@ -38,8 +38,9 @@ public class NewTypeWriterEffect
 
 
         // 제어 텍스트는 한번에 처리.
-        if (m_chars[m_charIndex] == '[')
+        while (m_chars[m_charIndex] == '[')
         {
+            int start = m_charIndex;
             for (int i = m_charIndex + 1; i < CharCount; ++i)
             {
                 if (m_chars[i] == ']')
@@ -48,6 +49,10 @@ public class NewTypeWriterEffect
                     RestrictCharIndex();
                     break;
                 }
+            }
+            if (m_charIndex == start)
+            {
+                break;
             }
         }
     }
