@@ -54,6 +54,14 @@ public class NotificationMgr : MonoBehaviour
 		ReadNotes();
 	}
 
+	void OnEnable()
+	{
+		if ( notes != null )
+		{
+			TUIScreenMgr.OnScreenChanged += HandleOnScreenChanged;
+		}
+	}
+
 	void OnDisable()
 	{
 		TUIScreenMgr.OnScreenChanged -= HandleOnScreenChanged;
@@ -117,7 +125,7 @@ public class NotificationMgr : MonoBehaviour
 			{
 				return;
 			}
-			newOne.name = "NotificationEffect";
+			newOne.name = item.effectSource.name;
 			Transform tnew = newOne.transform;
 			tnew.parent = go.transform;
 			tnew.localScale = item.effectScale;
