@@ -135,6 +135,7 @@ public class OpponentDetailPanel : MonoBehaviour
         if (to != null && (to.fightType == ScreenOpponentMgr.FightType.DAILY_FIGHT || to.fightType == ScreenOpponentMgr.FightType.Pvp_Fight))
         {
 	        NGUITools.SetActive(dailyObj, true);
+			RemainingTime();
 			SetButtonStartFight(remainTime <= 0);
         }
 		else {
