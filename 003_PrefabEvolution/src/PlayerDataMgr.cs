@@ -103,6 +103,7 @@ public class PlayerDataMgr {
     {
         enemyId = -1;
         lastEnemyTypeIndex = -1;
+        requestUserDataCount = 1;
         RequestGpUserDataReq();
         return true;
     }
@@ -265,6 +266,14 @@ public class PlayerDataMgr {
         this.freeGiftGetPay = data.freeGiftInfo.freeGiftGetPay;
       }
 
+      m_classDivision = data.class_division;
+      tournamentFightProgress = data.tournamentFight;
+      bossFightProgress = data.bossFight;
+      PitFightWinCount = data.pitFightWinCount;
+      mediumPitFightWinCount = data.mediumPitFightWinCount;
+      hardPitFightWinCount = data.hardPitFightWinCount;
+      dailyFightWinCount = data.dailyFightWinCount;
+
         if (onLeaderboardChanged != null)
         {
             onLeaderboardChanged();
@@ -274,14 +283,6 @@ public class PlayerDataMgr {
         {
             onUserDataUpdated();
         }
-
-      m_classDivision = data.class_division;
-      tournamentFightProgress = data.tournamentFight;
-      bossFightProgress = data.bossFight;
-      PitFightWinCount = data.pitFightWinCount;
-      mediumPitFightWinCount = data.mediumPitFightWinCount;
-      hardPitFightWinCount = data.hardPitFightWinCount;
-      dailyFightWinCount = data.dailyFightWinCount;
 
       string cachedTag = UnityEngine.PlayerPrefs.GetString(PLAYER_NAME_TAG, string.Empty);
       if (!cachedTag.Equals(InitialUserName))
@@ -838,7 +839,7 @@ public class PlayerDataMgr {
     public void HandleGpUserDataRsp(Message msg)
     {
         #region testserver of receving many times
-        if(requestUserDataCount > USERDATA_REQ_COUNT_MAX)
+        if(requestUserDataCount > USERDATA_REQ_COUNT_MAX && msg.head.error_code == ErrorCode.GP_USERDATA_REQUEST_NONE)
         {
             return;
         }
@@ -849,6 +850,7 @@ public class PlayerDataMgr {
             RequestGpUserDataReq();
             return;
         }
+        requestUserDataCount = 1;
         TimeUtil.ServerTime = msg.body.gp_user_data_rsp.time_server;
         PlayerDataMgr.Instance.Set(msg.body.gp_user_data_rsp.user_data, msg.body.gp_user_data_rsp.character_exts, true);
         if (LoginMgr.LoginState.CurrentLoginState != LoginType.LOGIN_COMMON
