@@ -453,7 +453,7 @@ public class PreviewStage : MonoBehaviour
         }
         if (this.m_currentCharacterAbilities == null)
         {
-            this.m_currentCharacterCounterAbilities = this.m_currentCharacter.LoadCounterAttack();
+            this.m_currentCharacterAbilities = this.m_currentCharacter.LoadAttackAbility();
         }
 
         AbilityPrototype ap = this.m_currentCharacterAbilities.GetAbility(direction, AttackCategory.Normal);
