@@ -88,6 +88,9 @@ public class PurchaseHP : MonoBehaviour
 		string err = null;
 		if (items.Count > 0 && !PlayerDataMgr.Instance.Inventory.Use(items[0].Prototype.tid, ref err)) 
 		{
+			if (string.IsNullOrEmpty(err))
+				err = Localization.Localize("Item_Use_Unable");
+			MessageBox.Show(err);
 		}
     }
 	
