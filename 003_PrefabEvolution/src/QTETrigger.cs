@@ -81,6 +81,7 @@ public class QTETrigger : MonoBehaviour
 
         QTEIdleZoomIn(null);
 
+        CancelInvoke("AllOver");
         Invoke("AllOver", time);
     }
 
@@ -90,6 +91,7 @@ public class QTETrigger : MonoBehaviour
         QTEExplodeZoomIn(null);
 
         float all = qteExplodeInDuration + qteExplodeOutDuration + ringDuration;
+        CancelInvoke("AllOver");
         Invoke("AllOver", all);
     }
 
