@@ -47,6 +47,13 @@ public class SceneMap : MonoBehaviour
 		ScreenMap.Instacne.onMapScreenAppearFinished += OnMapScreenAppearFinished;
 	}
 
+	void OnDestroy()
+	{
+		ScreenMap.Instacne.onSelectedSceneMapChanged -= OnSelectedSceneMapChanged;
+
+		ScreenMap.Instacne.onMapScreenAppearFinished -= OnMapScreenAppearFinished;
+	}
+
 	void OnMapScreenAppearFinished()
 	{
 		ScreenMap.Instacne.UnlockedEffect(this);
