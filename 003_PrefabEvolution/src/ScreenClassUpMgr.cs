@@ -165,7 +165,7 @@ public class ScreenClassUpMgr : MonoBehaviour
             effectUtil.DoShowUp(unlockedAreaSprite.gameObject, unlockedPanelAppear, OnUnlockedAreaAppearFinished, ShouldPlaySound);
             effectUtil.DoShowUp(unlockedLabel.gameObject, unlockedAppear, null, ShouldPlaySound);
             UIEffectUtil.DoMoveTo(characterInfo, characterInfoMove, characterInfoMoveAnchor.localPosition, null);
-            UITweener tweenScale = TweenScale.Begin(characterInfo, characterInfoMove.time, new Vector3(1f, 1f, 1.1f));
+            UITweener tweenScale = TweenScale.Begin(characterInfo, characterInfoMove.time, new Vector3(1.1f, 1.1f, 1f));
             tweenScale.delay = characterInfoMove.delay;
             tweenScale.method = characterInfoMove.method;
 
