@@ -13,6 +13,8 @@ public class ScreenSkillTutorial : MonoBehaviour
     private Action m_callBack;
     private UISkillNodeSet m_skiilNodeSet;
     private GameObject m_controlLabel;
+    private bool m_started;
+    private bool m_waitTransition;
 
     public void Init(ScriptMark mark, GameObject buttonUprade, UISkillNodeSet skillNodeSet, GameObject controlLabel, Action callBack)
     {
@@ -29,9 +31,11 @@ public class ScreenSkillTutorial : MonoBehaviour
         {
             return;
         }
+        m_started = true;
         m_skiilNodeSet.onSkillNodeRequest += OnSkillNodeRequest;
         CharacterInfoPanel instance = CharacterInfoPanel.Instance;
         if( instance != null && instance.gameObject.activeSelf ) {
+            m_waitTransition = true;
             AddListenersForScreenTransition(UIObjects.UIScreen.SkillTrees);
             return;
         }
@@ -106,6 +110,18 @@ public class ScreenSkillTutorial : MonoBehaviour
         ControllerMgr.CloseKeyFilter();
         if (DialogTutorialIntroduce.Instance != null) { DialogTutorialIntroduce.Instance.ForceInactiveDialog(); }
         UIGreyOut.Hide();
+    }
+    void OnEnable()
+    {
+        if (!m_started)
+        {
+            return;
+        }
+        m_skiilNodeSet.onSkillNodeRequest += OnSkillNodeRequest;
+        if (m_waitTransition)
+        {
+            AddListenersForScreenTransition(UIObjects.UIScreen.SkillTrees);
+        }
     }
     void OnDisable()
     {
