@@ -276,6 +276,8 @@ public class ScreenTutorial : MonoBehaviour
     }
     private void SetInventoryElement()
     {
+        InventoryTutorial stale = this.gameObject.GetComponent<InventoryTutorial>(); // left inert by OnDisable
+        if (stale != null) Object.Destroy(stale);
         InventoryTutorial tutorial = this.gameObject.AddComponent<InventoryTutorial>();
         tutorial.callBack = DisableInventoryElement;
     }
@@ -489,6 +491,8 @@ public class ScreenTutorial : MonoBehaviour
         PlayerDataMgr player = PlayerDataMgr.Instance;
         if (player.GetEventFlag(TutorialEventFlag.SkillTree_Gene_Equipped)) return;
         if (!player.GetEventFlag(TutorialEventFlag.SkillGene)) return;
+        SkillTutorial stale = this.gameObject.GetComponent<SkillTutorial>(); // left inert by OnDisable
+        if (stale != null) Object.Destroy(stale);
         SkillTutorial skillTutorial = this.gameObject.AddComponent<SkillTutorial>();
         skillTutorial.Init(activeObjs[0].GetComponent<NavigationMenuMgr>(), DisableSkillLabTutorial, enableObjs[0]);
     }
@@ -556,6 +560,7 @@ public class ScreenTutorial : MonoBehaviour
         {
             return;
         }
+        if (this.gameObject.GetComponent<PvpTutorial>() != null) return;
         PvpTutorial tutorial = this.gameObject.AddComponent<PvpTutorial>();
         tutorial.Init(activeObjs[0], OnPvpTutorialFinished);
     }
