@@ -4,6 +4,7 @@ public class ScreenUpdating : MonoBehaviour {
 	public UILabel labelMessage;
 	public UISlider sliderProgress;
 	private float m_progress = 0f;
+	private ResourceMgr.State m_resState;
 	private DownloadManager.state currentLoadState = DownloadManager.state.none;
 
 	private void Start() {
@@ -62,9 +63,10 @@ public class ScreenUpdating : MonoBehaviour {
 		}
 		
 		float progress = resMgr.Progress;
-		if ( m_progress == progress ) return;
+		if ( m_progress == progress && m_resState == resMgr.CurrentState ) return;
 		
 		m_progress = progress;
+		m_resState = resMgr.CurrentState;
 		sliderProgress.sliderValue = progress;
 		
 		string message;
