@@ -17,7 +17,7 @@ public class SettingButtonControlLable : MonoBehaviour {
         SettingMgr.Instance.onElementSelectedChanged += OnElementSelectedChanged;
     }
 
-    void OnDestory()
+    void OnDestroy()
     {
         SettingMgr.Instance.onElementSelectedChanged -= OnElementSelectedChanged;
     }
