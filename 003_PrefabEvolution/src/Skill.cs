@@ -69,6 +69,10 @@ public class Skill
     {
         get
         {
+            if (m_prototype == null)
+            {
+                return 0;
+            }
             return m_prototype.GetMaxLevel();
         }
     }
