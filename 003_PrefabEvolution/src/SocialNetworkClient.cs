@@ -82,7 +82,7 @@ public class SocialNetworkClient : MonoBehaviour {
         {
             string path = null;
 
-            path = SocialNetworkFactory.SocialInstance(snType).GetFriendListUrl(0, 100);
+            path = SocialNetworkFactory.SocialInstance(snType).GetFriendListUrl(startIndex, number);
 
             if (path == null)
             {
@@ -145,7 +145,7 @@ public class SocialNetworkClient : MonoBehaviour {
             {
                 CLog.LogError("[FriendList] [FINAL] Connection failed: " + www.error);
                 DoNetworkError();
-                yield return false;
+                yield break;
             }
 
 
@@ -288,7 +288,7 @@ public class SocialNetworkClient : MonoBehaviour {
             if (www.error != null)
             {
                 CLog.LogError("[FriendList] [FINAL] Connection failed: " + www.error);
-                yield return false;
+                yield break;
             }
 
             if (m_retrying)
@@ -457,7 +457,7 @@ public class SocialNetworkClient : MonoBehaviour {
             {
                 CLog.LogError("request sina user head picture error! ");
 
-                yield return false;
+                yield break;
             }
 
             JsonData jsonData = JsonMapper.ToObject(response);
@@ -499,7 +499,7 @@ public class SocialNetworkClient : MonoBehaviour {
 
             friendLoading = false;
             lastRefreshTime = TimeUtil.GetUnixTimestamp();
-            onFriendLoaded();
+            SendOnFriendLoaded();
         }
         else
         {
