@@ -57,6 +57,7 @@ public class SoundEffectConfiguration : ScriptableObject
     public SFX.BeHitSoundData GetBeHitSounds(WeaponType atkWeapon, PhysicalMaterial defMaterial)
     {
         var entry = GetFightSounds();
+        if (entry == null) return null;
 
         foreach (var item in entry.beHitSounds)
         {
