@@ -21,7 +21,7 @@ public class SoundEffectsSettingState : MonoBehaviour
 
         m_checkBox = transform.GetComponent<UICheckbox>();
 
-        HandleStateChange(Convert.ToBoolean(PlayerPrefs.GetString("SoundEffectsOn")));
+        HandleStateChange(Convert.ToBoolean(PlayerPrefs.GetString("SoundEffectsOn", "TRUE")));
     }
 
 
