@@ -52,7 +52,7 @@ public class CharacterAssembler : MonoBehaviour {
 
 	private SkinnedMeshRenderer GetRandomParts(SkinnedMeshRenderer[] parts)
 	{
-		int i = (int)(UnityEngine.Random.value * parts.Length);
+		int i = UnityEngine.Random.Range(0, parts.Length);
 		return parts[i];
 	}
 	

@@ -2118,7 +2118,7 @@ public class FightMgr : MonoBehaviour {
 			return;
 		}
 		
-		int index = (int)(UnityEngine.Random.value * sounds.Length);
+		int index = UnityEngine.Random.Range(0, sounds.Length);
 		AudioClip sound = sounds[index];
 		if (sound == null) {
 			return;

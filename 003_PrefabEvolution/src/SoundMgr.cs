@@ -255,7 +255,7 @@ public class SoundMgr : MonoBehaviour
         {
             return;
         }
-        int index = (int)(UnityEngine.Random.value * sounds.Length);
+        int index = UnityEngine.Random.Range(0, sounds.Length);
         AudioClip sound = sounds[index];
         if (sound == null)
         {
