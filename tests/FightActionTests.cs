@@ -200,8 +200,14 @@ public class FightActionTests : EngineTest
                 screen = host.Run("click " + FURY.TrimEnd('/'), "wait 0.5", "screen");
             }
             Assert.Contains(SPECIAL + "Label  \"Frost Nova\"", screen);
+            // A second tap while the slot still turns to the front takes the special once.
+            int chosen = 0;
+            Action choose = () => chosen++;
+            FightMgr.Instance.OnSelectSpecialAction += choose;
             int opponentHp = opponent.hp;
-            host.Run("click " + SPECIAL.TrimEnd('/'), "wait 1");
+            host.Run("click " + SPECIAL.TrimEnd('/'), "click " + SPECIAL.TrimEnd('/'), "wait 1");
+            FightMgr.Instance.OnSelectSpecialAction -= choose;
+            Assert.Equal(1, chosen);
             Assert.False(SpecialSelection.Instance.IsVisible);
             Assert.True(opponent.hp < opponentHp);
             Assert.True(me.fury < me.properties.maxFury / 10);

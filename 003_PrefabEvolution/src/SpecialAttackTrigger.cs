@@ -48,6 +48,7 @@ public class SpecialAttackTrigger : MonoBehaviour {
 	{
 		if (SpecialSelection.Instance.SelectionIndex == index)
 		{
+		    m_doTime = 0f;
 		    DelayedPlayAndHide();
 		}
 		else
