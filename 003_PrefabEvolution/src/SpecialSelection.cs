@@ -83,18 +83,30 @@ public class SpecialSelection : MonoBehaviour
 
     public void Previous()
     {
-        if (m_selectionIndex > 0)
-            SetSelected(m_selectionIndex - 1);
-        else
-            SetSelected(SpecialCount - 1);
+        int index = m_selectionIndex;
+        for (int i = 0; i < SpecialCount; ++i)
+        {
+            index = index > 0 ? index - 1 : SpecialCount - 1;
+            if (CheckIndex(index))
+            {
+                SetSelected(index);
+                return;
+            }
+        }
     }
 
     public void Next()
     {
-        if (m_selectionIndex < SpecialCount - 1)
-            SetSelected(m_selectionIndex + 1);
-        else
-            SetSelected(0);
+        int index = m_selectionIndex;
+        for (int i = 0; i < SpecialCount; ++i)
+        {
+            index = index < SpecialCount - 1 ? index + 1 : 0;
+            if (CheckIndex(index))
+            {
+                SetSelected(index);
+                return;
+            }
+        }
     }
 
 	public bool Select(float axisX, float axisY)
