@@ -100,7 +100,11 @@ public class StageContext : MonoBehaviour
 		int opponentTypeIndex = FightMgrUtil.GetAniformTypeIndex(false);
 		bool gs = FightMgrUtil.IsOpponentGuardianScale();
 		m_fightStageCfg = FightStageCfg.Instance.Find(opponentTypeIndex, stageName, gs);
-		if (m_fightStageCfg == null) CLog.LogWarning ("[ChangeStage] Can't find m_fightStageCfg. Params: opponentTypeIndex=" + opponentTypeIndex + ", stageName=" + stageName);
+		if (m_fightStageCfg == null)
+		{
+			CLog.LogWarning ("[ChangeStage] Can't find m_fightStageCfg. Params: opponentTypeIndex=" + opponentTypeIndex + ", stageName=" + stageName);
+			return;
+		}
 		Opponent_SaveParams();
 		Player_SaveParams();
 		Camera_SaveParams();
