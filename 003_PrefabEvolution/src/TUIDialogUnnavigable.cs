@@ -67,7 +67,8 @@ public class TUIDialogUnnavigable : MonoBehaviour, INavigable
 	//scrollBar改变模式
 	void ScrollBarMoveUp(){
 		if(scrollBar.scrollValue != 0){
-			endValue -= 0.2f;
+			if(iTween.Count(gameObject) == 0) endValue = scrollBar.scrollValue;
+			endValue = Mathf.Clamp01(endValue - 0.2f);
 			iTween.ValueTo(gameObject, iTween.Hash("from", scrollBar.scrollValue, "to", endValue, "time", 0.2f, 
 		                                "easetype", iTween.EaseType.easeOutQuad, "onupdate", "UpdateScrollBar"));
 		}
@@ -75,7 +76,8 @@ public class TUIDialogUnnavigable : MonoBehaviour, INavigable
 	
 	void ScrollBarMoveDown(){
 		if(scrollBar.scrollValue != 1){
-			endValue += 0.2f;
+			if(iTween.Count(gameObject) == 0) endValue = scrollBar.scrollValue;
+			endValue = Mathf.Clamp01(endValue + 0.2f);
 			iTween.ValueTo(gameObject, iTween.Hash("from", scrollBar.scrollValue ,"to", endValue, "time", 0.2f, 
 		  	                              "easetype", iTween.EaseType.easeOutQuad, "onupdate", "UpdateScrollBar"));
 		}

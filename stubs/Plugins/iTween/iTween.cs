@@ -98,6 +98,16 @@ public class iTween : MonoBehaviour
             tween.Halt();
     }
 
+    // How many tweens of the target are still running.
+    public static int Count(GameObject target)
+    {
+        int count = 0;
+        foreach (iTween tween in target.GetComponents<iTween>())
+            if (!tween.m_done)
+                count++;
+        return count;
+    }
+
     private static void Launch(GameObject target, Hashtable args, Kind kind)
     {
         iTween tween = target.AddComponent<iTween>();
