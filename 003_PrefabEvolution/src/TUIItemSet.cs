@@ -202,6 +202,7 @@ public class TUIItemSet : MonoBehaviour
 
 	public int GetNextItemIndex(int index, bool includeDisabled, bool isLoop)
 	{
+		int startIndex = index;
 		while (true)
 		{
 			int nextIndex = GetNextItemIndex(index, isLoop);
@@ -210,8 +211,8 @@ public class TUIItemSet : MonoBehaviour
 				return INVALID_ITEM_INDEX;
 
 			// Check end item.
-			if (item.Index == index)
-				return index;
+			if (item.Index == index || nextIndex == startIndex)
+				return nextIndex;
 
 			if (includeDisabled == false && item.IsEnabled() == false)
 			{
@@ -225,6 +226,7 @@ public class TUIItemSet : MonoBehaviour
 
 	public int GetPrevItemIndex(int index, bool includeDisabled, bool isLoop)
 	{
+		int startIndex = index;
 		while (true)
 		{
 			int prevIndex = GetPrevItemIndex(index, isLoop);
@@ -233,8 +235,8 @@ public class TUIItemSet : MonoBehaviour
 				return INVALID_ITEM_INDEX;
 
 			// Check end item.
-			if (item.Index == index)
-				return index;
+			if (item.Index == index || prevIndex == startIndex)
+				return prevIndex;
 
 			if (includeDisabled == false && item.IsEnabled() == false)
 			{
