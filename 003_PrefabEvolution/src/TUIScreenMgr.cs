@@ -508,6 +508,8 @@ public class TUIScreenMgr : MonoBehaviour
         GameObject go = cfg.mainElement;
         if (go == null)
         {
+            m_curTScreen = null;
+            debugCurScreen = cfg.screen;
             return;
         }
 
@@ -544,7 +546,10 @@ public class TUIScreenMgr : MonoBehaviour
                 float z = (this.Count - 1) * TUIScreenMgr.AUTO_DELT_Z;
                 for (int i = 0; i < gos.Length; i++)
                 {
-                    TransformUtil.SetLocalZ(gos[i].transform, z);
+                    if (gos[i] != null)
+                    {
+                        TransformUtil.SetLocalZ(gos[i].transform, z);
+                    }
                 }
             }
         }
