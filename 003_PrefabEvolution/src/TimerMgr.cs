@@ -10,9 +10,12 @@ public class TimerMgr : MonoBehaviour
 	void Update () 
 	{
 		
-		for (int i=Count-1; i>=0; i--)
+		List<Timer> timers = new List<Timer>(m_timers);
+		for (int i=timers.Count-1; i>=0; i--)
 		{
-			Timer timer = m_timers[i];
+			Timer timer = timers[i];
+			if (!m_timers.Contains(timer))
+				continue;
 			if (timer.IsTimeOut())
 			{
 				timer.DoCallBack();
