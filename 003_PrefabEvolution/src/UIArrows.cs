@@ -34,7 +34,7 @@ public class UIArrows : MonoBehaviour
 	
 	void OnDestroy()
 	{
-		if (!CheckValid()) return;
+		if (m_scrollBar == null) return;
 
 		m_scrollBar.onChange -= OnScrollBarChange;
 	}
