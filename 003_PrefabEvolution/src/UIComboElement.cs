@@ -15,7 +15,7 @@ public class UIComboElement : MonoBehaviour {
         UIComboSelectedMgr.Instance.OnComboSectionSelected += OnComboSectionSelected;
 	}
 
-    void OnDestory()
+    void OnDestroy()
     {
         UIComboSelectedMgr.Instance.OnComboSectionSelected -= OnComboSectionSelected;
     }
