@@ -65,12 +65,26 @@ public class UIDragOpponentScene : MonoBehaviour {
 	
 	public void FoceToNext()
 	{
-	    OnDrag(new Vector2(-dragLimit-1,0));
+	    if (dragEnable)
+	    {
+	        OnDrag(new Vector2(-dragLimit-1,0));
+	    }
+	    else
+	    {
+	        ScreenOpponentMgr.Instance.SetTargetCenter(true);
+	    }
 	}
 	
     public void FoceToPrevious()
     {
-        OnDrag(new Vector2(dragLimit+1,0));
+        if (dragEnable)
+        {
+            OnDrag(new Vector2(dragLimit+1,0));
+        }
+        else
+        {
+            ScreenOpponentMgr.Instance.SetTargetCenter(false);
+        }
     }
     
     void OnDrag (Vector2 delta)
