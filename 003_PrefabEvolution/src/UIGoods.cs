@@ -22,7 +22,7 @@ public abstract class UIGoods : TUIItem
 
     public int GetTid()
     {
-        if (null == GoodsList)
+        if (null == GoodsList || GoodsList.Count == 0)
         {
             return -1;
         }
