@@ -187,7 +187,7 @@ public class UIGreyOut : MonoBehaviour
     public void SetArrowPos(float offsetX,float offsetY,float rotationZ)
     {
         arrowAnchor.relativeOffset = new Vector2(offsetX, offsetY);
-        arrowAnchor.transform.localEulerAngles = new Vector3( 1,1,rotationZ);
+        arrowAnchor.transform.localEulerAngles = new Vector3( 0,0,rotationZ);
 
         // HideMe turns the arrow off, so each new placement turns it back on.
         if (!arrowAnchor.gameObject.activeSelf)
