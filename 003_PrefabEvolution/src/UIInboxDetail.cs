@@ -147,6 +147,10 @@ using com.belnera.smash.proto;
                     iconHover.gameObject.SetActive(false);
                 }
             }
+            else
+            {
+                iconHover.gameObject.SetActive(false);
+            }
         }
         private void FreshSystemNotifications(BroadCastMgr.BroadCastMessage msg)
         {
@@ -183,12 +187,18 @@ using com.belnera.smash.proto;
             List<string> hypelink = new List<string>();
             while (content.Contains("URL["))
             {
-                hypelink.Add(content.Substring(content.IndexOf("[") + 1, content.IndexOf("]") - content.IndexOf("[") - 1));
+                int start = content.IndexOf("URL[");
+                int end = content.IndexOf("]", start);
+                if (end < 0)
+                {
+                    break;
+                }
+                hypelink.Add(content.Substring(start + 4, end - start - 4));
 
-                string isMatch = content.Substring(content.IndexOf("URL["), content.IndexOf("]") - content.IndexOf("URL[") + 1);
+                string isMatch = content.Substring(start, end - start + 1);
                 textLabel.text = textLabel.text.Replace(isMatch, string.Empty );
 
-                content = content.Substring(content.IndexOf("]") + 1);
+                content = content.Substring(end + 1);
             }
 
             if (hypelink.Count < 1)
@@ -420,7 +430,7 @@ using com.belnera.smash.proto;
             iTween.MoveTo(inboxDialog,iTween.Hash("position",m_isNextMove? new Vector3(-1200,0,0) : new Vector3(1200,0,0),
                                                           "islocal",true,
                                                           "time",0.2f,
-                                                          "easytype",iTween.EaseType.easeInQuad,
+                                                          "easetype",iTween.EaseType.easeInQuad,
                                                           "oncomplete","OnInboxMoveOutComplete",
                                                           "oncompletetarget",gameObject));  
         }
@@ -433,7 +443,7 @@ using com.belnera.smash.proto;
             iTween.MoveTo(inboxDialog,iTween.Hash("position",new Vector3(0,0,0),
                                                          "islocal",true,
                                                          "time",0.2f,
-                                                         "easytype",iTween.EaseType.easeInQuad,
+                                                         "easetype",iTween.EaseType.easeInQuad,
                                                          "oncomplete","OnInboxMoveInComplete",
                                                          "oncompletetarget",gameObject));  
         }
