@@ -134,7 +134,9 @@ public class UIInventoryLocked : MonoBehaviour
 			int destoryNumber = RowNumber - requestRow;
 			for ( int i = 0; i < destoryNumber; i++ )
 			{
-				UnityEngine.Object.DestroyObject( unlockedBagRoot.GetChild( bound-1-i ).gameObject );
+				Transform child = unlockedBagRoot.GetChild( bound-1-i );
+				child.parent = null;
+				UnityEngine.Object.DestroyObject( child.gameObject );
 			}
 		}
 		
