@@ -136,7 +136,13 @@ public class UIInventoryLockedSet : TUIItemSetWithCreator
 		{
 			tuiKeys = new List<TUIKey>();
 		}
-		tuiKeys.AddRange( keys );
+		foreach ( TUIKey key in keys )
+		{
+			if ( !tuiKeys.Contains( key ) )
+			{
+				tuiKeys.Add( key );
+			}
+		}
 		tuiScreen.keys = tuiKeys;
 	}
 	
