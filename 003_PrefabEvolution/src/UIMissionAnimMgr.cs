@@ -66,7 +66,7 @@ public class UIMissionAnimMgr : MonoBehaviour
             CLog.LogError("[UIMissionAnimMgr] MoveToAnimItem is null ");
             return;
         }
-        if (item.useStartPos)
+        if (item.useStartPos && item.target != null)
         {
             item.target.transform.localPosition = item.startPos;
         }
