@@ -129,6 +129,10 @@ public class UIMissionMgr : MonoBehaviour {
             }
             idx++;
         }
+        if (idx >= m_missions.Length)
+        {
+            idx = 0;
+        }
 
 	    if (OnCompleteSelect != null)
         {
