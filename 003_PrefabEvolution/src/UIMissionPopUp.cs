@@ -15,6 +15,7 @@ public class UIMissionPopUp : MonoBehaviour {
 	
 	private float invokeEndTime;
 	private bool isInvoking = false;
+	private bool isSubscribed = false;
 
     public UINavigableSection section;
     public int[] missionSectionIndex;
@@ -62,6 +63,7 @@ public class UIMissionPopUp : MonoBehaviour {
         UIMissionNotifier.OnMissionPopUp += HandleOnMissionPopUp;
         MissionMgr.OnMissionComplete += OnMissionComplete;
         MissionMgr.OnMissionNew += HandleOnMissionNew;
+        isSubscribed = true;
 
         RefreshMissionNumber();
     }
@@ -76,8 +78,9 @@ public class UIMissionPopUp : MonoBehaviour {
 
     private void OnDisable()
     {
-        if (PlayerDataMgr.Instance.ClassDivision < 1 && !PlayerDataMgr.Instance.GetEventFlag(TutorialEventFlag.MissionTutorialStart))
+        if (!isSubscribed)
             return;
+        isSubscribed = false;
 
         UIMissionAnimMgr.OnMissionCloseStart -= HandleOnMissionCloseStart;
         UIMissionNotifier.OnMissionPopUp -= HandleOnMissionPopUp;
