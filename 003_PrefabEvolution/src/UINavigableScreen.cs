@@ -114,9 +114,9 @@ public class UINavigableScreen : MonoBehaviour
         }
 
         UINavigableSectionGroup group = GetGroupIndex(index);
-        if (group != null)
+        if (currentGroup != null)
         {
-            group.SetFocus(false);
+            currentGroup.SetFocus(false);
         }
 
         if (updateController)
