@@ -278,6 +278,8 @@ public class UINavigableSection : MonoBehaviour
         else if (currentSelectionIndex >= elements.Length && !whetherCycle)
         {
             currentSelectionIndex = elements.Length-1;
+            SetFocus(currentSelectionIndex, true, false);
+            return false;
         }
 
         currentSelectionIndex = FindProperElementFroward(currentSelectionIndex);
@@ -310,6 +312,8 @@ public class UINavigableSection : MonoBehaviour
         else if (currentSelectionIndex < 0 && !whetherCycle)
         {
             currentSelectionIndex = 0;
+            SetFocus(currentSelectionIndex, true, false);
+            return false;
         }
         currentSelectionIndex = FindProperElementBackward(currentSelectionIndex);
         SetFocus(currentSelectionIndex, true);
