@@ -370,6 +370,11 @@ public class UINavigableSectionGroup : MonoBehaviour, INavigable
         }
 
         SetFocusIndex(sectionIndex, elementIndex, focus);
+
+        if (!focus)
+        {
+            SetFocus(sectionIndex, false);
+        }
     }
 
     public int Count
