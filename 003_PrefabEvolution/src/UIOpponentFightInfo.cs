@@ -4,6 +4,7 @@ public class UIOpponentFightInfo : MonoBehaviour {
 
 	private UILabel m_infoLabel;
 	private bool	m_stunable;
+	private bool	m_stunning;
 	
 	// Use this for initialization
 	private void Awake () {
@@ -51,12 +52,14 @@ public class UIOpponentFightInfo : MonoBehaviour {
     private void UpdateInfo(bool isStunable, bool isStunning, bool force)
     {
         if (!force
-            && m_stunable == isStunable)
+            && m_stunable == isStunable
+            && m_stunning == isStunning)
         {
             return;
         }
 
         m_stunable = isStunable;
+        m_stunning = isStunning;
 
 
         if (m_infoLabel == null)
