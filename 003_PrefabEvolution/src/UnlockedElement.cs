@@ -49,7 +49,7 @@ public class UnlockedElement : MonoBehaviour
 
             v.y += 15.0f;
 
-            v.x = v.y + 10;
+            v.x = v.x + 10;
 
             this.label.transform.localPosition = v;
         }
