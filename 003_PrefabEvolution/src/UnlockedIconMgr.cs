@@ -96,6 +96,10 @@ public class UnlockedIconMgr : MonoBehaviour {
 		{
 			InvokeRepeating("PlayEffectSound", effect.param2, effect.delay);
 		}
+		else
+		{
+			onFinished(null);
+		}
 
 	}
 
