@@ -96,7 +96,7 @@ public class UnlockedItemAppearEffect : MonoBehaviour {
 		GameObject go = unlockedItem[0];
 		NGUITools.SetActive(go, true);
 
-        UpdateScrollBar(0f);
+        UpdateScrollBar(scrollBar.scrollValue);
 
 		if(m_removeCount > 4)
 		{
