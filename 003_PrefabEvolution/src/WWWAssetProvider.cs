@@ -23,6 +23,10 @@ public class WWWAssetProvider : IAssetProvider
 	/// </summary>
 	Dictionary<string, WWWInfo> wwws = new Dictionary<string, WWWInfo>();
 	List<WWWAssetRequest> checkRequests = new List<WWWAssetRequest>();
+	// WWW of each queued request, at the same index as in checkRequests.
+	List<WWW> checkWWWs = new List<WWW>();
+	// Replaced WWWs still used by queued requests; disposed once no queued request uses them.
+	List<WWW> disposeWWWs = new List<WWW>();
 
 	public WWWAssetProvider(bool cached, string baseURL)
 	{
@@ -56,6 +60,7 @@ public class WWWAssetProvider : IAssetProvider
 			// Loading bundle asset
 			WWWAssetRequest request = new WWWAssetRequest(www, name, type);
 			checkRequests.Add(request);
+			checkWWWs.Add(www);
 			return request;
 		}
 	}
@@ -83,7 +88,8 @@ public class WWWAssetProvider : IAssetProvider
 			}
 
 			// Dispose if version changed or load bundle complete
-			wwwInfo.www.Dispose();
+			if (checkWWWs.Contains(wwwInfo.www)) disposeWWWs.Add(wwwInfo.www);
+			else wwwInfo.www.Dispose();
 			wwwInfo.www = null;
 		}
 
@@ -112,6 +118,16 @@ public class WWWAssetProvider : IAssetProvider
 			if (!request.needCheck)
 			{
 				checkRequests.RemoveAt(i);
+				checkWWWs.RemoveAt(i);
+			}
+		}
+
+		for (int i = disposeWWWs.Count - 1; i >= 0; i--)
+		{
+			if (!checkWWWs.Contains(disposeWWWs[i]))
+			{
+				disposeWWWs[i].Dispose();
+				disposeWWWs.RemoveAt(i);
 			}
 		}
 	}
