@@ -4,9 +4,9 @@ using ProtoBuf;
 using com.belnera.smash.proto;
 
 // The serializers for knownTypes 169 (PaymentQueryReq, Read) to 178 (ResourceType), between
-// EldaNor.28.cs and EldaNor.29.cs, written in the style of the chunks around them from the 001
-// contracts. PaymentsData, RecentCharacterData and ResourceStatisticData follow their contracts in
-// 001, whose members are the ones the game reads.
+// EldaNor.MessageIdToPaymentQueryReq.cs and EldaNor.RewardToSharedConst.cs, written in the style
+// of the chunks around them from the 001 contracts. PaymentsData, RecentCharacterData and
+// ResourceStatisticData follow their contracts in 001, whose members are the ones the game reads.
 public sealed partial class EldaNor
 {
     private static com.belnera.smash.proto.PaymentQueryReq Read(com.belnera.smash.proto.PaymentQueryReq instance, ProtoReader source) {
