@@ -85,7 +85,7 @@ public class CharacterTests : EngineTest
     [Fact]
     public void AChamberIsBoughtForItsCrystalsAndOneBeyondThemIsRefused()
     {
-        // J12: a locked chamber is bought for its crystals, then an Aniform is chosen for it.
+        // A locked chamber is bought for its crystals, then an Aniform is chosen for it.
         string data = BootTests.ShippedData();
         PlayerState player = new PlayerState();
         BootTests.WithServer(data, player, () =>
@@ -120,7 +120,7 @@ public class CharacterTests : EngineTest
     [Fact]
     public void AChambersAniformIsDeletedAndTheChamberIsEmptyAgain()
     {
-        // J12: the player's second Aniform, in the second chamber, is released on both sides.
+        // The player's second Aniform, in the second chamber, is released on both sides.
         string data = BootTests.ShippedData();
         PlayerState player = new PlayerState();
         Play(data, player, () =>

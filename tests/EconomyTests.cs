@@ -5,7 +5,7 @@ using SmashGameServer;
 using UnityEngine;
 using Xunit;
 
-// Issue 18's jobs as a player runs them: booted to the main menu against the stand-in server, then
+// The shop's and the bag's jobs as a player runs them: booted to the main menu against the stand-in server, then
 // the shop's and the bag's own buttons through the host.
 public class EconomyTests : EngineTest
 {

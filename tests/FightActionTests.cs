@@ -293,7 +293,7 @@ public class FightActionTests : EngineTest
         PlayerState player = new PlayerState();
         BootTests.WithServer(data, player, () =>
         {
-            // J27: the list before a fight holds the bag's boosts alone: a missing one is bought in the
+            // The list before a fight holds the bag's boosts alone: a missing one is bought in the
             // shop's Boosts for its item_cfg crystals (80), then Start offers it.
             int crystals = 0;
             HostPlayer host = SelectPitFight(data, player, "Easy", -1, false, shop =>

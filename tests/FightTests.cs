@@ -50,7 +50,7 @@ public class FightTests : EngineTest
             Assert.Null(ScreenView.Find("OpponentSelection/Map/Alpha"));
         }));
 
-        // J42: the analytics log has the login's session, the first run's events, then the practice
+        // The analytics log has the login's session, the first run's events, then the practice
         // fight's screen, its lessons and its result.
         Assert.Contains("Flurry: session started", log);
         Assert.Contains("Flurry: event \"Launch Tutorial\"", log);
@@ -254,7 +254,7 @@ public class FightTests : EngineTest
         PlayerState player = new PlayerState();
         Play(data, player, () =>
         {
-            // J19: crystals for the first round's fee (1100).
+            // Crystals for the first round's fee (1100).
             player.AddResource(ResourceType.SOFT_CURRENCY, 100);
             HostPlayer host = OpenOpponentList(player);
             host.Run("click " + ALPHA + "Fights/Tournament", "wait 1");
@@ -281,7 +281,7 @@ public class FightTests : EngineTest
         PlayerState player = new PlayerState();
         Play(data, player, () =>
         {
-            // J19: the daily fight opens once a boss of division 1 is beaten (chaos/unlockFight's
+            // The daily fight opens once a boss of division 1 is beaten (chaos/unlockFight's
             // ChallangeFight). Nyx against the Aniform the server lends (Bramble Hopper), whose HP
             // left isn't the player's Aniform's; the win pays SoftCurrency;150, and the next daily
             // fight is a day away.

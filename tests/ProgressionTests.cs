@@ -5,7 +5,7 @@ using SmashGameServer;
 using UnityEngine;
 using Xunit;
 
-// Issue 19's jobs as a player runs them: booted to the main menu against the stand-in server, then
+// The progression and social jobs as a player runs them: booted to the main menu against the stand-in server, then
 // the host's commands through the screens' own buttons.
 public class ProgressionTests : EngineTest
 {
@@ -78,8 +78,8 @@ public class ProgressionTests : EngineTest
             Assert.Contains("DialogDailyReward/Milestones/Bonus0/Day  \"1 Days\"", screen);
             Assert.Contains("DialogDailyReward/ButtonClaim  [button]", screen);
 
-            // J30: day 1's row (100 crystals) and the day-1 milestone (50) are paid; the dialog stamps
-            // both. J36: gifts 2 (50 crystals) and 3 (a Medpack) run (gift 1 ended in 2024), paid with the
+            // Day 1's row (100 crystals) and the day-1 milestone (50) are paid; the dialog stamps
+            // both. Gifts 2 (50 crystals) and 3 (a Medpack) run (gift 1 ended in 2024), paid with the
             // claim; their user data brings the game the server's crystals.
             screen = m_host.Run("click DialogDailyReward/ButtonClaim", "wait 3", "screen");
             Assert.Equal(crystals + 200, ServerCrystals());
@@ -209,7 +209,7 @@ public class ProgressionTests : EngineTest
         const string MESSAGE = "TutorialIntroduceDialog/Content/LabelMessage  \"";
         Play(m_data, m_player, () =>
         {
-            // J19: division 0's pit fights and tournament rounds won, three of its five bosses beaten;
+            // Division 0's pit fights and tournament rounds won, three of its five bosses beaten;
             // the practice fight's commit brings them. The fourth boss is won.
             m_player.PitFightWinCount = 3;
             m_player.TournamentFight.Add(3);
@@ -275,7 +275,7 @@ public class ProgressionTests : EngineTest
         // A tap once a frame has let the wall-clock tweens end; answers the screen.
         Play(m_data, m_player, () =>
         {
-            // J19: division 0's pit fights and tournament rounds won, four of its five bosses beaten; the
+            // Division 0's pit fights and tournament rounds won, four of its five bosses beaten; the
             // practice fight's commit brings them.
             m_player.PitFightWinCount = 3;
             m_player.TournamentFight.Add(3);
@@ -381,7 +381,7 @@ public class ProgressionTests : EngineTest
         };
         Play(m_data, m_player, () =>
         {
-            // J19: two of division 0's three tournament rounds won; the practice fight's commit brings them.
+            // Two of division 0's three tournament rounds won; the practice fight's commit brings them.
             m_player.TournamentFight.Add(2);
             BootTests.PlayPracticeFight(m_host, m_player);
             SetEventFlag(TutorialEventFlag.SkillTree_Gene_Equipped);
@@ -443,7 +443,7 @@ public class ProgressionTests : EngineTest
         const string BETA = "OpponentSelection/Scenes/Grid/Beta/";
         Play(m_data, m_player, () =>
         {
-            // J19: division 0's five bosses and division 1's first beaten, the player in division 1; the
+            // Division 0's five bosses and division 1's first beaten, the player in division 1; the
             // server keeps the event the boss's commit set.
             BootTests.PlayPracticeFight(m_host, m_player);
             m_player.BossFight.AddRange(new[] { 5, 1 });

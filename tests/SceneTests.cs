@@ -4,7 +4,7 @@ using SmashGameServer;
 using UnityEngine;
 using Xunit;
 
-// The levels the host makes from the data by name: the mock-fight demo (J39) started as its own
+// The levels the host makes from the data by name: the mock-fight demo started as its own
 // scene, replayed and left for the game's boot.
 public class SceneTests : EngineTest
 {

@@ -6,7 +6,7 @@ using SmashGameServer;
 using UnityEngine;
 using Xunit;
 
-// Issue 14's jobs as a player runs them: booted to the main menu against the stand-in server, then
+// The settings and account jobs as a player runs them: booted to the main menu against the stand-in server, then
 // the host's commands through the settings' and dialogs' own buttons.
 public class SettingsTests : EngineTest
 {
@@ -152,7 +152,7 @@ public class SettingsTests : EngineTest
     [Fact]
     public void LogoutAsksFirstAndItsConfirmEndsTheGame()
     {
-        // J8: Back stays, Confirm ends the game.
+        // Back stays, Confirm ends the game.
         Play(m_data, m_player, () =>
         {
             string screen = m_host.Run("click Main/Menu/Items/ButtonLogout", "wait 1", "screen");
@@ -201,7 +201,7 @@ public class SettingsTests : EngineTest
     [Fact]
     public void SignInsWithoutAnAccountLeaveAGuest()
     {
-        // J5: no account is signed in to Facebook or Play Games: the sign-in's dialog closes and the
+        // No account is signed in to Facebook or Play Games: the sign-in's dialog closes and the
         // player stays a guest.
         Play(m_data, m_player, () =>
         {
@@ -223,7 +223,7 @@ public class SettingsTests : EngineTest
     [Fact]
     public void AFacebookAccountSignedInIsBoundUntilDisconnected()
     {
-        // J45: signed in by test code, the game binds the account to this game account.
+        // Signed in by test code, the game binds the account to this game account.
         Play(m_data, m_player, () =>
         {
             SocialSignIn.Account = network => new[] { "fb-" + network, "token" };
@@ -240,7 +240,7 @@ public class SettingsTests : EngineTest
     [Fact]
     public void APlayGamesAccountIsBoundAndAnotherDeviceSignedInToItMovesOntoItsGameOnlyWhenAsked()
     {
-        // J5, J43: signed in by test code, the game binds the account to this game account, and Play
+        // Signed in by test code, the game binds the account to this game account, and Play
         // Games gets the achievement the first run reached and the fame score.
         Play(m_data, m_player, () =>
         {
