@@ -462,15 +462,7 @@ public class FightResultScreenLose : MonoBehaviour
 
     void OnItemAppearFinished(UITweener tween)
     {
-        int index = -1;
-        for (int i = 0; i < FightCount.Length; i++)
-        {
-            if (tween.transform.IsChildOf(FightCount[i].transform))
-            {
-                index = i;
-                break;
-            }
-        }
+        int index = Array.IndexOf(FightCount, tween.gameObject);
 
         if (index >= 0)
         {

@@ -274,14 +274,6 @@ namespace UnityEngine
         /// <summary>Unity 4's older name of Find.</summary>
         public Transform FindChild(string name) { return Find(name); }
 
-        /// <summary>True where this is parent or lies below it.</summary>
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform current = this; current != null; current = current.m_parent)
-                if (current == parent) return true;
-            return false;
-        }
-
         public IEnumerator GetEnumerator() { return new ChildEnumerator(this); }
 
         /// <summary>This transform and every descendant, depth first (a snapshot).</summary>
