@@ -78,8 +78,8 @@ public class CmdDialog : Cmd
 
 		if (correctPress)
 		{
-			dialogType = TutorialDialogType.None;
 			DialogBack();
+			dialogType = TutorialDialogType.None;
 		}
 	}
 
