@@ -58,7 +58,7 @@ public class DialogIconPool : MonoBehaviour {
 			for(int i =0;i<iconIds.Count;i++)
 			{
 				iconList.Add(iconIds[i]);
-				if(iconList.Count == 4)
+				if(iconList.Count == 4 || i == iconIds.Count - 1)
 				{
 					UINavigableElement[] temp = CreateObject(id, pair.Key, iconList);
 					iconList.Clear();
