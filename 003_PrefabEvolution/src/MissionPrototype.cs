@@ -27,6 +27,7 @@ public class MissionPrototype
         m_conditions = m.ParseConditions();
         m_requirements = m.ParseRequirements();
         m_rewards = m.ParseRewards();
+        m_isServerCheck = m.IsServerCheck();
     }
 
     public int GetId()
