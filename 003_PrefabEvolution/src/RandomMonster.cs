@@ -45,6 +45,8 @@ public class RandomMonster : MonoBehaviour
 		while(index == currentIndex && count > 1);
 
 		currentIndex = index;
+
+		sprite.spriteName = MonsterMgr.Instance.GetCfg(index).DefaultIcon;
 		
 		sprite.enabled = true;
 	}
