@@ -81,6 +81,7 @@ public enum ScriptMark
 	BetaFinalBossFight,
 	DeltaFirstOverView,
 	DeltaInMapScreen,
+	DeltaFirstBossFight,
 	DeltaFinalBossFight,
 	ChampionsFirstOverView,
 	ChampionsInMapScreen,

@@ -148,7 +148,7 @@ public class TutorialOpponentDivision
 			scriptMark = ScriptMark.GameFirstBossFight;
 			break;
 		case SceneDivision.Delta:
-			scriptMark = ScriptMark.DeltaFirstOverView;
+			scriptMark = ScriptMark.DeltaFirstBossFight;
 			break;
 		case SceneDivision.Champions:
 			scriptMark = ScriptMark.ChampionsFirstBossFight;
