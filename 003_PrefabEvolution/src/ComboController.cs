@@ -34,9 +34,9 @@ public class ComboController : MonoBehaviour {
 		CreatComboTrie();
 	}
 	public void CreatQueueDictionary(List<ComboConfiguration> combos){
+		trieCombo.Clear();
 		if(combos.Count == 0)
 			return;
-		trieCombo.Clear();
 		foreach(ComboConfiguration combo in combos) {
 			List<AttackDirection> queue = new List<AttackDirection>(combo.triggerSequence);
 			string triggerSequence = SequenceToString(queue);
